@@ -1,0 +1,12 @@
+using System;
+using Pelnerix.Spin.CommonMessages;
+
+/// <summary>
+/// Marks a member as holding a god.
+/// </summary>
+public class IsGodAttribute : Attribute
+{
+    public IsGodAttribute()
+    {
+    }
+}

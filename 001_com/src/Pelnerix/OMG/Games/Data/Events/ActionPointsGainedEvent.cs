@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Pelnerix.OMG.Core;
+using Pelnerix.OMG.Games.Data.Events;
+using Pelnerix.OMG.Games.Events;
+
+namespace Pelnerix.OMG.Games.Data.Events
+{
+    /// <summary>
+    /// Event recording action points gained by one fighter, read from a protocol message or built
+    /// in code.
+    /// </summary>
+    public class ActionPointsGainedEvent : GameEvent, WithConcernedFighter
+    {
+        private int m_concernedFighter;
+
+        private ValueModif m_modif;
+
+        /// <summary>
+        /// The related card, related trading card and triggerer are readonly and nullable; null
+        /// means the message did not carry them.
+        /// </summary>
+        private readonly int? m_relatedCardInstance;
+
+        private readonly int? m_relatedTradingCard;
+
+        private readonly int? m_triggerer;
+
+        private IList<GameEvent> m_triggeredEvents;
+
+        public int ConcernedFighter
+        {
+            get
+            {
+                return m_concernedFighter;
+            }
+            set
+            {
+                m_concernedFighter = value;
+            }
+        }
+
+        public ValueModif Modif
+        {
+            get
+            {
+                return m_modif;
+            }
+            set
+            {
+                m_modif = value;
+            }
+        }
+
+        public int? RelatedCardInstance
+        {
+            get
+            {
+                return m_relatedCardInstance;
+            }
+        }
+
+        public int? RelatedTradingCard
+        {
+            get
+            {
+                return m_relatedTradingCard;
+            }
+        }
+
+        public int? Triggerer
+        {
+            get
+            {
+                return m_triggerer;
+            }
+        }
+
+        public IList<GameEvent> TriggeredEvents
+        {
+            get
+            {
+                return m_triggeredEvents;
+            }
+            set
+            {
+                m_triggeredEvents = value;
+            }
+        }
+
+        public GameEventData.Types.EventType EventType
+        {
+            get
+            {
+                return GameEventData.Types.EventType.ACTION_POINTS_GAINED;
+            }
+        }
+
+        /// <summary>
+        /// Int1 and ValueModification1 are required and throw ArgumentException when missing; the
+        /// other fields are optional and become null when absent.
+        /// </summary>
+        public ActionPointsGainedEvent(GameEventData proto)
+        {
+            if (!proto.HasInt1)
+            {
+                throw new ArgumentException("concernedFighter should be set");
+            }
+            m_concernedFighter = proto.Int1;
+            if (!proto.HasValueModification1)
+            {
+                throw new ArgumentException("modif should be set");
+            }
+            m_modif = ValueModif.From(proto.ValueModification1);
+            if (proto.HasRelatedTradingCardId)
+            {
+                m_relatedTradingCard = proto.RelatedTradingCardId;
+            }
+            else
+            {
+                m_relatedTradingCard = null;
+            }
+            if (proto.HasRelatedCardInstance)
+            {
+                m_relatedCardInstance = proto.RelatedCardInstance;
+            }
+            else
+            {
+                m_relatedCardInstance = null;
+            }
+            if (proto.HasTriggerer)
+            {
+                m_triggerer = proto.Triggerer;
+            }
+            else
+            {
+                m_triggerer = null;
+            }
+            // Child events are rebuilt one by one through the factory; an empty list in the
+            // message gives an empty list here, never null.
+            m_triggeredEvents = proto.TriggeredEventsList.Select<GameEventData, GameEvent>((GameEventData e) => GameEventFactory.FromProto(e)).ToList();
+        }
+
+        /// <summary>
+        /// Unlike the message constructor, this leaves TriggeredEvents null when none is given, and
+        /// Triggerer is always null.
+        /// </summary>
+        public ActionPointsGainedEvent(int concernedFighter, ValueModif modif, IList<GameEvent> triggeredEvents = null, int? relatedCardInstance = null, int? relatedTradingCard = null)
+        {
+            m_concernedFighter = concernedFighter;
+            m_modif = modif;
+            m_triggeredEvents = triggeredEvents;
+            m_relatedCardInstance = relatedCardInstance;
+            m_relatedTradingCard = relatedTradingCard;
+        }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using Pelnerix.OMG.Games.Events;
+
+namespace Pelnerix.OMG.Games.Data.Events
+{
+    /// <summary>
+    /// Game event recording that one fight object now protects another by reflecting damage, read
+    /// from a GameEventData message or built in code.
+    /// </summary>
+    public class DamageReflectionRegistrationEvent : GameEvent
+    {
+        /// <summary>
+        /// Taken from the message's Int1 field. This is the protected object, not the protecting
+        /// one.
+        /// </summary>
+        private int m_fightObjectProtected;
+        /// <summary>
+        /// Taken from the message's Int2 field.
+        /// </summary>
+        private int m_fightObjectProtecting;
+        private readonly Int32? m_relatedCardInstance;
+        private readonly Int32? m_relatedTradingCard;
+        private readonly Int32? m_triggerer;
+        /// <summary>
+        /// A list built from a message may be empty but is never null. The code constructor keeps
+        /// whatever it is given, including null.
+        /// </summary>
+        private IList<GameEvent> m_triggeredEvents;
+
+        public int FightObjectProtected
+        {
+            get
+            {
+                return m_fightObjectProtected;
+            }
+
+            set
+            {
+                m_fightObjectProtected = value;
+            }
+        }
+
+        public int FightObjectProtecting
+        {
+            get
+            {
+                return m_fightObjectProtecting;
+            }
+
+            set
+            {
+                m_fightObjectProtecting = value;
+            }
+        }
+
+        public Int32? RelatedCardInstance
+        {
+            get
+            {
+                return m_relatedCardInstance;
+            }
+        }
+
+        public Int32? RelatedTradingCard
+        {
+            get
+            {
+                return m_relatedTradingCard;
+            }
+        }
+
+        public Int32? Triggerer
+        {
+            get
+            {
+                return m_triggerer;
+            }
+        }
+
+        public IList<GameEvent> TriggeredEvents
+        {
+            get
+            {
+                return m_triggeredEvents;
+            }
+
+            set
+            {
+                m_triggeredEvents = value;
+            }
+        }
+
+        /// <summary>
+        /// Fixed per class. Anything that dispatches on this value relies on it matching the
+        /// message type this class is built from.
+        /// </summary>
+        public GameEventData.Types.EventType EventType
+        {
+            get
+            {
+                return GameEventData.Types.EventType.DAMAGE_REFLECTION_REGISTRATION_EVENT;
+            }
+        }
+
+        /// <summary>
+        /// Requires both Int1 and Int2 and throws ArgumentException naming the first one missing.
+        /// The other fields are optional and become null when absent.
+        /// </summary>
+        public DamageReflectionRegistrationEvent(GameEventData proto)
+        {
+            if (!proto.HasInt1)
+            {
+                throw new ArgumentException("fightObjectProtected should be set");
+            }
+
+            m_fightObjectProtected = proto.Int1;
+            // Checked after Int1 is read, so a message missing both fields reports
+            // fightObjectProtected.
+            if (!proto.HasInt2)
+            {
+                throw new ArgumentException("fightObjectProtecting should be set");
+            }
+
+            m_fightObjectProtecting = proto.Int2;
+            if (proto.HasRelatedTradingCardId)
+            {
+                m_relatedTradingCard = proto.RelatedTradingCardId;
+            }
+            else
+            {
+                m_relatedTradingCard = null;
+            }
+
+            if (proto.HasRelatedCardInstance)
+            {
+                m_relatedCardInstance = proto.RelatedCardInstance;
+            }
+            else
+            {
+                m_relatedCardInstance = null;
+            }
+
+            if (proto.HasTriggerer)
+            {
+                m_triggerer = proto.Triggerer;
+            }
+            else
+            {
+                m_triggerer = null;
+            }
+
+            // Each nested message is turned into its own event through GameEventFactory. An empty
+            // message list gives an empty list.
+            m_triggeredEvents = proto.TriggeredEventsList.Select(e => GameEventFactory.FromProto(e)).ToList();
+        }
+
+        /// <summary>
+        /// Argument order (protected, protecting) matches Int1 and Int2 of the message. Triggerer
+        /// stays null here.
+        /// </summary>
+        public DamageReflectionRegistrationEvent(int fightObjectProtected, int fightObjectProtecting, IList<GameEvent> triggeredEvents = null, Int32? relatedCardInstance = null, Int32? relatedTradingCard = null)
+        {
+            m_fightObjectProtected = fightObjectProtected;
+            m_fightObjectProtecting = fightObjectProtecting;
+            m_triggeredEvents = triggeredEvents;
+            m_relatedCardInstance = relatedCardInstance;
+            m_relatedTradingCard = relatedTradingCard;
+        }
+    }
+}

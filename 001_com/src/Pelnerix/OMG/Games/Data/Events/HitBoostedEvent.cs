@@ -1,0 +1,114 @@
+using Pelnerix.OMG.Core;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Pelnerix.OMG.Games.Events;
+using System.Linq;
+
+namespace Pelnerix.OMG.Games.Data.Events
+{
+    /// <summary>
+    /// Event carrying a ValueModif for a fight object.
+    /// </summary>
+    public class HitBoostedEvent : GameEvent, WithConcernedFightObject
+    {
+        private int m_concernedFightObject;
+        private ValueModif m_value;
+        private readonly int? m_relatedCardInstance;
+        private readonly int? m_relatedTradingCard;
+        private readonly int? m_triggerer;
+        private IList<GameEvent> m_triggeredEvents;
+
+        public int ConcernedFightObject
+        {
+            get
+            {
+                return m_concernedFightObject;
+            }
+            set
+            {
+                m_concernedFightObject = value;
+            }
+        }
+        public ValueModif Value 
+        {
+            get
+            {
+                return m_value;
+            }
+            set
+            {
+                m_value = value;
+            }
+        }
+        public int? RelatedCardInstance 
+        {
+            get
+            {
+                return m_relatedCardInstance;
+            }
+        }
+        public int? RelatedTradingCard 
+        {
+            get
+            {
+                return m_relatedTradingCard;
+            }
+        }
+        public int? Triggerer 
+        {
+            get
+            {
+                return m_triggerer;
+            }
+        }
+        public IList<GameEvent> TriggeredEvents 
+        {
+            get
+            {
+                return m_triggeredEvents;
+            }
+            set
+            {
+                m_triggeredEvents = value;
+            }
+        }
+
+        /// <summary>
+        /// Int1 and ValueModification1 are required and throw ArgumentException when missing. The
+        /// value is converted through ValueModif.From. The optional fields are copied only when
+        /// present.
+        /// </summary>
+        public HitBoostedEvent(GameEventData proto)
+        {
+            if (!proto.HasInt1) throw new ArgumentException("concernedFightObject should be set");
+            this.m_concernedFightObject = proto.Int1;
+            if (!proto.HasValueModification1) throw new ArgumentException("value should be set");
+            this.m_value = ValueModif.From(proto.ValueModification1);
+            if (proto.HasRelatedTradingCardId) m_relatedTradingCard = proto.RelatedTradingCardId;
+            if (proto.HasRelatedCardInstance) m_relatedCardInstance = proto.RelatedCardInstance;
+            if (proto.HasTriggerer) m_triggerer = proto.Triggerer;
+            // Always gives a list, empty when the message has no nested events.
+            this.m_triggeredEvents = proto.TriggeredEventsList.Select(e => GameEventFactory.FromProto(e)).ToList();
+        }
+
+        /// <summary>
+        /// Triggerer stays null here; triggeredEvents and value are stored as passed.
+        /// </summary>
+        public HitBoostedEvent(int concernedFightObject, ValueModif value, IList<GameEvent> triggeredEvents = null, int? relatedCardInstance = null, int? relatedTradingCard = null)
+        {
+            this.m_concernedFightObject = concernedFightObject;
+            this.m_value = value;
+            this.m_triggeredEvents = triggeredEvents;
+            this.m_relatedCardInstance = relatedCardInstance;
+            this.m_relatedTradingCard = relatedTradingCard;
+        }
+        public GameEventData.Types.EventType EventType
+        {
+            get
+            {
+                return GameEventData.Types.EventType.HIT_BOOSTED;
+            }
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Pelnerix.OMG.Core;
+using Pelnerix.OMG.Games.Events;
+
+namespace Pelnerix.OMG.Games.Data.Events
+{
+  /// <summary>
+  /// Typed view of a MOVEMENT_POINT_BOOST message; same layout as a heal, with the object in Int1
+  /// and the boost in ValueModification1.
+  /// </summary>
+  public class MovementPointBoostEvent : GameEvent, WithConcernedFightObject
+  {
+    private int m_concernedFightObject;
+    private ValueModif m_value;
+    private readonly int? m_relatedCardInstance;
+    private readonly int? m_relatedTradingCard;
+    private readonly int? m_triggerer;
+    private IList<GameEvent> m_triggeredEvents;
+
+    public int ConcernedFightObject
+    {
+      get { return m_concernedFightObject; }
+      set { m_concernedFightObject = value; }
+    }
+
+    public ValueModif Value
+    {
+      get { return m_value; }
+      set { m_value = value; }
+    }
+
+    public int? RelatedCardInstance
+    {
+      get { return m_relatedCardInstance; }
+    }
+
+    public int? RelatedTradingCard
+    {
+      get { return m_relatedTradingCard; }
+    }
+
+    public int? Triggerer
+    {
+      get { return m_triggerer; }
+    }
+
+    public IList<GameEvent> TriggeredEvents
+    {
+      get { return m_triggeredEvents; }
+      set { m_triggeredEvents = value; }
+    }
+
+    public GameEventData.Types.EventType EventType
+    {
+      get { return GameEventData.Types.EventType.MOVEMENT_POINT_BOOST; }
+    }
+
+    /// <summary>
+    /// Both required fields are checked before the optional ones, so a bad message throws
+    /// ArgumentException without reading the rest.
+    /// </summary>
+    public MovementPointBoostEvent(GameEventData proto)
+    {
+      if (!proto.HasInt1)
+        throw new ArgumentException("concernedFightObject should be set");
+      m_concernedFightObject = proto.Int1;
+      if (!proto.HasValueModification1)
+        throw new ArgumentException("value should be set");
+      // The boost amount is converted by ValueModif.From, so its meaning follows that conversion
+      // rather than the raw message field.
+      m_value = ValueModif.From(proto.ValueModification1);
+      if (proto.HasRelatedTradingCardId)
+        m_relatedTradingCard = proto.RelatedTradingCardId;
+      if (proto.HasRelatedCardInstance)
+        m_relatedCardInstance = proto.RelatedCardInstance;
+      if (proto.HasTriggerer)
+        m_triggerer = proto.Triggerer;
+      // Nested events decode recursively; one unknown type anywhere in the chain fails this event.
+      m_triggeredEvents = proto.TriggeredEventsList.Select((e) => GameEventFactory.FromProto(e)).ToList();
+    }
+
+    /// <summary>
+    /// Triggerer has no parameter and stays null; a null triggeredEvents list is kept rather than
+    /// replaced by an empty one.
+    /// </summary>
+    public MovementPointBoostEvent(int concernedFightObject, ValueModif value, IList<GameEvent> triggeredEvents = null, int? relatedCardInstance = null, int? relatedTradingCard = null)
+    {
+      m_concernedFightObject = concernedFightObject;
+      m_value = value;
+      m_triggeredEvents = triggeredEvents;
+      m_relatedCardInstance = relatedCardInstance;
+      m_relatedTradingCard = relatedTradingCard;
+    }
+  }
+}

@@ -1,0 +1,42 @@
+using com.pelnerix.utz;
+using com.pelnerix.utz.oal;
+using com.pelnerix.utzCs;
+
+using com.pelnerix.omg.data;
+using com.pelnerix.omg.editing;
+
+namespace com.pelnerix.omg.data
+{
+	/// <summary>
+	/// Filter keyed by a single card instance id. The parameterless constructor leaves the id at 0.
+	/// </summary>
+	[EditionName("CardInstanceFilter")]
+	public class CardInstanceFilter : CardsFilter
+	{
+		private int m_instanceId;
+
+		public CardInstanceFilter()
+			: base()
+		{
+		}
+
+		public CardInstanceFilter(int instanceId)
+			: base()
+		{
+			m_instanceId = instanceId;
+		}
+
+		public int InstanceId
+		{
+			get
+			{
+				return m_instanceId;
+			}
+
+			set
+			{
+				m_instanceId = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,3 @@
+namespace com.pelnerix.omg.data
+{
+}

@@ -1,0 +1,16 @@
+using CommonMessages;
+using ProxyProtocol;
+using Google.ProtocolBuffers;
+
+namespace Pelnerix.Spin.Connector.Codec
+{
+    public interface ICodec
+    {
+        /// <summary>
+        /// Wraps a protocol message in a proxy frame; serviceId may be omitted and defaults to
+        /// null.
+        /// </summary>
+        ClientToProxy Encode(IMessageLite message, ServiceId serviceId = null);
+        IMessageLite Decode(ProxyToClient proxyMessage);
+    }
+}

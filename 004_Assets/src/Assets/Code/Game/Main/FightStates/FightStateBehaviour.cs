@@ -1,0 +1,12 @@
+using Assets.Code.Core.FSM;
+using Assets.Code.Utils;
+
+namespace Assets.Code.Game.Main.FightStates
+{
+    /// <summary>
+    /// Shared base type for the states of the fight state machine.
+    /// </summary>
+    public abstract class FightStateBehaviour : SubStateBehaviour<FightStateBehaviour>
+    {
+    }
+}

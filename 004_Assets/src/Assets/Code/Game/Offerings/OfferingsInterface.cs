@@ -1,0 +1,36 @@
+using com.pelnerix.omg.solo;
+using com.pelnerix.omg.data;
+
+namespace Assets.Code.Game.Offerings
+{
+    using Achievement = com.pelnerix.omg.data.Achievement;
+    using AvailableLoot = com.pelnerix.omg.data.AvailableLoot;
+
+    /// <summary>
+    /// Story is 0 and is the default. Likewise Locked and Running are the defaults of the next two
+    /// enums.
+    /// </summary>
+    public enum OfferingType
+    {
+        Story,
+        Puzzle,
+        Book,
+        Video,
+        Treasure,
+        Eliacube,
+        Card,
+		Quest
+    }
+    public enum OfferingStatus
+    {
+        Locked,
+        NewlyOwned,
+        Owned
+    }
+    public enum OfferingSheetState
+    {
+        Running,
+        Done,
+        Rewarded,
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Affects a band from radius to radius + propagationDistance around the origin. Each cell starts
+/// its own curve when the wave reaches it.
+/// </summary>
+public class BoardCellCircleEffect : BoardCellEffect
+{
+	[Serializable]
+	public class Parameters : BoardCellEffect.Parameters
+	{
+		public float radius;
+
+		public AnimationCurve curve = AnimationCurve.EaseInOut(0f, 0f, 1f, 1f);
+
+		public AnimationCurve attenuation = AnimationCurve.Linear(0f, 1f, 1f, 0f);
+
+		public float propagationDistance = 1f;
+
+		public float propagationSpeed = 1f;
+	}
+
+	[SerializeField]
+	protected Parameters m_parameters;
+
+	protected float m_propagationDuration;
+
+	public override BoardCellEffect.Parameters parameters
+	{
+		get
+		{
+			return m_parameters;
+		}
+		set
+		{
+			m_parameters = (Parameters)value;
+			if (m_parameters.propagationSpeed > 0f)
+			{
+				// A speed of zero or less leaves the duration unchanged (0 at first), so GetEffect
+				// uses only the plain time curve.
+				m_propagationDuration = m_parameters.propagationDistance / m_parameters.propagationSpeed;
+			}
+		}
+	}
+
+	public override bool done
+	{
+		get
+		{
+			// Adds the wave's travel time so the outermost cell completes. For example, duration
+			// 1, distance 2 and speed 4 finish at 1.5.
+			return m_time >= m_parameters.duration + m_propagationDuration;
+		}
+	}
+
+	protected override bool Affects(Vector3 localIsoPosition)
+	{
+		float a = Vector2.Distance(localIsoPosition, m_origin);
+		float num = a - m_parameters.radius;
+		if (num < 0f)
+		{
+			return false;
+		}
+		float propagationDistance = m_parameters.propagationDistance;
+		if (num > propagationDistance)
+		{
+			return false;
+		}
+		return true;
+	}
+
+	protected override float GetEffect(Vector3 localIsoPosition)
+	{
+		if (m_propagationDuration > 0f)
+		{
+			float a = Vector2.Distance(localIsoPosition, m_origin);
+			float num = a - m_parameters.radius;
+			float propagationDistance = m_parameters.propagationDistance;
+			// A cell's delay is its distance past radius divided by speed, and it stays at 0 until
+			// then. Its progress is capped at 1 so the curve holds its final value.
+			float num2 = num / m_parameters.propagationSpeed;
+			if (m_time < num2)
+			{
+				return 0f;
+			}
+			float num3 = (m_time - num2) / m_parameters.duration;
+			num3 = Mathf.Min(num3, 1f);
+			float t = m_parameters.curve.Evaluate(num3);
+			float t2 = num / propagationDistance;
+			float num4 = m_parameters.attenuation.Evaluate(t2);
+			return num4 * t;
+		}
+		float t3 = m_time / m_parameters.duration;
+		return m_parameters.curve.Evaluate(t3);
+	}
+}

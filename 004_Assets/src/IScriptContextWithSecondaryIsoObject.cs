@@ -1,0 +1,9 @@
+/// <summary>
+/// Also a target context, so implementers supply target beside secondaryIsoObject.
+/// </summary>
+public interface IScriptContextWithSecondaryIsoObject : IScriptContext, IScriptContextWithTarget {
+    IsoObject secondaryIsoObject {
+        get;
+    }
+
+}

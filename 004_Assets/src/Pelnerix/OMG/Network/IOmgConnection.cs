@@ -1,0 +1,17 @@
+using Pelnerix.OMG.Network;
+using Pelnerix.Spin.ProxyProtocol;
+
+namespace Pelnerix.OMG.Network
+{
+	/// <summary>
+	/// This extends IConnection, so implementers must also provide every event, Send and Connect.
+	/// </summary>
+	public interface IOmgConnection : IConnection
+	{
+		float SimulatedLag { get; set; }
+		float SimulatedBandwidth { get; set; }
+
+		void ManualDisconnect ();
+		void Close ();
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Adds no members, so all behaviour comes from the Pushwoosh base class.
+/// </summary>
+public class PushNotificationsWindows : Pushwoosh {}
