@@ -332,7 +332,6 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return AsyncOperation.Done(); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { LoadScene(sceneName, mode); return AsyncOperation.Done(); }
         public static AsyncOperation UnloadSceneAsync(string sceneName) { var h = sceneUnloaded; if (h != null) h(new Scene()); return AsyncOperation.Done(); }
-        internal static void Touch() { var a = activeSceneChanged; }
     }
 }
 
