@@ -55,7 +55,7 @@ namespace UnityEngine
             if (sr != null && dr != null)
             {
                 dr.anchorMin = sr.anchorMin; dr.anchorMax = sr.anchorMax; dr.pivot = sr.pivot; dr.sizeDelta = sr.sizeDelta;
-                dr.localPosition = sr.localPosition;
+                dr.anchoredPosition3D = sr.anchoredPosition3D;
             }
             foreach (var c in src.m_components)
             {

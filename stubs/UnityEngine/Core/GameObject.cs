@@ -101,12 +101,13 @@ namespace UnityEngine
         {
             foreach (var c in m_components)
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
-            if (m_isPlaceholder && CanCreate(type)) return AddComponent(type);
+            if (m_isPlaceholder && CanCreate(type)) return AddComponent(Placeholders.Concrete(type));
             return null;
         }
 
         internal static bool CanCreate(Type type)
         {
+            type = Placeholders.Concrete(type);
             return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters;
         }
 
@@ -160,7 +161,7 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             var found = FindInChildren(type, includeInactive);
-            if (found == null && m_isPlaceholder && CanCreate(type)) return AddComponent(type);
+            if (found == null && m_isPlaceholder && CanCreate(type)) return AddComponent(Placeholders.Concrete(type));
             return found;
         }
 
@@ -187,7 +188,7 @@ namespace UnityEngine
                 var c = t.m_gameObject.GetOwnComponent(type);
                 if (c != null) return c;
             }
-            if (m_isPlaceholder && CanCreate(type)) return AddComponent(type);
+            if (m_isPlaceholder && CanCreate(type)) return AddComponent(Placeholders.Concrete(type));
             return null;
         }
 

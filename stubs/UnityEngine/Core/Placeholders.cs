@@ -20,6 +20,13 @@ namespace UnityEngine
             { typeof(Collider2D), typeof(BoxCollider2D) }, { typeof(Texture), typeof(Texture2D) },
         };
 
+        /// <summary>A concrete type to create for an abstract Unity type (Graphic -> Image...); the type itself otherwise.</summary>
+        internal static Type Concrete(Type type)
+        {
+            Type concrete;
+            return s_concrete.TryGetValue(type, out concrete) ? concrete : type;
+        }
+
         internal static bool IsSerialized(FieldInfo f)
         {
             if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
@@ -84,8 +91,7 @@ namespace UnityEngine
         /// <summary>A blank stand-in for a Unity object of the given type (component on a new child placeholder object).</summary>
         internal static Object CreateObject(Type type, string name, Component owner)
         {
-            Type concrete;
-            if (s_concrete.TryGetValue(type, out concrete)) type = concrete;
+            type = Concrete(type);
             if (type.IsAbstract || type.ContainsGenericParameters) return null;
             if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {

@@ -111,7 +111,9 @@ namespace UnityEngine
         public void SetAsLastSibling() { if (m_parent != null) SetSiblingIndex(m_parent.m_children.Count); }
 
         // ---- local values ----
-        public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; hasChanged = true; } }
+        public Vector3 localPosition { get { return GetLocalPosition(); } set { SetLocalPosition(value); hasChanged = true; } }
+        internal virtual Vector3 GetLocalPosition() { return m_localPosition; }
+        internal virtual void SetLocalPosition(Vector3 value) { m_localPosition = value; }
         public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; hasChanged = true; } }
         public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; hasChanged = true; } }
         public Vector3 localEulerAngles { get { return m_localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
@@ -121,7 +123,7 @@ namespace UnityEngine
         {
             get
             {
-                var m = Matrix4x4.TRS(m_localPosition, m_localRotation, m_localScale);
+                var m = Matrix4x4.TRS(GetLocalPosition(), m_localRotation, m_localScale);
                 return m_parent == null ? m : m_parent.localToWorldMatrix * m;
             }
         }
@@ -130,7 +132,7 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
+            get { return m_parent == null ? GetLocalPosition() : m_parent.TransformPoint(GetLocalPosition()); }
             set { localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
         }
 
@@ -217,6 +219,8 @@ namespace UnityEngine
         Vector2 m_anchorMax = new Vector2(0.5f, 0.5f);
         Vector2 m_pivot = new Vector2(0.5f, 0.5f);
         Vector2 m_sizeDelta = new Vector2(100f, 100f);
+        Vector2 m_anchoredPosition;
+        float m_z;
 
         Rect ParentRect
         {
@@ -237,30 +241,36 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The anchored position is what is stored (as in Unity); localPosition follows the parent's rect.</summary>
+        internal override Vector3 GetLocalPosition()
+        {
+            var r = AnchorReference;
+            return new Vector3(m_anchoredPosition.x + r.x, m_anchoredPosition.y + r.y, m_z);
+        }
+
+        internal override void SetLocalPosition(Vector3 value)
+        {
+            var r = AnchorReference;
+            m_anchoredPosition = new Vector2(value.x - r.x, value.y - r.y);
+            m_z = value.z;
+        }
+
         public Vector2 anchoredPosition
         {
-            get { var lp = localPosition; return new Vector2(lp.x, lp.y) - AnchorReference; }
-            set { var r = AnchorReference; localPosition = new Vector3(value.x + r.x, value.y + r.y, localPosition.z); }
+            get { return m_anchoredPosition; }
+            set { m_anchoredPosition = value; hasChanged = true; }
         }
 
         public Vector3 anchoredPosition3D
         {
-            get { var a = anchoredPosition; return new Vector3(a.x, a.y, localPosition.z); }
-            set { anchoredPosition = new Vector2(value.x, value.y); var lp = localPosition; lp.z = value.z; localPosition = lp; }
+            get { return new Vector3(m_anchoredPosition.x, m_anchoredPosition.y, m_z); }
+            set { m_anchoredPosition = new Vector2(value.x, value.y); m_z = value.z; hasChanged = true; }
         }
 
-        Vector2 KeepPosition(Action change)
-        {
-            var ap = anchoredPosition;
-            change();
-            anchoredPosition = ap;
-            return ap;
-        }
-
-        public Vector2 anchorMin { get { return m_anchorMin; } set { KeepPosition(() => m_anchorMin = value); Changed(); } }
-        public Vector2 anchorMax { get { return m_anchorMax; } set { KeepPosition(() => m_anchorMax = value); Changed(); } }
-        public Vector2 pivot { get { return m_pivot; } set { KeepPosition(() => m_pivot = value); Changed(); } }
-        public Vector2 sizeDelta { get { return m_sizeDelta; } set { KeepPosition(() => m_sizeDelta = value); Changed(); } }
+        public Vector2 anchorMin { get { return m_anchorMin; } set { m_anchorMin = value; Changed(); } }
+        public Vector2 anchorMax { get { return m_anchorMax; } set { m_anchorMax = value; Changed(); } }
+        public Vector2 pivot { get { return m_pivot; } set { m_pivot = value; Changed(); } }
+        public Vector2 sizeDelta { get { return m_sizeDelta; } set { m_sizeDelta = value; Changed(); } }
 
         public Vector2 offsetMin
         {

@@ -169,6 +169,7 @@ namespace UnityEngine.Networking
         public bool chunkedTransfer { get; set; }
         public bool useHttpContinue { get; set; } = true;
         public bool isDone { get { return m_isDone; } }
+        /// <summary>A system error (no connection, timeout, abort...); an HTTP error status is not one (see responseCode).</summary>
         public bool isError { get { return m_error != null; } }
         public bool isNetworkError { get { return m_error != null && m_responseCode == 0; } }
         public bool isHttpError { get { return m_responseCode >= 400; } }
@@ -281,7 +282,8 @@ namespace UnityEngine.Networking
                             }
                         }
                         int code = (int)resp.StatusCode;
-                        Finish(code >= 400 ? "HTTP/1.1 " + code + " " + resp.ReasonPhrase : null, code);
+                        m_statusLine = code + " " + resp.ReasonPhrase;
+                        Finish(null, code);
                     }
                 }
             }
@@ -290,12 +292,16 @@ namespace UnityEngine.Networking
         }
 
         volatile bool m_aborted;
+        volatile string m_statusLine;
+
+        /// <summary>"404 Not Found" for an HTTP error status, else null (WWW reports it as its error).</summary>
+        internal string HttpErrorLine { get { return responseCode >= 400 ? m_statusLine : null; } }
 
         void Finish(string error, long code)
         {
             if (code == 0) Interlocked.Exchange(ref m_responseCode, 0);
             m_error = error;
-            if (downloadHandler != null && error == null) { try { downloadHandler.Complete(); } catch (Exception e) { m_error = e.Message; } }
+            if (downloadHandler != null && error == null && code < 400) { try { downloadHandler.Complete(); } catch (Exception e) { m_error = e.Message; } }
             m_isDone = true;
         }
 
@@ -380,7 +386,7 @@ namespace UnityEngine
         public bool isDone { get { return m_request.isDone; } }
         public float progress { get { return m_request.downloadProgress < 0f ? 0f : m_request.downloadProgress; } }
         public float uploadProgress { get { return m_request.uploadProgress < 0f ? 0f : m_request.uploadProgress; } }
-        public string error { get { return m_request.isDone ? m_request.error : null; } }
+        public string error { get { return m_request.isDone ? m_request.error ?? m_request.HttpErrorLine : null; } }
         public byte[] bytes { get { return m_request.isDone && m_request.downloadHandler != null ? m_request.downloadHandler.data : new byte[0]; } }
         public string text { get { return m_request.isDone && m_request.downloadHandler != null ? m_request.downloadHandler.text : string.Empty; } }
         public int bytesDownloaded { get { return (int)m_request.downloadedBytes; } }
