@@ -53,7 +53,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool m_enabled = true;
+        [SerializeField] bool m_enabled = true;
 
         public bool enabled
         {
