@@ -1953,6 +1953,46 @@ namespace Pelnerix.Spin {
                     return MergeFrom(input, pb::ExtensionRegistry.Empty);
                 }
                 
+                public override Builder MergeFrom(pb::ICodedInputStream input, pb::ExtensionRegistry extensionRegistry) {
+                    PrepareBuilder();
+                    uint tag;
+                    string field_name;
+                    while (input.ReadTag(out tag, out field_name)) {
+                        if(tag == 0 && field_name != null) {
+                            int field_ordinal = global::System.Array.BinarySearch(_disconnectionFieldNames, field_name, global::System.StringComparer.Ordinal);
+                            if(field_ordinal >= 0)
+                                tag = _disconnectionFieldTags[field_ordinal];
+                            else {
+                                ParseUnknownField(input, extensionRegistry, tag, field_name);
+                                continue;
+                            }
+                        }
+                        switch (tag) {
+                            case 0:
+                                throw pb::InvalidProtocolBufferException.InvalidTag();
+                            default: {
+                                if (pb::WireFormat.IsEndGroupTag(tag)) {
+                                    return this;
+                                }
+                                ParseUnknownField(input, extensionRegistry, tag, field_name);
+                                break;
+                            }
+                            case 8: {
+                                object unknown;
+                                pb::IEnumLite enumValue = null;
+                                if (input.ReadEnum(ref enumValue, out unknown, new global::Google.ProtocolBuffers.EnumLiteMap<global::Pelnerix.Spin.ProxyProtocol.DisconnectionReason>())) {
+                                    result.reason_ = (global::Pelnerix.Spin.ProxyProtocol.DisconnectionReason) enumValue.Number;
+                                    result.hasReason = true;
+                                }
+                                break;
+                            }
+                        }
+                    }
+                    
+                    
+                    return this;
+                }
+                
                 
                 public bool HasReason {
                     get { return result.hasReason; }
@@ -3882,8 +3922,15 @@ namespace Pelnerix.Spin {
             UNSUPPORTED_SPIN_VERSION = 6,
             UNSUPPORTED_APP_VERSION = 7,
             CONNECTION_WITH_THIS_USER_ALREADY_EXISTS = 8,
+            CONNECTION_CANCELLED = 9,
+            SERVER_SHUTDOWN = 10,
+            INACTIVITY_DISCONNECTION = 11,
+            SUSPICIOUS_ACTIVITY_DISCONNECTION = 12,
+            SERVER_SWITCH = 13,
+            APP_VERSION_TOO_OLD = 14,
+            BACK_VERSION_TOO_OLD = 15,
             /// <summary>
-            /// The largest value. As a varint it needs two bytes, whereas 1 to 8 need one.
+            /// The largest value. As a varint it needs two bytes, whereas 1 to 15 need one.
             /// </summary>
             UNKNOWN = 999,
         }

@@ -1,4 +1,4 @@
-using Pelnerix.Spin.Connector.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 
 namespace Pelnerix.Spin.Connector
 {

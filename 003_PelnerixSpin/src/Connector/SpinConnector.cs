@@ -117,8 +117,8 @@ namespace Pelnerix.Spin.Connector
             addressFamily = family;
             transport = baseTransport;
             // Frames carry a 4-byte big-endian length prefix, and frames longer than
-            // MaximumFrameSize are refused. For example, a 10-byte payload goes out as 00 00 00 0A
-            // followed by the payload.
+            // MaximumFrameSize are refused. The length counts the header too: for example, a
+            // 10-byte payload goes out as 00 00 00 0E followed by the payload.
             channel = new CodecChannelHandler(
                 new LengthFieldFrame(baseTransport, (int) transport.Settings.MaximumFrameSize, ByteOrder.BigEndian,
                     4, true), codec);

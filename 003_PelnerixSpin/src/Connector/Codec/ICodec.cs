@@ -1,5 +1,5 @@
-using CommonMessages;
-using ProxyProtocol;
+using static Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.ProxyProtocol;
 using Google.ProtocolBuffers;
 
 namespace Pelnerix.Spin.Connector.Codec

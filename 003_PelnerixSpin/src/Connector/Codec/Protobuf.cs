@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Pelnerix.Spin.Connector.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Google.ProtocolBuffers;
 
 namespace Pelnerix.Spin.Connector.Codec

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pelnerix.Spin.Connector.Application;
-using Pelnerix.Spin.Connector.Internal;
 using Google.ProtocolBuffers;
 
 namespace Pelnerix.Spin.Connector.Codec

@@ -1,6 +1,5 @@
 using System;
 using Google.ProtocolBuffers;
-using Pelnerix.Spin.Connector.Platform;
 
 namespace Pelnerix.Spin.Connector.Codec
 {

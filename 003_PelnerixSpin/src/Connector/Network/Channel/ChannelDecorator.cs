@@ -1,5 +1,5 @@
 using System;
-using Pelnerix.Spin.Connector.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Google.ProtocolBuffers;
 
 namespace Pelnerix.Spin.Connector.Network.Channel

@@ -1,6 +1,5 @@
 using Pelnerix.Spin.Connector.Codec;
 using Google.ProtocolBuffers;
-using ProxyProtocol;
 
 namespace Pelnerix.Spin.Connector.Network.Channel
 {

@@ -76,10 +76,12 @@ namespace Pelnerix.Spin.Connector.Network.Frame
                 // Reading the header from offset 0 works because every handled frame is dropped
                 // from the front.
                 int frameSize = buffer.ReadInt(headerSize, byteOrder);
-                if (frameSize < 0 || frameSize > maxSize) {
+                if (frameSize < (lengthIncludesHeader ? headerSize : 0) || frameSize > maxSize) {
                     // The exception reaches OnError through the Safely wrapper in
-                    // ChannelDecorator.
-                    throw new ArgumentException("Too large frame of size " + frameSize + "(_maxSize=" + maxSize + ")");
+                    // ChannelDecorator. The buffered bytes are dropped, so the bad header is not
+                    // read again with the next data.
+                    buffer.Drop(0, buffer.Length);
+                    throw new ArgumentException("Bad frame size " + frameSize + "(_maxSize=" + maxSize + ")");
                 }
                 // The number of bytes the whole frame occupies. Example with a 4-byte header and 6
                 // payload bytes: the header holds 10 when lengthIncludesHeader and 6 otherwise,

@@ -110,8 +110,8 @@ namespace Pelnerix.Spin.Connector.Network.Transport
                 Disconnect();
                 throw new InvalidOperationException("stream already existing");
             }
-            SetState(ConnectionStatus.Connected);
             netStream = client.GetStream();
+            SetState(ConnectionStatus.Connected);
             // Starts the read loop, which reschedules itself from ReadCallback.
             BeginRead();
         }
@@ -144,6 +144,8 @@ namespace Pelnerix.Spin.Connector.Network.Transport
         {
             // get byte from stream
             var bytesRead = netStream.EndRead(result);
+            // 0 bytes means the peer closed the connection: report it and stop reading.
+            if (bytesRead == 0) { Disconnect(); return; }
             var dataRead = new byte[bytesRead];
             // The bytes are copied because the next BeginRead reuses readBuffer.
             Buffer.BlockCopy(readBuffer, 0, dataRead, 0, bytesRead);
@@ -200,15 +202,14 @@ namespace Pelnerix.Spin.Connector.Network.Transport
         }
 
         /// <summary>
-        /// Null unless the inner exception is a SocketException, whose ErrorCode is cast to the
-        /// enum.
+        /// Null unless the inner exception is a SocketException, whose SocketErrorCode it returns.
         /// </summary>
         public SocketError? SocketError {
             get
             {
                 // avoid type inference because this code may run on a Unity client
                 if (InnerException is SocketException) {
-                    return (SocketError?)((SocketException)InnerException).ErrorCode;
+                    return ((SocketException)InnerException).SocketErrorCode;
                 }
                 return null;
             }
