@@ -10,7 +10,7 @@ namespace Pelnerix.OMG.Games {
   /// Debuggers step over this code by default.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public static class Common {
+  public static partial class Common {
     #region Static variables
     /// <summary>
     /// Always null here; MessageId likewise returns null for every message in this file.
@@ -121,7 +121,7 @@ namespace Pelnerix.OMG.Games {
       
       #region Nested types
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public static class Types {
+      public static partial class Types {
         /// <summary>
         /// An unset LocType reads as FIRST_PLAYER_GOD, so renumbering this enum changes what unset
         /// locations mean. The numbers also travel on the wire and must stay fixed.

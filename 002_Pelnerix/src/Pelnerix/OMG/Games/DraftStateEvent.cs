@@ -300,10 +300,10 @@ namespace Pelnerix.OMG.Games {
       public bool HasDraftReward {
         get { return hasDraftReward; }
       }
-      public global::Pelnerix.OMG.RewardPublicProtocol.Reward DraftReward {
+      public global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward DraftReward {
         // Never returns null; an absent reward reads as the empty default. Use HasDraftReward to
         // tell absent from empty.
-        get { return draftReward_ ?? global::Pelnerix.OMG.RewardPublicProtocol.Reward.DefaultInstance; }
+        get { return draftReward_ ?? global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward.DefaultInstance; }
       }
       
       /// <summary>

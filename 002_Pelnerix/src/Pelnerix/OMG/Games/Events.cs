@@ -9,7 +9,7 @@ namespace Pelnerix.OMG.Games {
   /// Holds the event message types of this protocol file.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public static class Events {
+  public static partial class Events {
     /// <summary>
     /// Immutable once built. All changes go through Builder, which copies before writing.
     /// </summary>
@@ -668,7 +668,7 @@ namespace Pelnerix.OMG.Games {
       
       #region Nested types
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public static class Types {
+      public static partial class Types {
         /// <summary>
         /// These numbers are what is sent, so renumbering one changes the meaning of existing data.
         /// 21, 35, 37 and 40 have no name.

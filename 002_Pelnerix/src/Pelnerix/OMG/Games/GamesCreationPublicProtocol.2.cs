@@ -352,7 +352,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public static class Types {
+      public static partial class Types {
         /// <summary>
         /// These numbers are what goes on the wire, so renumbering a member changes how existing
         /// data reads. There is no member for 0, which is why reason_ starts at NO_REASON rather

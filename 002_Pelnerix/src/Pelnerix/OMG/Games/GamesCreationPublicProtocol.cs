@@ -8,7 +8,6 @@ using scg = global::System.Collections.Generic;
 namespace Pelnerix.OMG.Games {
   #region Messages
 
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static partial class GamesCreationPublicProtocol {
     internal static readonly object Descriptor;
     public static void RegisterAllExtensions(pb::ExtensionRegistry registry) {
@@ -42,11 +41,11 @@ namespace Pelnerix.OMG.Games {
       /// <summary>
       /// Unset type reads as RANDOM_RANKED. ClearType restores this same value.
       /// </summary>
-      private global::Pelnerix.OMG.Common.GameType type_ = global::Pelnerix.OMG.Common.GameType.RANDOM_RANKED;
+      private global::Pelnerix.OMG.Games.Common.GameType type_ = global::Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED;
       public bool HasType {
       	get { return hasType; }
       }
-      public global::Pelnerix.OMG.Common.GameType Type {
+      public global::Pelnerix.OMG.Games.Common.GameType Type {
         get { return type_; }
       }
       
@@ -410,11 +409,11 @@ namespace Pelnerix.OMG.Games {
               case 8: {
                 object unknown;
                 pb::IEnumLite enumValue = null;
-                pb::EnumLiteMap<global::Pelnerix.OMG.Common.GameType> enumMap = new pb::EnumLiteMap<global::Pelnerix.OMG.Common.GameType>();
+                pb::EnumLiteMap<global::Pelnerix.OMG.Games.Common.GameType> enumMap = new pb::EnumLiteMap<global::Pelnerix.OMG.Games.Common.GameType>();
                 // A number outside GameType makes ReadEnum return false, so Type stays unset and
                 // the raw value in unknown is dropped.
                 if(input.ReadEnum(ref enumValue, out unknown, enumMap)) {
-                  result.type_ = (global::Pelnerix.OMG.Common.GameType) enumValue.Number;
+                  result.type_ = (global::Pelnerix.OMG.Games.Common.GameType) enumValue.Number;
                   result.hasType = true;
                 }
                 break;
@@ -453,11 +452,11 @@ namespace Pelnerix.OMG.Games {
         public bool HasType {
           get { return result.hasType; }
         }
-        public global::Pelnerix.OMG.Common.GameType Type {
+        public global::Pelnerix.OMG.Games.Common.GameType Type {
           get { return result.Type; }
           set { SetType(value); }
         }
-        public Builder SetType(global::Pelnerix.OMG.Common.GameType value) {
+        public Builder SetType(global::Pelnerix.OMG.Games.Common.GameType value) {
           PrepareBuilder();
           result.hasType = true;
           result.type_ = value;
@@ -467,7 +466,7 @@ namespace Pelnerix.OMG.Games {
           PrepareBuilder();
           result.hasType = false;
           // Keeps the field default in step with the initializer of type_.
-          result.type_ = global::Pelnerix.OMG.Common.GameType.RANDOM_RANKED;
+          result.type_ = global::Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED;
           return this;
         }
         

@@ -256,7 +256,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public static class Types {
+      public static partial class Types {
         /// <summary>
         /// There is no zero member, so error_ is set explicitly to the first value. The
         /// default(PurchaseError) value would be 0, which names no member.

@@ -596,8 +596,8 @@ namespace Pelnerix.OMG.Games {
                 pb::IEnumLite enumValue = null;
                 // A number missing from the DraftStep map makes ReadEnum return false. Step and
                 // HasStep then keep their previous values.
-                if (input.ReadEnum(ref enumValue, out unknown, new pb::EnumLiteMap<global::Common.DraftStep>())) {
-                  result.step_ = (global::Common.DraftStep) enumValue.Number;
+                if (input.ReadEnum(ref enumValue, out unknown, new pb::EnumLiteMap<global::Pelnerix.OMG.Games.Common.DraftStep>())) {
+                  result.step_ = (global::Pelnerix.OMG.Games.Common.DraftStep) enumValue.Number;
                   result.hasStep = true;
                 }
                 break;
@@ -655,7 +655,7 @@ namespace Pelnerix.OMG.Games {
                 break;
               }
               case 106: {
-                global::Pelnerix.OMG.RewardPublicProtocol.Reward.Builder subBuilder = global::Pelnerix.OMG.RewardPublicProtocol.Reward.CreateBuilder();
+                global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward.Builder subBuilder = global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward.CreateBuilder();
                 // A second occurrence of field 13 in the input merges into the reward already
                 // read, following protobuf rules for embedded messages.
                 if (result.hasDraftReward) {
@@ -677,11 +677,11 @@ namespace Pelnerix.OMG.Games {
         public bool HasStep {
           get { return result.hasStep; }
         }
-        public global::Common.DraftStep Step {
+        public global::Pelnerix.OMG.Games.Common.DraftStep Step {
           get { return result.Step; }
           set { SetStep(value); }
         }
-        public Builder SetStep(global::Common.DraftStep value) {
+        public Builder SetStep(global::Pelnerix.OMG.Games.Common.DraftStep value) {
           PrepareBuilder();
           result.hasStep = true;
           result.step_ = value;
@@ -693,7 +693,7 @@ namespace Pelnerix.OMG.Games {
         public Builder ClearStep() {
           PrepareBuilder();
           result.hasStep = false;
-          result.step_ = global::Common.DraftStep.INTRODUCTION_VIDEO;
+          result.step_ = global::Pelnerix.OMG.Games.Common.DraftStep.INTRODUCTION_VIDEO;
           return this;
         }
         #endregion

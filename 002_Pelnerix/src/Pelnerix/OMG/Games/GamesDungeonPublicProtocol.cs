@@ -8,7 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Pelnerix.OMG.Games {
   
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public static class GamesDungeonPublicProtocol {
+  public static partial class GamesDungeonPublicProtocol {
     /// <summary>
     /// This is always null here. The message types' static constructors touch it so that this class
     /// is set up first.
@@ -550,7 +550,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public static class Types {
+    public static partial class Types {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
       public sealed class RoomsData : pb::GeneratedMessageLite<RoomsData, RoomsData.Builder> {
         private static readonly RoomsData defaultInstance = new RoomsData().MakeReadOnly();
@@ -579,7 +579,7 @@ namespace Pelnerix.OMG.Games {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public static class Types {
+        public static partial class Types {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public sealed class Room : pb::GeneratedMessageLite<Room, Room.Builder> {
           private static readonly Room defaultInstance = new Room().MakeReadOnly();
@@ -2190,7 +2190,7 @@ namespace Pelnerix.OMG.Games {
     
     #region Nested types
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public static class Types {
+    public static partial class Types {
       /// <summary>
       /// Codes start at 1. This enum is separate from DungeonRoomCardsBuyEvent.Types.BuyError: code
       /// 2 here is ROOM_ALREADY_BOUGHT, and code 5 exists only here.
@@ -2774,7 +2774,7 @@ namespace Pelnerix.OMG.Games {
     
     #region Nested types
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public static class Types {
+    public static partial class Types {
       /// <summary>
       /// This enum is separate from DungeonRoomEntryBuyEvent.Types.BuyError. Code 2 means
       /// CARDS_ALREADY_BOUGHT here, and there is no code 5.

@@ -13,7 +13,6 @@ namespace Pelnerix.OMG.Games {
   
     #region Commands
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public sealed partial class CheatingDrawCardCmd : pb::GeneratedMessageLite<CheatingDrawCardCmd, CheatingDrawCardCmd.Builder> {
 
       static CheatingDrawCardCmd() {
@@ -232,10 +231,10 @@ namespace Pelnerix.OMG.Games {
       private uint tradingCardId_;
       public const int LocationFieldNumber = 2;
       private bool hasLocation;
-      private global::Pelnerix.OMG.Common.Location location_;
+      private global::Pelnerix.OMG.Games.Common.Location location_;
       public const int SecondaryLocationFieldNumber = 3;
       private bool hasSecondaryLocation;
-      private global::Pelnerix.OMG.Common.Location secondaryLocation_;
+      private global::Pelnerix.OMG.Games.Common.Location secondaryLocation_;
 
       private int memoizedSerializedSize = -1;
       /// <summary>
@@ -273,15 +272,15 @@ namespace Pelnerix.OMG.Games {
       /// Never returns null. An absent location reads as Location.DefaultInstance, so use
       /// HasLocation to tell absent from empty.
       /// </summary>
-      public global::Pelnerix.OMG.Common.Location Location {
-        get { return location_ ?? global::Pelnerix.OMG.Common.Location.DefaultInstance; }
+      public global::Pelnerix.OMG.Games.Common.Location Location {
+        get { return location_ ?? global::Pelnerix.OMG.Games.Common.Location.DefaultInstance; }
       }
 
       public bool HasSecondaryLocation {
         get { return hasSecondaryLocation; }
       }
-      public global::Pelnerix.OMG.Common.Location SecondaryLocation {
-        get { return secondaryLocation_ ?? global::Pelnerix.OMG.Common.Location.DefaultInstance; }
+      public global::Pelnerix.OMG.Games.Common.Location SecondaryLocation {
+        get { return secondaryLocation_ ?? global::Pelnerix.OMG.Games.Common.Location.DefaultInstance; }
       }
 
       /// <summary>
@@ -568,7 +567,7 @@ namespace Pelnerix.OMG.Games {
               // replaced. BuildPartial avoids a required-field check here; the check happens in
               // BuildParsed.
               case 18: {
-                global::Pelnerix.OMG.Common.Location.Builder subBuilder = global::Pelnerix.OMG.Common.Location.CreateBuilder();
+                global::Pelnerix.OMG.Games.Common.Location.Builder subBuilder = global::Pelnerix.OMG.Games.Common.Location.CreateBuilder();
                 if (result.hasLocation) {
                   subBuilder.MergeFrom(Location);
                 }
@@ -577,7 +576,7 @@ namespace Pelnerix.OMG.Games {
                 break;
               }
               case 26: {
-                global::Pelnerix.OMG.Common.Location.Builder subBuilder = global::Pelnerix.OMG.Common.Location.CreateBuilder();
+                global::Pelnerix.OMG.Games.Common.Location.Builder subBuilder = global::Pelnerix.OMG.Games.Common.Location.CreateBuilder();
                 if (result.hasSecondaryLocation) {
                   subBuilder.MergeFrom(SecondaryLocation);
                 }
@@ -617,11 +616,11 @@ namespace Pelnerix.OMG.Games {
         public bool HasLocation {
            get { return result.hasLocation; }
         }
-        public global::Pelnerix.OMG.Common.Location Location {
+        public global::Pelnerix.OMG.Games.Common.Location Location {
           get { return result.Location; }
           set { SetLocation(value); }
         }
-        public Builder SetLocation(global::Pelnerix.OMG.Common.Location value) {
+        public Builder SetLocation(global::Pelnerix.OMG.Games.Common.Location value) {
           // A null check runs before PrepareBuilder, so a rejected call leaves the builder
           // untouched.
           pb::ThrowHelper.ThrowIfNull(value, "value");
@@ -630,7 +629,7 @@ namespace Pelnerix.OMG.Games {
           result.location_ = value;
           return this;
         }
-        public Builder SetLocation(global::Pelnerix.OMG.Common.Location.Builder builderForValue) {
+        public Builder SetLocation(global::Pelnerix.OMG.Games.Common.Location.Builder builderForValue) {
           pb::ThrowHelper.ThrowIfNull(builderForValue, "builderForValue");
           PrepareBuilder();
           result.hasLocation = true;
@@ -638,14 +637,14 @@ namespace Pelnerix.OMG.Games {
           result.location_ = builderForValue.Build();
           return this;
         }
-        public Builder MergeLocation(global::Pelnerix.OMG.Common.Location value) {
+        public Builder MergeLocation(global::Pelnerix.OMG.Games.Common.Location value) {
           pb::ThrowHelper.ThrowIfNull(value, "value");
           PrepareBuilder();
           // A present, non-default location is merged field by field. Otherwise value replaces it
           // outright. The comparison is by reference.
           if (result.hasLocation &&
-              result.location_ != global::Pelnerix.OMG.Common.Location.DefaultInstance) {
-            result.location_ = global::Pelnerix.OMG.Common.Location.CreateBuilder(result.location_).MergeFrom(value).BuildPartial();
+              result.location_ != global::Pelnerix.OMG.Games.Common.Location.DefaultInstance) {
+            result.location_ = global::Pelnerix.OMG.Games.Common.Location.CreateBuilder(result.location_).MergeFrom(value).BuildPartial();
           } else {
             result.location_ = value;
           }
@@ -663,18 +662,18 @@ namespace Pelnerix.OMG.Games {
         public bool HasSecondaryLocation {
            get { return result.hasSecondaryLocation; }
         }
-        public global::Pelnerix.OMG.Common.Location SecondaryLocation {
+        public global::Pelnerix.OMG.Games.Common.Location SecondaryLocation {
           get { return result.SecondaryLocation; }
           set { SetSecondaryLocation(value); }
         }
-        public Builder SetSecondaryLocation(global::Pelnerix.OMG.Common.Location value) {
+        public Builder SetSecondaryLocation(global::Pelnerix.OMG.Games.Common.Location value) {
           pb::ThrowHelper.ThrowIfNull(value, "value");
           PrepareBuilder();
           result.hasSecondaryLocation = true;
           result.secondaryLocation_ = value;
           return this;
         }
-        public Builder SetSecondaryLocation(global::Pelnerix.OMG.Common.Location.Builder builderForValue) {
+        public Builder SetSecondaryLocation(global::Pelnerix.OMG.Games.Common.Location.Builder builderForValue) {
           pb::ThrowHelper.ThrowIfNull(builderForValue, "builderForValue");
           PrepareBuilder();
           result.hasSecondaryLocation = true;

@@ -416,10 +416,10 @@ namespace Pelnerix.OMG.Games {
       private int cardId_;
       public const int LocationFieldNumber = 2;
       private bool hasLocation;
-      private global::Pelnerix.OMG.Common.Location location_;
+      private global::Pelnerix.OMG.Games.Common.Location location_;
       public const int SecondaryLocationFieldNumber = 3;
       private bool hasSecondaryLocation;
-      private global::Pelnerix.OMG.Common.Location secondaryLocation_;
+      private global::Pelnerix.OMG.Games.Common.Location secondaryLocation_;
       #endregion
       
       private int memoizedSerializedSize = -1;
@@ -453,18 +453,18 @@ namespace Pelnerix.OMG.Games {
       public bool HasLocation {
         get { return hasLocation; }
       }
-      public global::Pelnerix.OMG.Common.Location Location {
+      public global::Pelnerix.OMG.Games.Common.Location Location {
         // This never returns null. An unset field reads as Location.DefaultInstance, so use
         // HasLocation to tell unset apart from default.
-        get { return location_ ?? global::Pelnerix.OMG.Common.Location.DefaultInstance; }
+        get { return location_ ?? global::Pelnerix.OMG.Games.Common.Location.DefaultInstance; }
       }
       
       public bool HasSecondaryLocation {
         get { return hasSecondaryLocation; }
       }
-      public global::Pelnerix.OMG.Common.Location SecondaryLocation {
+      public global::Pelnerix.OMG.Games.Common.Location SecondaryLocation {
         // Like Location, an unset value reads as the default instance. Check HasSecondaryLocation.
-        get { return secondaryLocation_ ?? global::Pelnerix.OMG.Common.Location.DefaultInstance; }
+        get { return secondaryLocation_ ?? global::Pelnerix.OMG.Games.Common.Location.DefaultInstance; }
       }
       #endregion
 

@@ -382,8 +382,6 @@ namespace Pelnerix.OMG.Games {
       /// </summary>
       public const string _messageId = "8c939729-7a01-425d-818b-a2d20bf14aa0";
 
-      private static readonly string[] _reconnectionEventFieldNames;
-      private static readonly uint[] _reconnectionEventFieldTags;
 
       /// <summary>
       /// Field number constants must match the field numbers used in the wire tags. Renumbering one
@@ -645,7 +643,6 @@ namespace Pelnerix.OMG.Games {
       }
       
       private ReconnectionEvent() { }
-      private static readonly ReconnectionEvent defaultInstance;
       
       public static ReconnectionEvent DefaultInstance {
         get { return defaultInstance; }

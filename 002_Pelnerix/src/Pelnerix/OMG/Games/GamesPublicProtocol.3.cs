@@ -10,7 +10,6 @@ namespace Pelnerix.OMG.Games {
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static partial class GamesPublicProtocol {
     #region Nested Messages
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public sealed partial class ReconnectionEvent : pb::GeneratedMessageLite<ReconnectionEvent, ReconnectionEvent.Builder> {
       #region Nested Types
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -177,57 +176,6 @@ namespace Pelnerix.OMG.Games {
       /// 130. Scalar varint fields use type 0, so playerTurnIndex (field 12) is 96.
       /// </summary>
       private static readonly uint[] _reconnectionEventFieldTags = new uint[] { 90, 122, 26, 82, 18, 74, 130, 10, 50, 66, 42, 58, 34, 96, 104, 112 };
-      public const int InitialInfoFieldNumber = 1;
-      private bool hasInitialInfo;
-      private Events.GameEventData initialInfo_;
-      public const int CurrentSummonAndAoeFieldNumber = 2;
-      private pbc::PopsicleList<Events.GameEventData> currentSummonAndAoe_ = new pbc::PopsicleList<Events.GameEventData>();
-      public const int CurrentEffectFieldNumber = 3;
-      private pbc::PopsicleList<Events.GameEventData> currentEffect_ = new pbc::PopsicleList<Events.GameEventData>();
-      public const int PilesFieldNumber = 4;
-      private pbc::PopsicleList<int> piles_ = new pbc::PopsicleList<int>();
-      /// <summary>
-      /// Holds the byte length of the packed piles data from the last size computation. It is
-      /// meaningful only after SerializedSize has run.
-      /// </summary>
-      private int pilesMemoizedSerializedSize;
-      public const int OwnGraveyardFieldNumber = 5;
-      private pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.Card> ownGraveyard_ = new pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.Card>();
-      public const int OpponentGraveyardFieldNumber = 6;
-      private pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.Card> opponentGraveyard_ = new pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.Card>();
-      public const int OwnHandFieldNumber = 7;
-      private pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.Card> ownHand_ = new pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.Card>();
-      public const int OpponentHandFieldNumber = 8;
-      private pbc::PopsicleList<int> opponentHand_ = new pbc::PopsicleList<int>();
-      /// <summary>
-      /// Same rule as pilesMemoizedSerializedSize, for the packed opponentHand data.
-      /// </summary>
-      private int opponentHandMemoizedSerializedSize;
-      public const int DofusPlacementEventFieldNumber = 9;
-      private bool hasDofusPlacementEvent;
-      private Events.GameEventData dofusPlacementEvent_;
-      public const int CurrentFightersFieldNumber = 10;
-      private pbc::PopsicleList<Events.GameEventData> currentFighters_ = new pbc::PopsicleList<Events.GameEventData>();
-      public const int ActionPointsFieldNumber = 11;
-      private pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.PlayerActionPoints> actionPoints_ = new pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.PlayerActionPoints>();
-      public const int PlayerTurnIndexFieldNumber = 12;
-      private bool hasPlayerTurnIndex;
-      private int playerTurnIndex_;
-      public const int StateFieldNumber = 13;
-      private bool hasState;
-      /// <summary>
-      /// RUNNING is only the value read when state is unset. It is not serialized, hashed or
-      /// compared unless hasState is true.
-      /// </summary>
-      private global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.State state_ = global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.State.RUNNING;
-      public const int XelorClockPeriodFieldNumber = 14;
-      private bool hasXelorClockPeriod;
-      private int xelorClockPeriod_;
-      public const int CardCounterFieldNumber = 15;
-      private pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.CardCounter> cardCounter_ = new pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.CardCounter>();
-      public const int DynamicCardValuesFieldNumber = 16;
-      private pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.DynamicCardValues> dynamicCardValues_ = new pbc::PopsicleList<global::Pelnerix.OMG.Games.GamesPublicProtocol.ReconnectionEvent.Types.DynamicCardValues>();
-      
       public override void WriteTo(pb::ICodedOutputStream output) {
         // This read must come before any write. Computing SerializedSize is what fills
         // pilesMemoizedSerializedSize and opponentHandMemoizedSerializedSize. Without it the

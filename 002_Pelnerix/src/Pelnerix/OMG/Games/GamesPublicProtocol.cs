@@ -250,13 +250,13 @@ namespace Pelnerix.OMG.Games {
           
           public const int RewardFieldNumber = 2;
           private bool hasReward;
-          private global::Pelnerix.OMG.RewardPublicProtocol.Reward reward_;
+          private global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward reward_;
           public bool HasReward {
             get { return hasReward; }
           }
-          public global::Pelnerix.OMG.RewardPublicProtocol.Reward Reward {
+          public global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward Reward {
             // Never returns null: an unset reward reads as the shared default Reward.
-            get { return reward_ ?? global::Pelnerix.OMG.RewardPublicProtocol.Reward.DefaultInstance; }
+            get { return reward_ ?? global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward.DefaultInstance; }
           }
           
           private int memoizedSerializedSize = -1;
@@ -528,7 +528,7 @@ namespace Pelnerix.OMG.Games {
                     break;
                   }
                   case 18: {
-                    global::Pelnerix.OMG.RewardPublicProtocol.Reward.Builder subBuilder = global::Pelnerix.OMG.RewardPublicProtocol.Reward.CreateBuilder();
+                    global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward.Builder subBuilder = global::Pelnerix.OMG.Games.RewardPublicProtocol.Reward.CreateBuilder();
                     // A repeated reward field is merged into the one already read, not replaced,
                     // so later occurrences only override the members they set.
                     if (result.hasReward) {

@@ -5,7 +5,6 @@ namespace Pelnerix.OMG.Games {
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public static partial class ShopPublicProtocol {
     #region Messages
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public sealed partial class ShopApiKeyCmd : pb::GeneratedMessageLite<ShopApiKeyCmd, ShopApiKeyCmd.Builder> {
       
       public static ShopApiKeyCmd ParseFrom(global::System.IO.Stream input) {

@@ -6,9 +6,7 @@ namespace Pelnerix.OMG.Player {
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static partial class PlayerPublicProtocol {
     #region Messages
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public sealed partial class ListShopPurchasesEvent : pb::GeneratedMessageLite<ListShopPurchasesEvent, ListShopPurchasesEvent.Builder> {
-      [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
       public sealed partial class Builder : pb::GeneratedBuilderLite<ListShopPurchasesEvent, Builder> {
         public override ListShopPurchasesEvent DefaultInstanceForType {
           get { return global::Pelnerix.OMG.Player.PlayerPublicProtocol.ListShopPurchasesEvent.DefaultInstance; }

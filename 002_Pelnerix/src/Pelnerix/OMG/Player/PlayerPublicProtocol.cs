@@ -2,7 +2,6 @@ namespace Pelnerix.OMG.Player
 {
   using pb = global::Google.ProtocolBuffers;
 
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static partial class PlayerPublicProtocol {
     #region Static variables
     internal static readonly object Descriptor;

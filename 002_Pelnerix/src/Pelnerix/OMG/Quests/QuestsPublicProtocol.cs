@@ -8,7 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Pelnerix.OMG.Quests {
   
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public static class QuestsPublicProtocol {
+  public static partial class QuestsPublicProtocol {
     
     internal static readonly object Descriptor;
     

@@ -624,7 +624,6 @@ namespace com.pelnerix.chat {
   #endregion
   
   #region InviteSent
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public sealed partial class InviteSent : pb::GeneratedMessageLite<InviteSent, InviteSent.Builder> {
     /// <summary>
     /// Notice that one user invited another. FromUser and ToUser are both required, as

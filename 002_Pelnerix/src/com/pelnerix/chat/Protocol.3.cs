@@ -2,14 +2,11 @@
 using pb = global::Google.ProtocolBuffers;
 
 namespace com.pelnerix.chat {
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static partial class Protocol {
     #region Messages
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public sealed partial class InviteRejected : pb::GeneratedMessageLite<InviteRejected, InviteRejected.Builder> {
 
       #region Builder
-      [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
       public sealed partial class Builder : pb::GeneratedBuilderLite<InviteRejected, Builder> {
 
         public override Builder MergeFrom(InviteRejected other) {

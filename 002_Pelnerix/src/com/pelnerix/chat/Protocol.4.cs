@@ -4,7 +4,6 @@ using scg = global::System.Collections.Generic;
 
 namespace com.pelnerix.chat {
   #region Messages
-  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static partial class Protocol {
       #region Messages
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
