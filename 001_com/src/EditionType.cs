@@ -52,3 +52,16 @@ public class EffectTargetAcceptedAttribute : System.Attribute
 
     public string Type { get; private set; }
 }
+
+/// <summary>
+/// Gives the name under which the editor shows a data class or an enum member.
+/// </summary>
+public class EditionNameAttribute : System.Attribute
+{
+    public EditionNameAttribute(string name)
+    {
+        this.Name = name;
+    }
+
+    public string Name { get; private set; }
+}

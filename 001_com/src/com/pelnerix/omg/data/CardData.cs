@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG;
 using Pelnerix.OMG.Core;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.Spin.CommonMessages;
 using Pelnerix.Core;
 

@@ -1,7 +1,7 @@
 using com.pelnerix.omg.editing;
 using System.ComponentModel;
 using Pelnerix.OMG.Cards.Common;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data
 {

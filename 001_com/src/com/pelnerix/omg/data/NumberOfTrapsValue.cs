@@ -1,6 +1,6 @@
 using com.pelnerix.omg.editing;
 using System.ComponentModel;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data
 {

@@ -8,7 +8,7 @@ using com.pelnerix.omg.data;
 using com.pelnerix.omg.editing;
 using Pelnerix.OMG.Editor;
 using Pelnerix.OMG.Cards.Common;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data
 {

@@ -1,5 +1,5 @@
 using Pelnerix.OMG.Games.Actions;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {
@@ -28,7 +28,7 @@ namespace Pelnerix.OMG.Games.Data.Events
 
         private IList<GameEvent> m_triggeredEvents;
         public IList<GameEvent> TriggeredEvents { get { return m_triggeredEvents; } set { m_triggeredEvents = value; } }
-        public Pelnerix.OMG.Games.Events.GameEventData.Types.EventType EventType { get { return Pelnerix.OMG.Games.Events.GameEventData.Types.EventType.AOE_ACTIVATED; } }
+        public Pelnerix.OMG.Games.Events.GameEventData.Types.EventType EventType { get { return Pelnerix.OMG.Games.Events.GameEventData.Types.EventType.A_O_E_ACTIVATED; } }
 
         /// <summary>
         /// Rebuilds the event from a protocol message. Required fields are checked in order (Int1,

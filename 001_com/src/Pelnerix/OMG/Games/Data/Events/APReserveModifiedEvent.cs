@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.OMG.Core;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using Google.ProtocolBuffers;
 
 namespace Pelnerix.OMG.Games.Data.Events
@@ -81,7 +81,7 @@ namespace Pelnerix.OMG.Games.Data.Events
         /// <summary>
         /// The Protobuf event type associated to that kind of event.
         /// </summary>
-        public GameEventData.Types.EventType EventType { get { return GameEventData.Types.EventType.EV_AP_RESERVE_MODIFIED; } }
+        public GameEventData.Types.EventType EventType { get { return GameEventData.Types.EventType.A_P_RESERVE_MODIFIED; } }
 
         /// <summary>
         /// Int1 and ValueModification1 are required, and a missing one throws ArgumentException

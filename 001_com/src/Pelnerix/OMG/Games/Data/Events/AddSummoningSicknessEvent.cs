@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;

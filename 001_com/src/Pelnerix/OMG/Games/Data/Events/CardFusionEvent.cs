@@ -2,7 +2,7 @@ using Pelnerix.OMG.Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System.Linq;
 
 namespace Pelnerix.OMG.Games.Data.Events

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using Google.ProtocolBuffers;
 using System.Linq;
-using Pelnerix.OMG.Games.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {

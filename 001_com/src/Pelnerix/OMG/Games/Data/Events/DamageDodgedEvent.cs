@@ -4,7 +4,7 @@ using Pelnerix.OMG.Games.Actions;
 using Pelnerix.OMG.Games.Crypto;
 using Pelnerix.OMG.Games.Data.Defs;
 using Pelnerix.OMG.Games.Data.Effects;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using Pelnerix.OMG.Games.Services;
 using Pelnerix.OMG.Games.Services.Utils;
 using Pelnerix.OMG.Games.Targets;

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Google.ProtocolBuffers;
 using System.Linq;
-using Pelnerix.OMG.Games.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {

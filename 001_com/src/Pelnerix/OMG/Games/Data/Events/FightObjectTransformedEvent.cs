@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {
@@ -26,7 +26,7 @@ namespace Pelnerix.OMG.Games.Data.Events
 
         private IList<GameEvent> m_triggeredEvents;
         public IList<GameEvent> TriggeredEvents { get { return m_triggeredEvents; } set { m_triggeredEvents = value; } }
-        public Pelnerix.OMG.Games.Events.GameEventData.Types.EventType EventType { get { return Pelnerix.OMG.Games.Events.GameEventData.Types.EventType.TRANSFORMED; } }
+        public Pelnerix.OMG.Games.Events.GameEventData.Types.EventType EventType { get { return Pelnerix.OMG.Games.Events.GameEventData.Types.EventType.FIGHT_OBJECT_TRANSFORMED; } }
 
         /// <summary>
         /// Int1 is the single required field and throws ArgumentException when absent. The related

@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System.Collections.Generic;
 
 namespace Pelnerix.OMG.Games.Data.Events

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {
@@ -140,10 +140,10 @@ namespace Pelnerix.OMG.Games.Data.Events
       case GameEventData.Types.EventType.TURN_STARTED_READY:
         return new TurnStartedReadyEvent(proto);
 
-      case GameEventData.Types.EventType.NEW_AOE:
+      case GameEventData.Types.EventType.NEW_A_O_E:
         return new NewAOEEvent(proto);
 
-      case GameEventData.Types.EventType.AOE_ACTIVATED:
+      case GameEventData.Types.EventType.A_O_E_ACTIVATED:
         return new AOEActivatedEvent(proto);
 
       case GameEventData.Types.EventType.SPAWN_AREA_EXPANDED:

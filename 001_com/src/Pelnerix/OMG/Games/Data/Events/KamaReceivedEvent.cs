@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,7 +41,7 @@ namespace Pelnerix.OMG.Games.Data.Events
 
         public IList<GameEvent> TriggeredEvents { get => m_triggeredEvents; set => m_triggeredEvents = value; }
 
-        public GameEventData.Types.EventType EventType => GameEventData.Types.EventType.KamaReceived;
+        public GameEventData.Types.EventType EventType => GameEventData.Types.EventType.KAMA_RECEIVED;
 
         public KamaReceivedEvent(GameEventData proto)
         {

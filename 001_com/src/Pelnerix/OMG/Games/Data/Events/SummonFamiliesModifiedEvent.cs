@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {
@@ -96,7 +96,7 @@ namespace Pelnerix.OMG.Games.Data.Events
         /// <summary>
         /// The Protobuf event type associated to that kind of event.
         /// </summary>
-        public GameEventData.Types.EventType EventType { get { return GameEventData.Types.EventType.EV_SUMMON_FAMILIES_MODIFIED; } }
+        public GameEventData.Types.EventType EventType { get { return GameEventData.Types.EventType.SUMMON_FAMILIES_MODIFIED; } }
 
         /// <summary>
         /// Int1, Int2 and Bool1 are required; Bool1 must have been set, since false alone cannot

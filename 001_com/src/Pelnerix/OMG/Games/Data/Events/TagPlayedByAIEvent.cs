@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
@@ -46,7 +46,7 @@ public class TagPlayedByAIEvent : GameEvent
         }
     }
 
-    public GameEventData.Types.EventType EventType => GameEventData.Types.EventType.TAG_PLAYED_BY_AI;
+    public GameEventData.Types.EventType EventType => GameEventData.Types.EventType.TAG_PLAYED_BY_A_I;
 
     /// <summary>
     /// Each optional id becomes null when the message lacks it; nested events are converted in

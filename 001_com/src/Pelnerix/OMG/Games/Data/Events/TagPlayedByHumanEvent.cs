@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {
@@ -96,7 +96,7 @@ namespace Pelnerix.OMG.Games.Data.Events
         {
             get
             {
-                return GameEventData.Types.EventType.TRIGGERABLE_CAPACITY_ENDED_EVENT;
+                return GameEventData.Types.EventType.TRIGGERABLE_CAPACITY_ENDED;
             }
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.OMG.Core;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 
 namespace Pelnerix.OMG.Games.Data.Events
 {
@@ -72,7 +72,7 @@ namespace Pelnerix.OMG.Games.Data.Events
 
     public GameEventData.Types.EventType EventType
     {
-      get { return GameEventData.Types.EventType.TURNSTARTED_READY; }
+      get { return GameEventData.Types.EventType.TURN_STARTED_READY; }
     }
 
     public TurnStartedReadyEvent(GameEventData proto)
