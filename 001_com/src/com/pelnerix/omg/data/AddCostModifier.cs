@@ -1,4 +1,3 @@
-using com.pelnerix.omg.editing;
 using System.ComponentModel;
 
 namespace com.pelnerix.omg.data

@@ -1,4 +1,3 @@
-using Pelnerix.OMG.Games.Actions;
 using System;
 
 namespace com.pelnerix.omg.data

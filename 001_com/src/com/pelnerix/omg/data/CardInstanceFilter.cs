@@ -1,9 +1,5 @@
-using com.pelnerix.utz;
-using com.pelnerix.utz.oal;
-using com.pelnerix.utzCs;
 
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.editing;
 
 namespace com.pelnerix.omg.data
 {

@@ -1,5 +1,3 @@
-using Pelnerix.OMG.Games.Events.Selector;
-using Pelnerix.OMG.Games.Targets;
 using Pelnerix.OMG.Quests;
 using System.ComponentModel;
 

@@ -1,6 +1,4 @@
-using com.pelnerix.omg.editing;
 using System.ComponentModel;
-using Pelnerix.OMG.Cards.Common;
 using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data

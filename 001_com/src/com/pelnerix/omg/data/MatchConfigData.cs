@@ -1,4 +1,3 @@
-using com.pelnerix.zaap;
 using System.Collections.Generic;
 
 namespace com.pelnerix.omg.data

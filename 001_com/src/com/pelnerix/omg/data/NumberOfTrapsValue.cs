@@ -1,4 +1,3 @@
-using com.pelnerix.omg.editing;
 using System.ComponentModel;
 using static Pelnerix.OMG.Games.Common;
 

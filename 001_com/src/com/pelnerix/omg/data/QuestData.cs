@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Pelnerix.Core;
-using com.pelnerix.utzCs;
-using com.pelnerix.utz;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.editing;
-using Pelnerix.OMG.Editor;
-using Pelnerix.OMG.Cards.Common;
 using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data

@@ -1,4 +1,3 @@
-using Pelnerix.OMG.Games.Actions;
 using static Pelnerix.OMG.Games.Events;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
-using com.pelnerix.utz;
 
 
-using com.pelnerix.omg.editing;
-using Pelnerix.OMG.Cards.Common;
 using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data

@@ -1,4 +1,3 @@
-using com.pelnerix.zaap;
 
 namespace com.pelnerix.omg.data
 {

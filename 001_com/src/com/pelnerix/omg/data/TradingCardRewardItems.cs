@@ -1,9 +1,5 @@
-using com.pelnerix.utzCs.converters;
 using Pelnerix.Core;
 using System.Collections.Generic;
-using com.pelnerix.utz;
-using com.pelnerix.omg.editing;
-using Pelnerix.OMG.Cards.Common;
 using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data

@@ -1,7 +1,4 @@
 using Pelnerix.Core;
-using com.pelnerix.utz;
-using com.pelnerix.utzCs;
-using com.pelnerix.omg.editing;
 
 namespace com.pelnerix.omg.data
 {

@@ -1,14 +1,5 @@
 using Pelnerix.OMG.Core;
-using Pelnerix.OMG.Data;
-using Pelnerix.OMG.Games.Actions;
-using Pelnerix.OMG.Games.Crypto;
-using Pelnerix.OMG.Games.Data.Defs;
-using Pelnerix.OMG.Games.Data.Effects;
 using static Pelnerix.OMG.Games.Events;
-using Pelnerix.OMG.Games.Services;
-using Pelnerix.OMG.Games.Services.Utils;
-using Pelnerix.OMG.Games.Targets;
-using Pelnerix.Spin.Connector.v4;
 using Google.ProtocolBuffers;
 using System;
 using System.Collections.Generic;
