@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Pelnerix.Core;
-using com.pelnerix.utzCs;
-using com.pelnerix.utz;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.editing;
-using Pelnerix.OMG.Editor;
-using Pelnerix.OMG.Cards.Common;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 
 namespace com.pelnerix.omg.data
 {
