@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using Assets.Code.Core.Haapi.helpers;
 using Assets.Code.Core.Haapi.model.shop;
-using Assets.Code.Core.Utility;
 using Assets.Code.Game.Datas.Customisation;
 using Assets.Code.Game.Shop;
 using Assets.Code.Game.UI.Shop;

@@ -1,7 +1,6 @@
 using Assets.Code.Core.Graphics;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
-using OMG;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Pelnerix.Framework.Helpers;
-using Pelnerix.Framework.Helpers.Tasks;
 using Pelnerix.OMG.Games.Data.Events;
 using com.pelnerix.omg.data;
 

@@ -1,10 +1,5 @@
-using Assets.Code.Animations;
 using Assets.Code.Chat;
-using Assets.Code.Core.Tutorial;
 using Assets.Code.Game.Main;
-using Assets.Code.UI;
-using Assets.Code.UI.Cards;
-using Assets.Code.UI.MainMenu.Collection;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +7,7 @@ using System.Linq;
 using UnityEngine;
 using Assets.Code.Core.Extensions;
 using com.pelnerix.omg.data;
-using Pelnerix.OMG.Games.GamesCreationPublicProtocol;
-using Pelnerix.OMG.OmgPublicPbo;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 using Assets.Code.Game.Datas.Customisation;
 using Pelnerix.Core;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Bundle;
 using Assets.Code.Game.Offerings;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// Moves the UI geometry into m_meshFilter's mesh. Clearing vh afterwards means the canvas itself

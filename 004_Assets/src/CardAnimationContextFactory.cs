@@ -1,7 +1,7 @@
 using System;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.data;
 

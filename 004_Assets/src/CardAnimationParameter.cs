@@ -1,8 +1,7 @@
 using Assets.Code.Game.Main;
-using OMG;
 using com.pelnerix.omg.data;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Pelnerix.Cube.Configuration;
 using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>

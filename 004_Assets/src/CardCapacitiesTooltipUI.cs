@@ -4,19 +4,15 @@ using System.Collections.Generic;
 
 using com.pelnerix.omg.data;
 
-using Pelnerix.Framework.Attributes;
 using Pelnerix.Framework.Helpers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Framework.UI;
 using Assets.Code.Game.Datas.Cards;
-using com.pelnerix.omg.protocol.cardtype;
 
 using UnityEngine;
 using UnityEngine.UI;
 using CardTypeId = com.pelnerix.omg.data.CardTypeId;
 
-using UI.Card;
 
 /// <summary>
 /// Tooltip listing a card's capacities and at most one linked card, parented under the card's

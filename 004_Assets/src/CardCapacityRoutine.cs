@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Pelnerix.Utilities;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using Pelnerix.OMG.Games.Data.Events;

@@ -1,9 +1,6 @@
 using Pelnerix.Framework.Helpers;
 using Assets.Code.Game.Datas.Cards;
-using Assets.Code.Game.Tools;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol.cardtype;
-using Framework.Infrastructure.Tooltips;
 
 using UnityEngine;
 using UnityEngine.UI;

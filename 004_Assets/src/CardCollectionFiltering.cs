@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
 using com.pelnerix.omg.data;
-using Assets.Code.Core.Utility;
 using System;
 
 public static class CardCollectionFiltering

@@ -1,6 +1,4 @@
-using Pelnerix.Framework.Duration;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.Spin.Connector.Game.Message.Stream;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -6,17 +6,11 @@ using Assets.Code.Core.Extensions;
 using Pelnerix.OMG.Games.Summons;
 using Assets.Code.Game.Cards;
 using Assets.Code.Game.Datas.Cards;
-using Assets.Code.Game.Services;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.data;
 using JetBrains.Annotations;
-using UId;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Code.Game.Main.BattleGaugeView;
-using Assets.Code.Game.Main.BattleGaugeView.Caracs;
-using Assets.Code.Game.Landmarks;
-using Assets.Code.Game.BaseHints;
 using Pelnerix.Framework.Helpers.Extensions;
 
 [ExecuteInEditMode]

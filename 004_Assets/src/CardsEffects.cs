@@ -6,7 +6,6 @@ using com.pelnerix.omg.data;
 using Assets.Code.Game.Main;
 using JetBrains.Annotations;
 using UnityEngine.UI;
-using Stores;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -2,8 +2,6 @@ using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;
 using com.pelnerix.omg.data;
-using Stores;
-using Assets.Code.Util;
 using Object = UnityEngine.Object;
 using UnityEngine.UI;
 using System.Collections.Generic;

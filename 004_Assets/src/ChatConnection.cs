@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using Pelnerix.OMG.Network;
 
-using Pelnerix.Spin.AuthProtocol;
-using Pelnerix.Spin.SimpleAuthProtocol;
-using Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
-using Pelnerix.Spin.ProxyProtocol;
+using static Pelnerix.Spin.AuthProtocol;
+using static Pelnerix.Spin.SimpleAuthProtocol;
+using static Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
+using static Pelnerix.Spin.ProxyProtocol;
 
-using com.pelnerix.chat.Protocol;
+using static com.pelnerix.chat.Protocol;
 
 /// <summary>
 /// Spin connection to the chat service; the types listed here are the protocol messages it can send

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Art.UI.NewUI.Code.Common.Input;
 using Assets.Code.Chat;
 using Assets.Code.Core.UI;
 using Assets.Code.Game.UI.Chat.Conversation.InputField;
-using Assets.Code.Game.UI.Common.InputField;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Pelnerix.Cube.GraphicSequences;
 using System;
 using Pelnerix.OMG.Games.Data.Events;
 

@@ -1,4 +1,3 @@
-using Pelnerix.Cube.GraphicSequences;
 
 [EditionName("Is Mobile UI")]
 public class ConditionIsMobileUI : BaseScriptCondition

@@ -1,4 +1,3 @@
-using Pelnerix.Cube.GraphicSequences;
 using Pelnerix.OMG.Games.Data.Events;
 
 [EditionName("IsoObject Has Life")]

@@ -5,9 +5,7 @@ using System.Linq;
 using Assets.Art.UI.NewUI.Code.Collection;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Core.Extensions;
-using Assets.Code.Core.Extensions.Enumerable;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Globalization;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Core.AssetBundleManager;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Code.Core.Extensions.Enumerable;
 
 public class DeckManaCurveJauge : MonoBehaviour
 {

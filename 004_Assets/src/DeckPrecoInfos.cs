@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Framework.Pooling.Core;
-using Pelnerix.OMG.Data;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.UI;

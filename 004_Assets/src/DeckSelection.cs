@@ -1,9 +1,8 @@
 using Pelnerix.Framework.Helpers;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Game.Main;
-using Pelnerix.OMG.Data;
 using UnityEngine;
 using Pelnerix.Framework.Helpers.Extensions;
 using com.pelnerix.omg.data;

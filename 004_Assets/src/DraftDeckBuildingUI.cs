@@ -1,7 +1,6 @@
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Code.Common;
 using Assets.Code.Core.UI;
 using Assets.Code.Game.Main;
 using Pelnerix.Framework.Helpers;

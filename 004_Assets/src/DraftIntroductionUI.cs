@@ -7,7 +7,6 @@ using com.pelnerix.omg.data;
 using System.Collections;
 using System.Linq;
 using Pelnerix.Framework.i18n;
-using Assets.Code.Common;
 using Assets.Code.Game.Main;
 using JetBrains.Annotations;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections;
 using JetBrains.Annotations;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Wraps the chest animator: each Launch coroutine sets a transitional state and waits for a named

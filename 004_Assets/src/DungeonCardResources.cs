@@ -1,5 +1,4 @@
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.dungeon;
 using UnityEngine;
 
 /// <summary>

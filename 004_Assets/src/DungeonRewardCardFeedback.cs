@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Game.UI.Core;
 using com.pelnerix.omg.data;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Game.UI.Core;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// One card slot with up to nbMax copies, desaturated past the unlocked count, and a counter or

@@ -1,10 +1,8 @@
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.util;
-using Pelnerix.Framework.Extensions;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using JetBrains.Annotations;
 using System;
 using System.Collections;

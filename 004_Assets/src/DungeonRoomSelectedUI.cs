@@ -1,12 +1,9 @@
 using System;
 using com.pelnerix.omg.bundle;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Data;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Datas.Dungeons;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.extensions;
-using LinqTools;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using com.pelnerix.omg.bundle;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Data;
 using Assets.Code.Game.Datas.Dungeons;
 using Assets.Code.Game.UI.Dungeon;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.extensions;
-using LinqTools;
 using UnityEngine;
 using UnityEngine.UI;
 

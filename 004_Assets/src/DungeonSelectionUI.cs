@@ -5,8 +5,6 @@ using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Datas.Dungeons;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.extensions;
-using LinqTools;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Pelnerix.OMG.Games.GamesDungeonPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDungeonPublicProtocol;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Datas.Dungeons;
 using Assets.Code.Game.Datas.God;

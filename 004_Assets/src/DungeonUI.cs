@@ -1,7 +1,6 @@
 using System;
 using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Game.Datas.Dungeons;
-using Assets.Code.Game.UI.Core;
 using Assets.Code.Game.UI.Dungeon.Tooltip;
 using com.pelnerix.omg.data;
 using UnityEngine;

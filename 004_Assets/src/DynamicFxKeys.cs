@@ -1,5 +1,3 @@
-using Pelnerix.Cube.Fight;
-using Pelnerix.Cube.GraphicSequences;
 using Assets.Code.Core.Graphics;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Linq;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Game.Events;
 using Assets.Code.Game.Quests;

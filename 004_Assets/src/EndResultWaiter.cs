@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using UnityEngine;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Game.Events;

@@ -1,20 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Code.Game.EvolutiveCards;
-using Assets.Code.Game.i18n;
-using Assets.Code.Game.Logic.FightEngine.Inputs;
-using Assets.Code.Game.Main.Board.FightAction;
-using Assets.Code.Game.Main.Cards;
-using Assets.Code.Game.Main.Fights;
-using Assets.Code.Game.Main.PlayerData;
-using Assets.Code.Game.Main.Screen.ProfileScreen;
-using Assets.Code.Game.Main.Screen.RewardScreen;
-using Assets.Code.Game.Main.Screen.ShopScreen;
-using Assets.Code.Game.Main.UI;
-using Assets.Code.Game.Main.UI.ClassModel;
 using Pelnerix.Framework.i18n;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Protocol.Data;
 using Assets.Code.Game;
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 using Pelnerix.OMG.Network;
 using com.pelnerix.omg.data;
 

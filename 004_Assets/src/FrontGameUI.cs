@@ -1,24 +1,17 @@
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
-using Assets.Code.Game.Domain.Entity;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Pelnerix.OMG.GameData.Services.Display;
 using Assets.Code.Game.Datas.Cards;
-using Assets.Code.Game.Datas.Displays;
-using Assets.Code.Game.Datas.Displays.fr.pelnerix.omg.states;
-using Assets.Code.Game.Datas.Gods;
 using Assets.Code.Game.Main;
-using Assets.Code.Services.StateServices;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using com.pelnerix.omg.data;
 using Pelnerix.Framework.i18n;
-using Assets.Scripts.UI.Purchasing.Presenting;
 
 /// <summary>
 /// FrontGameUi

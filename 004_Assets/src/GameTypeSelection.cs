@@ -1,7 +1,7 @@
 using System;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Assets.Art.UI.NewUI.Code.Common;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.EDK.Framework;
 using Pelnerix.Framework.i18n;
-using Assets.Code.Game.Main.Cards;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,13 +1,10 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-using Pelnerix.OMG.Data;
-using PelnerixSound;
 using System;
 using JetBrains.Annotations;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using TMPro;
 using Pelnerix.Framework.Helpers.Extensions;
 
 public class HandViewCardController : MonoBehaviour

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events.GameEventData.Types;
+using static Pelnerix.OMG.Games.Events.GameEventData.Types;
 using Assets.Code.Core.Extensions;
 using EventType = Pelnerix.OMG.Games.Events.GameEventData.Types.EventType;
 

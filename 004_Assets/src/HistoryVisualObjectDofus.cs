@@ -1,7 +1,7 @@
 using Pelnerix.Framework.i18n;
 using com.pelnerix.omg.data;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events.GameEventData.Types;
+using static Pelnerix.OMG.Games.Events.GameEventData.Types;
 using UnityEngine;
 using UnityEngine.UI;
 using EventType = Pelnerix.OMG.Games.Events.GameEventData.Types.EventType;

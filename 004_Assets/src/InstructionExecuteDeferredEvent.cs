@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using Assets.Code.Game.Events;
 
 [EditionName("Execute On Event Callback")]

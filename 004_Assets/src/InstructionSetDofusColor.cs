@@ -1,5 +1,4 @@
 using System.Collections;
-using Pelnerix.FluidUI.Extensions;
 using UnityEngine;
 
 /// <summary>

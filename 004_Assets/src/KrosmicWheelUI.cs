@@ -1,7 +1,7 @@
 using Pelnerix.Framework.Helpers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.RewardPublicProtocol;
+using static Pelnerix.OMG.Games.RewardPublicProtocol;
 using Assets.Art.UI.NewUI.Code.Common;
 using com.pelnerix.omg.data;
 using System;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 
 /// <summary>
 /// Leaderboard list that reuses row objects and clones m_ladderPlayers[0] when more rows are

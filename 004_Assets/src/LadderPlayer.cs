@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 
 /// <summary>
 /// One leaderboard row. Styling and text come from the entry's 0-based rank.

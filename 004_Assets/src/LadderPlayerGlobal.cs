@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 
 /// <summary>
 /// All-time row. It adds the rating and the total number of matches.

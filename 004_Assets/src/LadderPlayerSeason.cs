@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 
 /// <summary>
 /// Season row. It shows the level icon and either elo or xp.

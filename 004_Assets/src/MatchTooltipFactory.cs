@@ -6,7 +6,6 @@ using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.data;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Hands out the in-match hints: card ability popups, target highlights while dragging, movement

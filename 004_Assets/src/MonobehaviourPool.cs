@@ -1,7 +1,6 @@
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Playground;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol.messages.game;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Game.Quests;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.quests.client.view;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using com.pelnerix.omg.data;
 using Pelnerix.Core;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Framework.UI;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Core.UI;
 using Assets.Code.Game.Offerings;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Bundle;
 using Assets.Code.Game.Datas.Customisation;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;

@@ -3,7 +3,6 @@ using Assets.Code.Chat;
 using Assets.Code.Core.Haapi;
 using Assets.Code.Game.Cards;
 using Assets.Code.Game.Datas.Configurations;
-using Assets.Code.Game.Defy;
 using Assets.Code.Game.Leaderboard;
 using Assets.Code.Game.Main;
 using Assets.Code.Game.Offerings;

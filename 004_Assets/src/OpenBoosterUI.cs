@@ -1,7 +1,6 @@
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.UI.Shop;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.Framework.Tweaks;
 using com.pelnerix.omg.data;
 using System;
 using System.Collections.Generic;

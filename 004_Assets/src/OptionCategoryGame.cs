@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.GamesSpectatorPublicProtocol;
+using static Pelnerix.OMG.Games.GamesSpectatorPublicProtocol;
 using Pelnerix.OMG.Network;
 using Pelnerix.Framework.i18n;
 using Google.ProtocolBuffers;

@@ -1,4 +1,3 @@
-using Pelnerix.Cube.Maps.Playground;
 using UnityEngine;
 
 /// <summary>

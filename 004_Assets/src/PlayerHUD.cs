@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pelnerix.Utilities;
 using UnityEngine.UI;
 
 [System.Serializable]

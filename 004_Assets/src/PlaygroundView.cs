@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Assets.Code.Game.Datas;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.bundle;

@@ -1,7 +1,6 @@
 using System.Collections;
 using Pelnerix.Framework.i18n;
 using Assets.Code.Core.UI;
-using Assets.Code.Core.UI.Audio;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

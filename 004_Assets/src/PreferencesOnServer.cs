@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Network;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Datas.Customisation;
 using com.pelnerix.omg.data;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Network;
-using Pelnerix.OMG.Quests.QuestsPublicProtocol;
+using static Pelnerix.OMG.Quests.QuestsPublicProtocol;
 using com.pelnerix.omg.data;
 using Google.ProtocolBuffers;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using com.pelnerix.omg.data;
-using Pelnerix.OMG.Quests.QuestsPublicProtocol;
-using Assets.Code.Game.EndGame;
-using com.pelnerix.omg.quests.client.view;
+using static Pelnerix.OMG.Quests.QuestsPublicProtocol;
 
 public static class QuestStatusExtension
 {

@@ -2,7 +2,6 @@ using Pelnerix.Framework.i18n;
 using System;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Main;
-using Assets.Code.Game.Main.TutoPanels;
 using Assets.Code.Game.Main.TutoStates;
 using Assets.Code.Game.Quests;
 using com.pelnerix.omg.data;

@@ -1,7 +1,6 @@
 using Pelnerix.Framework.i18n;
 using System.Collections;
 using Assets.Code.Core.UI;
-using Assets.Code.Core.UI.Audio;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

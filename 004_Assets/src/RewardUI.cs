@@ -7,7 +7,6 @@ using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
-using com.pelnerix.spin.protocol;
 using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Network;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
 using Assets.Code.Game.Quests;
 using com.pelnerix.omg.data;
 using UnityEngine;

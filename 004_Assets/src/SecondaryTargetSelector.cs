@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Proto.Game;
 using Assets.Code.Game.Main;
 using JetBrains.Annotations;
 using UnityEngine;

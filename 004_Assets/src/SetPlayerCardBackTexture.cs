@@ -1,5 +1,4 @@
 using Assets.Code.Game.Main;
-using Assets.Code.Util;
 using JetBrains.Annotations;
 using UnityEngine;
 

@@ -1,12 +1,9 @@
 using Pelnerix.Core;
 using Pelnerix.OMG.Games.Summons;
-using Assets.Code.Fight.Summons.SummonModifications;
 using Assets.Code.Game.Cards;
 using com.pelnerix.omg.data;
-using Fight.Summons.SummonModifications;
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data.Events;
-using com.pelnerix.omg.data.ids;
 
 public class SummonSynchronizedState : FightObjectSynchronizedState, WithProtectable
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using UnityEngine;
 
 public class TargetAffectedFightObjects : BaseMultipleTargets

@@ -6,20 +6,11 @@ using com.pelnerix.omg.data;
 using GAF;
 using Pelnerix.Core;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Data;
-using Pelnerix.OMG.Games.AI;
-using Pelnerix.OMG.Games.Connection.Protocol;
-using Pelnerix.OMG.Games.ConstantProtocol;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Data.Properties;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 using Assets.Code.Game.Events;
 using Assets.Code.Game.Main;
-using Assets.Code.Main;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.Video;
-using com.pelnerix.omg.mission;
 
 public class Tuto1Executor : TutoExecutor
 {

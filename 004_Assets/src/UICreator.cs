@@ -6,7 +6,6 @@ using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Art.UI.NewUI.Code.Chat.Notifications;
 using Pelnerix.OMG.UI.Chat;
 using Assets.Code.Game.UI.Defy;
-using Assets.Code.Game.Live;
 using Assets.Code.Core.Extensions;
 using UnityEngine;
 using UnityEngine.UI;

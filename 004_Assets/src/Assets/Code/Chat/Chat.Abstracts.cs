@@ -1,5 +1,5 @@
-using Pelnerix.Spin.CommonMessages;
-using com.pelnerix.chat.Protocol;
+using static Pelnerix.Spin.CommonMessages;
+using static com.pelnerix.chat.Protocol;
 using UnityEngine;
 
 namespace Assets.Code.Chat

@@ -1,4 +1,4 @@
-using com.pelnerix.chat.Protocol;
+using static com.pelnerix.chat.Protocol;
 
 namespace Assets.Code.Chat
 {

@@ -1,5 +1,5 @@
 using System;
-using com.pelnerix.chat.Protocol;
+using static com.pelnerix.chat.Protocol;
 using UnityEngine;
 
 namespace Assets.Code.Chat

@@ -1,5 +1,4 @@
 using System;
-using Pelnerix.OMG.Data;
 using Assets.Code.Core;
 
 namespace Assets.Code.Chat

@@ -1,5 +1,5 @@
 using System.Collections;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using UnityEngine;
 
 namespace Assets.Code.Chat

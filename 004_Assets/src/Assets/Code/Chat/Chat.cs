@@ -3,17 +3,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using com.pelnerix.chat.Protocol;
+using static com.pelnerix.chat.Protocol;
 
 using Pelnerix.OMG.Network;
 using Pelnerix.OMG.UI.Chat;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Pelnerix.Spin.Connector.Network;
 using UnityEngine;
 using Assets.Art.UI.NewUI.Code.Chat.Notifications;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Main;
-using Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
+using static Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
 using Object = UnityEngine.Object;
 
 namespace Assets.Code.Chat

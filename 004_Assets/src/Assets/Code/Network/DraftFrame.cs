@@ -1,5 +1,5 @@
-using Pelnerix.OMG.Games.GamesCreationPublicProtocol;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 using Pelnerix.OMG.Network;
 using System.Collections.Generic;
 using System.Linq;

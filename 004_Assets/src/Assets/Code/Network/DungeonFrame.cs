@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.GamesDungeonPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDungeonPublicProtocol;
 using Pelnerix.OMG.Network;
 using DungeonProtocol = Pelnerix.OMG.Games.GamesDungeonPublicProtocol;
 

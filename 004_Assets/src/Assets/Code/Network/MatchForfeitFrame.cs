@@ -4,11 +4,11 @@ using UnityEngine;
 
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.GamesCreationPublicProtocol;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using CustomisationSlotType = com.pelnerix.omg.data.CustomisationSlotType;
 
 namespace Assets.Code.Network

@@ -1,8 +1,8 @@
 using System.Collections;
 using Pelnerix.Core;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
-using Pelnerix.OMG.Games.GamesSpectatorPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesSpectatorPublicProtocol;
 using Pelnerix.OMG.Network;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.data;

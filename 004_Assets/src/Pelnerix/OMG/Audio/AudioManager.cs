@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.Cube.Data;
 using com.pelnerix.omg.bundle;
 using FMOD;
 using FMOD.Studio;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace Pelnerix.OMG.Audio
 {

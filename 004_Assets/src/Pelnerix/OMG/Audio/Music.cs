@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Pelnerix.OMG.Data.Constant;
 
 namespace Pelnerix.OMG.Audio
 {

@@ -1,7 +1,7 @@
 using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.GamesCreationPublicProtocol;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 using Assets.Code.Game.Main;
 using Google.ProtocolBuffers;
 using UnityEngine;

@@ -1,8 +1,7 @@
 using Pelnerix.Framework.i18n;
 using Assets.Code.Network.ConnectionMethod;
-using Assets.Code.Network.ConnectionMethod.CredentialProvider;
-using Pelnerix.Spin.AuthProtocol;
-using Pelnerix.Spin.ProxyProtocol;
+using static Pelnerix.Spin.AuthProtocol;
+using static Pelnerix.Spin.ProxyProtocol;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;

@@ -8,17 +8,17 @@ using Assets.Code.Game.Events;
 using Assets.Code.Game.Main;
 using Assets.Code.Game.Main.FightStates;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
-using Pelnerix.OMG.Games.GamesSpectatorPublicProtocol;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesSpectatorPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
 using com.pelnerix.omg.data;
-using OmgPublicProtocol;
+using static Pelnerix.OMG.OmgPublicProtocol;
 using UnityEngine;
 
-using Pelnerix.OMG.Games.Events;
-using Pelnerix.OMG.Games.TutorialPublicProtocol;
+using static Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.TutorialPublicProtocol;
 
 namespace Pelnerix.OMG.Network
 {

@@ -1,12 +1,12 @@
 using System.Collections;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 using Pelnerix.Spin.Connector;
 using Pelnerix.Spin.Connector.Network;
-using Pelnerix.Spin.ProxyProtocol;
+using static Pelnerix.Spin.ProxyProtocol;
 using Assets.Art.UI.NewUI.Code.Chat.Notifications;
 using Assets.Code.Core;
 using Assets.Code.Game.Main;
-using OmgPublicProtocol;
+using static Pelnerix.OMG.OmgPublicProtocol;
 using UnityEngine;
 using System;
 using System.Linq;

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Pelnerix.Spin.Sessions;
 using Google.ProtocolBuffers;
-using UrlsConf;
+using static UrlsConf;
 using Pelnerix.Spin.Connector.Network;
 
 namespace Pelnerix.OMG.Network

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Google.ProtocolBuffers;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using System;
 
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 
 
 namespace Pelnerix.OMG.Network

@@ -2,10 +2,9 @@ using System;
 using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Launcher.Messages;
 using Pelnerix.OMG.Network;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
-using Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
 using Spin = Pelnerix.Spin;
 using UnityEngine;
 

@@ -5,7 +5,7 @@ using System;
 
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.GamesCreationPublicProtocol;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 using GameType = Pelnerix.OMG.Games.Common.GameType;
 using com.pelnerix.omg.data;
 

@@ -4,7 +4,7 @@ using System;
 
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 using System.Linq;
 
 namespace Pelnerix.OMG.Network

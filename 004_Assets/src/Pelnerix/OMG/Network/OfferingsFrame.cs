@@ -1,8 +1,6 @@
 using System.Collections;
-using Assets.Code.Core.ActionsDelaying;
+using static Assets.Code.Core.ActionsDelaying;
 using Assets.Code.Core.Extensions;
-using Assets.Code.Game.Fight;
-using Assets.Code.Game.Fight.Turns;
 using Assets.Code.Game.Offerings;
 using com.pelnerix.omg.data;
 using Pelnerix.OMG.Player;

@@ -2,14 +2,14 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Collections.Generic;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
 using com.pelnerix.omg.data;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Main;
 using Assets.Code.Game.Datas.Customisation;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Games.ShopPublicProtocol;
-using Pelnerix.OMG.Games.TutorialPublicProtocol;
+using static Pelnerix.OMG.Games.ShopPublicProtocol;
+using static Pelnerix.OMG.Games.TutorialPublicProtocol;
 using Assets.Code.Core;
 using Google.ProtocolBuffers;
 

@@ -1,5 +1,5 @@
 using Pelnerix.OMG.Network;
-using Pelnerix.Spin.ProxyProtocol;
+using static Pelnerix.Spin.ProxyProtocol;
 
 namespace Pelnerix.OMG.Network
 {

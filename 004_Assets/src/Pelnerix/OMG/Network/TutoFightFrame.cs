@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 using Assets.Code.Game.Main.FightStates;
 
 namespace Pelnerix.OMG.Network

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Assets.Code.Core.Utils;
 
 namespace Assets.Code.Core.Graphics
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using Assets.Code.Core.Utils;
 using GAF;
 using GAF.Custom;
 using GAFInternal.Core;

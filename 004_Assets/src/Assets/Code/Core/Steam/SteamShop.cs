@@ -3,7 +3,6 @@ using System.Globalization;
 using Assets.Code.Core.Haapi.model;
 using Assets.Code.Core.Haapi.model.shop;
 using Assets.Git.Kros3D.core.generic.Client.main.steam;
-using com.pelnerix.unity.kros3D.steam;
 using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;
 

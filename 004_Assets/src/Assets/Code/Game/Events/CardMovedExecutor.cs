@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Games.Data.Events;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.data;

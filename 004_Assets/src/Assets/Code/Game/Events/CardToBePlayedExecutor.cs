@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events.GameEventData.Types;
+using static Pelnerix.OMG.Games.Events.GameEventData.Types;
 using Assets.Code.Game.Main;
 using UnityEngine;
 

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Pelnerix.OMG.Core;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events.GameEventData.Types;
+using static Pelnerix.OMG.Games.Events.GameEventData.Types;
 using UnityEngine;
 
 namespace Assets.Code.Game.Events

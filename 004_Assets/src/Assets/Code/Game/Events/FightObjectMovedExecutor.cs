@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Games.Data;
 using Pelnerix.OMG.Games.Data.Events;
 using UnityEngine;

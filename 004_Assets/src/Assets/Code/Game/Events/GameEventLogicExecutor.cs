@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 using UnityEngine;
 
 namespace Assets.Code.Game.Events

@@ -1,6 +1,6 @@
 using System.Collections;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 using Pelnerix.OMG.Network;
 
 namespace Assets.Code.Game.Events

@@ -1,5 +1,5 @@
 using System.Collections;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Games.Data.Events;
 
 namespace Assets.Code.Game.Events

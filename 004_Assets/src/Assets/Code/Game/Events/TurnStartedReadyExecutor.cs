@@ -1,6 +1,6 @@
 using Pelnerix.OMG.Games.Data.Events;
 using Pelnerix.OMG.Games.Data;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Assets.Code.Core.Extensions;
 
 namespace Assets.Code.Game.Events

@@ -1,14 +1,12 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 using Pelnerix.OMG.Network;
-using Assets.Code.Core.ActionsDelaying;
+using static Assets.Code.Core.ActionsDelaying;
 using com.pelnerix.omg.data;
 using Pelnerix.Framework.Helpers.Extensions;
 using Google.ProtocolBuffers;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using Utils;
 
 namespace Assets.Code.Game.Leaderboard
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 using Pelnerix.OMG.Network;
 using com.pelnerix.omg.data;
 using Pelnerix.Framework.Helpers.Extensions;

@@ -6,7 +6,7 @@ using Pelnerix.OMG.Network;
 using UnityEngine;
 using System.Linq;
 using com.pelnerix.omg.data;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
 using Assets.Code.Game.Main.TutoStates;
 using Assets.Code.Game.UI.Collection;
 using Assets.Art.UI.NewUI.Code.Common;

@@ -1,5 +1,5 @@
 using System;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using UnityEngine;
 
 namespace Assets.Code.Game.Main

@@ -1,6 +1,6 @@
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Assets.Code.Chat;
 using com.pelnerix.omg.data;
 using System;

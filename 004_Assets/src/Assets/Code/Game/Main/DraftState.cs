@@ -1,33 +1,19 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.AuraPlay;
 using Pelnerix.Core;
-using Pelnerix.Framework.Extensions;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Application.Game;
 using Assets.Code.Core.FSM;
-using Assets.Code.Framework.Helpers.Extensions;
-using Assets.Code.Game.Common;
 using Assets.Code.Game.Main.MainStates.DraftSubStates;
-using Assets.Code.Game.Main.UI;
-using Assets.Code.Game.Replay.UI;
 using Assets.Code.Network;
-using Assets.Code.Network.Common;
-using Assets.Code.UI;
-using Assets.Code.Utility;
 using com.pelnerix.omg.data;
 using JetBrains.Annotations;
 using UnityEngine;
-using Pelnerix.Core.Utilities;
 using Pelnerix.Framework.i18n;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.GamesCreationPublicProtocol;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
-using Pelnerix.OMG.Protocol;
-using Pelnerix.Tracking;
-using Pelnerix.SpinConnector.Models;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 
 namespace Assets.Code.Game.Main
 {

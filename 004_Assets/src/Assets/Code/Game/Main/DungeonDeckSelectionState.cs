@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.Common.Client;
-using Pelnerix.OMG.Games.MatchMakingProtocol;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Network;
 using UnityEngine;
 using UnityEngine.Events;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using Assets.Code.Core.FSM;
-using Assets.Code.Core.FSM.StateInterfaces;
 using Assets.Code.Game.Datas.Dungeons;
 using Assets.Code.Game.Main.MainStates.DungeonSubStates;
 using Assets.Code.Game.UI.Dungeon;

@@ -1,5 +1,5 @@
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Assets.Code.Core.Extensions;
 using com.pelnerix.omg.data;
 using UnityEngine;

@@ -1,13 +1,7 @@
 using System.Collections.Generic;
 
 using com.pelnerix.omg.data;
-using Pelnerix.Utilities;
-using Assets.Code.Game.Game.UI.Main;
 using Assets.Code.Game.UI.Dungeon;
-using Assets.Code.Game.UI.Common.Base;
-using Assets.Code.Core.Services;
-using Pelnerix.OMG.UI.Data.api;
-using Assets.Scripts.Core.Haapi.service;
 
 namespace Assets.Code.Game.Main
 {

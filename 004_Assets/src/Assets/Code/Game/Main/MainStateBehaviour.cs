@@ -1,12 +1,8 @@
 using Assets.Code.Core.FSM;
-using Pelnerix.Core.Navigator;
-using Pelnerix.Navigation;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Chat;
 using Assets.Code.Core.Haapi;
 using Pelnerix.Core;
-using Pelnerix.Framework.FSM.Interfaces;
-using Pelnerix.Navigation.Manager;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,7 @@
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Network;
 using Assets.Code.Chat;
 using Assets.Code.Core;

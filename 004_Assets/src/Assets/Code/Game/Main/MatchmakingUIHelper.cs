@@ -1,4 +1,3 @@
-using Assets.Code.DataContainer;
 using Assets.Code.Game.Datas.Customisation;
 using Assets.Code.Game.UI.Custo;
 

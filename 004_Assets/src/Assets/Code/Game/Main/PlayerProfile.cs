@@ -1,9 +1,8 @@
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Games.RewardPublicProtocol;
-using Pelnerix.OMG.Games.ShopPublicProtocol;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
-using Pelnerix.OMG.Protocol;
-using Assets.Code.Core.ActionsDelaying;
+using static Pelnerix.OMG.Games.RewardPublicProtocol;
+using static Pelnerix.OMG.Games.ShopPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Assets.Code.Core.ActionsDelaying;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Datas.Customisation;
 using Assets.Code.Game.EvolutiveCards;

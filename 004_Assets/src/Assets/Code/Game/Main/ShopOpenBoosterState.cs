@@ -2,7 +2,6 @@ using System.Collections;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Game.Main.TutoStates;
 using Assets.Code.Game.UI.Common;
-using Assets.Code.Game.UI.Common.Animators;
 using Assets.Code.Game.UI.Shop;
 using com.pelnerix.omg.data;
 using UnityEngine;

@@ -1,5 +1,5 @@
 using Pelnerix.OMG.Audio;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Network;
 using com.pelnerix.omg.data;
 using System.Collections;

@@ -1,5 +1,5 @@
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using System.Collections.Generic;
 
 namespace Assets.Code.Game.Main

@@ -1,4 +1,3 @@
-using com.pelnerix.omg.solo;
 using com.pelnerix.omg.data;
 
 namespace Assets.Code.Game.Offerings

@@ -1,6 +1,6 @@
 using System.Linq;
 using Assets.Code.Core.Extensions;
-using Pelnerix.OMG.Games.RewardPublicProtocol;
+using static Pelnerix.OMG.Games.RewardPublicProtocol;
 using Assets.Code.Game.Quests;
 using com.pelnerix.omg.data;
 using UnityEngine;

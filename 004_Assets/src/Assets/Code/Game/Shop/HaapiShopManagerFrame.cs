@@ -1,7 +1,7 @@
 using System.Collections;
-using Pelnerix.OMG.Games.ShopPublicProtocol;
+using static Pelnerix.OMG.Games.ShopPublicProtocol;
 using Pelnerix.OMG.Network;
-using Assets.Code.Core.ActionsDelaying;
+using static Assets.Code.Core.ActionsDelaying;
 
 namespace Assets.Code.Game.Shop
 {

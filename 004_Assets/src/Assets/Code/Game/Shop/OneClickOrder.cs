@@ -1,6 +1,5 @@
 using Assets.Code.Core.Haapi.model.shop;
 using com.pelnerix.omg.data;
-using Google.ProtocolBuffersLite.Collections;
 
 namespace Assets.Code.Game.Shop
 {

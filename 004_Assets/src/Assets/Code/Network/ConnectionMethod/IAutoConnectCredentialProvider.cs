@@ -1,7 +1,5 @@
 using System;
 using Pelnerix.OMG.Network;
-using Assets.Code.Core.Services;
-using Pelnerix.OMG.UI.Network;
 using Pelnerix.Spin.Sessions;
 
 namespace Assets.Code.Network.ConnectionMethod

@@ -1,5 +1,4 @@
 using System;
-using Pelnerix.OMG.UI.UiWorldElements;
 using UnityEngine;
 
 namespace Pelnerix.OMG.Games.Summons

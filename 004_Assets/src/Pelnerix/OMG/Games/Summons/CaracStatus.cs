@@ -1,9 +1,5 @@
-using Pelnerix.OMG.Data.Databases;
 using Pelnerix.OMG.Games.Data;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Data.Events.Execution.Actions;
-using Pelnerix.OMG.Games.Fights;
-using Com.Pelnerix.Omg.GameProtocol;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using Ability = Com.Pelnerix.Omg.GameProtocol.Ability;

@@ -7,7 +7,6 @@ using Assets.Code.Core.UI;
 using Assets.Code.Game.UI.Chat.Conversation;
 using Assets.Code.Game.UI.Chat.Conversation.InputField;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Game.UI.Chat.Conversation.EmoteSelection;
 using UnityEngine;
 using UnityEngine.UI;
 

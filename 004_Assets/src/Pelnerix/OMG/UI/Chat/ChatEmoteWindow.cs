@@ -1,5 +1,3 @@
-using Pelnerix.OMG.Data;
-using Pelnerix.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using Assets.Art.UI.NewUI.Code.Chat.ContactList;
 using Assets.Code.Chat;
-using Assets.Code.Core.UI.components;
 using Assets.Code.Game.UI.Chat.ContactList;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,10 +2,6 @@ using System.Collections;
 using System.IO;
 using GAF.Assets;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.utility;
-using Pelnerix.OMG.Data.Customisations;
-using DofusClient.Identifiers;
-using Pelnerix.OMG.Protocol.Data.Markets;
 using UnityEngine;
 using UnityEngine.Networking;
 

@@ -1,4 +1,3 @@
-using com.pelnerix.portal.haapi;
 using UnityEngine;
 
 namespace Assets.Code.Core.Haapi.helpers

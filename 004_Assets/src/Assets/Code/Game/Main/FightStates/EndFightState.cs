@@ -1,5 +1,4 @@
 using System.Collections;
-using Pelnerix.Framework.Configuration;
 using com.pelnerix.omg.bundle;
 using UnityEngine;
 using AudioConfiguration = Pelnerix.OMG.Audio.AudioConfiguration;

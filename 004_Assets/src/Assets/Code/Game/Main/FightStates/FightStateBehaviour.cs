@@ -1,5 +1,4 @@
 using Assets.Code.Core.FSM;
-using Assets.Code.Utils;
 
 namespace Assets.Code.Game.Main.FightStates
 {

@@ -3,8 +3,6 @@ using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Network;
 using Assets.Code.Core.FSM;
-using Assets.Code.Core.Game;
-using Assets.Code.Utils;
 using JetBrains.Annotations;
 using UnityEngine;
 

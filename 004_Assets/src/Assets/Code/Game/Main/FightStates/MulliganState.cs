@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 using UnityEngine;
 
 namespace Assets.Code.Game.Main.FightStates

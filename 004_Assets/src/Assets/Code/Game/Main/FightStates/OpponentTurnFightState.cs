@@ -4,7 +4,6 @@ namespace Assets.Code.Game.Main.FightStates
 {
 using System.Collections;
 using UnityEngine;
-using Core.FSM;
 using Pelnerix.OMG.Network;
 
 

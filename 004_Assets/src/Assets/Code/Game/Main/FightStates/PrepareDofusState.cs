@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 
 namespace Assets.Code.Game.Main.FightStates {
 using System.Collections;

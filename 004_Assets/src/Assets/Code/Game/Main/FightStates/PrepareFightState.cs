@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 using Pelnerix.OMG.Network;
 
 namespace Assets.Code.Game.Main.FightStates {

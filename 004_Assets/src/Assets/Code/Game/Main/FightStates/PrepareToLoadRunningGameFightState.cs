@@ -9,8 +9,8 @@ using com.pelnerix.omg.data;
 using Google.ProtocolBuffers;
 using Pelnerix.OMG.Games;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Pelnerix.OMG.Network;
 
 namespace Assets.Code.Game.Main.FightStates

@@ -1,7 +1,7 @@
 using System.Collections;
 using Pelnerix.OMG.Games;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Pelnerix.OMG.Network;
 
 namespace Assets.Code.Game.Main.FightStates

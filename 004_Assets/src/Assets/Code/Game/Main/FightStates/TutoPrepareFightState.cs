@@ -1,8 +1,7 @@
 using System.Collections;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
 using com.pelnerix.omg.data;
-using Pelnerix.OMG.Data;
 using Pelnerix.OMG.Network;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Pelnerix.OMG.Network;
 using Assets.Code.Chat;
 using UnityEngine;

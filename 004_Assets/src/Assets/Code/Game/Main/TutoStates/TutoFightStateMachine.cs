@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Pelnerix.OMG.Network;
-using Pelnerix.OMG.Games.GamesPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using com.pelnerix.omg.data;
-using Pelnerix.OMG.Games.TutorialPublicProtocol;
+using static Pelnerix.OMG.Games.TutorialPublicProtocol;
 using Pelnerix.OMG.Network;
 
 namespace Assets.Code.Game.Main.TutoStates

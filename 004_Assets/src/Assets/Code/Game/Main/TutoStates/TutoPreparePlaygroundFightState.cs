@@ -1,5 +1,4 @@
 using System.Collections;
-using Pelnerix.Framework.FightPlayground;
 using Pelnerix.OMG.Network;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Assets.Code.Core.Extensions;
-using Assets.Code.Game.Core.Storage;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.Events;

@@ -7,7 +7,6 @@ using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Framework.UI;
 using com.pelnerix.omg.data;
 
 namespace Assets.Code.Game.UI.Dungeon

@@ -1,4 +1,4 @@
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
 
 namespace Assets.Code.Game.UI.Reward
 {

@@ -1,5 +1,4 @@
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Game.UI.Evolutive;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.Data.Cards.Types;
-using Pelnerix.OMG.Games.Data.Effects;
 using UnityEngine;
 
 namespace Pelnerix.OMG.Games.Data.Events

@@ -1,5 +1,4 @@
 using Pelnerix.OMG.Games.Data.Events;
-using mext2;
 using System.Collections;
 
 namespace Pelnerix.OMG.Games.Data.Events

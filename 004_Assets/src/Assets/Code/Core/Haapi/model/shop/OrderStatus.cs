@@ -1,4 +1,3 @@
-using Pelnerix.Utilities;
 using com.pelnerix.omg.data;
 using Assets.Code.Game.Shop;
 

@@ -1,19 +1,9 @@
 using System.Collections;
 using com.pelnerix.omg.data;
 using System.Collections.Generic;
-using Pelnerix.Framework.Extensions;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.Framework.UI;
-using Assets.Code.Application.Game.Environment.Main.Common;
-using Assets.Code.Framework.Helpers.Extensions;
-using Assets.Code.Game.Common;
-using Assets.Code.Game.Common.Environment.Main.Common;
-using Assets.Code.Game.Main.UI;
-using Assets.Code.Network.Common;
-using Assets.Code.Utility;
 using UnityEngine;
-using Pelnerix.Framework.Assets;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 
 namespace Assets.Code.Game.Main.MainStates.DraftSubStates
 {

@@ -1,10 +1,7 @@
-using Pelnerix.Framework.UI;
-using Assets.Code.Game.Common;
-using Assets.Code.Game.Main.UI;
 using System.Collections;
 using Pelnerix.Framework.i18n;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 using UnityEngine;
 
 namespace Assets.Code.Game.Main.MainStates.DraftSubStates

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using DraftEvent = Pelnerix.OMG.Games.GamesDraftPublicProtocol.DraftStateEvent;

@@ -1,6 +1,6 @@
 using System.Collections;
 
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 
 namespace Assets.Code.Game.Main.MainStates.DraftSubStates
 {    

@@ -3,8 +3,8 @@ using System.Collections;
 
 using Pelnerix.Framework.i18n;
 using Pelnerix.OMG;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 
 using com.pelnerix.omg.data;
 

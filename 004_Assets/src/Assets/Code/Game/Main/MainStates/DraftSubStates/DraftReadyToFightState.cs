@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 using com.pelnerix.omg.data;
 using DraftEvent = Pelnerix.OMG.Games.GamesDraftPublicProtocol.DraftStateEvent;
 

@@ -1,6 +1,6 @@
 using System.Collections;
 
-using Pelnerix.OMG.Games.GamesDraftPublicProtocol;
+using static Pelnerix.OMG.Games.GamesDraftPublicProtocol;
 
 using com.pelnerix.omg.data;
 

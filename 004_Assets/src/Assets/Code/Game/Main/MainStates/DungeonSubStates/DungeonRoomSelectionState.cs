@@ -1,6 +1,5 @@
 using System.Collections;
 using Assets.Code.Core;
-using Assets.Code.Core.FSM.StateInterfaces;
 using Assets.Code.Game.UI.Dungeon.Tooltip;
 
 namespace Assets.Code.Game.Main.MainStates.DungeonSubStates

@@ -1,19 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Pelnerix.AFaas;
-using Pelnerix.Game.Datas.Localization;
-using Assets.Code.Game.AFaaS;
-using Assets.Code.Game.CommandPool;
 using Assets.Code.Game.Datas.EvolutiveCard;
-using Assets.Code.Game.Datas.PlayerCollection;
 using Assets.Code.Game.EvolutiveCards;
-using Assets.Code.Game.Metta.Operators;
 using Assets.Code.Game.Offerings;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using Pelnerix.Framework.Helpers;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Game.Pacifiers;
 using Pelnerix.Framework.i18n;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Code.Game.Datas.PlayerCollection;
 using Assets.Code.Game.EvolutiveCards;
 using com.pelnerix.omg.data;
 using UnityEngine;

@@ -4,7 +4,6 @@ using System.Text;
 using Pelnerix.Framework.Helpers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Game.Datas.EvolutiveCard;
-using Assets.Code.Game.Datas.PlayerCollection;
 using Assets.Code.Game.EvolutiveCards;
 using com.pelnerix.omg.data;
 using UnityEngine;

@@ -1,12 +1,5 @@
 using com.pelnerix.omg.data;
-using Pelnerix.UI;
-using Pelnerix.OMG.UI.Extensions;
-using Assets.Code.Core.Services;
-using Assets.Code.Core.Haapi.model.common;
 using Assets.Code.Game.Shop;
-using Assets.Code.Core.Services.Exception;
-using Pelnerix.OMG.UI.Data.api;
-using Assets.Code.Core.Haapi.service;
 
 
 

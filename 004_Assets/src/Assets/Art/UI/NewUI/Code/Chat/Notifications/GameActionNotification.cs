@@ -1,5 +1,4 @@
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Data;
 using Assets.Code.Core.Haapi.model.shop;
 using UnityEngine;
 using UnityEngine.UI;

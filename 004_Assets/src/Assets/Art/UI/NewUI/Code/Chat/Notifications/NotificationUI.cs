@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.OmgPublicProtocol;
+using static Pelnerix.OMG.OmgPublicProtocol;
 using Assets.Code.Chat;
-using Assets.Code.Chat.Account.Service;
 using Assets.Code.Core.Extensions;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,8 +1,6 @@
 using System.Collections;
 using Assets.Code.Chat;
-using Assets.Code.Chat.Account.Service;
 using Pelnerix.Framework.i18n;
-using InGameCore.UI.Common;
 using UnityEngine;
 using UnityEngine.UI;
 

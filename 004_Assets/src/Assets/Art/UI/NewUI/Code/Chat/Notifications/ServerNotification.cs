@@ -1,4 +1,4 @@
-using Pelnerix.OMG.OmgPublicProtocol;
+using static Pelnerix.OMG.OmgPublicProtocol;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System.Text.RegularExpressions;
 using Assets.Code.Chat;
 using Assets.Code.Core.UI;
 using Assets.Code.Game.UI.Chat.Conversation.InputField;
-using Assets.Code.Game.UI.Common.InputField;
 using UnityEngine;
 using UnityEngine.UI;
 
