@@ -8,7 +8,7 @@ namespace Assets.Code.Core.UI
 {
     public static class EventsUtils
     {
-        public static void SimulatePointerClickOn(GameObject gameObject)
+        public static void SimulatePointerClickOn(this GameObject gameObject)
         {
             // A bare event without position data; handlers that read pointer coordinates get
             // default values.
@@ -16,7 +16,7 @@ namespace Assets.Code.Core.UI
             ExecuteEvents.Execute(gameObject, pointerEvent, ExecuteEvents.pointerClickHandler);
         }
 
-        public static void SimulatePointerClickOn(UIBehaviour ui)
+        public static void SimulatePointerClickOn(this UIBehaviour ui)
         {
             SimulatePointerClickOn(ui.gameObject);
         }
@@ -31,7 +31,7 @@ namespace Assets.Code.Core.UI
             ClickAnyWhereExcept(null, action, onRelease);
         }
         
-        public static void ClickAnyWhereExcept(Transform transform, Action action, bool onRelease = false)
+        public static void ClickAnyWhereExcept(this Transform transform, Action action, bool onRelease = false)
         {
             if (ClickAnyWhereExcept(transform, onRelease))
                 action.SafeInvoke();

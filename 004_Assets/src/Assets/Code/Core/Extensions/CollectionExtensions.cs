@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Pelnerix.Framework.i18n;
+
+namespace Assets.Code.Core.Extensions
+{
+    public static class DictionaryExtensions
+    {
+        public static TValue GetIfExists<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
+        {
+            TValue value;
+            return dictionary.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
+        /// <summary>
+        /// Adds delta to the key's value, or stores initialValue when the key is missing.
+        /// </summary>
+        public static void AdjustOrPut<TKey>(this IDictionary<TKey, int> dictionary, TKey key, int delta, int initialValue)
+        {
+            int value;
+            dictionary[key] = dictionary.TryGetValue(key, out value) ? value + delta : initialValue;
+        }
+    }
+
+    public static class Lists
+    {
+        public static List<T> Single<T>(T item)
+        {
+            return new List<T> { item };
+        }
+
+        /// <summary>
+        /// Index of the first match, -1 when none.
+        /// </summary>
+        public static int FirstIndexOf<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            int index = 0;
+            foreach (T item in source)
+            {
+                if (predicate(item))
+                {
+                    return index;
+                }
+                index++;
+            }
+            return -1;
+        }
+
+        public static void RemoveLast<T>(this List<T> list)
+        {
+            list.RemoveAt(list.Count - 1);
+        }
+    }
+
+    public static class EnumerableExtensions
+    {
+        private static readonly Regex Numbers = new Regex(@"\d+");
+
+        /// <summary>
+        /// Orders by the key with its digit runs compared as numbers: "cmd2" before "cmd10".
+        /// </summary>
+        public static IEnumerable<T> NaturalOrder<T>(this IEnumerable<T> source, Func<T, string> key)
+        {
+            return source.OrderBy(item => Numbers.Replace(key(item) ?? string.Empty, m => m.Value.PadLeft(20, '0')), StringComparer.Ordinal);
+        }
+    }
+
+    public static class TimeExtensions
+    {
+        private const long Minute = 60;
+        private const long Hour = 60 * Minute;
+        private const long Day = 24 * Hour;
+
+        /// <summary>
+        /// A number of seconds as the remaining time in its largest whole unit ("3 days left");
+        /// the short texts come 4 keys after the long ones.
+        /// </summary>
+        public static string RemainingTime(this long seconds, bool shortText = false)
+        {
+            i18nTextKey key;
+            long amount;
+            if (seconds >= Day)
+            {
+                key = i18nTextKey.REMAINING_DAYS_LEFT;
+                amount = seconds / Day;
+            }
+            else if (seconds >= Hour)
+            {
+                key = i18nTextKey.REMAINING_HOURS_LEFT;
+                amount = seconds / Hour;
+            }
+            else if (seconds >= Minute)
+            {
+                key = i18nTextKey.REMAINING_MINUTES_LEFT;
+                amount = seconds / Minute;
+            }
+            else
+            {
+                key = i18nTextKey.REMAINING_SECONDS_LEFT;
+                amount = seconds;
+            }
+            if (shortText)
+            {
+                key += 4;
+            }
+            return GameSingleton.GetText(key, amount);
+        }
+    }
+}
