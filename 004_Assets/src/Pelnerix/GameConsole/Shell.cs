@@ -17,6 +17,16 @@ namespace Pelnerix.GameConsole
         public Action<string> Log;
         public Action<string> LogError;
 
+        public Shell()
+        {
+            m_pathHandler = new PathHandler(ROOT);
+            m_history = new ConsoleHistory();
+            m_commandManager = new CommandManager();
+            m_input = string.Empty;
+            RegisterGlobalCommand(new CommandDescr("help", "List the commands, or show the help of one", new ArgsDescr("command", "The command to describe.")), help, ListAllCommands);
+            RegisterGlobalCommand(new CommandDescr("cd", "Change the current path", new ArgsDescr("path", "The new path, from the root when it starts with '/'.")), cd, ListAllDirectories);
+        }
+
         public string Input
         {
             get { return m_input; }
