@@ -24,7 +24,7 @@ public class ChatFrame : MessageFrameWithAuthentication
 {
     #region Constructors
 
-    public ChatFrame(IConnection connection) : base(connection, ConnectionMethod.CredentialProvider.ChatCredentialProvider)
+    public ChatFrame(IConnection connection) : base(connection, Assets.Code.Network.ConnectionMethod.CredentialProvider.ChatCredentialProvider)
     {
         connection.OnConnectionStateChange += OnConnectionStateChange;
         // Any send other than a ping marks the main connection as active; pings alone do not
@@ -50,14 +50,14 @@ public class ChatFrame : MessageFrameWithAuthentication
 
         m_status = status;
 
-        if (status == ConnectionStatus.CONNECTED)
+        if (status == ConnectionStatus.Connected)
         {
             // The versions report goes to the proxy service, not the chat service, since it is
             // sent before any chat traffic.
             m_connection.Send(BuildInfo.createChatVersionsUsed(), CoreSpinServices.ProxyService, true);
         }
 
-        if (m_status == ConnectionStatus.DISCONNECTED)
+        if (m_status == ConnectionStatus.Disconnected)
         {
             Disconnect();
         }

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Code.Network.ConnectionMethod;
-using GameCredentialProvider = Assets.Code.Network.ConnectionMethod.CredentialProvider.GameCredentialProvider;
+using static Assets.Code.Network.ConnectionMethod.CredentialProvider;
 using Assets.Code.Network;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;

@@ -1,6 +1,6 @@
 using Pelnerix.Framework.i18n;
 using Assets.Code.Network.ConnectionMethod;
-using Assets.Code.Network.ConnectionMethod.CredentialProvider;
+using static Assets.Code.Network.ConnectionMethod.CredentialProvider;
 using Pelnerix.Spin.AuthProtocol;
 using Pelnerix.Spin.ProxyProtocol;
 using System.Collections;
@@ -44,7 +44,7 @@ namespace Pelnerix.OMG.Network
 
 			// A closed link in a state that is not a StateDisconnectionHandlable, or with an
 			// unlisted strategy, defaults to a soft reconnection.
-			if (status == Spin.Connector.Network.ConnectionStatus.CLOSED)
+			if (status == Spin.Connector.Network.ConnectionStatus.Disconnected)
 			{
 				Main.MainStateMachine instance = Main.MainStateMachine.Instance;
 				StateDisconnectionHandlable disconnectableState = instance.CurrentState as StateDisconnectionHandlable;
@@ -69,7 +69,7 @@ namespace Pelnerix.OMG.Network
 					Reconnect();
 				}
 			}
-			else if (status == Spin.Connector.Network.ConnectionStatus.CONNECTION_ESTABLISHED)
+			else if (status == Spin.Connector.Network.ConnectionStatus.Connected)
 			{
 				Debug.LogFormat("[DisconnectionHandler] Reconnected after {0} tries.", m_count);
 				m_count = 0;
