@@ -91,14 +91,13 @@ namespace Assets.Code.Game.Offerings
             var missing = false;
             foreach (var asset in sheets.OrderBy(s => s.displayOrder))
             {
-                var sheetData = Loaded(asset);
-                foreach (var offeringId in sheetData.Offerings.Where(id => !m_offerings.ContainsKey(id)))
+                var unknown = Loaded(asset).Offerings.Where(id => !m_offerings.ContainsKey(id)).ToList();
+                if (unknown.Count > 0)
                 {
-                    Debug.LogError("[OfferingsManager] sheet " + asset.Id.Value + " names unknown offering " + offeringId.Value);
+                    Debug.LogError("[OfferingsManager] sheet " + asset.Id.Value + " names unknown offerings " + string.Join(", ", unknown.Select(id => id.Value.ToString()).ToArray()));
                     missing = true;
-                }
-                if (missing)
                     continue;
+                }
 
                 var sheet = new OfferingsSheet(asset, id => m_offerings[id]);
                 m_sheets[sheet.Id] = sheet;
