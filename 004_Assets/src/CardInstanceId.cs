@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// Id the server gives to one card of a match (the same trading card played twice has two ids),
-/// shaped like TradingCardId: an int converts explicitly, both ways.
+/// shaped like TradingCardId: an int converts implicitly, the number back needs an explicit cast.
 /// Cards shown outside a match carry DEFAULT (0); INVALID (-1) marks a card that has no id.
 /// </summary>
 public struct CardInstanceId : IEquatable<CardInstanceId>
@@ -24,7 +24,7 @@ public struct CardInstanceId : IEquatable<CardInstanceId>
 		get { return m_value; }
 	}
 
-	public static explicit operator CardInstanceId(int value)
+	public static implicit operator CardInstanceId(int value)
 	{
 		return new CardInstanceId(value);
 	}
