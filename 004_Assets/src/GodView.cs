@@ -117,7 +117,7 @@ public class GodView : GodViewBase, AnimatedObject, WithColorModifier, TeamMembe
 
     public override FightSide FightSide
     {
-        get { return m_isMine ? FightSide.Allied : FightSide.Opposing; }
+        get { return m_isMine ? FightSide.Allied : FightSide.Opponent; }
     }
 
     public Color ColorModifier
