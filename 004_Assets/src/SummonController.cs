@@ -14,7 +14,7 @@ using UnityEngine.UI;
 /// A summon on the board: its card and model definition, its characteristics (attack, life,
 /// armor, movement points, families) as shown on it, its triggerable capacities, its bodyguard
 /// links, and its GAF clip, whose animation names carry the side suffix ("5" own, "1" opponent)
-/// like the AOE clips.
+/// like the AOE clips unless its definition names others.
 /// </summary>
 public class SummonController : BoardObjectWithCapacityContainer, AnimatedObject, WithColorModifier, WithCardInstance, WithProtectable, WithDamageBoost
 {
@@ -280,8 +280,9 @@ public class SummonController : BoardObjectWithCapacityContainer, AnimatedObject
             m_initializationHasFailed = true;
             return;
         }
-        m_movieClipLoader.assetName = m_definition.PrefabName;
-        m_movieClipLoader.assetBundleName = AssetBundleUtility.GetSummonBundleName(m_definition.PrefabName);
+        // The clip asset is named after the model definition.
+        m_movieClipLoader.assetName = m_definition.name;
+        m_movieClipLoader.assetBundleName = AssetBundleUtility.GetSummonBundleName(m_definition.name);
         m_movieClipLoader.defaultTimelineName = "idle" + GetAnimationSuffix();
         StartCoroutine(WaitForMovieClipInitialization());
     }
@@ -320,9 +321,17 @@ public class SummonController : BoardObjectWithCapacityContainer, AnimatedObject
         }
     }
 
+    /// <summary>
+    /// The definition's suffix for the side, "5" own and "1" opponent when it gives none.
+    /// </summary>
     protected string GetAnimationSuffix()
     {
-        return m_isMine ? "5" : "1";
+        string suffix = null;
+        if (null != m_definition)
+        {
+            suffix = m_isMine ? m_definition.SuffixMine : m_definition.SuffixOpponent;
+        }
+        return string.IsNullOrEmpty(suffix) ? (m_isMine ? "5" : "1") : suffix;
     }
 
     #region AnimatedObject
