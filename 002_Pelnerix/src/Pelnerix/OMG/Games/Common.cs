@@ -88,7 +88,7 @@ namespace Pelnerix.OMG.Games {
     #endregion
     #region Messages
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Location : pb::GeneratedMessageLite<Location, Location.Builder> {
+    public sealed partial class Location : pb::GeneratedMessageLite<Location, Location.Builder> {
       private Location() { }
       private static readonly Location defaultInstance = new Location().MakeReadOnly();
       /// <summary>
@@ -324,7 +324,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<Location, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<Location, Builder> {
         private bool resultIsReadOnly;
         private Location result;
         
@@ -643,7 +643,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class CellCoord : pb::GeneratedMessageLite<CellCoord, CellCoord.Builder> {
+    public sealed partial class CellCoord : pb::GeneratedMessageLite<CellCoord, CellCoord.Builder> {
       private CellCoord() { }
       private static readonly CellCoord defaultInstance = new CellCoord().MakeReadOnly();
       /// <summary>
@@ -795,7 +795,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<CellCoord, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CellCoord, Builder> {
         private bool resultIsReadOnly;
         private CellCoord result;
         
@@ -971,7 +971,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class ValueModification : pb::GeneratedMessageLite<ValueModification, ValueModification.Builder> {
+    public sealed partial class ValueModification : pb::GeneratedMessageLite<ValueModification, ValueModification.Builder> {
       private ValueModification() { }
       private static readonly ValueModification defaultInstance = new ValueModification().MakeReadOnly();
       /// <summary>
@@ -1144,7 +1144,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ValueModification, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ValueModification, Builder> {
         private bool resultIsReadOnly;
         private ValueModification result;
         

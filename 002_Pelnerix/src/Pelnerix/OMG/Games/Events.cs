@@ -14,7 +14,7 @@ namespace Pelnerix.OMG.Games {
     /// Immutable once built. All changes go through Builder, which copies before writing.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class GameEventData : Google.ProtocolBuffers.GeneratedMessageLite<GameEventData, GameEventData.Builder> {
+    public sealed partial class GameEventData : Google.ProtocolBuffers.GeneratedMessageLite<GameEventData, GameEventData.Builder> {
       private GameEventData() { }
       /// <summary>
       /// Shared empty instance with a frozen list. Builders start from it and copy before any

@@ -15,7 +15,7 @@ namespace Pelnerix.OMG.Games {
     /// saying why.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class FriendlyGameCreationAbortedEvent :
+    public sealed partial class FriendlyGameCreationAbortedEvent :
         pb::GeneratedMessageLite<FriendlyGameCreationAbortedEvent, FriendlyGameCreationAbortedEvent.Builder> {
       /// <summary>
       /// Fixed identifier returned by MessageId for this message type.

@@ -102,14 +102,14 @@ namespace Pelnerix.OMG.Games {
     /// true.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class FriendlyGameRequestEvent : pb::GeneratedMessageLite<FriendlyGameRequestEvent, FriendlyGameRequestEvent.Builder> {
+    public sealed partial class FriendlyGameRequestEvent : pb::GeneratedMessageLite<FriendlyGameRequestEvent, FriendlyGameRequestEvent.Builder> {
       /// <summary>
       /// A constant returned by MessageId for every instance of this type.
       /// </summary>
       public const string _messageId = "83a86c7d-6a1b-43bb-90a6-59db3963d673";
       #region Nested types
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<FriendlyGameRequestEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<FriendlyGameRequestEvent, Builder> {
         private bool resultIsReadOnly;
         private FriendlyGameRequestEvent result;
 

@@ -212,7 +212,7 @@ namespace Pelnerix.OMG.Games {
       }
     }
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class DateAndTime : pb::GeneratedMessageLite<DateAndTime, DateAndTime.Builder> {
+    public sealed partial class DateAndTime : pb::GeneratedMessageLite<DateAndTime, DateAndTime.Builder> {
       public const int WeekDayFieldNumber = 1;
       public const int UtcTimeInSecFieldNumber = 2;
       private static readonly DateAndTime defaultInstance = new DateAndTime().MakeReadOnly();
@@ -396,7 +396,7 @@ namespace Pelnerix.OMG.Games {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<DateAndTime, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<DateAndTime, Builder> {
         protected override Builder ThisBuilder {
           get { return this; }
         }

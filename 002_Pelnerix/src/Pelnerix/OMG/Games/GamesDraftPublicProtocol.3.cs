@@ -376,7 +376,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class GetDraftStateCmd : pb::GeneratedMessageLite<GetDraftStateCmd, GetDraftStateCmd.Builder> {
+    public sealed partial class GetDraftStateCmd : pb::GeneratedMessageLite<GetDraftStateCmd, GetDraftStateCmd.Builder> {
       public const string _messageId = "d01beb10-3eaa-470d-b6f7-7f921d3912b1";
       private static readonly GetDraftStateCmd defaultInstance = new GetDraftStateCmd().MakeReadOnly();
       private static readonly string[] _getDraftStateCmdFieldNames = new string[] { };
@@ -479,7 +479,7 @@ namespace Pelnerix.OMG.Games {
         return new Builder(prototype);
       }
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<GetDraftStateCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<GetDraftStateCmd, Builder> {
         private bool resultIsReadOnly;
         private GetDraftStateCmd result;
         

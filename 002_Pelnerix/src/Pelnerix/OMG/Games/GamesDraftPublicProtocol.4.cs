@@ -47,7 +47,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<GetRandomDraftGodCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<GetRandomDraftGodCmd, Builder> {
         private bool resultIsReadOnly;
         private GetRandomDraftGodCmd result;
         
@@ -193,7 +193,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class ValidateDraftGodCmd : pb::GeneratedMessageLite<ValidateDraftGodCmd, ValidateDraftGodCmd.Builder> {
+    public sealed partial class ValidateDraftGodCmd : pb::GeneratedMessageLite<ValidateDraftGodCmd, ValidateDraftGodCmd.Builder> {
       public const string _messageId = "45e2eec3-7c33-4d2c-ae4a-0ff9bd102311";
       private static readonly ValidateDraftGodCmd defaultInstance = new ValidateDraftGodCmd().MakeReadOnly();
       private static readonly string[] _validateDraftGodCmdFieldNames = new string[] { };
@@ -307,7 +307,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ValidateDraftGodCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ValidateDraftGodCmd, Builder> {
         private bool resultIsReadOnly;
         private ValidateDraftGodCmd result;
         

@@ -99,10 +99,10 @@ namespace Pelnerix.OMG.Games {
   #endregion
   #region Events
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class DraftPurchasedEvent : pb::GeneratedMessageLite<DraftPurchasedEvent, DraftPurchasedEvent.Builder> {
+    public sealed partial class DraftPurchasedEvent : pb::GeneratedMessageLite<DraftPurchasedEvent, DraftPurchasedEvent.Builder> {
       public const string _messageId = "4ee97c95-8c13-47e8-a884-d650a117039e";
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<DraftPurchasedEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<DraftPurchasedEvent, Builder> {
         #region Lite runtime methods
         private bool resultIsReadOnly;
         private DraftPurchasedEvent result;

@@ -27,7 +27,7 @@ namespace Pelnerix.OMG.Games {
     #endregion
     #region Messages
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class DraftOpeningTimesEvent : pb::GeneratedMessageLite<DraftOpeningTimesEvent, DraftOpeningTimesEvent.Builder> {
+    public sealed partial class DraftOpeningTimesEvent : pb::GeneratedMessageLite<DraftOpeningTimesEvent, DraftOpeningTimesEvent.Builder> {
       public const string _messageId = "3ff6dcb4-4d2e-4bb1-b2b6-b507321ae95c";
       public const int TimesFieldNumber = 1;
       /// <summary>
@@ -184,7 +184,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<DraftOpeningTimesEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<DraftOpeningTimesEvent, Builder> {
         private bool resultIsReadOnly;
         private DraftOpeningTimesEvent result;
         protected override Builder ThisBuilder {

@@ -88,7 +88,7 @@ namespace Pelnerix.OMG.Games {
           }
           
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-          public sealed class Builder : pb::GeneratedBuilderLite<Fight, Builder> {
+          public sealed partial class Builder : pb::GeneratedBuilderLite<Fight, Builder> {
             
             protected override Builder ThisBuilder {
               get { return this; }

@@ -30,7 +30,7 @@ namespace Pelnerix.OMG.Games {
   /// Request for the player's dungeon state. It has no fields and is always initialized.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class GetDungeonStatesCmd : pb::GeneratedMessageLite<GetDungeonStatesCmd, GetDungeonStatesCmd.Builder> {
+  public sealed partial class GetDungeonStatesCmd : pb::GeneratedMessageLite<GetDungeonStatesCmd, GetDungeonStatesCmd.Builder> {
     /// <summary>
     /// This constant identity is returned by MessageId for every instance. The nested RoomsData and
     /// Room types return null instead.
@@ -144,7 +144,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<GetDungeonStatesCmd, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<GetDungeonStatesCmd, Builder> {
       private bool resultIsReadOnly;
       private GetDungeonStatesCmd result;
       
@@ -305,7 +305,7 @@ namespace Pelnerix.OMG.Games {
   /// whether the intro video was seen.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class DungeonStatesEvent : pb::GeneratedMessageLite<DungeonStatesEvent, DungeonStatesEvent.Builder> {
+  public sealed partial class DungeonStatesEvent : pb::GeneratedMessageLite<DungeonStatesEvent, DungeonStatesEvent.Builder> {
     public const string _messageId = "1ff28248-972b-49bc-b553-8d1500d22546";
     private static readonly DungeonStatesEvent defaultInstance = new DungeonStatesEvent().MakeReadOnly();
     /// <summary>
@@ -552,7 +552,7 @@ namespace Pelnerix.OMG.Games {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public static partial class Types {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class RoomsData : pb::GeneratedMessageLite<RoomsData, RoomsData.Builder> {
+      public sealed partial class RoomsData : pb::GeneratedMessageLite<RoomsData, RoomsData.Builder> {
         private static readonly RoomsData defaultInstance = new RoomsData().MakeReadOnly();
         private static readonly string[] _roomsDataFieldNames = new string[] { "rooms" };
         private static readonly uint[] _roomsDataFieldTags = new uint[] { 10 };
@@ -581,7 +581,7 @@ namespace Pelnerix.OMG.Games {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public static partial class Types {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public sealed class Room : pb::GeneratedMessageLite<Room, Room.Builder> {
+        public sealed partial class Room : pb::GeneratedMessageLite<Room, Room.Builder> {
           private static readonly Room defaultInstance = new Room().MakeReadOnly();
           /// <summary>
           /// The names are in ordinal order for BinarySearch. Tags 24, 16 and 8 are fields 3, 2 and
@@ -757,7 +757,7 @@ namespace Pelnerix.OMG.Games {
           }
           
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-          public sealed class Builder : pb::GeneratedBuilderLite<Room, Builder> {
+          public sealed partial class Builder : pb::GeneratedBuilderLite<Room, Builder> {
             private bool resultIsReadOnly;
             private Room result;
             
@@ -1077,7 +1077,7 @@ namespace Pelnerix.OMG.Games {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public sealed class Builder : pb::GeneratedBuilderLite<RoomsData, Builder> {
+        public sealed partial class Builder : pb::GeneratedBuilderLite<RoomsData, Builder> {
           private bool resultIsReadOnly;
           private RoomsData result;
           
@@ -1260,7 +1260,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<DungeonStatesEvent, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<DungeonStatesEvent, Builder> {
       private bool resultIsReadOnly;
       private DungeonStatesEvent result;
       
@@ -1560,7 +1560,7 @@ namespace Pelnerix.OMG.Games {
   /// Sets the intro-video-seen flag. No field is required, and seen defaults to true.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class MarkDungeonVideoAsSeenCmd : pb::GeneratedMessageLite<MarkDungeonVideoAsSeenCmd, MarkDungeonVideoAsSeenCmd.Builder> {
+  public sealed partial class MarkDungeonVideoAsSeenCmd : pb::GeneratedMessageLite<MarkDungeonVideoAsSeenCmd, MarkDungeonVideoAsSeenCmd.Builder> {
     public const string _messageId = "fd359840-865d-4211-a575-4b4a5b7e2dba";
     private static readonly MarkDungeonVideoAsSeenCmd defaultInstance = new MarkDungeonVideoAsSeenCmd().MakeReadOnly();
     private static readonly string[] _markDungeonVideoAsSeenCmdFieldNames = new string[] { "seen" };
@@ -1688,7 +1688,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<MarkDungeonVideoAsSeenCmd, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<MarkDungeonVideoAsSeenCmd, Builder> {
       private bool resultIsReadOnly;
       private MarkDungeonVideoAsSeenCmd result;
       
@@ -1837,7 +1837,7 @@ namespace Pelnerix.OMG.Games {
   /// Buys entry to roomId. roomId is required, and useFreeAccess is optional.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class BuyDungeonRoomEntryCmd : pb::GeneratedMessageLite<BuyDungeonRoomEntryCmd, BuyDungeonRoomEntryCmd.Builder> {
+  public sealed partial class BuyDungeonRoomEntryCmd : pb::GeneratedMessageLite<BuyDungeonRoomEntryCmd, BuyDungeonRoomEntryCmd.Builder> {
     public const string _messageId = "1fc30405-003d-4239-8447-5af24327c44a";
     private static readonly BuyDungeonRoomEntryCmd defaultInstance = new BuyDungeonRoomEntryCmd().MakeReadOnly();
     private static readonly string[] _buyDungeonRoomEntryCmdFieldNames = new string[] { "roomId", "useFreeAccess" };
@@ -1984,7 +1984,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<BuyDungeonRoomEntryCmd, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<BuyDungeonRoomEntryCmd, Builder> {
       private bool resultIsReadOnly;
       private BuyDungeonRoomEntryCmd result;
       
@@ -2161,7 +2161,7 @@ namespace Pelnerix.OMG.Games {
   /// Result of a room entry purchase: success is required, and an error code is optional.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class DungeonRoomEntryBuyEvent : pb::GeneratedMessageLite<DungeonRoomEntryBuyEvent, DungeonRoomEntryBuyEvent.Builder> {
+  public sealed partial class DungeonRoomEntryBuyEvent : pb::GeneratedMessageLite<DungeonRoomEntryBuyEvent, DungeonRoomEntryBuyEvent.Builder> {
     public const string _messageId = "fffd9993-ae95-4132-88b2-d9eafd856c1b";
     private static readonly DungeonRoomEntryBuyEvent defaultInstance = new DungeonRoomEntryBuyEvent().MakeReadOnly();
     private static readonly string[] _dungeonRoomEntryBuyEventFieldNames = new string[] { "error", "success" };
@@ -2469,7 +2469,7 @@ namespace Pelnerix.OMG.Games {
   /// Buys the cards of roomId, which is its only field and is required.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class BuyDungeonRoomCardsCmd : pb::GeneratedMessageLite<BuyDungeonRoomCardsCmd, BuyDungeonRoomCardsCmd.Builder> {
+  public sealed partial class BuyDungeonRoomCardsCmd : pb::GeneratedMessageLite<BuyDungeonRoomCardsCmd, BuyDungeonRoomCardsCmd.Builder> {
     public const string _messageId = "735da889-d9b3-487b-8e31-300c5369f978";
     private static readonly BuyDungeonRoomCardsCmd defaultInstance = new BuyDungeonRoomCardsCmd().MakeReadOnly();
     private static readonly string[] _buyDungeonRoomCardsCmdFieldNames = new string[] { "roomId" };
@@ -2593,7 +2593,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<BuyDungeonRoomCardsCmd, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<BuyDungeonRoomCardsCmd, Builder> {
       private bool resultIsReadOnly;
       private BuyDungeonRoomCardsCmd result;
       
@@ -2744,7 +2744,7 @@ namespace Pelnerix.OMG.Games {
   /// optional.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class DungeonRoomCardsBuyEvent : pb::GeneratedMessageLite<DungeonRoomCardsBuyEvent, DungeonRoomCardsBuyEvent.Builder> {
+  public sealed partial class DungeonRoomCardsBuyEvent : pb::GeneratedMessageLite<DungeonRoomCardsBuyEvent, DungeonRoomCardsBuyEvent.Builder> {
     public const string _messageId = "febb50c4-617c-4384-b6fc-c8f7fc239a85";
     private static readonly DungeonRoomCardsBuyEvent defaultInstance = new DungeonRoomCardsBuyEvent().MakeReadOnly();
     private static readonly string[] _dungeonRoomCardsBuyEventFieldNames = new string[] { "error", "roomId", "roomIsDone", "success" };

@@ -21,7 +21,7 @@ namespace Pelnerix.OMG.Games {
          object.ReferenceEquals(global::Pelnerix.OMG.Games.GamesPlayingPublicProtocol.Descriptor, null);
        }
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-       public sealed class Builder : pb::GeneratedBuilderLite<PlayCardErrorEvent, Builder> {
+       public sealed partial class Builder : pb::GeneratedBuilderLite<PlayCardErrorEvent, Builder> {
          private bool resultIsReadOnly;
          private PlayCardErrorEvent result;
          protected override PlayCardErrorEvent.Builder ThisBuilder {
@@ -265,7 +265,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class EndOfTurnCmd : pb::GeneratedMessageLite<EndOfTurnCmd, EndOfTurnCmd.Builder> {
+    public sealed partial class EndOfTurnCmd : pb::GeneratedMessageLite<EndOfTurnCmd, EndOfTurnCmd.Builder> {
       public const string _messageId = "82744888-a080-4676-9d9e-f3ef61a25bac";
       private static readonly EndOfTurnCmd defaultInstance = new EndOfTurnCmd().MakeReadOnly();
       private static readonly string[] _endOfTurnCmdFieldNames = new string[] {  };
@@ -385,7 +385,7 @@ namespace Pelnerix.OMG.Games {
         object.ReferenceEquals(global::Pelnerix.OMG.Games.GamesPlayingPublicProtocol.Descriptor, null);
       }
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<EndOfTurnCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<EndOfTurnCmd, Builder> {
         private bool resultIsReadOnly;
         private EndOfTurnCmd result;
         protected override EndOfTurnCmd.Builder ThisBuilder {

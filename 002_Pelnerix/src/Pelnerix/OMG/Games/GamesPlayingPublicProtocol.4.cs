@@ -22,7 +22,7 @@ namespace Pelnerix.OMG.Games {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<CheatingDrawCardCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CheatingDrawCardCmd, Builder> {
         private bool resultIsReadOnly;
         private CheatingDrawCardCmd result;
 

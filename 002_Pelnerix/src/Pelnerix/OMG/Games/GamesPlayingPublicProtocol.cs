@@ -122,7 +122,7 @@ namespace Pelnerix.OMG.Games {
     #region GamesPlayingPublicProtocol.ResignCmd
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class ResignCmd : pb::GeneratedMessageLite<ResignCmd, ResignCmd.Builder> {
+    public sealed partial class ResignCmd : pb::GeneratedMessageLite<ResignCmd, ResignCmd.Builder> {
       /// <summary>
       /// Identifies this message type. MessageId returns it.
       /// </summary>
@@ -253,7 +253,7 @@ namespace Pelnerix.OMG.Games {
       }
       #region Message Builder
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ResignCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ResignCmd, Builder> {
         private bool resultIsReadOnly;
         private Games.GamesPlayingPublicProtocol.ResignCmd result;
         

@@ -90,7 +90,7 @@ namespace Pelnerix.OMG.Games {
       #endregion
       #region Builders
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<DungeonRewardsEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<DungeonRewardsEvent, Builder> {
         private bool resultIsReadOnly;
         private DungeonRewardsEvent result;
 

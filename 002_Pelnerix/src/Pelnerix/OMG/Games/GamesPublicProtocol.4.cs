@@ -17,7 +17,7 @@ namespace Pelnerix.OMG.Games {
       public sealed partial class CardCounter : pb::GeneratedMessageLite<CardCounter, CardCounter.Builder> {
 
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        public sealed class Builder : pb::GeneratedBuilderLite<CardCounter, Builder> {
+        public sealed partial class Builder : pb::GeneratedBuilderLite<CardCounter, Builder> {
           private bool resultIsReadOnly;
           private CardCounter result;
 

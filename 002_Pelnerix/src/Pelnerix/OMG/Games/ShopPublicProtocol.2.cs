@@ -127,7 +127,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class BoosterContentEvent : pb::GeneratedMessageLite<BoosterContentEvent, BoosterContentEvent.Builder> {
+    public sealed partial class BoosterContentEvent : pb::GeneratedMessageLite<BoosterContentEvent, BoosterContentEvent.Builder> {
       private BoosterContentEvent() { }
       /// <summary>
       /// There is one shared read-only empty instance. Builders start from it without copying until
@@ -325,7 +325,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<BoosterContentEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<BoosterContentEvent, Builder> {
         private bool resultIsReadOnly;
         private BoosterContentEvent result;
         

@@ -50,7 +50,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ShopApiKeyCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ShopApiKeyCmd, Builder> {
       
         private bool resultIsReadOnly;
         private ShopApiKeyCmd result;
@@ -344,7 +344,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class ShopApiKeyEvent : pb::GeneratedMessageLite<ShopApiKeyEvent, ShopApiKeyEvent.Builder> {
+    public sealed partial class ShopApiKeyEvent : pb::GeneratedMessageLite<ShopApiKeyEvent, ShopApiKeyEvent.Builder> {
       /// <summary>
       /// The single default instance is shared by every new builder and by Clear. It is never
       /// written to, because PrepareBuilder copies it before any change.
@@ -492,7 +492,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ShopApiKeyEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ShopApiKeyEvent, Builder> {
       
         private bool resultIsReadOnly;
         private ShopApiKeyEvent result;

@@ -52,7 +52,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ShopApiKeyErrorEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ShopApiKeyErrorEvent, Builder> {
         private bool resultIsReadOnly;
         private ShopApiKeyErrorEvent result;
         
@@ -193,7 +193,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class GameActionConsumedEvent : pb::GeneratedMessageLite<GameActionConsumedEvent, GameActionConsumedEvent.Builder> {
+    public sealed partial class GameActionConsumedEvent : pb::GeneratedMessageLite<GameActionConsumedEvent, GameActionConsumedEvent.Builder> {
       public const string _messageId = "00c96034-7804-44a0-856c-1e889c06174c";
       private static readonly GameActionConsumedEvent defaultInstance = new GameActionConsumedEvent().MakeReadOnly();
       /// <summary>
@@ -362,7 +362,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<GameActionConsumedEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<GameActionConsumedEvent, Builder> {
         private bool resultIsReadOnly;
         private GameActionConsumedEvent result;
         

@@ -7,7 +7,7 @@ namespace Pelnerix.OMG.Player {
     {
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<BuyCardCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<BuyCardCmd, Builder> {
       
         private bool resultIsReadOnly;
         private BuyCardCmd result;
@@ -173,7 +173,7 @@ namespace Pelnerix.OMG.Player {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class SellCardCmd : pb::GeneratedMessageLite<SellCardCmd, SellCardCmd.Builder>
+    public sealed partial class SellCardCmd : pb::GeneratedMessageLite<SellCardCmd, SellCardCmd.Builder>
     {
       /// <summary>
       /// One read-only empty instance, shared by every new or cleared builder until its first
@@ -345,7 +345,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<SellCardCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<SellCardCmd, Builder> {
       
         private bool resultIsReadOnly;
         private SellCardCmd result;

@@ -14,7 +14,7 @@ namespace Pelnerix.OMG.Player {
     /// Instances are filled through Builder and only read afterwards.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class PlayerKamasEvent : pb::GeneratedMessageLite<PlayerKamasEvent, PlayerKamasEvent.Builder> {
+    public sealed partial class PlayerKamasEvent : pb::GeneratedMessageLite<PlayerKamasEvent, PlayerKamasEvent.Builder> {
       public const string _messageId = "5da0b78a-8efe-4d86-997f-359cfa56044c";
     /// <summary>
     /// Shared empty instance. Builders start from it and copy it on their first edit, so it is
@@ -191,7 +191,7 @@ namespace Pelnerix.OMG.Player {
     /// instance, a prototype or a built message, and it is copied before the first change.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<PlayerKamasEvent, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<PlayerKamasEvent, Builder> {
       private bool resultIsReadOnly;
       private PlayerKamasEvent result;
       

@@ -32,7 +32,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<PlayerWheelTokensEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<PlayerWheelTokensEvent, Builder> {
         private bool resultIsReadOnly;
         private PlayerWheelTokensEvent result;
         protected override Builder ThisBuilder {
@@ -233,7 +233,7 @@ namespace Pelnerix.OMG.Player {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class PlayerFragmentEvent : pb::GeneratedMessageLite<PlayerFragmentEvent, PlayerFragmentEvent.Builder> {
+    public sealed partial class PlayerFragmentEvent : pb::GeneratedMessageLite<PlayerFragmentEvent, PlayerFragmentEvent.Builder> {
       public const string _messageId = "5bd82a66-8d05-4ddf-b2d5-d1f647fe70cd";
       /// <summary>
       /// Static initialisers run in textual order. Creating defaultInstance first works because the
@@ -411,7 +411,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<PlayerFragmentEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<PlayerFragmentEvent, Builder> {
         private bool resultIsReadOnly;
         private PlayerFragmentEvent result;
         protected override Builder ThisBuilder {

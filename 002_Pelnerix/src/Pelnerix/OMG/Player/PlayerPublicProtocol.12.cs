@@ -164,7 +164,7 @@ namespace Pelnerix.OMG.Player {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class PlayerAccountLoadingErrorEvent : pb::GeneratedMessageLite<PlayerAccountLoadingErrorEvent, PlayerAccountLoadingErrorEvent.Builder> {
+    public sealed partial class PlayerAccountLoadingErrorEvent : pb::GeneratedMessageLite<PlayerAccountLoadingErrorEvent, PlayerAccountLoadingErrorEvent.Builder> {
       public const string _messageId = "48ce580b-d5bf-4015-8703-2f8b8f59d9ec";
       public const int ErrorFieldNumber = 1;
       private static readonly PlayerAccountLoadingErrorEvent defaultInstance = new PlayerAccountLoadingErrorEvent().MakeReadOnly();
@@ -309,7 +309,7 @@ namespace Pelnerix.OMG.Player {
 
       #region Builder
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<PlayerAccountLoadingErrorEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<PlayerAccountLoadingErrorEvent, Builder> {
         private bool resultIsReadOnly;
         private PlayerAccountLoadingErrorEvent result;
 

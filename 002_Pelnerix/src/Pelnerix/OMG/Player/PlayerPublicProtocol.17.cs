@@ -25,7 +25,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<EvolutiveCardBuyXpCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<EvolutiveCardBuyXpCmd, Builder> {
         private bool resultIsReadOnly;
         private EvolutiveCardBuyXpCmd result;
         
@@ -216,7 +216,7 @@ namespace Pelnerix.OMG.Player {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class RevealOfferingCmd : pb::GeneratedMessageLite<RevealOfferingCmd, RevealOfferingCmd.Builder> {
+    public sealed partial class RevealOfferingCmd : pb::GeneratedMessageLite<RevealOfferingCmd, RevealOfferingCmd.Builder> {
       private static readonly RevealOfferingCmd defaultInstance = new RevealOfferingCmd().MakeReadOnly();
       private static readonly string[] _revealOfferingCmdFieldNames = new string[] { "offeringId" };
       private static readonly uint[] _revealOfferingCmdFieldTags = new uint[] { 8 };
@@ -352,7 +352,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<RevealOfferingCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<RevealOfferingCmd, Builder> {
         private bool resultIsReadOnly;
         private RevealOfferingCmd result;
         

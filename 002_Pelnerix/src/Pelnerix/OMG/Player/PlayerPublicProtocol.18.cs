@@ -65,7 +65,7 @@ namespace Pelnerix.OMG.Player {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<OfferingsOwnedEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<OfferingsOwnedEvent, Builder> {
 
         protected override Builder ThisBuilder {
           get { return this; }

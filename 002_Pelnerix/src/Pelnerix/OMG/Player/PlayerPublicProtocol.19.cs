@@ -124,7 +124,7 @@ namespace Pelnerix.OMG.Player {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public sealed class UpdateClientPrefsCmd : pb::GeneratedMessageLite<UpdateClientPrefsCmd, UpdateClientPrefsCmd.Builder> {
+    public sealed partial class UpdateClientPrefsCmd : pb::GeneratedMessageLite<UpdateClientPrefsCmd, UpdateClientPrefsCmd.Builder> {
       /// <summary>
       /// Fixed identifier returned by MessageId; both ends of the channel must use the same value.
       /// </summary>
@@ -275,7 +275,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCode]
-      public sealed class Builder : Google.ProtocolBuffers.GeneratedBuilderLite<UpdateClientPrefsCmd, Builder> {
+      public sealed partial class Builder : Google.ProtocolBuffers.GeneratedBuilderLite<UpdateClientPrefsCmd, Builder> {
         private bool resultIsReadOnly;
         private UpdateClientPrefsCmd result;
         

@@ -201,7 +201,7 @@ namespace Pelnerix.OMG.Player {
     
     #region RunWheelCmd
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class RunWheelCmd : pb::GeneratedMessageLite<RunWheelCmd, RunWheelCmd.Builder> {
+    public sealed partial class RunWheelCmd : pb::GeneratedMessageLite<RunWheelCmd, RunWheelCmd.Builder> {
       /// <summary>
       /// Identifier returned by MessageId. Changing it changes what every RunWheelCmd reports.
       /// </summary>
@@ -318,7 +318,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<RunWheelCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<RunWheelCmd, Builder> {
         private bool resultIsReadOnly = true;
         private RunWheelCmd result = RunWheelCmd.DefaultInstance;
         

@@ -9,7 +9,7 @@ namespace Pelnerix.OMG.Player {
   public static partial class PlayerPublicProtocol {
     #region Messages
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class SteamUserIdCmd : pb::GeneratedMessageLite<SteamUserIdCmd, SteamUserIdCmd.Builder> {
+    public sealed partial class SteamUserIdCmd : pb::GeneratedMessageLite<SteamUserIdCmd, SteamUserIdCmd.Builder> {
       private SteamUserIdCmd() { }
       
       /// <summary>
@@ -157,7 +157,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<SteamUserIdCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<SteamUserIdCmd, Builder> {
         private bool resultIsReadOnly;
         private SteamUserIdCmd result;
         

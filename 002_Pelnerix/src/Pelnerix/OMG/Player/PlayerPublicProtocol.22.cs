@@ -119,7 +119,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<VersionModificationEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<VersionModificationEvent, Builder> {
         protected override Builder ThisBuilder {
           get { return this; }
         }

@@ -55,7 +55,7 @@ namespace Pelnerix.OMG.Player {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<CustomisationCollectionEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CustomisationCollectionEvent, Builder> {
         private bool resultIsReadOnly;
         private CustomisationCollectionEvent result;
 
@@ -304,7 +304,7 @@ namespace Pelnerix.OMG.Player {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class CustomisationUnlockedEvent : pb::GeneratedMessageLite<CustomisationUnlockedEvent, CustomisationUnlockedEvent.Builder> {
+    public sealed partial class CustomisationUnlockedEvent : pb::GeneratedMessageLite<CustomisationUnlockedEvent, CustomisationUnlockedEvent.Builder> {
       private CustomisationUnlockedEvent() { }
       private static readonly CustomisationUnlockedEvent defaultInstance = new CustomisationUnlockedEvent().MakeReadOnly();
 
@@ -385,7 +385,7 @@ namespace Pelnerix.OMG.Player {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<CustomisationUnlockedEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CustomisationUnlockedEvent, Builder> {
         private bool resultIsReadOnly;
         private CustomisationUnlockedEvent result;
 

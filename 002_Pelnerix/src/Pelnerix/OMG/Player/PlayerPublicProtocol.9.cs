@@ -120,7 +120,7 @@ namespace Pelnerix.OMG.Player {
   /// built, and all changes go through Builder.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class WinningUpdateEvent : pb::GeneratedMessageLite<WinningUpdateEvent, WinningUpdateEvent.Builder> {
+    public sealed partial class WinningUpdateEvent : pb::GeneratedMessageLite<WinningUpdateEvent, WinningUpdateEvent.Builder> {
       private WinningUpdateEvent() { }
       private static readonly WinningUpdateEvent defaultInstance = new WinningUpdateEvent().MakeReadOnly();
       /// <summary>
@@ -314,7 +314,7 @@ namespace Pelnerix.OMG.Player {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<WinningUpdateEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<WinningUpdateEvent, Builder> {
         private bool resultIsReadOnly;
         private WinningUpdateEvent result;
         

@@ -16,7 +16,7 @@ namespace Pelnerix.OMG.Player
     }
     #endregion
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class GetPlayerInitialDataCmd : pb::GeneratedMessageLite<GetPlayerInitialDataCmd, GetPlayerInitialDataCmd.Builder> {
+    public sealed partial class GetPlayerInitialDataCmd : pb::GeneratedMessageLite<GetPlayerInitialDataCmd, GetPlayerInitialDataCmd.Builder> {
       /// <summary>
       /// Shared, empty instance that every new Builder starts from. Builders copy it before the
       /// first change, so it is never modified.
@@ -126,7 +126,7 @@ namespace Pelnerix.OMG.Player
         return new Builder(prototype);
       }
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<GetPlayerInitialDataCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<GetPlayerInitialDataCmd, Builder> {
         protected override Builder ThisBuilder {
           get { return this; }
         }

@@ -77,7 +77,7 @@ namespace Pelnerix.OMG.Player {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class OfferingsSheetsEvent : pb::GeneratedMessageLite<OfferingsSheetsEvent, OfferingsSheetsEvent.Builder> {
+    public sealed partial class OfferingsSheetsEvent : pb::GeneratedMessageLite<OfferingsSheetsEvent, OfferingsSheetsEvent.Builder> {
       private OfferingsSheetsEvent() { }
       private static readonly OfferingsSheetsEvent defaultInstance = new OfferingsSheetsEvent().MakeReadOnly();
       
@@ -285,7 +285,7 @@ namespace Pelnerix.OMG.Player {
       
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<OfferingsSheetsEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<OfferingsSheetsEvent, Builder> {
         private bool resultIsReadOnly;
         private OfferingsSheetsEvent result;
         

@@ -29,7 +29,7 @@ namespace com.pelnerix.chat {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<InviteSent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<InviteSent, Builder> {
         private bool resultIsReadOnly;
         private InviteSent result;
         
@@ -207,7 +207,7 @@ namespace com.pelnerix.chat {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class InviteAccepted : pb::GeneratedMessageLite<InviteAccepted, InviteAccepted.Builder> {
+    public sealed partial class InviteAccepted : pb::GeneratedMessageLite<InviteAccepted, InviteAccepted.Builder> {
       /// <summary>
       /// Private, so instances come only from the builder or the shared default.
       /// </summary>
@@ -396,7 +396,7 @@ namespace com.pelnerix.chat {
       #endregion
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<InviteAccepted, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<InviteAccepted, Builder> {
         private bool resultIsReadOnly;
         private InviteAccepted result;
         

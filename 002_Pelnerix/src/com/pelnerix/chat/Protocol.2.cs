@@ -14,7 +14,7 @@ namespace com.pelnerix.chat {
   /// shows.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class SetIgnore : pb::GeneratedMessageLite<SetIgnore, SetIgnore.Builder> {
+  public sealed partial class SetIgnore : pb::GeneratedMessageLite<SetIgnore, SetIgnore.Builder> {
     private static readonly SetIgnore defaultInstance = new SetIgnore().MakeReadOnly();
     /// <summary>
     /// Names are kept in ordinal order because MergeFrom looks them up with Array.BinarySearch.
@@ -195,7 +195,7 @@ namespace com.pelnerix.chat {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<SetIgnore, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<SetIgnore, Builder> {
       private bool resultIsReadOnly;
       private SetIgnore result;
       
@@ -397,7 +397,7 @@ namespace com.pelnerix.chat {
   /// IsInitialized is always true.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public sealed class QueryRoster : pb::GeneratedMessageLite<QueryRoster, QueryRoster.Builder> {
+  public sealed partial class QueryRoster : pb::GeneratedMessageLite<QueryRoster, QueryRoster.Builder> {
     private static readonly QueryRoster defaultInstance = new QueryRoster().MakeReadOnly();
     /// <summary>
     /// With no field names, every name-keyed field read in MergeFrom is treated as unknown.
@@ -510,7 +510,7 @@ namespace com.pelnerix.chat {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class Builder : pb::GeneratedBuilderLite<QueryRoster, Builder> {
+    public sealed partial class Builder : pb::GeneratedBuilderLite<QueryRoster, Builder> {
       private bool resultIsReadOnly;
       private QueryRoster result;
       

@@ -122,7 +122,7 @@ namespace com.pelnerix.chat {
       
       #region Nested builder class
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<UserOffline, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<UserOffline, Builder> {
         private bool resultIsReadOnly;
         private UserOffline result;
         
@@ -285,7 +285,7 @@ namespace com.pelnerix.chat {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class EndpointOccupations : pb::GeneratedMessageLite<EndpointOccupations, EndpointOccupations.Builder> {
+    public sealed partial class EndpointOccupations : pb::GeneratedMessageLite<EndpointOccupations, EndpointOccupations.Builder> {
       /// <summary>
       /// The default instance is frozen at creation, so its empty occupation list can never be
       /// filled through a shared reference.
@@ -504,7 +504,7 @@ namespace com.pelnerix.chat {
       
       #region Nested builder class
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<EndpointOccupations, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<EndpointOccupations, Builder> {
         private bool resultIsReadOnly;
         private EndpointOccupations result;
         
