@@ -22,31 +22,38 @@ namespace Tests
         {
             ICodec codec = CodecFactory.ForProtocol(new[]
             {
-                typeof(OmgPublicProtocol), typeof(GuestPublicProtocol), typeof(LeaderboardPublicProtocol),
+                typeof(OmgPublicProtocol), typeof(OmgPublicPbo), typeof(GuestPublicProtocol), typeof(LeaderboardPublicProtocol),
                 typeof(TutorialPublicProtocol), typeof(AdminPublicProtocol), typeof(GamesSpectatorPublicProtocol),
+                typeof(GamesPublicProtocol.GameStartedEvent), typeof(GamesPublicProtocol.GameFinishedEvent), typeof(GamesPublicProtocol.Card),
                 typeof(ShopPublicProtocol.BalanceEvent), typeof(ShopPublicProtocol.BuyItemCmd),
                 typeof(ShopPublicProtocol.BuyItemResultEvent), typeof(ShopPublicProtocol.UpdateBalanceCmd),
                 typeof(com.pelnerix.chat.Protocol.UserPresence), typeof(com.pelnerix.chat.Protocol.SetEndpointOccupation),
             });
-            ShopPublicProtocol.BalanceEvent sent = ShopPublicProtocol.BalanceEvent.CreateBuilder()
-                .SetKama(1200)
-                .SetFragment(35)
-                .AddBooster(ShopPublicProtocol.BalanceEvent.Types.Booster.CreateBuilder().SetId(4).SetQuantity(2))
-                .AddBooster(ShopPublicProtocol.BalanceEvent.Types.Booster.CreateBuilder().SetId(7).SetQuantity(300))
+            GamesPublicProtocol.GameFinishedEvent sent = GamesPublicProtocol.GameFinishedEvent.CreateBuilder()
+                .SetResult(GamesPublicProtocol.GameFinishedEvent.Types.Result.WIN)
+                .SetWinnerPlayer(1)
+                .AddResultHandlers(GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType.FINISH_MESSAGE)
+                .AddResultHandlers(GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType.Quests)
+                .AddResultHandlers(GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType.DUNGEON_REWARDS)
                 .Build();
 
-            ProxyProtocol.ClientToProxy outgoing = codec.Encode(sent, CommonMessages.CreateServiceId("omg-players"));
-            Assert.Equal(ShopPublicProtocol.BalanceEvent._messageId, Protobuf.Format(outgoing.MessageUuid));
+            ProxyProtocol.ClientToProxy outgoing = codec.Encode(sent, CommonMessages.CreateServiceId("omg-games"));
+            Assert.Equal(GamesPublicProtocol.GameFinishedEvent._messageId, Protobuf.Format(outgoing.MessageUuid));
 
             ProxyProtocol.ProxyToClient incoming = ProxyProtocol.ProxyToClient.CreateBuilder()
                 .SetMessageUuid(outgoing.MessageUuid)
                 .SetData(outgoing.Data)
                 .Build();
-            ShopPublicProtocol.BalanceEvent received = Assert.IsType<ShopPublicProtocol.BalanceEvent>(codec.Decode(incoming));
+            GamesPublicProtocol.GameFinishedEvent received = Assert.IsType<GamesPublicProtocol.GameFinishedEvent>(codec.Decode(incoming));
 
             Assert.Equal(sent, received);
-            Assert.Equal(300u, received.BoosterList[1].Quantity);
-            Assert.Equal(35u, received.Fragment);
+            Assert.Equal(1, received.WinnerPlayer);
+            Assert.Equal(new[]
+            {
+                GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType.FINISH_MESSAGE,
+                GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType.Quests,
+                GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType.DUNGEON_REWARDS,
+            }, received.ResultHandlersList);
         }
     }
 }
