@@ -84,6 +84,9 @@ namespace Pelnerix.OMG.Games {
           /// any Fight is used. The comparison result itself is discarded.
           /// </summary>
           static Fight() {
+            defaultInstance = new Fight().MakeReadOnly();
+            _fightFieldNames = new string[] { "allIn", "durationInSeconds", "opponent", "tokensModification", "turns", "win" };
+            _fightFieldTags = new uint[] { 40, 24, 10, 48, 32, 16 };
             object.ReferenceEquals(global::Pelnerix.OMG.Games.GamesDraftPublicProtocol.Descriptor, null);
           }
           

@@ -8,6 +8,30 @@ using scg = global::System.Collections.Generic;
 namespace Pelnerix.OMG.Games {
 
   public static partial class GamesPlayingPublicProtocol {
+    public sealed partial class CheatingPlayCardCmd : pb::GeneratedMessageLite<CheatingPlayCardCmd, CheatingPlayCardCmd.Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CheatingPlayCardCmd, Builder> {
+        public Builder MergeSecondaryLocation(global::Pelnerix.OMG.Games.Common.Location value) {
+          pb::ThrowHelper.ThrowIfNull(value, "value");
+          PrepareBuilder();
+          if (result.hasSecondaryLocation &&
+              result.secondaryLocation_ != global::Pelnerix.OMG.Games.Common.Location.DefaultInstance) {
+            result.secondaryLocation_ = global::Pelnerix.OMG.Games.Common.Location.CreateBuilder(result.secondaryLocation_).MergeFrom(value).BuildPartial();
+          } else {
+            result.secondaryLocation_ = value;
+          }
+          result.hasSecondaryLocation = true;
+          return this;
+        }
+        public Builder ClearSecondaryLocation() {
+          PrepareBuilder();
+          result.hasSecondaryLocation = false;
+          result.secondaryLocation_ = null;
+          return this;
+        }
+        
+      }
+    }
+
     public sealed partial class CommandErrorEvent : pb::GeneratedMessageLite<CommandErrorEvent, CommandErrorEvent.Builder> {
       private CommandErrorEvent() { }
       private static readonly CommandErrorEvent defaultInstance = new CommandErrorEvent().MakeReadOnly();

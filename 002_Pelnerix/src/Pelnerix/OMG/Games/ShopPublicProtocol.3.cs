@@ -43,6 +43,12 @@ namespace Pelnerix.OMG.Games {
       }
       
       static ShopApiKeyCmd() {
+      
+        defaultInstance = new ShopApiKeyCmd().MakeReadOnly();
+      
+        _shopApiKeyCmdFieldNames = new string[] { "country", "currency", "lang", "partnerId", "paymentMode" };
+      
+        _shopApiKeyCmdFieldTags = new uint[] { 18, 26, 10, 42, 34 };
         // Reading the outer class's Descriptor forces that class's static initializer to run
         // before this message is used. The comparison result is discarded on purpose; only the
         // access matters.

@@ -235,6 +235,9 @@ namespace Pelnerix.OMG.Player {
         }
       }
       static PlayerGodDecksUnlockedEvent() {
+        defaultInstance = new PlayerGodDecksUnlockedEvent().MakeReadOnly();
+        _playerGodDecksUnlockedEventFieldNames = new string[] { "unlocked" };
+        _playerGodDecksUnlockedEventFieldTags = new uint[] { 10 };
         // The comparison's result is discarded. It only touches PlayerPublicProtocol.Descriptor,
         // so the outer class's static initialiser runs before this type is used.
         object.ReferenceEquals(global::Pelnerix.OMG.Player.PlayerPublicProtocol.Descriptor, null);

@@ -298,6 +298,9 @@ namespace Pelnerix.OMG.Player {
       /// before this type is used. The comparison result is discarded.
       /// </summary>
       static CustomisationCollectionEvent() {
+        defaultInstance = new CustomisationCollectionEvent().MakeReadOnly();
+        _customisationCollectionEventFieldNames = new string[] { "new", "seen" };
+        _customisationCollectionEventFieldTags = new uint[] { 18, 10 };
         object.ReferenceEquals(global::Pelnerix.OMG.Player.PlayerPublicProtocol.Descriptor, null);
       }
 

@@ -837,6 +837,7 @@ namespace Pelnerix.OMG.Player {
         get { return _messageId; }
       }
       
+      private int memoizedSerializedSize = -1;
     }
 
     public sealed partial class ListCollectionCardsEvent : pb::GeneratedMessageLite<ListCollectionCardsEvent, ListCollectionCardsEvent.Builder> {

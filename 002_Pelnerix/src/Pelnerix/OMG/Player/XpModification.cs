@@ -681,6 +681,9 @@ namespace Pelnerix.OMG.Player {
       /// message is first used. The comparison result is discarded.
       /// </summary>
       static XpModification() {
+        defaultInstance = new XpModification().MakeReadOnly();
+        _xpModificationFieldNames = new string[] { "dofusDestroyed", "dofusDestroyedXp", "fakeDofusDestroyed", "fakeDofusDestroyedXp", "matchResultXp", "newRankBonusXp", "ownDofusDestroyed", "ownDofusDestroyedXp", "ratio", "winningStreak" };
+        _xpModificationFieldTags = new uint[] { 16, 24, 32, 40, 8, 64, 48, 56, 77, 80 };
         object.ReferenceEquals(global::Pelnerix.OMG.Player.PlayerPublicProtocol.Descriptor, null);
       }
     }
