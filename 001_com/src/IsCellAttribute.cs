@@ -1,5 +1,5 @@
 using System;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 
 /// <summary>
 /// Marks a member as holding a cell.

@@ -4,7 +4,7 @@ using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG;
 using Pelnerix.OMG.Core;
 using static Pelnerix.OMG.Games.Common;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Pelnerix.Core;
 
 namespace com.pelnerix.omg.data

@@ -1,4 +1,4 @@
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 
 namespace com.pelnerix.omg.data
 {
