@@ -2,17 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Games.GamesCommunicationPublicProtocol;
 using Pelnerix.OMG.Network;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Pelnerix.Spin.Connector;
-using Pelnerix.Spin.ProxyProtocol;
+using static Pelnerix.Spin.ProxyProtocol;
 using Assets.Code.Chat;
-using Assets.Code.Chat.Requests;
 using Assets.Code.Network;
-using Assets.Code.Network.ExtensionMethods;
-using Assets.Code.Rankings;
-using com.pelnerix.chat.Protocol;
+using static com.pelnerix.chat.Protocol;
 using Google.ProtocolBuffers;
 using ConnectionStatus = Pelnerix.Spin.Connector.Network.ConnectionStatus;
 
@@ -24,7 +20,7 @@ public class ChatFrame : MessageFrameWithAuthentication
 {
     #region Constructors
 
-    public ChatFrame(IConnection connection) : base(connection, ConnectionMethod.CredentialProvider.ChatCredentialProvider)
+    public ChatFrame(IConnection connection) : base(connection, Assets.Code.Network.ConnectionMethod.CredentialProvider.ChatCredentialProvider)
     {
         connection.OnConnectionStateChange += OnConnectionStateChange;
         // Any send other than a ping marks the main connection as active; pings alone do not
@@ -50,14 +46,14 @@ public class ChatFrame : MessageFrameWithAuthentication
 
         m_status = status;
 
-        if (status == ConnectionStatus.CONNECTED)
+        if (status == ConnectionStatus.Connected)
         {
             // The versions report goes to the proxy service, not the chat service, since it is
             // sent before any chat traffic.
             m_connection.Send(BuildInfo.createChatVersionsUsed(), CoreSpinServices.ProxyService, true);
         }
 
-        if (m_status == ConnectionStatus.DISCONNECTED)
+        if (m_status == ConnectionStatus.Disconnected)
         {
             Disconnect();
         }
