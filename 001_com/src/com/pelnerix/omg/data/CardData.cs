@@ -3,8 +3,8 @@ using System.ComponentModel;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG;
 using Pelnerix.OMG.Core;
-using Pelnerix.OMG.Games.Common;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.OMG.Games.Common;
+using static Pelnerix.Spin.CommonMessages;
 using Pelnerix.Core;
 
 namespace com.pelnerix.omg.data
