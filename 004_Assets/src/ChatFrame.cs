@@ -46,14 +46,14 @@ public class ChatFrame : MessageFrameWithAuthentication
 
         m_status = status;
 
-        if (status == ConnectionStatus.CONNECTED)
+        if (status == ConnectionStatus.Connected)
         {
             // The versions report goes to the proxy service, not the chat service, since it is
             // sent before any chat traffic.
             m_connection.Send(BuildInfo.createChatVersionsUsed(), CoreSpinServices.ProxyService, true);
         }
 
-        if (m_status == ConnectionStatus.DISCONNECTED)
+        if (m_status == ConnectionStatus.Disconnected)
         {
             Disconnect();
         }

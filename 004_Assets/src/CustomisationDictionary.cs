@@ -87,14 +87,14 @@ public class CustomisationDictionary : ScriptableObject
 					ChatUnlockedByDefault chatUnlockedByDefault = custo.Data.Unlock as ChatUnlockedByDefault;
 					return CustomisationDictionary.GetFastChatSlotType(chatUnlockedByDefault.DefaultPosition);
 				}
-				return CustomisationSlotType.ChatDialogBack;
+				return CustomisationSlotType.Chat0;
 			case CustomisationType.ChatEmote:
 				if (custo.Data.Unlock is ChatUnlockedByDefault)
 				{
 					ChatUnlockedByDefault chatUnlockedByDefault2 = custo.Data.Unlock as ChatUnlockedByDefault;
 					return CustomisationDictionary.GetFastChatSlotType(chatUnlockedByDefault2.DefaultPosition);
 				}
-				return CustomisationSlotType.ChatEmote1;
+				return CustomisationSlotType.Emote0;
 			default:
 				// An unknown type is logged and then treated as a trophy rather than stopping the
 				// build.
@@ -161,20 +161,20 @@ public class CustomisationDictionary : ScriptableObject
 
 	public static readonly CustomisationSlotType[] DIALOG_SLOTS = new CustomisationSlotType[6]
 	{
-		CustomisationSlotType.ChatDialogBack,
-		CustomisationSlotType.ChatDialogLogo,
-		CustomisationSlotType.ChatDialogStart,
-		CustomisationSlotType.ChatDialogSeparator,
-		CustomisationSlotType.ChatDialogEnd,
-		CustomisationSlotType.ChatDialogFrame
+		CustomisationSlotType.Chat0,
+		CustomisationSlotType.Chat1,
+		CustomisationSlotType.Chat2,
+		CustomisationSlotType.Chat3,
+		CustomisationSlotType.Chat4,
+		CustomisationSlotType.Chat5
 	};
 
 	public static readonly CustomisationSlotType[] EMOTE_SLOTS = new CustomisationSlotType[4]
 	{
-		CustomisationSlotType.ChatEmote1,
-		CustomisationSlotType.ChatEmote2,
-		CustomisationSlotType.ChatEmote3,
-		CustomisationSlotType.ChatEmote4
+		CustomisationSlotType.Emote0,
+		CustomisationSlotType.Emote1,
+		CustomisationSlotType.Emote2,
+		CustomisationSlotType.Emote3
 	};
 
 	/// <summary>
@@ -321,29 +321,29 @@ public class CustomisationDictionary : ScriptableObject
 		switch (chatEntry)
 		{
 		case FastChatEntry.Emote1:
-			return CustomisationSlotType.ChatEmote1;
+			return CustomisationSlotType.Emote0;
 		case FastChatEntry.Emote2:
-			return CustomisationSlotType.ChatEmote2;
+			return CustomisationSlotType.Emote1;
 		case FastChatEntry.Emote3:
-			return CustomisationSlotType.ChatEmote3;
+			return CustomisationSlotType.Emote2;
 		case FastChatEntry.Emote4:
-			return CustomisationSlotType.ChatEmote4;
+			return CustomisationSlotType.Emote3;
 		case FastChatEntry.DialogBack:
-			return CustomisationSlotType.ChatDialogBack;
+			return CustomisationSlotType.Chat0;
 		case FastChatEntry.DialogLogo:
-			return CustomisationSlotType.ChatDialogLogo;
+			return CustomisationSlotType.Chat1;
 		case FastChatEntry.DialogStart:
-			return CustomisationSlotType.ChatDialogStart;
+			return CustomisationSlotType.Chat2;
 		case FastChatEntry.DialogSeparator:
-			return CustomisationSlotType.ChatDialogSeparator;
+			return CustomisationSlotType.Chat3;
 		case FastChatEntry.DialogEnd:
-			return CustomisationSlotType.ChatDialogEnd;
+			return CustomisationSlotType.Chat4;
 		case FastChatEntry.DialogFrame:
-			return CustomisationSlotType.ChatDialogFrame;
+			return CustomisationSlotType.Chat5;
 		default:
 			// Falls back to the first dialog slot after logging, so the caller always gets a slot.
 			UnityEngine.Debug.LogError((object)("[CustoDictionary.DefaultCustos] FastChatEntry not supported : " + chatEntry));
-			return CustomisationSlotType.ChatDialogBack;
+			return CustomisationSlotType.Chat0;
 		}
 	}
 

@@ -109,16 +109,16 @@ public class CustomisationRewardUI : AbstractRewardUI
         // A type without a case here leaves all preview blocks hidden, and only the text is shown.
         switch (customisation.GetCustomType())
         {
-            case CustomisationType.TYPE_CHAT_DIALOG:
+            case CustomisationType.ChatDialog:
                 setInfo((ChatDialogCustomisation) customisation);
                 break;
-            case CustomisationType.TYPE_CHAT_EMOTE:
+            case CustomisationType.ChatEmote:
                 setInfo((ChatEmoteCustomisation) customisation);
                 break;
-            case CustomisationType.TYPE_PEDESTAL:
+            case CustomisationType.Pedestal:
                 setInfo((PedestalCustomisation) customisation);
                 break;
-            case CustomisationType.TYPE_TROPHY:
+            case CustomisationType.Trophy:
                 setInfo((TrophyCustomisation) customisation);
                 break;
         }

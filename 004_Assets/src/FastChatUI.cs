@@ -224,12 +224,12 @@ public class FastChatUI : MonoBehaviourUI
 		}
 		switch (custom.GetCustomType())
 		{
-		case CustomisationType.CT_DIALOG_CHAT:
+		case CustomisationType.ChatDialog:
 		{
 			ChatDialogCustomisation chatDialogCustomisation = custom as ChatDialogCustomisation;
 			return (!(chatDialogCustomisation == null)) ? chatDialogCustomisation.GetDisplayText(fighter) : string.Empty;
 		}
-		case CustomisationType.CT_EMOTE_CHAT:
+		case CustomisationType.ChatEmote:
 		{
 			ChatEmoteCustomisation chatEmoteCustomisation = custom as ChatEmoteCustomisation;
 			return (!(chatEmoteCustomisation == null)) ? chatEmoteCustomisation.animationName : string.Empty;

@@ -243,7 +243,7 @@ public class GameSingleton : MonoBehaviour
     protected void OnApplicationQuit()
     {
         PlayerPreferences.Save();
-        if (OmgMain.Connection != null && OmgMain.Connection.ConnectionState == ConnectionStatus.LoggedIn)
+        if (OmgMain.Connection != null && OmgMain.Connection.ConnectionState == ConnectionStatus.Connected)
         {
             PlayerPreferences.SaveOnServer(OmgMain.Connection);
         }

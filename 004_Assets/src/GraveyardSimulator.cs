@@ -29,7 +29,7 @@ public class GraveyardSimulator : MonoBehaviour
 
     private readonly FakeConnection m_connection = new FakeConnection
     {
-        ConnectionState = ConnectionStatus.Active
+        ConnectionState = ConnectionStatus.Connected
     };
 
     private List<ICardInstance> m_cards;

@@ -34,7 +34,7 @@ public class HistorySimulator : MonoBehaviour
 
     private readonly FakeConnection m_connection = new FakeConnection
     {
-        ConnectionState = ConnectionStatus.Active
+        ConnectionState = ConnectionStatus.Connected
     };
 
     private void Awake()

@@ -140,16 +140,16 @@ public struct OfferingRewardInfo
         var spriteName = string.Empty;
         switch (customisationAsset.GetCustomType())
         {
-            case CustomisationType.DIALOG:
+            case CustomisationType.ChatDialog:
                 spriteName = "reward_chat_dialog.png";
                 break;
-            case CustomisationType.EMOTE:
+            case CustomisationType.ChatEmote:
                 spriteName = "reward_emote.png";
                 break;
-            case CustomisationType.PEDESTAL:
+            case CustomisationType.Pedestal:
                 spriteName = "reward_pedestal.png";
                 break;
-            case CustomisationType.TROPHY:
+            case CustomisationType.Trophy:
                 spriteName = "reward_trophy.png";
                 break;
         }

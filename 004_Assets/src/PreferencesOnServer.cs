@@ -168,10 +168,10 @@ public class PreferencesOnServer
         var oldDicoSel = m_oldValues.m_selectedDecks;
         var curDicoSel = m_currentValues.m_selectedDecks;
 
-        // God.Unknown is skipped, so a deck stored under it is never sent.
+        // God.None is skipped, so a deck stored under it is never sent.
         foreach (var god in Enums.GetValues<God>())
         {
-            if (god == God.Unknown)
+            if (god == God.None)
             {
                 continue;
             }
@@ -196,7 +196,7 @@ public class PreferencesOnServer
         // Make map that change custom for a given god
         foreach (var god in Enums.GetValues<God>())
         {
-            if (god == God.Unknown)
+            if (god == God.None)
             {
                 continue;
             }

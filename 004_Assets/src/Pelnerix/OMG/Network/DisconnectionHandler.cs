@@ -43,7 +43,7 @@ namespace Pelnerix.OMG.Network
 
 			// A closed link in a state that is not a StateDisconnectionHandlable, or with an
 			// unlisted strategy, defaults to a soft reconnection.
-			if (status == Spin.Connector.Network.ConnectionStatus.CLOSED)
+			if (status == Spin.Connector.Network.ConnectionStatus.Disconnected)
 			{
 				Main.MainStateMachine instance = Main.MainStateMachine.Instance;
 				StateDisconnectionHandlable disconnectableState = instance.CurrentState as StateDisconnectionHandlable;
@@ -68,7 +68,7 @@ namespace Pelnerix.OMG.Network
 					Reconnect();
 				}
 			}
-			else if (status == Spin.Connector.Network.ConnectionStatus.CONNECTION_ESTABLISHED)
+			else if (status == Spin.Connector.Network.ConnectionStatus.Connected)
 			{
 				Debug.LogFormat("[DisconnectionHandler] Reconnected after {0} tries.", m_count);
 				m_count = 0;

@@ -116,7 +116,7 @@ namespace Pelnerix.OMG.Network
 
             _disconnectionHandler.ConnectionStatesChanged(status);
 
-            if (status == ConnectionStatus.NotConnected && (null != OmgMain.Chat))
+            if (status == ConnectionStatus.Disconnected && (null != OmgMain.Chat))
             {
                 Debug.Log("Force chat disconnect");
                 OmgMain.Chat.Disconnect();
@@ -148,7 +148,7 @@ namespace Pelnerix.OMG.Network
         {
             // The status is set before Disconnect, so the NotConnected change that follows is
             // treated as a duplicate in OnConnectionStateChange.
-            m_status = ConnectionStatus.NotConnected;
+            m_status = ConnectionStatus.Disconnected;
             m_connection.Disconnect();
             if (null != OmgMain.Chat)
             {

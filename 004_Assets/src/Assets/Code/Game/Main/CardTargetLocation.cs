@@ -3,30 +3,6 @@ using static Pelnerix.OMG.Games.Common;
 
 namespace Assets.Code.Game.Main {
 
-	/// <summary>
-	/// Describes a target location for a card.
-	/// </summary>
-	public interface CardTargetLocation
-	{
-		/// <summary>
-		/// Implementations set these flags, and each Equals uses them to decide which concrete type
-		/// to cast the other location to.
-		/// </summary>
-		bool IsCell { get; }
-		bool IsRow { get; }
-		bool IsColumn { get; }
-		bool IsGod { get; }
-		bool IsDeck { get; }
-		bool IsPlayable { get; }
-	}
-
-	/// <summary>
-	/// Only locations that can be sent to the server implement this. A deck target does not.
-	/// </summary>
-	public interface CardTargetLocationPlayable
-    {
-        Location ToProto();
-    }
 
 	/// <summary>
 	/// A cell reports true for IsCell, IsRow and IsColumn, so any check on IsRow or IsColumn also

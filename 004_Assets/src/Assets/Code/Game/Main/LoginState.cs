@@ -199,11 +199,11 @@ namespace Assets.Code.Game.Main
 
         private IEnumerator OpenLoginOrAutoConnect() {
             // check auto connect within launcher
-            if(m_frame.AutoConnectLevel() != AutoConnectLevel.Disabled) {
+            if(m_frame.AutoConnectLevel() != AutoConnectLevel.NO_AUTO_CONNECT) {
                 return ConnectCoroutine();
             }
 
-            if(m_frame.HasGuestMode() && m_frame.LoginUIState() == LoginUIState.Default) {
+            if(m_frame.HasGuestMode() && m_frame.LoginUIState() == LoginUIState.GUEST) {
                 return OpenSelectLoginUI();
             }
 

@@ -57,7 +57,7 @@ namespace Assets.Code.Game.Main
         private uint m_kamas;
         private uint m_fragments;
         private bool m_balanceReceived;
-        private TutorialStep tutoStep = TutorialStep.NONE;
+        private TutorialStep tutoStep = TutorialStep.Tuto1;
         private readonly HashSet<TutorialBlock> tutorialBlocks = new HashSet <TutorialBlock>();
         private CardBackId? m_selectedCardBackId = null;
         private Dictionary<ShopEntryId, int> m_purchasedShopEntries = null;

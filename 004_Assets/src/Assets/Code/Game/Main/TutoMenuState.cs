@@ -18,7 +18,7 @@ namespace Assets.Code.Game.Main
 		{
 			get
 			{
-				return OmgMain.PlayerProfile.TutoStep == TutorialStep.BeginTuto;
+				return OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto1;
 			}
 		}
 
@@ -30,7 +30,7 @@ namespace Assets.Code.Game.Main
 		{
 			get
 			{
-				return (int)OmgMain.PlayerProfile.TutoStep >= (int)TutorialStep.EndFightTuto;
+				return (int)OmgMain.PlayerProfile.TutoStep >= (int)TutorialStep.Tuto3Complete;
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace Assets.Code.Game.Main
 			// A first-time player sees the intro, and its close event opens the menu; everyone
 			// else goes straight to the menu.
 			if (BeginTuto)
-				yield return CreateTutoUI<TutoIntroUI>(ResourcesLoader.UIMenu.TutoIntroUI, TutorialStep.BeginTuto, onTutoIntro1Done);
+				yield return CreateTutoUI<TutoIntroUI>(ResourcesLoader.UIMenu.TutoIntroUI, TutorialStep.Tuto1, onTutoIntro1Done);
 			else
 				yield return OpenTutoMenu(onMenuClick);
 
@@ -161,13 +161,13 @@ namespace Assets.Code.Game.Main
 			{
 				switch (OmgMain.PlayerProfile.TutoStep)
 				{
-					case TutorialStep.BeginTuto:
+					case TutorialStep.Tuto1:
 						return GameType.Tutorial1;
-					case TutorialStep.MoveMainCard:
-					case TutorialStep.EndTurn:
+					case TutorialStep.Tuto2:
+					case TutorialStep.Tuto2Reward:
 						return GameType.Tutorial2;
-					case TutorialStep.MoveAbsent:
-					case TutorialStep.BuffCard:
+					case TutorialStep.Tuto3:
+					case TutorialStep.Tuto3Reward:
 						return GameType.Tutorial3;
 					default:
 						throw new InvalidEnumArgumentException("TutoStep not handled " + OmgMain.PlayerProfile.TutoStep);

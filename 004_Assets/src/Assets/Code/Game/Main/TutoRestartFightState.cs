@@ -22,7 +22,7 @@ namespace Assets.Code.Game.Main
 		{
 			get
 			{
-				return OmgMain.PlayerProfile.TutoStep == TutorialStep.BeginTuto;
+				return OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto1;
 			}
 		}
 
@@ -30,7 +30,7 @@ namespace Assets.Code.Game.Main
 		{
 			get
 			{
-				return (int)OmgMain.PlayerProfile.TutoStep >= (int)TutorialStep.EndFightTuto;
+				return (int)OmgMain.PlayerProfile.TutoStep >= (int)TutorialStep.Tuto3Complete;
 			}
 		}
 
@@ -65,13 +65,13 @@ namespace Assets.Code.Game.Main
 			{
 				switch (OmgMain.PlayerProfile.TutoStep)
 				{
-					case TutorialStep.BeginTuto:
+					case TutorialStep.Tuto1:
 						return GameType.Tutorial1;
-					case TutorialStep.MoveMainCard:
-					case TutorialStep.EndTurn:
+					case TutorialStep.Tuto2:
+					case TutorialStep.Tuto2Reward:
 						return GameType.Tutorial2;
-					case TutorialStep.MoveAbsent:
-					case TutorialStep.BuffCard:
+					case TutorialStep.Tuto3:
+					case TutorialStep.Tuto3Reward:
 						return GameType.Tutorial3;
 					default:
 						throw new InvalidEnumArgumentException("TutoStep not handled " + OmgMain.PlayerProfile.TutoStep);

@@ -9,7 +9,7 @@ namespace Assets.Code.Game.Datas.Customisation
 
 		public override com.pelnerix.omg.data.CustomisationType GetCustomType()
 		{
-			return com.pelnerix.omg.data.CustomisationType.FastChat;
+			return com.pelnerix.omg.data.CustomisationType.ChatDialog;
 		}
 
 		public GodEmotion GetEmotion()

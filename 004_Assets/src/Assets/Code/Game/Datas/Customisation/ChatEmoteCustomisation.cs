@@ -25,7 +25,7 @@ namespace Assets.Code.Game.Datas.Customisation
 
 		public override com.pelnerix.omg.data.CustomisationType GetCustomType()
 		{
-			return com.pelnerix.omg.data.CustomisationType.Emote;
+			return com.pelnerix.omg.data.CustomisationType.ChatEmote;
 		}
 	}
 }

@@ -227,13 +227,13 @@ namespace Assets.Code.Game.UI.Custo
 			m_god = god;
 			PlayerProfile playerProfile = OmgMain.PlayerProfile;
 			CustomisationDictionary custoDico = OmgMain.CustomisationDictionary;
-			List<PedestalCustomisation> pedestals = GetCustoms(playerProfile, god, CustomisationType.o_PEDESTAL, custoDico.GetPedestal);
-			uint selectedPedestal = PlayerPreferences.GetSelectedCusto(god, CustomisationSlotType.o_PEDESTAL);
-			List<TrophyCustomisation> trophies = GetCustoms(playerProfile, god, CustomisationType.o_TROPHY, custoDico.GetTrophy);
-			uint selectedTrophy = PlayerPreferences.GetSelectedCusto(god, CustomisationSlotType.o_TROPHY);
-			List<ChatDialogCustomisation> chatDialogs = GetCustoms(playerProfile, god, CustomisationType.o_CHAT_DIALOG, custoDico.GetChatDialog);
+			List<PedestalCustomisation> pedestals = GetCustoms(playerProfile, god, CustomisationType.Pedestal, custoDico.GetPedestal);
+			uint selectedPedestal = PlayerPreferences.GetSelectedCusto(god, CustomisationSlotType.Pedestal);
+			List<TrophyCustomisation> trophies = GetCustoms(playerProfile, god, CustomisationType.Trophy, custoDico.GetTrophy);
+			uint selectedTrophy = PlayerPreferences.GetSelectedCusto(god, CustomisationSlotType.Trophy);
+			List<ChatDialogCustomisation> chatDialogs = GetCustoms(playerProfile, god, CustomisationType.ChatDialog, custoDico.GetChatDialog);
 			List<uint> selectedChatDialogs = PlayerPreferences.GetSelectedDialogsCustos(god);
-			List<ChatEmoteCustomisation> chatEmotes = GetCustoms(playerProfile, god, CustomisationType.o_CHAT_EMOTE, custoDico.GetChatEmote);
+			List<ChatEmoteCustomisation> chatEmotes = GetCustoms(playerProfile, god, CustomisationType.ChatEmote, custoDico.GetChatEmote);
 			List<uint> selectedChatEmotes = PlayerPreferences.GetSelectedEmotesCustos(god);
 			// Handlers are detached while the windows are filled, so the selections restored from
 			// preferences are not echoed back as user changes into the temporary slots.
@@ -271,14 +271,14 @@ namespace Assets.Code.Game.UI.Custo
 
 		private void OnPedestalElementChanged(PedestalCustomisation pedestal)
 		{
-			setTempCustomisationSlot(CustomisationSlotType.o_PEDESTAL, pedestal);
+			setTempCustomisationSlot(CustomisationSlotType.Pedestal, pedestal);
 			godPedestalPreview.updatePedestal(pedestal);
 			this.OnPedestalChanged.SafeInvoke(pedestal);
 		}
 
 		private void OnTrophyElementChanged(TrophyCustomisation trophy)
 		{
-			setTempCustomisationSlot(CustomisationSlotType.o_TROPHY, trophy);
+			setTempCustomisationSlot(CustomisationSlotType.Trophy, trophy);
 			godPedestalPreview.updateTrophy(trophy);
 			this.OnTrophyChanged.SafeInvoke(trophy);
 		}
