@@ -1,5 +1,4 @@
 using Assets.Code.Core.Extensions;
-using Assets.Code.Game.Playground;
 using com.pelnerix.omg.data;
 using System;
 using System.Collections.Generic;
