@@ -4,6 +4,7 @@ using Assets.Code.Game.Cards;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.UI;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// manage the render of CardView to Rtt

@@ -8,6 +8,7 @@ using Assets.Code.Core.Extensions;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.UI;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Drives the auto-recycle button and window: counts the copies held beyond the per-deck maximum

@@ -2,6 +2,7 @@ using System.Collections;
 using Pelnerix.OMG.Audio;
 using UnityEngine;
 using UnityEngine.UI;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Dialog between two gods

@@ -5,6 +5,7 @@ using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Game.Events;
 using Assets.Code.Game.Quests;
 using UnityEngine;
+using Assets.Code.Game.Main;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using Pelnerix.OMG.Games.Data.Events;
 using com.pelnerix.omg.data;
+using Assets.Code.Core.Graphics;
 
 /// <summary>
 /// Plays the destruction animation when an AOE is removed.

@@ -4,6 +4,7 @@ using Assets.Code.Core.UI;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Generic popup with optional title, description, subject and either Yes/No or a single Ok button.

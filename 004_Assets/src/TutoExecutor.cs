@@ -9,6 +9,7 @@ using Assets.Code.Game.Main;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
 using UnityEngine;
+using Pelnerix.OMG.Games.Data.Events;
 
 /// <summary>
 /// Base class for scripted tutorial stages: owns the coroutine host object and the shared board,

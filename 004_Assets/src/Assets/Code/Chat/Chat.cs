@@ -14,6 +14,7 @@ using Assets.Art.UI.NewUI.Code.Chat.Notifications;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Main;
 using static Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
+using Pelnerix.Framework.Helpers.Extensions;
 using Object = UnityEngine.Object;
 
 namespace Assets.Code.Chat

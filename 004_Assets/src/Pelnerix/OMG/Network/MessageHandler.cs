@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
 using Google.ProtocolBuffers;
+using com.pelnerix.omg.data;
 
 
 

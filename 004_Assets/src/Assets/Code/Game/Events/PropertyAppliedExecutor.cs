@@ -1,6 +1,7 @@
 using System.Collections;
 using com.pelnerix.omg.data;
 using Pelnerix.OMG.Games.Data.Events;
+using Assets.Code.Game.Main;
 
 namespace Assets.Code.Game.Events
 {

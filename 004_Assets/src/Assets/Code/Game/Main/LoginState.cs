@@ -11,6 +11,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
+using Assets.Code.Network.ConnectionMethod;
+using com.pelnerix.omg.data;
 
 namespace Assets.Code.Game.Main
 {

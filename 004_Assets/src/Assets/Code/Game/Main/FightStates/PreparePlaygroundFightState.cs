@@ -1,4 +1,5 @@
 using System.Collections;
+using Pelnerix.OMG.Network;
 
 namespace Assets.Code.Game.Main.FightStates {
 

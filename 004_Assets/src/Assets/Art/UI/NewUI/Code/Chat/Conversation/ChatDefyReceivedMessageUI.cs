@@ -1,6 +1,7 @@
 using Pelnerix.OMG.UI.Chat;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Code.Chat;
 
 namespace Assets.Art.UI.NewUI.Code.Chat.Conversation
 {
