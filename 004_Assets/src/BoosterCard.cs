@@ -85,19 +85,19 @@ public class BoosterCard : MonoBehaviour, IPointerClickHandler, IDragHandler, IP
         // speed of 0 would never end the flip.
         switch (cardview.TradingCard.CardData.Rarity)
         {
-            case CardRarity.COMMON:
+            case CardRarity.Common:
                 rotationSpeed = commonRotationSpeed;
                 break;
-            case CardRarity.SILVER:
+            case CardRarity.Silver:
                 rotationSpeed = silverRotationSpeed;
                 break;
-            case CardRarity.GOLDEN:
+            case CardRarity.Gold:
                 rotationSpeed = goldenRotationSpeed;
                 break;
-            case CardRarity.KROSMIC:
+            case CardRarity.Krosmic:
                 rotationSpeed = krosmicRotationSpeed;
                 break;
-            case CardRarity.INFINITE:
+            case CardRarity.Infinite:
                 rotationSpeed = infiniteRotationSpeed;
                 break;
 

@@ -187,7 +187,7 @@ public class BoosterController : MonoBehaviour
         if (!card.IsRevealed)
         {
             card.rotateCard();
-            if (card.CardView.TradingCard.CardData.Rarity == CardRarity.COMMON)
+            if (card.CardView.TradingCard.CardData.Rarity == CardRarity.Common)
             {
                 CardReturnSound.SafeInvoke();
             }
@@ -207,7 +207,7 @@ public class BoosterController : MonoBehaviour
             {
                 onCardClick(eventData, card);
             }
-            if (card.CardView.TradingCard.CardData.Rarity == CardRarity.COMMON)
+            if (card.CardView.TradingCard.CardData.Rarity == CardRarity.Common)
             {
                 CardOverSound.SafeInvoke();
             }

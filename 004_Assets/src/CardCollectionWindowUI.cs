@@ -1040,31 +1040,31 @@ public abstract class CardCollectionWindowUI : AnimatedMenu
             int maxCardInDeckVal = OmgMain.DeckConfiguration.GetMaxPerDeck(tradingCardAsset.CardData.Rarity);
             switch (tradingCardAsset.CardData.Rarity)
             {
-                case CardRarity.COMMON:
+                case CardRarity.Common:
                     PopupInfoUI.DisplayError(
                        GameSingleton.GetText(i18n.i18nTextKey.DECK_ERROR_MAX_CARDS_COMMON_REACHED,
                             maxCardInDeckVal), 1f);
                     break;
 
-                case CardRarity.SILVER:
+                case CardRarity.Silver:
                     PopupInfoUI.DisplayError(
                         GameSingleton.GetText(i18n.i18nTextKey.DECK_ERROR_MAX_CARDS_SILVER_REACHED,
                             maxCardInDeckVal), 1f);
                     break;
 
-                case CardRarity.GOLD:
+                case CardRarity.Gold:
                     PopupInfoUI.DisplayError(
                         GameSingleton.GetText(i18n.i18nTextKey.DECK_ERROR_MAX_CARDS_GOLD_REACHED,
                             maxCardInDeckVal), 1f);
                     break;
 
-                case CardRarity.KROSMIC:
+                case CardRarity.Krosmic:
                     PopupInfoUI.DisplayError(
                         GameSingleton.GetText(i18n.i18nTextKey.DECK_ERROR_MAX_CARDS_KROSMIC_REACHED,
                             maxCardInDeckVal), 1f);
                     break;
 
-                case CardRarity.INFINITE:
+                case CardRarity.Infinite:
                     PopupInfoUI.DisplayError(
                         GameSingleton.GetText(i18n.i18nTextKey.DECK_ERROR_MAX_CARDS_INFINITE_REACHED,
                             maxCardInDeckVal), 1f);

@@ -174,7 +174,7 @@ public class CardDataAsset : SerializableData<CardData>
     /// </summary>
     public bool IsInternalUtilsCard
     {
-        get { return m_type == CardType.Rules || m_type == CardType.EffectTemplate; }
+        get { return m_type == CardType.GameRules || m_type == CardType.EffectTemplate; }
     }
     
     public bool IsSpellOrSummonOrAoe

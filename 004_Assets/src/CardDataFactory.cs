@@ -23,7 +23,7 @@ public static class CardDataFactory
             case CardType.Dofus:
                 cardData = new DofusCardData();
                 break;
-            case CardType.Rules:
+            case CardType.GameRules:
                 cardData = new GameRulesCardData();
                 break;
             case CardType.EffectTemplate:

@@ -422,7 +422,7 @@ public class CardView : MonoBehaviour
         var i18n = tradingCard.DisplayedDescription();
         m_description = CardViewHelper.ParseCardDescription(i18n, m_card, fighter, withCardInstance);
 
-        if (tradingCard.CardType == CardType.SUMMON) {
+        if (tradingCard.CardType == CardType.Summon) {
             // A summon already on the board supplies its own movement, families and silence state.
             // Otherwise these come from the static card data.
             var summon = m_cardReprensentation as SummonController;
@@ -473,7 +473,7 @@ public class CardView : MonoBehaviour
 
 		switch (tradingCard.CardType)
 		{
-			case CardType.SUMMON:
+			case CardType.Summon:
 			{
                 var cardData = (SummonCardData)tradingCard.CardData;
 
@@ -486,7 +486,7 @@ public class CardView : MonoBehaviour
 
                 // Infinite summons get a background material chosen by rank; all other summons get
                 // the default UI material.
-                var background = cardData.Rarity == CardRarity.INFINITE
+                var background = cardData.Rarity == CardRarity.Infinite
                     ? GetBackGroundMaterial(GetEvolutiveCardRank(tradingCard.Id))
                     : Graphic.defaultGraphicMaterial;
                 OverrideGraphicMaterial(m_rttableDisplay.Background, background);
@@ -519,12 +519,12 @@ public class CardView : MonoBehaviour
 
         switch (cardData.CardType)
 		{
-			case CardType.SUMMON:
+			case CardType.Summon:
 			{
                 var summonData = cardData as SummonCardData;
-                return cardData.Rarity == CardRarity.INFINITE ? config.GetInfiniteCardFront(GetEvolutiveCardRank(tradingCard.Id)) : config.GetSummonCardFront(summonData);
+                return cardData.Rarity == CardRarity.Infinite ? config.GetInfiniteCardFront(GetEvolutiveCardRank(tradingCard.Id)) : config.GetSummonCardFront(summonData);
             }
-            case CardType.SPELL:
+            case CardType.Spell:
             {
                 var spellData = cardData as SpellCardData;
                 if (spellData.SpellType == SpellType.ET_TRAP)
@@ -1465,7 +1465,7 @@ public class CardView : MonoBehaviour
         }
 
         var tradingCard = m_card.TradingCard;
-        return tradingCard.CardType != CardType.SUMMON || tradingCard.CardData.Rarity != CardRarity.INFINITE || HasMatEffect;
+        return tradingCard.CardType != CardType.Summon || tradingCard.CardData.Rarity != CardRarity.Infinite || HasMatEffect;
     }
 
     /// <summary>

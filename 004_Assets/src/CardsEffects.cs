@@ -294,7 +294,7 @@ public class CardsEffects : MonoBehaviour
             case CardRarity.Common:
                 StartCoroutine(InstantiateFX(revealRarityParticle0, 0f));
                 break;
-            case CardRarity.Uncommon:
+            case CardRarity.Silver:
                 StartCoroutine(InstantiateFX(revealRarityParticle1, 0f));
                 break;
             case CardRarity.Infinite:
@@ -323,7 +323,7 @@ public class CardsEffects : MonoBehaviour
                     case CardRarity.Common:
                         go = mouseOverEffect0;
                         break;
-                    case CardRarity.Uncommon:
+                    case CardRarity.Silver:
                         go = mouseOverEffect1;
                         break;
                     case CardRarity.Infinite:

@@ -116,7 +116,7 @@ public class CardsEffectsMouseOver : MonoBehaviour
 		case CardRarity.Common:
 			CardOverUncommonSound.SafeInvoke();
 			break;
-		case CardRarity.Uncommon:
+		case CardRarity.Silver:
 			CardOverRareSound.SafeInvoke();
 			break;
 		case CardRarity.Krosmic:

@@ -25,7 +25,7 @@ public class ConditionIsExecutingSpell : BaseScriptCondition
 
         var tradingCard = GameSingleton.Instance.GetTradingCard((com.pelnerix.omg.data.TradingCardId)ctxt.TradingCardId);
 
-        return (tradingCard.CardType == com.pelnerix.omg.data.CardType.SPELL) == m_isTrue;
+        return (tradingCard.CardType == com.pelnerix.omg.data.CardType.Spell) == m_isTrue;
     }
 
     /// <summary>

@@ -157,7 +157,7 @@ public class DeckCard : MonoBehaviour,
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }
-        else if(tradingCardAsset.CardData.Rarity == CardRarity.INFINITE)
+        else if(tradingCardAsset.CardData.Rarity == CardRarity.Infinite)
         {
             m_backgroundImage.sprite = m_resources.InfiniteBackground;
         }

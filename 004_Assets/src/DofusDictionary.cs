@@ -52,16 +52,16 @@ public class DofusDictionary : ScriptableObject
     {
         // Only type F uses the fake effect; every other type uses the true one. The destroy
         // effects below follow the same rule.
-        return (dofusType == DofusType.F ? m_fakeDofusRevealFxPath : m_trueDofusRevealFxPath).LoadImmediate("factories/match_prefab_factories");
+        return (dofusType == DofusType.Fake ? m_fakeDofusRevealFxPath : m_trueDofusRevealFxPath).LoadImmediate("factories/match_prefab_factories");
     }
 
     public GameObject GetDestroyFx(DofusType dofusType)
     {
-        return (dofusType == DofusType.F ? m_fakeDofusDestroyFxPath : m_trueDofusDestroyFxPath).LoadImmediate("factories/match_prefab_factories");
+        return (dofusType == DofusType.Fake ? m_fakeDofusDestroyFxPath : m_trueDofusDestroyFxPath).LoadImmediate("factories/match_prefab_factories");
     }
 
     public GameObject GetDestroyedFx(DofusType dofusType)
     {
-        return (dofusType == DofusType.F ? m_fakeDofusDestroyedFxPath : m_trueDofusDestroyedFxPath).LoadImmediate("factories/match_prefab_factories");
+        return (dofusType == DofusType.Fake ? m_fakeDofusDestroyedFxPath : m_trueDofusDestroyedFxPath).LoadImmediate("factories/match_prefab_factories");
     }
 }

@@ -40,13 +40,13 @@ public class DungeonCardResources : ScriptableObject
     {
         switch (rarity)
         {
-            case CardRarity.COMMON:
+            case CardRarity.Common:
                 return m_commonFX;
-            case CardRarity.UNCOMMON:
+            case CardRarity.Silver:
                 return m_uncoFX;
-            case CardRarity.RARE:
+            case CardRarity.Gold:
                 return m_rareFX;
-            case CardRarity.KROSMIC:
+            case CardRarity.Krosmic:
                 return m_krosmicFX;
         }
         // Any rarity not listed logs an error and yields null, so callers must handle a missing

@@ -215,19 +215,19 @@ public class EnvironmentDefinition : ScriptableObject
         {
             switch (type)
             {
-                case com.pelnerix.omg.data.DofusType.DOFUS_FAKE:
+                case com.pelnerix.omg.data.DofusType.Fake:
                     return dofusFake;
-                case com.pelnerix.omg.data.DofusType.DOFUS_EBONY:
+                case com.pelnerix.omg.data.DofusType.Ebony:
                     return dofusEbony;
-                case com.pelnerix.omg.data.DofusType.DOFUS_EMERALD:
+                case com.pelnerix.omg.data.DofusType.Emerald:
                     return dofusEmerald;
-                case com.pelnerix.omg.data.DofusType.DOFUS_IVORY:
+                case com.pelnerix.omg.data.DofusType.Ivory:
                     return dofusIvory;
-                case com.pelnerix.omg.data.DofusType.DOFUS_OCHRE:
+                case com.pelnerix.omg.data.DofusType.Ochre:
                     return dofusOchre;
-                case com.pelnerix.omg.data.DofusType.DOFUS_CARDINAL_RED:
+                case com.pelnerix.omg.data.DofusType.CardinalRed:
                     return dofusCardinalRed;
-                case com.pelnerix.omg.data.DofusType.DOFUS_TURQUOISE:
+                case com.pelnerix.omg.data.DofusType.Turquoise:
                     return dofusTurquoise;
                 // Types without a case, including any added later, return null, so callers must
                 // handle a missing sprite.

@@ -280,7 +280,7 @@ public class GodView : GodViewBase, AnimatedObject, WithColorModifier, TeamMembe
         }
 
         // Bonus PA cards are spells but never animate the god.
-        if ((card.TradingCard.CardType == CardType.CARD_TYPE_SPELL) && !(card is CardView_BonusPa))
+        if ((card.TradingCard.CardType == CardType.Spell) && !(card is CardView_BonusPa))
         {
             if (null != m_spellAnimation)
             {

@@ -327,7 +327,7 @@ public class MatchTooltipFactory : MonoBehaviour
                     Vector3 coordsVector = new Vector3(coords.x, coords.y, 0f);
                     pos = IsoWorld.IsoToWorld(coordsVector);
 
-                    if (ShowSummonMovementTooltips && data.CardType == CardType.CREATURE)
+                    if (ShowSummonMovementTooltips && data.CardType == CardType.Summon)
                     {
                         int movementPoint = ((SummonCardData)data).MovementPoint;
                         DisplayMovementTooltip(movementPoint, FightSide.Allied, coords);
@@ -369,7 +369,7 @@ public class MatchTooltipFactory : MonoBehaviour
                 m_draggedCard.Snapped = true;
                 m_draggedCard.SnappedPosition = pos;
 
-                if (data.CardType == CardType.SPELL)
+                if (data.CardType == CardType.Spell)
                 {
                     List<CastTarget> targetsToHighlightOnCast = instance.TradingCard.CardData.TargetsToHighlightOnCast;
                     int count = targetsToHighlightOnCast.Count;

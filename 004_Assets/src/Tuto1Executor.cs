@@ -322,8 +322,8 @@ public class Tuto1Executor : TutoExecutor
         // Only the player's own deck-to-hand draws start turn dialogs. RelativeToMe turns
         // locations into the player's point of view.
         if (evt.ConcernedFighter == OmgMain.FightInfo.Allied.Index
-            && from == CardLocation.DECK
-            && to == CardLocation.HAND)
+            && from == CardLocation.OwnPile
+            && to == CardLocation.OwnHand)
         {
             if (m_turn == 1)
             {
@@ -353,8 +353,8 @@ public class Tuto1Executor : TutoExecutor
         ++m_turnDrawCount;
 
         if (evt.ConcernedFighter == OmgMain.FightInfo.Allied.Index
-            && from == CardLocation.DECK
-            && to == CardLocation.HAND)
+            && from == CardLocation.OwnPile
+            && to == CardLocation.OwnHand)
         {
             if (m_turn == 1)
             {

@@ -206,7 +206,7 @@ public class Tuto3Executor : TutoExecutor
     private IEnumerator OnAfterAOE(NewAOEEvent evt)
     {
         var tradingCardAsset = GameSingleton.Instance.GetTradingCard((TradingCardId)evt.TradingCardId);
-        if (tradingCardAsset.CardType == CardType.AOE)
+        if (tradingCardAsset.CardType == CardType.Aoe)
         {
             var data = (AoeCardData)tradingCardAsset.CardData;
             if (m_firstTimePrism && data.AoeType == AoeType.Prism)

@@ -77,7 +77,7 @@ public abstract class TutoExecutor
 
         foreach (var card in alliedCards)
         {
-            OmgMain.InstantiateCard(card, OmgMain.FightInfo.Allied, CardLocation.Deck, CardLocation.None, true);
+            OmgMain.InstantiateCard(card, OmgMain.FightInfo.Allied, CardLocation.OwnPile, CardLocation.Nowhere, true);
         }
     }
 

@@ -53,29 +53,29 @@ namespace Assets.Code.Game.Events
                 FightInfo fightInfo = OmgMain.FightInfo;
                 switch (oldLocation)
                 {
-                    case CardLocation.Hand: fightInfo.Allied.RemoveCardInstanceIdFromHand(evt.Card); break;
+                    case CardLocation.OwnHand: fightInfo.Allied.RemoveCardInstanceIdFromHand(evt.Card); break;
                     // The deck holds only a count, not ids, so only the number changes; Board and
                     // Banish have no case and keep no count here.
-                    case CardLocation.Deck: --fightInfo.Allied.deckCardCount; break;
-                    case CardLocation.Graveyard: fightInfo.Allied.RemoveCardInstanceIdFromGraveyard(evt.Card); break;
-                    case CardLocation.EnemyHand: fightInfo.Opponent.RemoveCardInstanceIdFromHand(evt.Card); break;
-                    case CardLocation.EnemyDeck: --fightInfo.Opponent.deckCardCount; break;
-                    case CardLocation.EnemyGraveyard: fightInfo.Opponent.RemoveCardInstanceIdFromGraveyard(evt.Card); break;
+                    case CardLocation.OwnPile: --fightInfo.Allied.deckCardCount; break;
+                    case CardLocation.OwnGraveyard: fightInfo.Allied.RemoveCardInstanceIdFromGraveyard(evt.Card); break;
+                    case CardLocation.OpponentHand: fightInfo.Opponent.RemoveCardInstanceIdFromHand(evt.Card); break;
+                    case CardLocation.OpponentPile: --fightInfo.Opponent.deckCardCount; break;
+                    case CardLocation.OpponentGraveyard: fightInfo.Opponent.RemoveCardInstanceIdFromGraveyard(evt.Card); break;
                 }
 
                 switch (newLocation)
                 {
-                    case CardLocation.Hand: fightInfo.Allied.AddCardInstanceIdToHand(evt.Card); break;
-                    case CardLocation.Deck: ++fightInfo.Allied.deckCardCount; break;
-                    case CardLocation.Graveyard: fightInfo.Allied.AddCardInstanceIdToGraveyard(evt.Card); break;
-                    case CardLocation.EnemyHand: fightInfo.Opponent.AddCardInstanceIdToHand(evt.Card); break;
-                    case CardLocation.EnemyDeck: ++fightInfo.Opponent.deckCardCount; break;
-                    case CardLocation.EnemyGraveyard: fightInfo.Opponent.AddCardInstanceIdToGraveyard(evt.Card); break;
+                    case CardLocation.OwnHand: fightInfo.Allied.AddCardInstanceIdToHand(evt.Card); break;
+                    case CardLocation.OwnPile: ++fightInfo.Allied.deckCardCount; break;
+                    case CardLocation.OwnGraveyard: fightInfo.Allied.AddCardInstanceIdToGraveyard(evt.Card); break;
+                    case CardLocation.OpponentHand: fightInfo.Opponent.AddCardInstanceIdToHand(evt.Card); break;
+                    case CardLocation.OpponentPile: ++fightInfo.Opponent.deckCardCount; break;
+                    case CardLocation.OpponentGraveyard: fightInfo.Opponent.AddCardInstanceIdToGraveyard(evt.Card); break;
                 }
 
                 // With NightReign on the local fighter a graveyard change alters action points, so
                 // those are refreshed instead of only secondary costs.
-                if (((newLocation == CardLocation.Graveyard) || (oldLocation == CardLocation.Graveyard)) &&
+                if (((newLocation == CardLocation.OwnGraveyard) || (oldLocation == CardLocation.OwnGraveyard)) &&
                     (fightInfo.Allied.HasProperty(SummonProperty.NightReign)))
                 {
                     OmgMain.FrontGameUI.RefreshCardsActionPoints(fightInfo.GetSide(evt.ConcernedFighter));
@@ -98,8 +98,8 @@ namespace Assets.Code.Game.Events
             CardLocation from = RelativeToMe((CardLocation)evt.CardLocationFrom, evt.ConcernedFighter);
             switch (from)
             {
-                case CardLocation.Hand: return new ScriptContextCardView(evt, OmgMain.FrontGameUI.PlayerHandView.GetCardView(evt.Card));
-                case CardLocation.EnemyHand: return new ScriptContextCardView(evt, OmgMain.FrontGameUI.OpponentHandView.GetCardView(evt.Card));
+                case CardLocation.OwnHand: return new ScriptContextCardView(evt, OmgMain.FrontGameUI.PlayerHandView.GetCardView(evt.Card));
+                case CardLocation.OpponentHand: return new ScriptContextCardView(evt, OmgMain.FrontGameUI.OpponentHandView.GetCardView(evt.Card));
                 default: return new ScriptContext(evt);
             }
         }
@@ -135,19 +135,19 @@ namespace Assets.Code.Game.Events
 
             switch (from)
             {
-                case CardLocation.Board:
+                case CardLocation.Playground:
                     {
                         cardView = CreateCardView(evt, asset, fighter);
                         cardViewOwner = fighter;
                         break;
                     }
-                case CardLocation.Hand:
+                case CardLocation.OwnHand:
                     {
                         cardView = frontGameUI.PlayerHandView.GetCardView(evt.Card);
                         cardViewOwner = fightInfo.Allied;
                         break;
                     }
-                case CardLocation.Deck:
+                case CardLocation.OwnPile:
                     {
                         // The pile is refilled from deckCardCount, already decremented in
                         // ExecuteImmediate, so it shows one card fewer before the card flies out.
@@ -156,27 +156,27 @@ namespace Assets.Code.Game.Events
                         cardViewOwner = fightInfo.Allied;
                         break;
                     }
-                case CardLocation.Graveyard:
+                case CardLocation.OwnGraveyard:
                     {
                         RemoveCardFromGraveyard(FightSide.Allied, evt.Card);
                         cardView = CreateCardView(evt, asset, fightInfo.Allied);
                         cardViewOwner = fightInfo.Allied;
                         break;
                     }
-                case CardLocation.EnemyHand:
+                case CardLocation.OpponentHand:
                     {
                         cardView = frontGameUI.OpponentHandView.GetCardView(evt.Card);
                         cardViewOwner = fightInfo.Opponent;
                         break;
                     }
-                case CardLocation.EnemyDeck:
+                case CardLocation.OpponentPile:
                     {
                         RemoveCardFromDeck(FightSide.Opponent);
                         cardView = GetCardFromDeck(evt, fightInfo.Opponent, asset);
                         cardViewOwner = fightInfo.Opponent;
                         break;
                     }
-                case CardLocation.EnemyGraveyard:
+                case CardLocation.OpponentGraveyard:
                     {
                         RemoveCardFromGraveyard(FightSide.Opponent, evt.Card);
                         cardView = CreateCardView(evt, asset, fightInfo.Opponent);
@@ -265,7 +265,7 @@ namespace Assets.Code.Game.Events
                     switch (toSide)
                     {
                         case FightSide.Allied:
-                            if (to == CardLocation.Hand)
+                            if (to == CardLocation.OwnHand)
                             {
                                 // The back changes only when a card enters a hand whose owner
                                 // differs from the view's current owner, e.g. an opponent card
@@ -275,7 +275,7 @@ namespace Assets.Code.Game.Events
                             }
                             break;
                         case FightSide.Opponent:
-                            if (to == CardLocation.EnemyHand)
+                            if (to == CardLocation.OpponentHand)
                             {
                                 if (cardViewOwner != fightInfo.Opponent)
                                     yield return cardView.ChangeCardBack(fightInfo.Opponent.Customisations.cardBack);
@@ -287,9 +287,9 @@ namespace Assets.Code.Game.Events
 
             switch (to)
             {
-                case CardLocation.Board:
+                case CardLocation.Playground:
                     break;
-                case CardLocation.Hand:
+                case CardLocation.OwnHand:
                     {
                         // A card returning to a hand may have been marked for removal earlier;
                         // cancelling keeps it in the hand view.
@@ -297,28 +297,28 @@ namespace Assets.Code.Game.Events
                         OmgMain.FrontGameUI.RefreshUsability(FightSide.Allied, cardView);
                         break;
                     }
-                case CardLocation.Deck:
+                case CardLocation.OwnPile:
                     {
                         AddCardToDeck(FightSide.Allied);
                         break;
                     }
-                case CardLocation.Graveyard:
+                case CardLocation.OwnGraveyard:
                     {
                         AddCardToGraveyard(FightSide.Allied, cardView.CardInstance);
                         break;
                     }
-                case CardLocation.EnemyHand:
+                case CardLocation.OpponentHand:
                     {
                         cardView.CancelRemovalMark();
                         OmgMain.FrontGameUI.RefreshUsability(FightSide.Opponent, cardView);
                         break;
                     }
-                case CardLocation.EnemyDeck:
+                case CardLocation.OpponentPile:
                     {
                         AddCardToDeck(FightSide.Opponent);
                         break;
                     }
-                case CardLocation.EnemyGraveyard:
+                case CardLocation.OpponentGraveyard:
                     {
                         AddCardToGraveyard(FightSide.Opponent, cardView.CardInstance);
                         break;
@@ -347,12 +347,12 @@ namespace Assets.Code.Game.Events
         {
             switch (cardLocation)
             {
-                case CardLocation.Graveyard: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.Graveyard : CardLocation.EnemyGraveyard;
-                case CardLocation.EnemyHand: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.EnemyHand : CardLocation.Hand;
-                case CardLocation.EnemyDeck: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.EnemyDeck : CardLocation.Deck;
-                case CardLocation.EnemyGraveyard: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.EnemyGraveyard : CardLocation.Graveyard;
-                case CardLocation.Hand: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.Hand : CardLocation.EnemyHand;
-                case CardLocation.Deck: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.Deck : CardLocation.EnemyDeck;
+                case CardLocation.OwnGraveyard: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.OwnGraveyard : CardLocation.OpponentGraveyard;
+                case CardLocation.OpponentHand: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.OpponentHand : CardLocation.OwnHand;
+                case CardLocation.OpponentPile: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.OpponentPile : CardLocation.OwnPile;
+                case CardLocation.OpponentGraveyard: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.OpponentGraveyard : CardLocation.OwnGraveyard;
+                case CardLocation.OwnHand: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.OwnHand : CardLocation.OpponentHand;
+                case CardLocation.OwnPile: return (FightSideExtension.IsMine(OmgMain.FightInfo.GetSide(concernedFighter))) ? CardLocation.OwnPile : CardLocation.OpponentPile;
             }
 
             return cardLocation;
@@ -366,13 +366,13 @@ namespace Assets.Code.Game.Events
         {
             switch (cardLocation)
             {
-                case CardLocation.Deck:
-                case CardLocation.Hand:
-                case CardLocation.Graveyard:
+                case CardLocation.OwnPile:
+                case CardLocation.OwnHand:
+                case CardLocation.OwnGraveyard:
                     return FightSide.Allied;
-                case CardLocation.EnemyDeck:
-                case CardLocation.EnemyHand:
-                case CardLocation.EnemyGraveyard:
+                case CardLocation.OpponentPile:
+                case CardLocation.OpponentHand:
+                case CardLocation.OpponentGraveyard:
                     return FightSide.Opponent;
             }
 

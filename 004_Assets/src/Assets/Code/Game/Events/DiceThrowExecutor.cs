@@ -84,7 +84,7 @@ namespace Assets.Code.Game.Events
 
             // With no related card instance, any spell card being played counts as related;
             // otherwise the played card must be that instance.
-            bool result = tradingCard.CardType == com.pelnerix.omg.data.CardType.CARD_TYPE_SPELL && (!evt.RelatedCardInstance.HasValue || card.Card == evt.RelatedCardInstance);
+            bool result = tradingCard.CardType == com.pelnerix.omg.data.CardType.Spell && (!evt.RelatedCardInstance.HasValue || card.Card == evt.RelatedCardInstance);
 
             return result;
         }

@@ -246,7 +246,7 @@ namespace Assets.Code.Game.Main
 					foreach (SecondaryCost costData in cardInstance.TradingCard.CardData.SecondaryCosts)
 					{
 						var cardCost = costData as CardCost;
-						if (cardCost != null && cardCost.From == CardLocation.Graveyard)
+						if (cardCost != null && cardCost.From == CardLocation.OwnGraveyard)
 						{
 							extraReserveValue += cardCost.Quantity;
 						}
@@ -254,7 +254,7 @@ namespace Assets.Code.Game.Main
 				}
 
 				// This always checks the allied graveyard, whichever fighter this is.
-				return Fighter.CheckCardCostAvailability(CardLocation.Graveyard, extraReserveValue);
+				return Fighter.CheckCardCostAvailability(CardLocation.OwnGraveyard, extraReserveValue);
 			}
 
 			return value <= this.actionPoints;
@@ -324,21 +324,21 @@ namespace Assets.Code.Game.Main
 		{
 			switch (from)
 			{
-				case CardLocation.None:
+				case CardLocation.Nowhere:
 					return false;
-				case CardLocation.FriendlyHand:
+				case CardLocation.OwnHand:
 					return OmgMain.FightInfo.Allied.handCardCount >= quantity;
-				case CardLocation.FriendlyDeck:
+				case CardLocation.OwnPile:
 					return OmgMain.FightInfo.Allied.deckCardCount >= quantity;
-				case CardLocation.Graveyard:
+				case CardLocation.OwnGraveyard:
 					return OmgMain.FightInfo.Allied.graveyardCardCount >= quantity;
-				case CardLocation.EnemyHand:
+				case CardLocation.OpponentHand:
 					return OmgMain.FightInfo.Opponent.handCardCount >= quantity;
-				case CardLocation.EnemyDeck:
+				case CardLocation.OpponentPile:
 					return OmgMain.FightInfo.Opponent.deckCardCount >= quantity;
-				case CardLocation.EnemyGraveyard:
+				case CardLocation.OpponentGraveyard:
 					return OmgMain.FightInfo.Opponent.graveyardCardCount >= quantity;
-				case CardLocation.Field:
+				case CardLocation.Playground:
 					return false;
 
 				default:

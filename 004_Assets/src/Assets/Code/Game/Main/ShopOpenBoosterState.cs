@@ -205,7 +205,7 @@ namespace Assets.Code.Game.Main
 
             // Only INFINITE rarity cards trigger this tutorial, and only once, because the block
             // is unlocked right away.
-            if (cardView.TradingCard.CardDataAsset.Data.Rarity != CardRarity.INFINITE)
+            if (cardView.TradingCard.CardDataAsset.Data.Rarity != CardRarity.Infinite)
             {
                 return;
             }

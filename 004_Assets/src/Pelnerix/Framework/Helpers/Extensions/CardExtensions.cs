@@ -96,7 +96,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
                 return CardDisplayType.InfiniteLvl1;
 
             if (GameSingleton.Instance.EvolutiveCardLevelUpOnlyTradingCards.ContainsKey(card.Id))
-                return card.CardData.Rarity == CardRarity.INFINITE ? CardDisplayType.KrosmicWithGold : CardDisplayType.Krosmic;
+                return card.CardData.Rarity == CardRarity.Infinite ? CardDisplayType.KrosmicWithGold : CardDisplayType.Krosmic;
 
             if (OmgMain.OfferingsManager.UnlockedCardsPerSheet.GetIfExists(card.Id) != OfferingSheetId.UNKNOWN_RESOURCES)
                 return CardDisplayType.OfferingEliacubeReward;
@@ -122,12 +122,12 @@ namespace Pelnerix.Framework.Helpers.Extensions
             
             // Recyclable non-infinite cards get the bonus flag combined with Ok even when the
             // count is at or below the maximum.
-            if (versionManager.IsRecyclable(card) && cardHave > 0 && card.CardData.Rarity != CardRarity.INFINITE)
+            if (versionManager.IsRecyclable(card) && cardHave > 0 && card.CardData.Rarity != CardRarity.Infinite)
                 return RecycleAvailability.Ok | RecycleAvailability.RecycleBonus;
 
             // The && binds tighter than ||: an infinite card needs at least two copies, any other
             // card at least one.
-            if (card.CardData.Rarity == CardRarity.INFINITE && cardHave <= 1 || cardHave <= 0)
+            if (card.CardData.Rarity == CardRarity.Infinite && cardHave <= 1 || cardHave <= 0)
                 return RecycleAvailability.NotEnoughCardsAvailable;
             
             return RecycleAvailability.Ok;
@@ -143,7 +143,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
             if (cardHave <= card.MaxCardOccurence() && card.CardData.Exclusivity != ExclusivityType.UNKNOWN)
                 return card.CardData.Exclusivity.ToRecycleAvailability();
             
-            if (card.CardData.Rarity != CardRarity.INFINITE)
+            if (card.CardData.Rarity != CardRarity.Infinite)
                 return RecycleAvailability.OnlyInfiniteCanBeRollbacked;
             
             var isRecyclable = versionManager.IsRecyclable(card);
@@ -195,11 +195,11 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             switch (card.CardData.Rarity)
             {
-                case CardRarity.COMMON: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Common;
-                case CardRarity.SILVER: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Silver;
-                case CardRarity.GOLD: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Gold;
-                case CardRarity.KROSMIC: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Krosmic;
-                case CardRarity.INFINITE: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Infinite;
+                case CardRarity.Common: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Common;
+                case CardRarity.Silver: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Silver;
+                case CardRarity.Gold: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Gold;
+                case CardRarity.Krosmic: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Krosmic;
+                case CardRarity.Infinite: return OmgMain.DeckConfiguration.Data.MaxCardOccurences.Infinite;
                 default: return 0;
             }
         }

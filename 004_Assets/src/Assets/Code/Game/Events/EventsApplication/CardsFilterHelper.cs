@@ -75,7 +75,7 @@ namespace Assets.Code.Game.Events.EventsApplication
         static bool AcceptCard(ICardInstance card, SpellCardsFilter filter)
         {
             var data = card.TradingCard.CardData;
-            if (data.CardType != CardType.SPELL)
+            if (data.CardType != CardType.Spell)
             {
                 return false;
             }
@@ -92,7 +92,7 @@ namespace Assets.Code.Game.Events.EventsApplication
         static bool AcceptCard(ICardInstance card, SummonCardsFilter filter)
         {
             var data = card.TradingCard.CardData;
-            if (data.CardType != CardType.SUMMON)
+            if (data.CardType != CardType.Summon)
             {
                 return false;
             }
@@ -107,7 +107,7 @@ namespace Assets.Code.Game.Events.EventsApplication
         static bool AcceptCard(ICardInstance card, AoeCardsFilter filter)
         {
             var data = card.TradingCard.CardData;
-            if (data.CardType != CardType.AOE)
+            if (data.CardType != CardType.Aoe)
             {
                 return false;
             }

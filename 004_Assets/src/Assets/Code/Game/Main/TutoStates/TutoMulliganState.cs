@@ -168,7 +168,7 @@ namespace Assets.Code.Game.Main.TutoStates
                 {
                     foreach (ICardInstance card in m_playerCardList)
                     {
-                        OmgMain.InstantiateCard(card, OmgMain.FightInfo.Allied, CardLocation.DECK, CardLocation.ALLIED_HAND, true);
+                        OmgMain.InstantiateCard(card, OmgMain.FightInfo.Allied, CardLocation.OwnPile, CardLocation.OwnHand, true);
                     }
                 }
             }
@@ -203,7 +203,7 @@ namespace Assets.Code.Game.Main.TutoStates
             {
                 foreach (UnknownCardInstance card in m_opponentCardList)
                 {
-                    OmgMain.InstantiateCard(card, OmgMain.FightInfo.Opponent, CardLocation.ENEMY_DECK, CardLocation.ENEMY_HAND, true);
+                    OmgMain.InstantiateCard(card, OmgMain.FightInfo.Opponent, CardLocation.OpponentPile, CardLocation.OpponentHand, true);
                 }
             }
 

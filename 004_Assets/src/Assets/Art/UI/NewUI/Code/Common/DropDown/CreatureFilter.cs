@@ -53,7 +53,7 @@ namespace Assets.Art.UI.NewUI.Code.Common.DropDown
         {
             if (!m_toggle.isOn)
             {
-                Predicate = (card => card.CardData.CardType != CardType.Creature);
+                Predicate = (card => card.CardData.CardType != CardType.Summon);
             }
             else
             {
