@@ -49,7 +49,7 @@ public class BaseCollectionState : MainStateBehaviour
 	{
 		if (GameSingleton.Instance.CanvasUITop)
         {
-            UICreator.Instance.TopUI.CurrencyCount.DisplayFragments = OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DFragments);
+            UICreator.Instance.TopUI.CurrencyCount.DisplayFragments = OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstFragments);
         }
 		yield return null;
 	}

@@ -282,9 +282,9 @@ public class CurrencyCountUI : MonoBehaviourUI
 
         // The first change to a nonzero fragment count unlocks the Unlock_Magicost tutorial block.
         // This also happens when the change is only queued.
-        if (current != previous && current != 0 && !OmgMain.PlayerProfile.IsTutorialBlockDone(OMGData.TutorialBlock.Unlock_Magicost))
+        if (current != previous && current != 0 && !OmgMain.PlayerProfile.IsTutorialBlockDone(OMGData.TutorialBlock.FirstFragments))
         {
-            TutoHelper.UnlockTutoBlock(OMGData.TutorialBlock.Unlock_Magicost);
+            TutoHelper.UnlockTutoBlock(OMGData.TutorialBlock.FirstFragments);
         }
 
         if (fromReward)

@@ -111,7 +111,7 @@ public class KrosmicWheelUI : AnimatedMenu
         {
             // After the tutorial is done, the menu closes by itself once the last token is spent
             // and the reward is dismissed.
-            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.tuto_krosmic_wheel) && OmgMain.PlayerProfile.WheelTokens <= 0)
+            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheel) && OmgMain.PlayerProfile.WheelTokens <= 0)
             {
                 Close();
             }
@@ -318,7 +318,7 @@ public class KrosmicWheelUI : AnimatedMenu
             {
                 // The tutorial block is marked done only when this last hint is confirmed. Closing
                 // earlier leaves the tutorial unfinished.
-                Assets.Code.Game.Main.TutoStates.TutoHelper.UnlockTutoBlock(TutorialBlock.tuto_krosmic_wheel);
+                Assets.Code.Game.Main.TutoStates.TutoHelper.UnlockTutoBlock(TutorialBlock.KrosmicWheel);
             }, null, TutoTooltipUI.Priority.NORMAL);
     }
 

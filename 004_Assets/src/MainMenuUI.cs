@@ -142,9 +142,9 @@ public class MainMenuUI : AnimatedMenu
 		// block is already done. The block check covers players who unlocked the mode through the
 		// tutorial before reaching that level.
 		bool dungeonUnlocked = OmgMain.PlayerProfile.PlayerRank.Level >= TutoHelper.UNLOCK_DUNGEON_LEVEL ||
-			OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.INITIAL_DEST_CHOICE);
+			OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.UnlockDungeon);
 		bool draftUnlocked = OmgMain.PlayerProfile.PlayerRank.Level >= TutoHelper.UNLOCK_DRAFT_LEVEL ||
-			OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.INITIAL_DESTINY_DDE);
+			OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.UnlockDraft);
 		m_dungeonButton.onClick.AddListener(OnDungeonButtonClicked);
 		m_dungeonButton.interactable = dungeonUnlocked;
 		// The hover hint is wired only while the mode is locked at startup. A later unlock through
@@ -562,13 +562,13 @@ public class MainMenuUI : AnimatedMenu
 		// The wheel tutorial needs at least one token and its block not yet done. The dailies
 		// tutorial needs TutoStep past INIT and at least one displayable quest. Each also requires
 		// its CanLaunch flag.
-		if (!OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.KROSMIC_WHEEL_TRIGGER)
+		if (!OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.KrosmicWheel)
 			&& OmgMain.PlayerProfile.WheelTokens > 0 && CanLaunchKrosmicWheelTuto)
 		{
 			StartCoroutine(TutoKrosmicWheel());
 		}
 		else if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.INIT
-			&& !OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.DAILIES_TRIGGER)
+			&& !OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.DailyQuests)
 			&& m_questList.Count > 0
 			&& CanLaunchDailiesTuto)
 		{
@@ -603,7 +603,7 @@ public class MainMenuUI : AnimatedMenu
 		// Completing the tooltip records the tutorial block. That is the same block Start checks,
 		// so the button stays unlocked on later sessions.
 		TutoTooltipUI.Display(GameSingleton.GetText(i18nTextKey.TUTO_STATE_UNLOCK_DRAFT), m_draftButton.transform as RectTransform, new Vector2(0f, 0.5f), Vector2.zero, true,
-			() => TutoHelper.UnlockTutoBlock(com.pelnerix.omg.data.TutorialBlock.INITIAL_DESTINY_DDE));
+			() => TutoHelper.UnlockTutoBlock(com.pelnerix.omg.data.TutorialBlock.UnlockDraft));
 	}
 
 	public IEnumerator TutoUnlockDungeon()
@@ -614,7 +614,7 @@ public class MainMenuUI : AnimatedMenu
 		}
 		m_dungeonButton.interactable = true;
 		TutoTooltipUI.Display(GameSingleton.GetText(i18nTextKey.TUTO_STATE_UNLOCK_DUNGEON), m_dungeonButton.transform as RectTransform, new Vector2(0f, 0.5f), Vector2.zero, true,
-			() => TutoHelper.UnlockTutoBlock(com.pelnerix.omg.data.TutorialBlock.INITIAL_DEST_CHOICE));
+			() => TutoHelper.UnlockTutoBlock(com.pelnerix.omg.data.TutorialBlock.UnlockDungeon));
 	}
 
 	IEnumerator TutoKrosmicWheel()

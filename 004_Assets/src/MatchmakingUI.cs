@@ -604,9 +604,9 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
                 yield break;
             }
 
-            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.MatchmakingTraining) == false)
+            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.TrainingFight) == false)
             {
-                TutoHelper.UnlockTutoBlock(TutorialBlock.MatchmakingTraining);
+                TutoHelper.UnlockTutoBlock(TutorialBlock.TrainingFight);
                 m_gameTypeSelection.HighlightTrainingButton(true);
                 TutoTooltipUI.Display(GameSingleton.GetText(i18nTextKey.TUTO_STATE_MATCHMAKING_TRAIN),
                     m_gameTypeSelection.TrainingButton.GetComponent<RectTransform>(),
@@ -616,13 +616,13 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
                     null,
                     new TutoTooltipUI.DisplayParams(null, int.MinValue, TutoTooltipUI.ScreenDisplayId.MatchMakingTaining));
             }
-            else if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.MatchmakingMainMenu) == false)
+            else if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.TrainingFightDone) == false)
             {
-                TutoHelper.UnlockTutoBlock(TutorialBlock.MatchmakingMainMenu);
+                TutoHelper.UnlockTutoBlock(TutorialBlock.TrainingFightDone);
                 m_returnButton.Highlightable(true);
             }
 
-            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.MatchmakingPlayGod) == false)
+            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.MatchmakingBuyGod) == false)
             {
                 // Handler stays attached until a god with a locked preset deck is picked; it then
                 // removes itself after showing the hint once.
@@ -649,7 +649,7 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
                null,
                new TutoTooltipUI.DisplayParams(null, int.MinValue, TutoTooltipUI.ScreenDisplayId.MatchMakingTaining));
 
-            TutoHelper.UnlockTutoBlock(TutorialBlock.MatchmakingPlayGod);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.MatchmakingBuyGod);
 
             m_godSelection.OnGodSelected -= TutoOnGodSelected;
         }

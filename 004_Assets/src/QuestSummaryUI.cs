@@ -74,6 +74,6 @@ public class QuestSummaryUI : AnimatedMenu
                               new TutoTooltipUI.DisplayParams(null, int.MinValue, 2),
                               TutoTooltipUI.Priority.NORMAL);
 
-        TutoHelper.UnlockTutoBlock(TutorialBlock.PLAY_QUESTS_PREPARATION);
+        TutoHelper.UnlockTutoBlock(TutorialBlock.DailyQuests);
     }
 }

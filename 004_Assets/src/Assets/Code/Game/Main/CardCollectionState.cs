@@ -145,18 +145,18 @@ namespace Assets.Code.Game.Main
             
             // The offering hint takes priority. When it runs, the recycling and crafting hints are
             // left for a later visit.
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.offering) && OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.collection))
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.CollectionOfferings) && OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.collection))
             {
                 StartCoroutine(TutorialOffering());
                 return;
             }
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.recycling) || !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.crafting))
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.recycling) || !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Crafting))
             {
                 int recycleValue = RecycleHelper.TotalRecycleValue();
                 // Crafting hints are armed only when auto-recycle would yield fragments and those,
                 // plus the fragments already held, reach the buying price of a common card. For
                 // example, a value of 30 with 20 held meets a price of 50.
-                bool enoughForTutoCrafting = recycleValue > 0 && recycleValue + OmgMain.PlayerProfile.Fragments >= recyclePrice && !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.crafting);
+                bool enoughForTutoCrafting = recycleValue > 0 && recycleValue + OmgMain.PlayerProfile.Fragments >= recyclePrice && !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Crafting);
                 if (enoughForTutoCrafting)
                 {
                     m_cardUI.OnAutoRecycle += TutoCrafting1;
@@ -180,7 +180,7 @@ namespace Assets.Code.Game.Main
             // scrolls to the card.
             yield return null;
             
-            TutoHelper.UnlockTutoBlock(TutorialBlock.offering);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.CollectionOfferings);
             
             // First throws if the profile holds no legendary card. The offering hint relies on the
             // player owning one once the collection tutorial is done.
@@ -262,7 +262,7 @@ namespace Assets.Code.Game.Main
                 TutoTooltipUI.Display(GameSingleton.GetText(i18nTextKey.TUTO_STATE_CRAFT), m_cardUI.GetComponent<RectTransform>(), new Vector2(0.5f, 0.5f), new Vector2(0f, 0f), true, CleanTuto);
                 // The crafting block is unlocked only after a recycle has actually happened, so
                 // closing the window without recycling keeps the hint pending.
-                TutoHelper.UnlockTutoBlock(TutorialBlock.crafting);
+                TutoHelper.UnlockTutoBlock(TutorialBlock.Crafting);
             }
         }
         

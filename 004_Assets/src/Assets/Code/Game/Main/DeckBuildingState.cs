@@ -576,7 +576,7 @@ namespace Assets.Code.Game.Main
 
         private void OnTutoDeckSave(Deck obj)
         {
-            TutoHelper.UnlockTutoBlock(TutorialBlock.DECK);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.CollectionDeck);
             CleanTuto();
         }
 

@@ -406,7 +406,7 @@ namespace Assets.Code.Game.Main {
 
             // The card list can change whether recycling is now possible, but this matters only
             // until FirstRecycling is done.
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstRecycling) && !IsDisplayingOverlay) {
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Recycling) && !IsDisplayingOverlay) {
                 InitUiFromTutorialStep();
             }
         }
@@ -417,7 +417,7 @@ namespace Assets.Code.Game.Main {
             // The wheel button stays visible once the first spin is done, even when no tokens are
             // left.
             bool displayKrosmicWheel = OmgMain.PlayerProfile.WheelTokens > 0 ||
-                                       OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheelSpinOnce);
+                                       OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheel);
             m_ui.WheelButton.gameObject.SetActive(displayKrosmicWheel);
 
             // unlock dungeons
@@ -432,29 +432,29 @@ namespace Assets.Code.Game.Main {
             }
             // krosmic wheel intro offering
             else if (OmgMain.PlayerProfile.WheelTokens > 0 &&
-                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheelSpinOnce)) {
+                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheel)) {
                 m_ui.CanLaunchKrosmicWheelTuto = true;
             }
             // dailies_intro
             else if ((int)OmgMain.PlayerProfile.TutoStep >= 14 &&
-                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DailyQuestsIntro)) {
+                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DailyQuests)) {
                 m_ui.CanLaunchDailiesTuto = true;
             }
             else {
                 TutorialBlock nextBlock;
-                if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBoosterIntro) &&
+                if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBooster) &&
                     OmgMain.PlayerProfile.TotalBoosters > 0) {
-                    nextBlock = TutorialBlock.FirstBoosterIntro;
+                    nextBlock = TutorialBlock.FirstBooster;
                 }
-                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.AfterMission)) {
-                    nextBlock = TutorialBlock.AfterMission;
+                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.TrainingFight)) {
+                    nextBlock = TutorialBlock.TrainingFight;
                 }
-                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.NotEnoughKamas) &&
+                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.ShopWithKama) &&
                             OmgMain.PlayerProfile.Kamas >= 200) {
-                    nextBlock = TutorialBlock.NotEnoughKamas;
+                    nextBlock = TutorialBlock.ShopWithKama;
                 }
                 else if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DraftLeaved) &&
-                         !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstRecycling)) {
+                         !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Recycling)) {
                     // Cards are not loaded yet: a list is requested and nothing is shown now. The
                     // hint is expected on the next card update through OnCardsUpdate.
                     if (OmgMain.PlayerProfile.Cards == null) {
@@ -468,15 +468,15 @@ namespace Assets.Code.Game.Main {
                     // 20 fragments against a price of 40 qualifies.
                     if (totalRecycleValue > 0 &&
                         totalRecycleValue + OmgMain.PlayerProfile.Fragments >= OmgMain.DeckConfiguration.GetBuyingPrice(CardRarity.Common)) {
-                        nextBlock = TutorialBlock.FirstRecycling;
+                        nextBlock = TutorialBlock.Recycling;
                     }
                     else {
                         return;
                     }
                 }
-                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.StarterPackIntro) &&
+                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.ValidateGuest) &&
                          OmgMain.PlayerProfile.IsGuestOrExternal) {
-                    nextBlock = TutorialBlock.StarterPackIntro;
+                    nextBlock = TutorialBlock.ValidateGuest;
                 }
                 else {
                     return;
@@ -488,19 +488,19 @@ namespace Assets.Code.Game.Main {
                 }
 
                 switch (nextBlock) {
-                    case TutorialBlock.FirstBoosterIntro:
+                    case TutorialBlock.FirstBooster:
                         StartCoroutine(TutoFirstBooster());
                         break;
-                    case TutorialBlock.NotEnoughKamas:
+                    case TutorialBlock.ShopWithKama:
                         StartCoroutine(TutoShopWithKamas());
                         break;
-                    case TutorialBlock.AfterMission:
+                    case TutorialBlock.TrainingFight:
                         StartCoroutine(TutoTrainingFight());
                         break;
-                    case TutorialBlock.FirstRecycling:
+                    case TutorialBlock.Recycling:
                         StartCoroutine(TutoRecycling());
                         break;
-                    case TutorialBlock.StarterPackIntro:
+                    case TutorialBlock.ValidateGuest:
                         StartCoroutine(OpenValidateGuestWindowCoroutine());
                         break;
                 }
@@ -598,7 +598,7 @@ namespace Assets.Code.Game.Main {
 
             m_validateGuest.OpenWindow();
             // The block is unlocked when the window opens, so the starter-pack hint is shown once.
-            TutoHelper.UnlockTutoBlock(TutorialBlock.StarterPackIntro);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.ValidateGuest);
         }
 
         private void LoadHaapiShop() {

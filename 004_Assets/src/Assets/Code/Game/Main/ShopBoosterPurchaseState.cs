@@ -87,7 +87,7 @@ namespace Assets.Code.Game.Main
 
         private void InitUiFromTutorialStep()
         {
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FIRST_SHOP_CARDS_INFO))
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.ShopCards))
             {
                 StartCoroutine(TutoShopCards());
             }
@@ -102,7 +102,7 @@ namespace Assets.Code.Game.Main
             TutoTooltipUI.Display(GameSingleton.GetText(Pelnerix.Framework.i18n.i18nTextKey.TUTO_STATE_SHOP_CARDS), m_ui.GetComponent<RectTransform>(), new Vector2(0.5f, 0.5f), new Vector2(0, -300), true, param: new TutoTooltipUI.DisplayParams(null, int.MinValue, 2));
 
             // The block is marked done right after the tooltip is shown, not when it is dismissed.
-            TutoHelper.UnlockTutoBlock(TutorialBlock.FIRST_SHOP_CARDS_INFO);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.ShopCards);
         }
 
         private void TutoFirstBooster(Pelnerix.OMG.Games.ShopPublicProtocol.BuyItemResultEvent result)
@@ -112,7 +112,7 @@ namespace Assets.Code.Game.Main
                 return;
             }
 
-            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FIRST_BOOSTER_OPENING))
+            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBooster))
             {
                 return;
             }

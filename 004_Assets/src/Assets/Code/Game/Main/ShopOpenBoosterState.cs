@@ -147,7 +147,7 @@ namespace Assets.Code.Game.Main
         {
             // The hint only appears when there is at least one booster to click; with zero
             // boosters the tutorial block stays open for a later visit.
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FIRST_BOOSTER_OPENING)
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBooster)
                 && OmgMain.PlayerProfile.TotalBoosters > 0)
             {
                 StartCoroutine(TutoFirstBooster());
@@ -198,7 +198,7 @@ namespace Assets.Code.Game.Main
 
         private void OnCardRevealed(CardView cardView)
         {
-            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.INFINITE_CARD_REVEALED))
+            if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstInfinite))
             {
                 return;
             }
@@ -211,7 +211,7 @@ namespace Assets.Code.Game.Main
             }
             m_revealedInifinite = cardView;
             m_revealedInifinite.TweenHighlightAlpha(1.0f, 0.2f, true);
-            TutoHelper.UnlockTutoBlock(TutorialBlock.INFINITE_CARD_REVEALED);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.FirstInfinite);
             // Keeps the revealed card alive while the tooltip points at it; FinishInfiniteTuto,
             // the tooltip's close callback, releases it.
             m_ui.LockDestruction = true;
@@ -232,9 +232,9 @@ namespace Assets.Code.Game.Main
 
         private void OnOpeningComplete()
         {
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FIRST_BOOSTER_OPENING))
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBooster))
             {
-                TutoHelper.UnlockTutoBlock(TutorialBlock.FIRST_BOOSTER_OPENING);
+                TutoHelper.UnlockTutoBlock(TutorialBlock.FirstBooster);
             }
         }
 

@@ -254,7 +254,7 @@ namespace Assets.Code.Game.Main
 
         private void TutoShopWithKamas()
         {
-            TutoHelper.UnlockTutoBlock(TutorialBlock.PURCHASE_KAMAS);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.ShopWithKama);
         }
 
         private IEnumerator Tutorial()
@@ -264,7 +264,7 @@ namespace Assets.Code.Game.Main
                 yield return null;
             }
 
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.PURCHASE_KAMAS)
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.ShopWithKama)
                 && OmgMain.PlayerProfile.Kamas >= 200)
             {
                 TutoShopWithKamas();
