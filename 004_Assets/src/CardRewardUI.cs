@@ -83,7 +83,7 @@ public class CardRewardUI : AbstractRewardUI
 
         var god = GameSingleton.Instance.GetTradingCard(cardId).CardData.GodType;
         // Neutral cards use a text without a god name.
-        if (god == God.NEUTRAL)
+        if (god == God.None)
         {
             m_shortText = GameSingleton.GetText(i18nTextKey.REWARD_CARD_TEXT_SHORT_NEUTRAL, cardCount);
             m_longText = GameSingleton.GetText(i18nTextKey.REWARD_CARD_TEXT_NEUTRAL, cardCount);

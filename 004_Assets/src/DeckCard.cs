@@ -161,7 +161,7 @@ public class DeckCard : MonoBehaviour,
         {
             m_backgroundImage.sprite = m_resources.InfiniteBackground;
         }
-        else if(tradingCardAsset.CardData.GodType != God.NA)
+        else if(tradingCardAsset.CardData.GodType != God.None)
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }

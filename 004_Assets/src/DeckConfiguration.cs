@@ -97,13 +97,13 @@ public class DeckConfiguration : SerializableData<DeckConfigData>, IDataConfigur
         [SerializeField] private SpritePath m_enutrof = default(SpritePath);
 
         /// <summary>
-        /// Paper is the neutral god and also the fallback for any god value not listed here.
+        /// God.None (neutral cards) and any god value not listed here give the neutral sprite.
         /// </summary>
         public SpritePath GetSpritePath(God god)
         {
             switch (god)
             {
-                case God.Paper: return m_paper;
+                case God.None: return m_paper;
                 case God.Iop: return m_iop;
                 case God.Cra: return m_cra;
                 case God.Eniripsa: return m_eniripsa;
@@ -261,7 +261,7 @@ public class DeckConfiguration : SerializableData<DeckConfigData>, IDataConfigur
     /// </summary>
     public SpritePath GetSummonCardFrontPath(SummonCardData data)
     {
-        return data.GodType == God.Paper ? m_summonCards.GetSpritePath(data.Rarity) : m_summonGodCards.GetSpritePath(data.GodType);
+        return data.GodType == God.None ? m_summonCards.GetSpritePath(data.Rarity) : m_summonGodCards.GetSpritePath(data.GodType);
     }
 
     public Sprite GetSummonCardFront(SummonCardData data)

@@ -16,7 +16,7 @@ public class DeckPreset : SerializableData<DeckPresetData>
     public override DeckPresetData CreateNewData()
     {
         // m_uuid must parse as a Guid or this throws; new data starts with no god.
-        return new DeckPresetData(new Guid(m_uuid), name, God.God_None, true, false);
+        return new DeckPresetData(new Guid(m_uuid), name, God.None, true, false);
     }
 
     public override string GetFileName()

@@ -48,8 +48,8 @@ public class DeckValidator
             return CardValidity.CardUnknown;
         }
 
-        // Cards whose god is God.Missing may go in any deck.
-        if (tradingCard.CardData.GodType != God.Missing && tradingCard.CardData.GodType != deck.God)
+        // Cards whose god is God.None may go in any deck.
+        if (tradingCard.CardData.GodType != God.None && tradingCard.CardData.GodType != deck.God)
         {
             return CardValidity.InvalidGod;
         }

@@ -402,7 +402,7 @@ public abstract class DeckWindow : MonoBehaviour, IAssetBundleLoaderUI
             var cmp = x.TradingCardAsset.CardData.GodType.CompareTo(y.TradingCardAsset.CardData.GodType);
             if (cmp != 0)
             {
-                return x.TradingCardAsset.CardData.GodType == God.Roamer ? 1 : -1;
+                return x.TradingCardAsset.CardData.GodType == God.None ? 1 : -1;
             }
 
             cmp = x.TradingCardAsset.CardData.CostAP.CompareTo(y.TradingCardAsset.CardData.CostAP);

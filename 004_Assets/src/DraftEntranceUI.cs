@@ -343,8 +343,8 @@ public class DraftEntranceUI : AnimatedMenu
 	/// </summary>
 	public IEnumerator SetChosenGods(List<God> discardedGods, God currentGod, bool immediate)
 	{
-		// God.GOD_0 means no god is currently drawn.
-		bool hasCurrentGod = currentGod != God.GOD_0;
+		// God.None means no god is currently drawn.
+		bool hasCurrentGod = currentGod != God.None;
 		int currentGodSlotIndex = discardedGods.Count;
 		bool selectionAnimationFinished = true;
 		if (immediate || !hasCurrentGod)
@@ -381,7 +381,7 @@ public class DraftEntranceUI : AnimatedMenu
 			}
 			else
 			{
-				m_godSlots[i].setState(God.GOD_0, DraftGodSlot.State.Closed, immediate);
+				m_godSlots[i].setState(God.None, DraftGodSlot.State.Closed, immediate);
 				m_godSlots[i].AllowClick = true;
 			}
 		}
@@ -459,7 +459,7 @@ public class DraftEntranceUI : AnimatedMenu
 
 	private void UpdateButtonsState(List<God> discardedGods, God currentGod)
 	{
-		bool flag = currentGod != God.GOD_0;
+		bool flag = currentGod != God.None;
 		m_godValidationButton.interactable = flag;
 		if (!flag)
 		{

@@ -134,7 +134,7 @@ public class DraftGodSlot : MonoBehaviour, IPointerClickHandler
         // Update objects
         m_selectedGod = god;
         // NoGod keeps the previous sprites, but the name text is still overwritten below.
-        if (god != God.NoGod)
+        if (god != God.None)
         {
             GodUIAssetDictionnary godUIAsset = GameSingleton.Instance.GodUIAssetDictionnary;
             m_godPictoImage.sprite = godUIAsset.GetCommonAsset(god, GodCommonUIAssetType.GodSelection);

@@ -117,7 +117,7 @@ public class DraftIntroductionUI : AnimatedMenu
 
     public IEnumerator Initialize()
     {
-        yield return m_godDialogs.SetInfo(God.GOD_4, God.GOD_2);
+        yield return m_godDialogs.SetInfo(God.Ecaflip, God.Cra);
     }
 
     public void StartIntro()

@@ -57,7 +57,7 @@ public class DropDownGod : CardFiltrer
 
         // "All" means the given gods plus neutral cards, so with an empty array only neutral cards
         // pass. The array is captured, not copied.
-        CardFilterPredicate anyGodFilter = x => godAvailable.Contains(x.CardData.GodType) || IsCardForGod(x, God.All);
+        CardFilterPredicate anyGodFilter = x => godAvailable.Contains(x.CardData.GodType) || IsCardForGod(x, God.None);
         m_predicate = anyGodFilter;
 
         m_dropDown.clearElements();
@@ -66,13 +66,13 @@ public class DropDownGod : CardFiltrer
         m_defaultSelection = m_dropDown.addElement(GameSingleton.GetText(i18nTextKey.UI_FILTER_ALL_CARDS));
         m_defaultSelection.OnSelect += () => Predicate = anyGodFilter;
         DropDownElementUI neutralCards = m_dropDown.addElement(GameSingleton.GetText(i18nTextKey.UI_FILTER_NEUTRALS_CARDS));
-        neutralCards.OnSelect += () => Predicate = x => IsCardForGod(x, God.All);
-        // God.All keys the neutral entry, so SelectGod(God.All) picks neutral cards. "All cards"
+        neutralCards.OnSelect += () => Predicate = x => IsCardForGod(x, God.None);
+        // God.None keys the neutral entry, so SelectGod(God.None) picks neutral cards. "All cards"
         // is only reached through SelectDefault.
-        m_elementsByGod[God.All] = neutralCards;
+        m_elementsByGod[God.None] = neutralCards;
 
-        // God.All is skipped because it already has the neutral entry above.
-        God[] godsWithoutNone = godAvailable.Where(g => g != God.All).ToArray();
+        // God.None is skipped because it already has the neutral entry above.
+        God[] godsWithoutNone = godAvailable.Where(g => g != God.None).ToArray();
 
         for (var i = 0; i < godsWithoutNone.Length; ++i)
         {

@@ -143,7 +143,7 @@ namespace Assets.Code.Game.Quests
         private static bool ValidGod(God g)
         {
             // DEFAULT is excluded from the count and never counts as a playable god.
-            if (g == God.DEFAULT)
+            if (g == God.None)
             {
                 return false;
             }

@@ -88,7 +88,7 @@ namespace Assets.Code.Game.Main.MainStates.DraftSubStates
             yield return m_ui.SetChosenGods(m_discardedGods, m_currentGod, immediate);
             // Jackpot needs exactly two refused deities, both equal to the current one, so it is
             // three draws of the same deity. God_None means no deity has been drawn yet.
-            if (God.God_None != m_currentGod && 2 == m_discardedGods.Count)
+            if (God.None != m_currentGod && 2 == m_discardedGods.Count)
             {
                 bool jackpot = true;
                 foreach (var god in m_discardedGods)
