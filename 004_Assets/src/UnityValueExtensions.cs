@@ -109,27 +109,40 @@ public static class EnumerableForEachExtensions
 public static class CoroutineExtensions
 {
     /// <summary>
-    /// Runs the coroutine and logs an exception it throws instead of letting it stop the caller.
+    /// Runs the coroutine, nested coroutines included, and logs an exception any of them throws
+    /// instead of letting it stop the caller: the run then just ends.
     /// </summary>
     public static IEnumerator SafeExecute(this IEnumerator routine)
     {
-        while (true)
+        var stack = new Stack<IEnumerator>();
+        stack.Push(routine);
+        while (stack.Count > 0)
         {
-            object current;
+            IEnumerator top = stack.Peek();
+            bool more;
             try
             {
-                if (!routine.MoveNext())
-                {
-                    yield break;
-                }
-                current = routine.Current;
+                more = top.MoveNext();
             }
             catch (Exception e)
             {
                 Debug.LogException(e);
                 yield break;
             }
-            yield return current;
+
+            if (!more)
+            {
+                stack.Pop();
+                continue;
+            }
+
+            var nested = top.Current as IEnumerator;
+            if (nested != null)
+            {
+                stack.Push(nested);
+                continue;
+            }
+            yield return top.Current;
         }
     }
 }

@@ -7,8 +7,8 @@ namespace Assets.Code.Core.FSM
     /// <summary>
     /// A state machine whose states are components, each on its own child GameObject.
     /// Goto creates the next state and makes it current at once; the change itself (the old
-    /// state's Terminate, then the new state's Enter) runs from the next frame on, one change at a
-    /// time, so the caller can still set up the returned state before it is entered.
+    /// state's Terminate, then the new state's Enter) runs from the next frame on, one Terminate at
+    /// a time, so the caller can still set up the returned state before it is entered.
     /// </summary>
     public abstract class StateMachine<T> : MonoBehaviour where T : StateBehaviour<T>
     {
@@ -53,12 +53,15 @@ namespace Assets.Code.Core.FSM
             m_busy = true;
             if (m_activeState != null)
             {
-                yield return m_activeState.TerminateState(true, Option.Some(next));
+                yield return m_activeState.TerminateState(true, Option.Some(next)).SafeExecute();
                 Destroy(m_activeState.gameObject);
             }
             m_activeState = next;
-            yield return next.Enter();
             m_busy = false;
+
+            // Enter runs on the state itself: the machine does not wait for it, and a state left
+            // while entering stops entering.
+            next.StartCoroutine(next.Enter());
         }
 
         /// <summary>
@@ -78,7 +81,7 @@ namespace Assets.Code.Core.FSM
             m_currentState = null;
             if (state != null)
             {
-                yield return state.TerminateState(transition, Option.None<T>());
+                yield return state.TerminateState(transition, Option.None<T>()).SafeExecute();
                 Destroy(state.gameObject);
             }
             m_busy = false;
