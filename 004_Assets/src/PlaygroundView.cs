@@ -8,6 +8,7 @@ using Assets.Code.Game.Main;
 using com.pelnerix.omg.bundle;
 using JetBrains.Annotations;
 using UnityEngine;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Runs in edit mode too, so Awake and OnDestroy also fire in the editor and must tolerate unset

@@ -61,6 +61,11 @@ public static class Vector2Extensions
 
 public static class RectTransformExtensions
 {
+    public static RectTransform rectTransform(this Component component)
+    {
+        return (RectTransform)component.transform;
+    }
+
     public static void SetWidth(this RectTransform rectTransform, float width)
     {
         rectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, width);

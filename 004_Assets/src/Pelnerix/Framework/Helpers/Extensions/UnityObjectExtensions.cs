@@ -80,6 +80,48 @@ namespace Pelnerix.Framework.Helpers.Extensions
         }
     }
 
+    public static class HighlightExtensions
+    {
+        private static readonly int HighlightableHash = Animator.StringToHash("Highlightable");
+
+        /// <summary>
+        /// Turns the tutorial highlight of the object's animator on or off.
+        /// </summary>
+        public static void Highlightable(this GameObject gameObject, bool highlight)
+        {
+            Animator animator = gameObject.GetComponent<Animator>();
+            if (animator != null)
+            {
+                animator.SetBool(HighlightableHash, highlight);
+            }
+        }
+
+        public static void Highlightable(this Component component, bool highlight)
+        {
+            component.gameObject.Highlightable(highlight);
+        }
+    }
+
+    public static class UnityObjectExtensions
+    {
+        /// <summary>
+        /// Unity's null: also true for a destroyed object.
+        /// </summary>
+        public static bool IsNotNull(this UnityEngine.Object obj)
+        {
+            return obj != null;
+        }
+
+        /// <summary>
+        /// Fades the group's alpha from one value to another.
+        /// </summary>
+        public static LTDescr tweenAlpha(this CanvasGroup canvasGroup, float from, float to, float duration)
+        {
+            canvasGroup.alpha = from;
+            return LeanTween.alphaCanvas(canvasGroup, to, duration);
+        }
+    }
+
     public static class TransformExtensions
     {
         public static void DestroyAllChildren(this Transform transform)
@@ -108,6 +150,73 @@ namespace Pelnerix.Framework.Helpers.Extensions
                     yield return component;
                 }
             }
+        }
+
+        /// <summary>
+        /// The rectangles of the children (the whole hierarchy below), in this transform's space.
+        /// </summary>
+        public static Bounds getChildrenLocalBounds(this RectTransform rectTransform)
+        {
+            var corners = new Vector3[4];
+            bool any = false;
+            var bounds = new Bounds();
+            foreach (RectTransform child in rectTransform.GetComponentsInChildren<RectTransform>(true))
+            {
+                if (child == rectTransform)
+                {
+                    continue;
+                }
+                child.GetWorldCorners(corners);
+                for (int i = 0; i < 4; i++)
+                {
+                    Vector3 local = rectTransform.InverseTransformPoint(corners[i]);
+                    if (!any)
+                    {
+                        bounds = new Bounds(local, Vector3.zero);
+                        any = true;
+                    }
+                    else
+                    {
+                        bounds.Encapsulate(local);
+                    }
+                }
+            }
+            return bounds;
+        }
+
+        /// <summary>
+        /// The world rectangle of the object (and of its children when asked), leaving out objects
+        /// without a visible graphic unless includeInvisible.
+        /// </summary>
+        public static Bounds getCanvasBounds(this GameObject gameObject, bool includeChildren, bool includeInvisible)
+        {
+            var corners = new Vector3[4];
+            bool any = false;
+            var bounds = new Bounds();
+            RectTransform[] rects = includeChildren
+                ? gameObject.GetComponentsInChildren<RectTransform>()
+                : new[] { gameObject.GetComponent<RectTransform>() };
+            foreach (RectTransform rect in rects)
+            {
+                if (rect == null || (!includeInvisible && rect.GetComponent<Graphic>() == null))
+                {
+                    continue;
+                }
+                rect.GetWorldCorners(corners);
+                for (int i = 0; i < 4; i++)
+                {
+                    if (!any)
+                    {
+                        bounds = new Bounds(corners[i], Vector3.zero);
+                        any = true;
+                    }
+                    else
+                    {
+                        bounds.Encapsulate(corners[i]);
+                    }
+                }
+            }
+            return bounds;
         }
 
         /// <summary>
