@@ -20,7 +20,7 @@ public class ChatFrame : MessageFrameWithAuthentication
 {
     #region Constructors
 
-    public ChatFrame(IConnection connection) : base(connection, ConnectionMethod.CredentialProvider.ChatCredentialProvider)
+    public ChatFrame(IConnection connection) : base(connection, Assets.Code.Network.ConnectionMethod.CredentialProvider.ChatCredentialProvider)
     {
         connection.OnConnectionStateChange += OnConnectionStateChange;
         // Any send other than a ping marks the main connection as active; pings alone do not

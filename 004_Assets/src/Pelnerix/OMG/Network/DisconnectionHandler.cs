@@ -1,5 +1,6 @@
 using Pelnerix.Framework.i18n;
 using Assets.Code.Network.ConnectionMethod;
+using static Assets.Code.Network.ConnectionMethod.CredentialProvider;
 using static Pelnerix.Spin.AuthProtocol;
 using static Pelnerix.Spin.ProxyProtocol;
 using System.Collections;

@@ -146,7 +146,7 @@ namespace Pelnerix.OMG.Network
 
         private void Disconnect()
         {
-            // The status is set before Disconnect, so the NotConnected change that follows is
+            // The status is set before Disconnect, so the Disconnected change that follows is
             // treated as a duplicate in OnConnectionStateChange.
             m_status = ConnectionStatus.Disconnected;
             m_connection.Disconnect();
