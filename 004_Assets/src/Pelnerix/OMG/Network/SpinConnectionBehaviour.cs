@@ -135,6 +135,11 @@ namespace Pelnerix.OMG.Network
             Hostname = server.Host;
             m_allowOnlyHighPriorityMessage = true;
             m_held.Clear();
+            m_stash.Clear();
+            lock (m_lock)
+            {
+                m_received.Clear();
+            }
             KeepAlive = true;
 
             var connector = SpinConnector.Create(server.ToSpin(), ProtocolClasses);
@@ -147,10 +152,16 @@ namespace Pelnerix.OMG.Network
                     return;
                 lock (m_lock)
                 {
+                    // A connector replaced since (reconnection) no longer delivers.
+                    if (connector != m_connector)
+                        return;
                     m_received.Add(new KeyValuePair<DateTime, IMessageLite>(DateTime.UtcNow.AddSeconds(Delay(message)), message));
                 }
             };
-            m_connector = connector;
+            lock (m_lock)
+            {
+                m_connector = connector;
+            }
             connector.Connect();
         }
 
@@ -326,8 +337,12 @@ namespace Pelnerix.OMG.Network
 
         private void DisposeConnector()
         {
-            var connector = m_connector;
-            m_connector = null;
+            SpinConnector connector;
+            lock (m_lock)
+            {
+                connector = m_connector;
+                m_connector = null;
+            }
             if (connector != null)
                 connector.Dispose();
         }
