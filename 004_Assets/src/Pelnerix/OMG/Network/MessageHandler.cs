@@ -107,13 +107,15 @@ namespace Pelnerix.OMG.Network
 	}
 	#endregion
 
+	/// <summary>
+	/// Tutorial variant of the opponent's turn. The tutorial opponent is the AI, so the base frame
+	/// already does all it needs (no simulated activity); it stays apart for the tutorial machine.
+	/// </summary>
 	public class TutoOpponentTurnFrame : OpponentTurnFrame
     {
         public TutoOpponentTurnFrame(IOmgConnection connection)
             : base(connection)
         {
-            UnityEngine.Debug.Break();
-            UnityEngine.Debug.LogError("TODO ");
         }
     }
 
