@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+
+/// <summary>
+/// What the tutorial executors plug into the fight, and the tutorial screens.
+/// </summary>
+public partial class TutoManager
+{
+    [SerializeField] protected TutoUI m_ui;
+    [SerializeField] protected DialogUI m_dialogUi;
+
+    public Func<StartOfTurnEvent, IEnumerator> OnBeforeStartOfTurn;
+    public Func<StartOfTurnEvent, IEnumerator> OnAfterStartOfTurn;
+    public Func<IEnumerator> OnAfterPreparePlayground;
+    public Func<IEnumerator> OnBeforePrepareDofus;
+    public Func<IEnumerator> OnAfterPrepareDofus;
+
+    /// <summary>
+    /// True when the tutorial handled the click itself.
+    /// </summary>
+    public Func<bool> OnEndTurnClick;
+
+    /// <summary>
+    /// True when the tutorial refuses the card's drop.
+    /// </summary>
+    public Func<CardView, bool> LockOnCardDragEnd;
+
+    public Action<List<ICardInstance>, List<UnknownCardInstance>> OnMulliganTerminated;
+
+    public TutoUI Ui
+    {
+        get { return m_ui; }
+    }
+
+    public DialogUI DialogUi
+    {
+        get { return m_dialogUi; }
+    }
+}
