@@ -157,11 +157,11 @@ public class DeckCard : MonoBehaviour,
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }
-        else if(tradingCardAsset.CardData.Rarity == CardRarity.INFINITE)
+        else if(tradingCardAsset.CardData.Rarity == CardRarity.Infinite)
         {
             m_backgroundImage.sprite = m_resources.InfiniteBackground;
         }
-        else if(tradingCardAsset.CardData.GodType != God.NA)
+        else if(tradingCardAsset.CardData.GodType != God.None)
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }

@@ -9,6 +9,7 @@ using Assets.Code.Game.Main;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
 using UnityEngine;
+using Pelnerix.OMG.Games.Data.Events;
 
 /// <summary>
 /// Base class for scripted tutorial stages: owns the coroutine host object and the shared board,
@@ -76,7 +77,7 @@ public abstract class TutoExecutor
 
         foreach (var card in alliedCards)
         {
-            OmgMain.InstantiateCard(card, OmgMain.FightInfo.Allied, CardLocation.Deck, CardLocation.None, true);
+            OmgMain.InstantiateCard(card, OmgMain.FightInfo.Allied, CardLocation.OwnPile, CardLocation.Nowhere, true);
         }
     }
 
