@@ -1,8 +1,7 @@
 using Assets.Code.Game.Main;
-using OMG;
 using com.pelnerix.omg.data;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Events;
+using static Pelnerix.OMG.Games.Events;
 using UnityEngine;
 
 /// <summary>
@@ -81,7 +80,7 @@ public class CardAnimationParameter
       if (cardInstance.HasTradingCard)
       {
         var cardData = cardInstance.TradingCard.CardData;
-        if (cardData.CardType == CardType.AOE && ((AoeCardData)cardData).AoeType == AoeType.APPEARING )
+        if (cardData.CardType == CardType.Aoe && ((AoeCardData)cardData).AoeType == AoeType.APPEARING )
         {
           DoAnimation = false;
           return;

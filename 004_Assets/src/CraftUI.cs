@@ -5,11 +5,10 @@ using System.Linq;
 using Assets.Art.UI.NewUI.Code.Collection;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Core.Extensions;
-using Assets.Code.Core.Extensions.Enumerable;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol;
 using UnityEngine;
 using UnityEngine.UI;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Drives the auto-recycle button and window: counts the copies held beyond the per-deck maximum

@@ -1,33 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.EDK.Framework;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
 using Assets.Code.Game.Datas.Customisation;
-using Assets.Code.Game.Datas.Loading;
 using Assets.Code.Game.EvolutiveCards;
-using Assets.Code.Game.i18n;
-using Assets.Code.Game.LobbyData;
-using Assets.Code.Game.Logic.FightEngine.Inputs;
-using Assets.Code.Game.Main.Board.FightAction;
-using Assets.Code.Game.Main.Cards;
-using Assets.Code.Game.Main.Fights;
-using Assets.Code.Game.Main.PlayerData;
-using Assets.Code.Game.Main.Screen;
-using Assets.Code.Game.Main.Screen.MissionScreen;
-using Assets.Code.Game.Main.Screen.RewardScreen;
-using Assets.Code.Game.Main.Screen.SettingsScreen;
-using Assets.Code.Game.Main.Screen.ShopScreen;
-using Assets.Code.Game.Main.UI;
-using Assets.Code.Game.Main.UI.ClassModel;
-using Assets.Code.Game.Main.UI.Common;
-using Assets.Code.Game.Main.UI.Common.CustomButton;
-using Assets.Code.Game.Main.UI.Common.Features.Confirmation;
-using Assets.Code.Game.Main.UI.MenuScreen;
-using Assets.Code.Game.Main.UI.Reward;
 using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -131,16 +109,16 @@ public class CustomisationRewardUI : AbstractRewardUI
         // A type without a case here leaves all preview blocks hidden, and only the text is shown.
         switch (customisation.GetCustomType())
         {
-            case CustomisationType.TYPE_CHAT_DIALOG:
+            case CustomisationType.ChatDialog:
                 setInfo((ChatDialogCustomisation) customisation);
                 break;
-            case CustomisationType.TYPE_CHAT_EMOTE:
+            case CustomisationType.ChatEmote:
                 setInfo((ChatEmoteCustomisation) customisation);
                 break;
-            case CustomisationType.TYPE_PEDESTAL:
+            case CustomisationType.Pedestal:
                 setInfo((PedestalCustomisation) customisation);
                 break;
-            case CustomisationType.TYPE_TROPHY:
+            case CustomisationType.Trophy:
                 setInfo((TrophyCustomisation) customisation);
                 break;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Globalization;
 using Pelnerix.Framework.Helpers.Extensions;
-using Assets.Code.Core.AssetBundleManager;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -158,11 +157,11 @@ public class DeckCard : MonoBehaviour,
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }
-        else if(tradingCardAsset.CardData.Rarity == CardRarity.INFINITE)
+        else if(tradingCardAsset.CardData.Rarity == CardRarity.Infinite)
         {
             m_backgroundImage.sprite = m_resources.InfiniteBackground;
         }
-        else if(tradingCardAsset.CardData.GodType != God.NA)
+        else if(tradingCardAsset.CardData.GodType != God.None)
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }

@@ -7,7 +7,6 @@ using com.pelnerix.omg.data;
 using System.Collections;
 using System.Linq;
 using Pelnerix.Framework.i18n;
-using Assets.Code.Common;
 using Assets.Code.Game.Main;
 using JetBrains.Annotations;
 using UnityEngine;
@@ -118,7 +117,7 @@ public class DraftIntroductionUI : AnimatedMenu
 
     public IEnumerator Initialize()
     {
-        yield return m_godDialogs.SetInfo(God.GOD_4, God.GOD_2);
+        yield return m_godDialogs.SetInfo(God.Ecaflip, God.Cra);
     }
 
     public void StartIntro()

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 using Assets.Code.Core;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Core.UI;
@@ -224,12 +224,12 @@ public class FastChatUI : MonoBehaviourUI
 		}
 		switch (custom.GetCustomType())
 		{
-		case CustomisationType.CT_DIALOG_CHAT:
+		case CustomisationType.ChatDialog:
 		{
 			ChatDialogCustomisation chatDialogCustomisation = custom as ChatDialogCustomisation;
 			return (!(chatDialogCustomisation == null)) ? chatDialogCustomisation.GetDisplayText(fighter) : string.Empty;
 		}
-		case CustomisationType.CT_EMOTE_CHAT:
+		case CustomisationType.ChatEmote:
 		{
 			ChatEmoteCustomisation chatEmoteCustomisation = custom as ChatEmoteCustomisation;
 			return (!(chatEmoteCustomisation == null)) ? chatEmoteCustomisation.animationName : string.Empty;

@@ -6,7 +6,7 @@ using System.Text;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
 using Assets.Code.Core;
-using Assets.Code.Core.ActionsDelaying;
+using static Assets.Code.Core.ActionsDelaying;
 using Assets.Code.Game.Datas.Boosters;
 using Assets.Code.Game.Datas.Cards;
 using Assets.Code.Game.Datas.Configurations;
@@ -15,15 +15,13 @@ using Assets.Code.Game.Datas.EvolutiveCard;
 using Assets.Code.Game.Datas.God;
 using Assets.Code.Game.Datas.Quests;
 using Assets.Code.Game.Main;
-using Pelnerix.Launcher;
-using Pelnerix.Launcher.Messages;
 using Pelnerix.OMG.Audio;
 using com.pelnerix.omg.bundle;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Pelnerix.OMG.Network;
 using Pelnerix.Spin.Connector.Network;
-using Pelnerix.Spin.ProxyProtocol;
+using static Pelnerix.Spin.ProxyProtocol;
 using com.pelnerix.omg.data;
 using UnityEngine.Events;
 using AssetBundleManager = com.pelnerix.omg.bundle.AssetBundleManager;
@@ -245,7 +243,7 @@ public class GameSingleton : MonoBehaviour
     protected void OnApplicationQuit()
     {
         PlayerPreferences.Save();
-        if (OmgMain.Connection != null && OmgMain.Connection.ConnectionState == ConnectionStatus.LoggedIn)
+        if (OmgMain.Connection != null && OmgMain.Connection.ConnectionState == ConnectionStatus.Connected)
         {
             PlayerPreferences.SaveOnServer(OmgMain.Connection);
         }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Code.Debug;
 using Pelnerix.Spin.Connector.Network;
 using UnityEngine;
 using Random = UnityEngine.Random;
@@ -30,7 +29,7 @@ public class GraveyardSimulator : MonoBehaviour
 
     private readonly FakeConnection m_connection = new FakeConnection
     {
-        ConnectionState = ConnectionStatus.Active
+        ConnectionState = ConnectionStatus.Connected
     };
 
     private List<ICardInstance> m_cards;

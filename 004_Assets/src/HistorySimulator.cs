@@ -4,7 +4,6 @@ using Pelnerix.OMG.Core;
 using Pelnerix.OMG.Games;
 using Pelnerix.OMG.Games.Data;
 using Pelnerix.OMG.Games.Data.Events;
-using Assets.Code.Debug;
 using com.pelnerix.omg.data;
 using Pelnerix.Spin.Connector.Network;
 using UnityEngine;
@@ -35,7 +34,7 @@ public class HistorySimulator : MonoBehaviour
 
     private readonly FakeConnection m_connection = new FakeConnection
     {
-        ConnectionState = ConnectionStatus.Active
+        ConnectionState = ConnectionStatus.Connected
     };
 
     private void Awake()

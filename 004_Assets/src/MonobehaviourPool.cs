@@ -1,7 +1,5 @@
 using Assets.Code.Core.Extensions;
-using Assets.Code.Game.Playground;
 using com.pelnerix.omg.data;
-using com.pelnerix.omg.protocol.messages.game;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

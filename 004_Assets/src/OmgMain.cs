@@ -3,7 +3,6 @@ using Assets.Code.Chat;
 using Assets.Code.Core.Haapi;
 using Assets.Code.Game.Cards;
 using Assets.Code.Game.Datas.Configurations;
-using Assets.Code.Game.Defy;
 using Assets.Code.Game.Leaderboard;
 using Assets.Code.Game.Main;
 using Assets.Code.Game.Offerings;
@@ -452,12 +451,12 @@ public static class OmgMain
 
 	public static void InstantiateCardInOwnHand(ICardInstance card, bool doAnimation = false)
 	{
-		InstantiateCard(card, FightInfo.Allied, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_DECK, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_HAND_ALLIED, doAnimation);
+		InstantiateCard(card, FightInfo.Allied, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_DECK, global::com.pelnerix.omg.data.CardLocation.OwnHand, doAnimation);
 	}
 
 	public static void InstantiateCardInOpponentHand(UnknownCardInstance card, bool doAnimation = false)
 	{
-		InstantiateCard(card, FightInfo.Opponent, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_DECK, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_HAND_OPPONENT, doAnimation);
+		InstantiateCard(card, FightInfo.Opponent, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_DECK, global::com.pelnerix.omg.data.CardLocation.OpponentHand, doAnimation);
 	}
 
 	/// <summary>

@@ -2,12 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Assets.Code.Game.Datas;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.bundle;
 using JetBrains.Annotations;
 using UnityEngine;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Runs in edit mode too, so Awake and OnDestroy also fire in the editor and must tolerate unset

@@ -1,10 +1,10 @@
 using System.Collections;
 using Pelnerix.Framework.i18n;
 using Assets.Code.Core.UI;
-using Assets.Code.Core.UI.Audio;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Pelnerix.Framework.Helpers.Extensions;
 
 /// <summary>
 /// Generic popup with optional title, description, subject and either Yes/No or a single Ok button.

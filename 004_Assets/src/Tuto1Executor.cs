@@ -6,20 +6,11 @@ using com.pelnerix.omg.data;
 using GAF;
 using Pelnerix.Core;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Data;
-using Pelnerix.OMG.Games.AI;
-using Pelnerix.OMG.Games.Connection.Protocol;
-using Pelnerix.OMG.Games.ConstantProtocol;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.Data.Properties;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 using Assets.Code.Game.Events;
 using Assets.Code.Game.Main;
-using Assets.Code.Main;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.Video;
-using com.pelnerix.omg.mission;
 
 public class Tuto1Executor : TutoExecutor
 {
@@ -331,8 +322,8 @@ public class Tuto1Executor : TutoExecutor
         // Only the player's own deck-to-hand draws start turn dialogs. RelativeToMe turns
         // locations into the player's point of view.
         if (evt.ConcernedFighter == OmgMain.FightInfo.Allied.Index
-            && from == CardLocation.DECK
-            && to == CardLocation.HAND)
+            && from == CardLocation.OwnPile
+            && to == CardLocation.OwnHand)
         {
             if (m_turn == 1)
             {
@@ -362,8 +353,8 @@ public class Tuto1Executor : TutoExecutor
         ++m_turnDrawCount;
 
         if (evt.ConcernedFighter == OmgMain.FightInfo.Allied.Index
-            && from == CardLocation.DECK
-            && to == CardLocation.HAND)
+            && from == CardLocation.OwnPile
+            && to == CardLocation.OwnHand)
         {
             if (m_turn == 1)
             {

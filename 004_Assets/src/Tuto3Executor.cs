@@ -2,9 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Games.Common;
+using static Pelnerix.OMG.Games.Common;
 using Pelnerix.OMG.Games.Data.Events;
-using Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Events;
 using Assets.Code.Game.Main;
@@ -206,7 +206,7 @@ public class Tuto3Executor : TutoExecutor
     private IEnumerator OnAfterAOE(NewAOEEvent evt)
     {
         var tradingCardAsset = GameSingleton.Instance.GetTradingCard((TradingCardId)evt.TradingCardId);
-        if (tradingCardAsset.CardType == CardType.AOE)
+        if (tradingCardAsset.CardType == CardType.Aoe)
         {
             var data = (AoeCardData)tradingCardAsset.CardData;
             if (m_firstTimePrism && data.AoeType == AoeType.Prism)

@@ -5,7 +5,6 @@ namespace Pelnerix.OMG.Games {
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public static partial class ShopPublicProtocol {
     #region Messages
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public sealed partial class ShopApiKeyCmd : pb::GeneratedMessageLite<ShopApiKeyCmd, ShopApiKeyCmd.Builder> {
       
       public static ShopApiKeyCmd ParseFrom(global::System.IO.Stream input) {
@@ -44,6 +43,12 @@ namespace Pelnerix.OMG.Games {
       }
       
       static ShopApiKeyCmd() {
+      
+        defaultInstance = new ShopApiKeyCmd().MakeReadOnly();
+      
+        _shopApiKeyCmdFieldNames = new string[] { "country", "currency", "lang", "partnerId", "paymentMode" };
+      
+        _shopApiKeyCmdFieldTags = new uint[] { 18, 26, 10, 42, 34 };
         // Reading the outer class's Descriptor forces that class's static initializer to run
         // before this message is used. The comparison result is discarded on purpose; only the
         // access matters.
@@ -51,7 +56,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ShopApiKeyCmd, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ShopApiKeyCmd, Builder> {
       
         private bool resultIsReadOnly;
         private ShopApiKeyCmd result;
@@ -345,7 +350,7 @@ namespace Pelnerix.OMG.Games {
     }
     
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class ShopApiKeyEvent : pb::GeneratedMessageLite<ShopApiKeyEvent, ShopApiKeyEvent.Builder> {
+    public sealed partial class ShopApiKeyEvent : pb::GeneratedMessageLite<ShopApiKeyEvent, ShopApiKeyEvent.Builder> {
       /// <summary>
       /// The single default instance is shared by every new builder and by Clear. It is never
       /// written to, because PrepareBuilder copies it before any change.
@@ -493,7 +498,7 @@ namespace Pelnerix.OMG.Games {
       }
       
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<ShopApiKeyEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ShopApiKeyEvent, Builder> {
       
         private bool resultIsReadOnly;
         private ShopApiKeyEvent result;

@@ -55,7 +55,7 @@ namespace Pelnerix.OMG.Player {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<CustomisationCollectionEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CustomisationCollectionEvent, Builder> {
         private bool resultIsReadOnly;
         private CustomisationCollectionEvent result;
 
@@ -298,13 +298,16 @@ namespace Pelnerix.OMG.Player {
       /// before this type is used. The comparison result is discarded.
       /// </summary>
       static CustomisationCollectionEvent() {
+        defaultInstance = new CustomisationCollectionEvent().MakeReadOnly();
+        _customisationCollectionEventFieldNames = new string[] { "new", "seen" };
+        _customisationCollectionEventFieldTags = new uint[] { 18, 10 };
         object.ReferenceEquals(global::Pelnerix.OMG.Player.PlayerPublicProtocol.Descriptor, null);
       }
 
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public sealed class CustomisationUnlockedEvent : pb::GeneratedMessageLite<CustomisationUnlockedEvent, CustomisationUnlockedEvent.Builder> {
+    public sealed partial class CustomisationUnlockedEvent : pb::GeneratedMessageLite<CustomisationUnlockedEvent, CustomisationUnlockedEvent.Builder> {
       private CustomisationUnlockedEvent() { }
       private static readonly CustomisationUnlockedEvent defaultInstance = new CustomisationUnlockedEvent().MakeReadOnly();
 
@@ -385,7 +388,7 @@ namespace Pelnerix.OMG.Player {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public sealed class Builder : pb::GeneratedBuilderLite<CustomisationUnlockedEvent, Builder> {
+      public sealed partial class Builder : pb::GeneratedBuilderLite<CustomisationUnlockedEvent, Builder> {
         private bool resultIsReadOnly;
         private CustomisationUnlockedEvent result;
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;
 using Google.ProtocolBuffers;
+using com.pelnerix.omg.data;
 
 
 
@@ -107,13 +108,15 @@ namespace Pelnerix.OMG.Network
 	}
 	#endregion
 
+	/// <summary>
+	/// Tutorial variant of the opponent's turn. The tutorial opponent is the AI, so the base frame
+	/// already does all it needs (no simulated activity); it stays apart for the tutorial machine.
+	/// </summary>
 	public class TutoOpponentTurnFrame : OpponentTurnFrame
     {
         public TutoOpponentTurnFrame(IOmgConnection connection)
             : base(connection)
         {
-            UnityEngine.Debug.Break();
-            UnityEngine.Debug.LogError("TODO ");
         }
     }
 

@@ -2,22 +2,15 @@ using System;
 using System.Collections;
 using Pelnerix.Core;
 using Pelnerix.Framework;
-using Pelnerix.Framework.Common;
 using Pelnerix.Framework.Helpers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.Framework.i18n;
-using Pelnerix.OMG.Core.Sounds;
-using Pelnerix.OMG.Data;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Chat;
-using Assets.Code.Common;
-using Assets.Code.Common.Network;
-using Assets.Code.Common.popin;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Core.FSM;
 using Assets.Code.Game.Cards;
 using Assets.Code.Game.Main.TutoStates;
-using Assets.Code.Core.I18n;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.Events;
@@ -583,7 +576,7 @@ namespace Assets.Code.Game.Main
 
         private void OnTutoDeckSave(Deck obj)
         {
-            TutoHelper.UnlockTutoBlock(TutorialBlock.DECK);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.CollectionDeck);
             CleanTuto();
         }
 

@@ -1,25 +1,18 @@
 using Pelnerix.Core;
 using Pelnerix.Framework;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Launcher;
-using Pelnerix.Launcher.ProcessSupport;
-using Pelnerix.OMG.Data;
 using Pelnerix.OMG.Network;
-using Pelnerix.OMG.Protocol;
-using Pelnerix.Spin.CommonMessages;
-using Pelnerix.Spin.ProxyProtocol;
-using Assets.Code.Core.Haapi.account;
+using static Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.ProxyProtocol;
 using Assets.Code.Core.Haapi.model.error;
-using Assets.Code.Game.Barks;
-using Assets.Code.Game.Main.States;
-using Assets.Code.Game.Messages;
-using Assets.Code.Game.Profile;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
+using Assets.Code.Network.ConnectionMethod;
+using com.pelnerix.omg.data;
 
 namespace Assets.Code.Game.Main
 {
@@ -208,11 +201,11 @@ namespace Assets.Code.Game.Main
 
         private IEnumerator OpenLoginOrAutoConnect() {
             // check auto connect within launcher
-            if(m_frame.AutoConnectLevel() != AutoConnectLevel.Disabled) {
+            if(m_frame.AutoConnectLevel() != AutoConnectLevel.NO_AUTO_CONNECT) {
                 return ConnectCoroutine();
             }
 
-            if(m_frame.HasGuestMode() && m_frame.LoginUIState() == LoginUIState.Default) {
+            if(m_frame.HasGuestMode() && m_frame.LoginUIState() == LoginUIState.GUEST) {
                 return OpenSelectLoginUI();
             }
 

@@ -1,45 +1,26 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pelnerix.Framework.Events.Delegates;
 using Pelnerix.Framework.i18n;
-using Pelnerix.Navigation;
 using Assets.Art.UI.NewUI.Code.Common;
-using Assets.Art.UI.NewUI.Code.Main;
 using Assets.Code;
-using Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
 using Assets.Code.Chat;
 using Assets.Code.Core.Haapi;
-using Assets.Code.Core.Haapi.databean;
 using Assets.Code.Core.Haapi.model.shop;
-using Assets.Code.Debugging;
-using Assets.Code.Game.Booster;
-using Assets.Code.Game.Booster.usecase;
-using Assets.Code.Game.Main.BoosterStates;
 using Assets.Code.Game.Main.TutoStates;
 using Assets.Code.Game.Offerings;
-using Assets.Code.Game.StrategyKard.Config;
 using Assets.Code.Game.UI;
 using Assets.Code.Game.UI.Collection;
-using Assets.Code.Game.UI.Confirm;
 using Assets.Code.Game.UI.Dungeon;
 using Assets.Code.Game.UI.Login;
-using Assets.Code.Game.UI.Menu;
-using Assets.Code.Game.UI.Profile;
 using Assets.Code.Game.UI.Shop;
-using Assets.Code.Game.UI.Tooltip;
-using Assets.Code.Game.UI.TutoTooltip;
-using Assets.Code.Game.UI.Versus;
-using Assets.Code.Game.VersionManagement;
 using Pelnerix.Core;
-using Pelnerix.Core.Layout;
-using Pelnerix.Core.Log;
 using Pelnerix.Framework.Helpers;
-using Pelnerix.OMG.Games.RewardPublicProtocol;
+using static Pelnerix.OMG.Games.RewardPublicProtocol;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using NaviButton = Assets.Art.UI.NewUI.Code.Common.NaviButton;
 
@@ -425,7 +406,7 @@ namespace Assets.Code.Game.Main {
 
             // The card list can change whether recycling is now possible, but this matters only
             // until FirstRecycling is done.
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstRecycling) && !IsDisplayingOverlay) {
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Recycling) && !IsDisplayingOverlay) {
                 InitUiFromTutorialStep();
             }
         }
@@ -436,7 +417,7 @@ namespace Assets.Code.Game.Main {
             // The wheel button stays visible once the first spin is done, even when no tokens are
             // left.
             bool displayKrosmicWheel = OmgMain.PlayerProfile.WheelTokens > 0 ||
-                                       OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheelSpinOnce);
+                                       OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheel);
             m_ui.WheelButton.gameObject.SetActive(displayKrosmicWheel);
 
             // unlock dungeons
@@ -451,29 +432,29 @@ namespace Assets.Code.Game.Main {
             }
             // krosmic wheel intro offering
             else if (OmgMain.PlayerProfile.WheelTokens > 0 &&
-                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheelSpinOnce)) {
+                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.KrosmicWheel)) {
                 m_ui.CanLaunchKrosmicWheelTuto = true;
             }
             // dailies_intro
             else if ((int)OmgMain.PlayerProfile.TutoStep >= 14 &&
-                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DailyQuestsIntro)) {
+                        !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DailyQuests)) {
                 m_ui.CanLaunchDailiesTuto = true;
             }
             else {
                 TutorialBlock nextBlock;
-                if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBoosterIntro) &&
+                if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstBooster) &&
                     OmgMain.PlayerProfile.TotalBoosters > 0) {
-                    nextBlock = TutorialBlock.FirstBoosterIntro;
+                    nextBlock = TutorialBlock.FirstBooster;
                 }
-                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.AfterMission)) {
-                    nextBlock = TutorialBlock.AfterMission;
+                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.TrainingFight)) {
+                    nextBlock = TutorialBlock.TrainingFight;
                 }
-                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.NotEnoughKamas) &&
+                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.ShopWithKama) &&
                             OmgMain.PlayerProfile.Kamas >= 200) {
-                    nextBlock = TutorialBlock.NotEnoughKamas;
+                    nextBlock = TutorialBlock.ShopWithKama;
                 }
                 else if (OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.DraftLeaved) &&
-                         !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.FirstRecycling)) {
+                         !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Recycling)) {
                     // Cards are not loaded yet: a list is requested and nothing is shown now. The
                     // hint is expected on the next card update through OnCardsUpdate.
                     if (OmgMain.PlayerProfile.Cards == null) {
@@ -487,15 +468,15 @@ namespace Assets.Code.Game.Main {
                     // 20 fragments against a price of 40 qualifies.
                     if (totalRecycleValue > 0 &&
                         totalRecycleValue + OmgMain.PlayerProfile.Fragments >= OmgMain.DeckConfiguration.GetBuyingPrice(CardRarity.Common)) {
-                        nextBlock = TutorialBlock.FirstRecycling;
+                        nextBlock = TutorialBlock.Recycling;
                     }
                     else {
                         return;
                     }
                 }
-                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.StarterPackIntro) &&
+                else if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.ValidateGuest) &&
                          OmgMain.PlayerProfile.IsGuestOrExternal) {
-                    nextBlock = TutorialBlock.StarterPackIntro;
+                    nextBlock = TutorialBlock.ValidateGuest;
                 }
                 else {
                     return;
@@ -507,19 +488,19 @@ namespace Assets.Code.Game.Main {
                 }
 
                 switch (nextBlock) {
-                    case TutorialBlock.FirstBoosterIntro:
+                    case TutorialBlock.FirstBooster:
                         StartCoroutine(TutoFirstBooster());
                         break;
-                    case TutorialBlock.NotEnoughKamas:
+                    case TutorialBlock.ShopWithKama:
                         StartCoroutine(TutoShopWithKamas());
                         break;
-                    case TutorialBlock.AfterMission:
+                    case TutorialBlock.TrainingFight:
                         StartCoroutine(TutoTrainingFight());
                         break;
-                    case TutorialBlock.FirstRecycling:
+                    case TutorialBlock.Recycling:
                         StartCoroutine(TutoRecycling());
                         break;
-                    case TutorialBlock.StarterPackIntro:
+                    case TutorialBlock.ValidateGuest:
                         StartCoroutine(OpenValidateGuestWindowCoroutine());
                         break;
                 }
@@ -617,7 +598,7 @@ namespace Assets.Code.Game.Main {
 
             m_validateGuest.OpenWindow();
             // The block is unlocked when the window opens, so the starter-pack hint is shown once.
-            TutoHelper.UnlockTutoBlock(TutorialBlock.StarterPackIntro);
+            TutoHelper.UnlockTutoBlock(TutorialBlock.ValidateGuest);
         }
 
         private void LoadHaapiShop() {

@@ -1,9 +1,8 @@
 using Pelnerix.Framework.Helpers.Extensions;
-using Pelnerix.OMG.Games.RewardPublicProtocol;
-using Pelnerix.OMG.Games.ShopPublicProtocol;
-using Pelnerix.OMG.Player.PlayerPublicProtocol;
-using Pelnerix.OMG.Protocol;
-using Assets.Code.Core.ActionsDelaying;
+using static Pelnerix.OMG.Games.RewardPublicProtocol;
+using static Pelnerix.OMG.Games.ShopPublicProtocol;
+using static Pelnerix.OMG.Player.PlayerPublicProtocol;
+using static Assets.Code.Core.ActionsDelaying;
 using Assets.Code.Core.Extensions;
 using Assets.Code.Game.Datas.Customisation;
 using Assets.Code.Game.EvolutiveCards;
@@ -58,7 +57,7 @@ namespace Assets.Code.Game.Main
         private uint m_kamas;
         private uint m_fragments;
         private bool m_balanceReceived;
-        private TutorialStep tutoStep = TutorialStep.NONE;
+        private TutorialStep tutoStep = TutorialStep.Tuto1;
         private readonly HashSet<TutorialBlock> tutorialBlocks = new HashSet <TutorialBlock>();
         private CardBackId? m_selectedCardBackId = null;
         private Dictionary<ShopEntryId, int> m_purchasedShopEntries = null;

@@ -1,14 +1,5 @@
 using Pelnerix.OMG.Core;
-using Pelnerix.OMG.Data;
-using Pelnerix.OMG.Games.Actions;
-using Pelnerix.OMG.Games.Crypto;
-using Pelnerix.OMG.Games.Data.Defs;
-using Pelnerix.OMG.Games.Data.Effects;
-using Pelnerix.OMG.Games.Events;
-using Pelnerix.OMG.Games.Services;
-using Pelnerix.OMG.Games.Services.Utils;
-using Pelnerix.OMG.Games.Targets;
-using Pelnerix.Spin.Connector.v4;
+using static Pelnerix.OMG.Games.Events;
 using Google.ProtocolBuffers;
 using System;
 using System.Collections.Generic;
@@ -126,7 +117,7 @@ namespace Pelnerix.OMG.Games.Data.Events
 		{
 		    get
 		    {
-		        return GameEventData.Types.EventType.MONSTERCARD_XP_GAINED;
+		        return GameEventData.Types.EventType.EVOLUTIVE_CARD_XP_GAINED;
 		    }
 		}
 
