@@ -18,7 +18,31 @@ namespace BestHTTP
 
     public class HTTPResponse
     {
+        readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>> m_headers =
+            new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>(StringComparer.OrdinalIgnoreCase);
+
         internal HTTPResponse(int statusCode, string message, byte[] data) { StatusCode = statusCode; Message = message; Data = data ?? new byte[0]; }
+
+        internal void AddHeader(string name, System.Collections.Generic.IEnumerable<string> values)
+        {
+            System.Collections.Generic.List<string> list;
+            if (!m_headers.TryGetValue(name, out list)) m_headers[name] = list = new System.Collections.Generic.List<string>();
+            list.AddRange(values);
+        }
+
+        public System.Collections.Generic.List<string> GetHeaderValues(string name)
+        {
+            System.Collections.Generic.List<string> list;
+            return m_headers.TryGetValue(name, out list) ? list : null;
+        }
+
+        public string GetFirstHeaderValue(string name)
+        {
+            var list = GetHeaderValues(name);
+            return list == null || list.Count == 0 ? null : list[0];
+        }
+
+        public bool HasHeader(string name) { return m_headers.ContainsKey(name); }
         public int StatusCode { get; private set; }
         public string Message { get; private set; }
         public byte[] Data { get; private set; }
@@ -74,6 +98,8 @@ namespace BestHTTP
                         {
                             var data = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
                             response = new HTTPResponse((int)resp.StatusCode, resp.ReasonPhrase, data);
+                            foreach (var h in resp.Headers) response.AddHeader(h.Key, h.Value);
+                            foreach (var h in resp.Content.Headers) response.AddHeader(h.Key, h.Value);
                         }
                     }
                 }

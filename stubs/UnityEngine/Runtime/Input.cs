@@ -237,28 +237,4 @@ namespace UnityEngine
         public static TouchScreenKeyboard Open(string text) { return new TouchScreenKeyboard { text = text }; }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "") { return new TouchScreenKeyboard { text = text }; }
     }
-
-    public enum EventType
-    {
-        MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8,
-        DragUpdated = 9, DragPerform = 10, DragExited = 15, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14,
-        ContextClick = 16
-    }
-
-    public sealed class Event
-    {
-        public static Event current { get; set; }
-        public EventType type { get; set; }
-        public KeyCode keyCode { get; set; }
-        public char character { get; set; }
-        public Vector2 mousePosition { get; set; }
-        public bool shift { get; set; }
-        public bool control { get; set; }
-        public bool alt { get; set; }
-        public bool command { get; set; }
-        public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
-        public bool isMouse { get { return type <= EventType.MouseDrag; } }
-        public void Use() { type = EventType.Used; }
-        public static bool PopEvent(Event outEvent) { return false; }
-    }
 }
