@@ -41,13 +41,14 @@ namespace UnityEngine
                     if (IsSerialized(f)) yield return f;
         }
 
-        internal static void Fill(object target)
+        internal static void Fill(object target) { Fill(target, target as Component); }
+
+        static void Fill(object target, Component owner)
         {
             if (!EngineLoop.FillPlaceholders) return;
             s_depth++;
             try
             {
-                var owner = target as Component;
                 foreach (var f in SerializedFields(target.GetType(), typeof(Component)))
                 {
                     if (f.GetValue(target) != null) continue;
@@ -82,7 +83,7 @@ namespace UnityEngine
             {
                 if (s_depth > MaxDepth + 3) return null;
                 var o = Activator.CreateInstance(type, true);
-                Fill(o);
+                Fill(o, owner);
                 return o;
             }
             return null;

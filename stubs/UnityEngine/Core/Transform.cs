@@ -63,7 +63,7 @@ namespace UnityEngine
             }
             hasChanged = true;
             bool isActive = m_gameObject.activeInHierarchy;
-            EngineLoop.ParentChanged(this);
+            EngineLoop.ParentChanged(this, oldParent);
             if (wasActive != isActive) EngineLoop.HierarchyActiveChanged(m_gameObject, isActive);
         }
 
