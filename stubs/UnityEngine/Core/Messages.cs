@@ -67,7 +67,7 @@ namespace UnityEngine
                 if (e.time > Time.time) continue;
                 if (e.repeat > 0f) e.time += e.repeat;
                 else s_entries.Remove(e);
-                if (e.owner.isActiveAndEnabled || e.repeat <= 0f) Messages.Call(e.owner, e.method, null);
+                Messages.Call(e.owner, e.method, null);
             }
         }
 

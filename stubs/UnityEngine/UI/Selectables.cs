@@ -83,7 +83,7 @@ namespace UnityEngine.UI
 
         protected Selectable() { }
 
-        public static List<Selectable> allSelectables { get { return s_List; } }
+        public static List<Selectable> allSelectables { get { s_List.RemoveAll(x => x.m_destroyed); return s_List; } }
 
         public Navigation navigation { get { return m_Navigation; } set { m_Navigation = value; } }
         public Transition transition { get { return m_Transition; } set { m_Transition = value; } }
