@@ -415,7 +415,6 @@ namespace UnityEngine.EventSystems
         public override void Process() { }
     }
 
-    [RequireComponent(typeof(Camera))]
     public abstract class BaseRaycaster : UIBehaviour
     {
         public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
@@ -424,6 +423,7 @@ namespace UnityEngine.EventSystems
         public virtual int renderOrderPriority { get { return int.MinValue; } }
     }
 
+    [RequireComponent(typeof(Camera))]
     public class PhysicsRaycaster : BaseRaycaster
     {
         public override Camera eventCamera { get { return GetComponent<Camera>(); } }
