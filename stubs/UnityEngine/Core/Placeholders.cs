@@ -24,8 +24,21 @@ namespace UnityEngine
         internal static Type Concrete(Type type)
         {
             Type concrete;
-            return s_concrete.TryGetValue(type, out concrete) ? concrete : type;
+            if (s_concrete.TryGetValue(type, out concrete)) return concrete;
+            if (type.IsInterface && IsStandIn(type.Assembly))
+            {
+                foreach (var t in type.Assembly.GetTypes())
+                    if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && type.IsAssignableFrom(t) && !type.IsAssignableFrom(t.BaseType))
+                    {
+                        s_concrete[type] = t;
+                        return t;
+                    }
+            }
+            return type;
         }
+
+        /// <summary>The engine and plug-in stand-ins: their interfaces (e.g. GAF's IGAFMovieClip) map to their own component.</summary>
+        static bool IsStandIn(Assembly a) { return a == typeof(Object).Assembly || a.GetName().Name == "Plugins"; }
 
         internal static bool IsSerialized(FieldInfo f)
         {
