@@ -16,11 +16,9 @@ namespace UnityEngine
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
         public bool CompareTag(string tag) { return m_gameObject.tag == tag; }
 
-        public new string name
-        {
-            get { return m_gameObject == null ? base.name : m_gameObject.name; }
-            set { if (m_gameObject == null) base.name = value; else m_gameObject.name = value; }
-        }
+        /// <summary>A component's name is its GameObject's.</summary>
+        internal override string GetName() { return m_gameObject == null ? base.GetName() : m_gameObject.name; }
+        internal override void SetName(string value) { if (m_gameObject == null) base.SetName(value); else m_gameObject.name = value; }
 
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }

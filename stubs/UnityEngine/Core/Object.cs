@@ -21,9 +21,12 @@ namespace UnityEngine
 
         public string name
         {
-            get { return m_name ?? string.Empty; }
-            set { m_name = value; }
+            get { return GetName(); }
+            set { SetName(value); }
         }
+
+        internal virtual string GetName() { return m_name ?? string.Empty; }
+        internal virtual void SetName(string value) { m_name = value; }
 
         public HideFlags hideFlags { get; set; }
 
