@@ -210,6 +210,24 @@ namespace Tests
         }
 
         [Fact]
+        public void DisconnectingWhileAReadIsPendingReportsNoError()
+        {
+            using (var proxy = new Proxy())
+            using (var client = new Client(proxy.Port))
+            {
+                client.Connector.Connect();
+                proxy.Accept();
+                client.WaitFor(ConnectionStatus.Connected);
+
+                client.Connector.Disconnect();
+
+                client.WaitFor(ConnectionStatus.Disconnected);
+                Exception error;
+                Assert.False(client.Errors.TryTake(out error, TimeSpan.FromMilliseconds(500)), "error " + error);
+            }
+        }
+
+        [Fact]
         public void RefusedConnectionGivesTheSocketError()
         {
             int port;

@@ -142,8 +142,11 @@ namespace Pelnerix.Spin.Connector.Network.Transport
 
         private void ReadCallback(IAsyncResult result)
         {
+            // A read still pending when this side disconnected ends quietly.
+            var stream = netStream;
+            if (stream == null) return;
             // get byte from stream
-            var bytesRead = netStream.EndRead(result);
+            var bytesRead = stream.EndRead(result);
             // 0 bytes means the peer closed the connection: report it and stop reading.
             if (bytesRead == 0) { Disconnect(); return; }
             var dataRead = new byte[bytesRead];
@@ -152,8 +155,8 @@ namespace Pelnerix.Spin.Connector.Network.Transport
             // Wrapped on its own so an exception from a subscriber or decoder is reported without
             // skipping the BeginRead below.
             Safely<object>(DataReceived)(dataRead);
-            //restart as soon as possible
-            BeginRead();
+            //restart as soon as possible, unless a receiver disconnected meanwhile
+            if (netStream != null) BeginRead();
         }
 
         /// <summary>
