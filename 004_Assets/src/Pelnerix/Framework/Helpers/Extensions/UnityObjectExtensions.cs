@@ -111,15 +111,6 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             return obj != null;
         }
-
-        /// <summary>
-        /// Fades the group's alpha from one value to another.
-        /// </summary>
-        public static LTDescr tweenAlpha(this CanvasGroup canvasGroup, float from, float to, float duration)
-        {
-            canvasGroup.alpha = from;
-            return LeanTween.alphaCanvas(canvasGroup, to, duration);
-        }
     }
 
     public static class TransformExtensions
