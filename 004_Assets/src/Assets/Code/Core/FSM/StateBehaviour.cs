@@ -9,7 +9,7 @@ namespace Assets.Code.Core.FSM
     /// A state of a StateMachine. Enter runs when the state becomes active, Terminate when it is
     /// left (nextState is None when the machine stops).
     /// </summary>
-    public abstract class StateBehaviour<T> : MonoBehaviour where T : StateBehaviour<T>
+    public abstract partial class StateBehaviour<T> : MonoBehaviour where T : StateBehaviour<T>
     {
         public StateMachine<T> StateMachine { get; internal set; }
 
@@ -39,27 +39,6 @@ namespace Assets.Code.Core.FSM
         public S Goto<S>() where S : T
         {
             return StateMachine.Goto<S>();
-        }
-
-        /// <summary>
-        /// Closes the menu (animated when transition is true) and unloads it.
-        /// </summary>
-        protected IEnumerator CloseUI(AnimatedMenu ui, bool transition)
-        {
-            if (ui == null)
-            {
-                yield break;
-            }
-
-            if (transition)
-            {
-                yield return ui.CloseCoroutine();
-            }
-            else
-            {
-                ui.Close();
-            }
-            UICreator.Instance.UnloadUI(ui);
         }
 
         public static void Dispose<F>(ref F frame) where F : class, IDisposable
