@@ -29,7 +29,7 @@ public static class CardAnimationContextFactory
             return;
         }
 
-        if (param.Start == CardLocation.kCardLocationPlayground || param.End == CardLocation.kCardLocationPlayground)
+        if (param.Start == CardLocation.Playground || param.End == CardLocation.Playground)
         {
             SummonController summonController = OmgMain.Playground.Board.GetSummonWithCardInstanceId(param.Card.CardInstanceId);
             if (null != summonController)
@@ -53,7 +53,7 @@ public static class CardAnimationContextFactory
 
         // If the area object cannot be found on the board, the animation is dropped instead of
         // aiming at nothing.
-        if (parent.EventType == GameEventData.Types.EventType.AoeActivatedEvent && param.Start == CardLocation.kCardLocationPlayground)
+        if (parent.EventType == GameEventData.Types.EventType.AoeActivatedEvent && param.Start == CardLocation.Playground)
         {
             param.AnimSuffix = "aoe";
             int fightObjectId = ((AOEActivatedEvent)parent).ConcernedFightObject;

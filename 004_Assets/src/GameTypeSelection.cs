@@ -25,7 +25,7 @@ public class GameTypeSelection : MonoBehaviour {
 
 	private Animator m_animator;
 
-	private GameType m_gameType = GameType.RankedTraining;
+	private GameType m_gameType = GameType.VERSUS_IA;
 	private bool m_visible = false;
 
 	public Action<GameType> OnGameTypeSelected;
@@ -72,10 +72,10 @@ public class GameTypeSelection : MonoBehaviour {
 			if (this.DisplayUnrankedButton) {
 				// Order matters: next and previous step through this array circularly.
 				this.m_mobileGameTypeList = new GameType[] {
-					GameType.RankedConstructed, GameType.Unranked, GameType.RankedTraining
+					GameType.RANDOM_RANKED, GameType.RANDOM_UNRANKED, GameType.VERSUS_IA
 				};
 			} else {
-				this.m_mobileGameTypeList = new GameType[] { GameType.RankedConstructed, GameType.RankedTraining };
+				this.m_mobileGameTypeList = new GameType[] { GameType.RANDOM_RANKED, GameType.VERSUS_IA };
 			}
 
 
@@ -96,14 +96,14 @@ public class GameTypeSelection : MonoBehaviour {
 			}
 
 			this.m_leftTopButton.onClick.AddListener(() => {
-				this.setGameType(GameType.RankedTraining);
+				this.setGameType(GameType.VERSUS_IA);
 			});
 			this.m_leftButton.onClick.AddListener(() => {
-				this.setGameType(GameType.Unranked);
+				this.setGameType(GameType.RANDOM_UNRANKED);
 			});
 
 			this.m_rightButton.onClick.AddListener(() => {
-				this.setGameType(GameType.RankedConstructed);
+				this.setGameType(GameType.RANDOM_RANKED);
 			});
 		}
 	}
@@ -168,9 +168,9 @@ public class GameTypeSelection : MonoBehaviour {
 		this.Animator.ResetTrigger("NothingSelected");
 
 		switch (gameType) {
-			case GameType.RankedConstructed:
-			case GameType.Unranked:
-			case GameType.RankedTraining:
+			case GameType.RANDOM_RANKED:
+			case GameType.RANDOM_UNRANKED:
+			case GameType.VERSUS_IA:
 				this.m_leftButton.gameObject.SetActive(PlayerPreferences.UseMobileUI || this.DisplayUnrankedButton);
 				this.m_rightButton.gameObject.SetActive(true);
 				if (this.m_leftTopButton != null) {
@@ -198,13 +198,13 @@ public class GameTypeSelection : MonoBehaviour {
 
 		if (PlayerPreferences.UseMobileUI) {
 			switch (gameType) {
-				case GameType.Unranked:
+				case GameType.RANDOM_UNRANKED:
 					this.m_mainButtonText.text = GameSingleton.GetText(i18nTextKey.MATCHMAKING_UNRANKED);
 					break;
-				case GameType.RankedConstructed:
+				case GameType.RANDOM_RANKED:
 					this.m_mainButtonText.text = GameSingleton.GetText(i18nTextKey.MATCHMAKING_RANKED);
 					break;
-				case GameType.RankedTraining:
+				case GameType.VERSUS_IA:
 					this.m_mainButtonText.text = GameSingleton.GetText(i18nTextKey.MATCHMAKING_TRAINING);
 					break;
 			}
@@ -212,13 +212,13 @@ public class GameTypeSelection : MonoBehaviour {
 			this.Animator.SetTrigger("NothingSelected");
 		} else {
 			switch (gameType) {
-				case GameType.Unranked:
+				case GameType.RANDOM_UNRANKED:
 					this.Animator.SetTrigger("LeftSelected");
 					break;
-				case GameType.RankedConstructed:
+				case GameType.RANDOM_RANKED:
 					this.Animator.SetTrigger("RightSelected");
 					break;
-				case GameType.RankedTraining:
+				case GameType.VERSUS_IA:
 					this.Animator.SetTrigger("LeftTopSelected");
 					break;
 				default:
@@ -239,7 +239,7 @@ public class GameTypeSelection : MonoBehaviour {
 		// forced to training.
 		if (PlayerPreferences.UseMobileUI) {
 			this.m_mainButton.Highlightable(true);
-			this.setGameType(GameType.RankedTraining);
+			this.setGameType(GameType.VERSUS_IA);
 		} else {
 			if (this.m_leftTopButton != null) {
 				this.m_leftTopButton.Highlightable(value);
@@ -250,7 +250,7 @@ public class GameTypeSelection : MonoBehaviour {
 	public void HighlightUnrankedButton(bool value) {
 		if (PlayerPreferences.UseMobileUI) {
 			this.m_mainButton.Highlightable(true);
-			this.setGameType(GameType.Unranked);
+			this.setGameType(GameType.RANDOM_UNRANKED);
 		} else {
 			if (this.m_leftButton != null) {
 				this.m_leftButton.Highlightable(value);

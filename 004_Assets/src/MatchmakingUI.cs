@@ -507,7 +507,7 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
 
         void UpdateRankVisibility()
         {
-            m_rankImage.gameObject.SetActive(GameType == GameType.Ranked);
+            m_rankImage.gameObject.SetActive(GameType == GameType.RANDOM_RANKED);
         }
 
         /// <summary>

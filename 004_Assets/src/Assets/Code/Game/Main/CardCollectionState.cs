@@ -141,16 +141,16 @@ namespace Assets.Code.Game.Main
         
         private void Tutorial()
         {
-            var recyclePrice = (int)OmgMain.DeckConfiguration.GetBuyingPrice(CardRarity.common);
+            var recyclePrice = (int)OmgMain.DeckConfiguration.GetBuyingPrice(CardRarity.Common);
             
             // The offering hint takes priority. When it runs, the recycling and crafting hints are
             // left for a later visit.
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.CollectionOfferings) && OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.collection))
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.CollectionOfferings) && OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.CollectionDeck))
             {
                 StartCoroutine(TutorialOffering());
                 return;
             }
-            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.recycling) || !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Crafting))
+            if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Recycling) || !OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Crafting))
             {
                 int recycleValue = RecycleHelper.TotalRecycleValue();
                 // Crafting hints are armed only when auto-recycle would yield fragments and those,
@@ -162,7 +162,7 @@ namespace Assets.Code.Game.Main
                     m_cardUI.OnAutoRecycle += TutoCrafting1;
                     m_cardUI.OnRecycleWindowClose += TutoCrafting2;
                 }
-                if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.recycling) && recycleValue > 0)
+                if (!OmgMain.PlayerProfile.IsTutorialBlockDone(TutorialBlock.Recycling) && recycleValue > 0)
                 {
                     StartCoroutine(TutoRecycling());
                 }

@@ -132,7 +132,7 @@ namespace Assets.Code.Game.Main
       matchMakingState.God = god;
       matchMakingState.Phase = phase;
       matchMakingState.AllIn = allIn;
-      m_step = DraftStep.DraftMatchMaking;
+      m_step = DraftStep.MATCHMAKING;
     }
 
     /// <summary>
@@ -177,26 +177,26 @@ namespace Assets.Code.Game.Main
         DraftSubState state;
         switch (step)
         {
-            case DraftStep.DraftIntroVideo:
+            case DraftStep.INTRODUCTION_VIDEO:
               state = GotoSubState<DraftIntroVideoState>();
             break;
-            case DraftStep.DraftEntrancePurchase:
+            case DraftStep.ENTRANCE_PURCHASE:
             state = GotoSubState<DraftEntrancePurchaseState>();
             break;
-          case DraftStep.DraftGodChoice:
+          case DraftStep.GOD_CHOICE:
             state = GotoSubState<DraftGodChoiceState>();
             break;
-          case DraftStep.DraftDeckBuilding:
+          case DraftStep.DECK_BUILDING:
             var deckBuildingState = GotoSubState<DraftDeckBuildingState>();
             // The hero is set before Initialize so that the sub-state's Enter can pass it to the
             // UI.
             deckBuildingState.CurrentGod = (God)((int)msg.CurrentGod);
             state = deckBuildingState;
             break;
-          case DraftStep.DraftReadyToFight:
+          case DraftStep.READY_TO_FIGHT:
             state = GotoSubState<DraftReadyToFightState>();
             break;
-          case DraftStep.DraftResult:
+          case DraftStep.DRAFT_RESULT:
             state = GotoSubState<DraftResultState>();
             break;
           default:
@@ -235,7 +235,7 @@ namespace Assets.Code.Game.Main
       {
         var state = GotoSubState<DraftGodChoiceState>();
         yield return state.Initialize(null);
-        m_step = DraftStep.DraftGodChoice;
+        m_step = DraftStep.GOD_CHOICE;
         m_initialized = true;
       }
       else if (msg.HasError)

@@ -50,7 +50,7 @@ namespace Assets.Code.Game.Main
             ui.SetLastSelectedDeck = deck => PlayerPreferences.SetLastDungeonDeck(deck);
             ui.GetLastSelectedDeckId = () => PlayerPreferences.LastDungeonDeckId;
             ui.HideReturnButton(true);
-            ui.setGameType(GameType.GameTypeDungeon);
+            ui.setGameType(GameType.DUNGEON_ROOM);
             ui.PlayButtonText = GameSingleton.GetText(Pelnerix.Framework.i18n.i18nTextKey.MATCHMAKING_PLAY);
             // The deck is saved at play time as well as on selection, so the one actually played
             // is remembered.
@@ -108,7 +108,7 @@ namespace Assets.Code.Game.Main
             var ui = m_matchmakingUIHelper.UI;
             ui.Close();
 
-            var gameType = GameType.GameTypeDungeon;
+            var gameType = GameType.DUNGEON_ROOM;
             var userDeck = GetDungeonState().DungeonStateModel.SelectedDeck;
 
             // Any frame from an earlier attempt is disposed first, so only one set of creation
@@ -136,7 +136,7 @@ namespace Assets.Code.Game.Main
         private IEnumerator OpenVersusUI(Deck deck)
         {
             yield return m_versusUIHelper.Create();
-            yield return m_versusUIHelper.Open(GameType.GameTypeDungeon, deck.God, onCancelCreationMatch);
+            yield return m_versusUIHelper.Open(GameType.DUNGEON_ROOM, deck.God, onCancelCreationMatch);
         }
 
         private void OnGameCreationSuccess()

@@ -66,13 +66,13 @@ namespace Assets.Code.Game.Main
 				switch (OmgMain.PlayerProfile.TutoStep)
 				{
 					case TutorialStep.Tuto1:
-						return GameType.Tutorial1;
+						return GameType.TUTORIAL_STEP_1;
 					case TutorialStep.Tuto2:
 					case TutorialStep.Tuto2Reward:
-						return GameType.Tutorial2;
+						return GameType.TUTORIAL_STEP_2;
 					case TutorialStep.Tuto3:
 					case TutorialStep.Tuto3Reward:
-						return GameType.Tutorial3;
+						return GameType.TUTORIAL_STEP_3;
 					default:
 						throw new InvalidEnumArgumentException("TutoStep not handled " + OmgMain.PlayerProfile.TutoStep);
 				}

@@ -38,7 +38,7 @@ namespace Assets.Code.Game.Main.MainStates.DraftSubStates
             yield return m_versusUIHelper.Create();
             // The waiting screen is opened before the game request is sent, so cancel is available
             // while the request is in flight.
-            yield return m_versusUIHelper.Open(GameType.Drafting, God, OnCancelClick);
+            yield return m_versusUIHelper.Open(GameType.DRAFT, God, OnCancelClick);
             
             MainState.OnDraftGameSearchingOpponent += OnMatchMakingValidated;
             MainState.OnDraftGameCreated += OnMatchMakingSuccess;
