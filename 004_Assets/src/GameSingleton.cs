@@ -15,6 +15,8 @@ using Assets.Code.Game.Datas.EvolutiveCard;
 using Assets.Code.Game.Datas.God;
 using Assets.Code.Game.Datas.Quests;
 using Assets.Code.Game.Main;
+using Pelnerix.Launcher;
+using Pelnerix.Launcher.Messages;
 using Pelnerix.OMG.Audio;
 using com.pelnerix.omg.bundle;
 using UnityEngine;

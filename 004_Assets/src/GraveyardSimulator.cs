@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Code.Debug;
 using Pelnerix.Spin.Connector.Network;
 using UnityEngine;
 using Random = UnityEngine.Random;

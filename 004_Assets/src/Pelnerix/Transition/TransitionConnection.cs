@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Net;
 using System.Text;
+using Pelnerix.Launcher;
+using Pelnerix.Launcher.Messages;
 using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;
 using Newtonsoft.Json.Linq;

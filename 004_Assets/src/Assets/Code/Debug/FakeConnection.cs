@@ -1,7 +1,7 @@
 using System;
 using Google.ProtocolBuffers;
 using Pelnerix.OMG.Network;
-using Pelnerix.Spin.CommonMessages;
+using static Pelnerix.Spin.CommonMessages;
 using Pelnerix.Spin.Connector.Network;
 
 namespace Assets.Code.Debug

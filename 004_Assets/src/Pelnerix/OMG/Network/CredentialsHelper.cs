@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using Pelnerix.Launcher.Messages;
 using static Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
 using Assets.Code.Core.Extensions;
 using Google.ProtocolBuffers;
