@@ -2,9 +2,6 @@ using com.pelnerix.omg.data;
 
 namespace Assets.Code.Game.Offerings
 {
-    using Achievement = com.pelnerix.omg.data.Achievement;
-    using AvailableLoot = com.pelnerix.omg.data.AvailableLoot;
-
     /// <summary>
     /// Story is 0 and is the default. Likewise Locked and Running are the defaults of the next two
     /// enums.
