@@ -20,7 +20,7 @@ public class InstructionPlayGodAnimationSpell : BaseInstruction
     /// <summary>
     /// The wait time is shown only when Wait is WaitTime.
     /// </summary>
-    [EditionHide("Wait", EditionHideComparator.NOTEQUAL, WaitMode.WaitTime)]
+    [EditionHide("Wait", EditionHideComparator.NOTEQUAL, (int)WaitMode.WaitTime)]
     protected DynamicFloat m_waitTime = new DynamicFloatValue();
 
     #region Accessors

@@ -8,10 +8,13 @@ public static class TradingCardTypes
 	public const CardType Summon = CardType.Summon;
 }
 
-/// <summary>
-/// Card type ids under their older names: a picto card is a summon card.
-/// </summary>
-public static class CardTypeId
+namespace com.pelnerix.omg.data
 {
-	public const CardType CARDTYPE_PICTO = CardType.Summon;
+	/// <summary>
+	/// Card type ids under their older names: a picto card is a summon card.
+	/// </summary>
+	public static class CardTypeId
+	{
+		public const CardType CARDTYPE_PICTO = CardType.Summon;
+	}
 }
