@@ -25,7 +25,7 @@ public abstract class InstructionBaseAnimation : BaseInstruction
     /// <summary>
     /// Shown only when Wait is set to WaitLabel.
     /// </summary>
-    [EditionHide("Wait", EditionHideComparator.NOTEQUAL, WaitMode.WaitLabel)]
+    [EditionHide("Wait", EditionHideComparator.NOTEQUAL, (int)WaitMode.WaitLabel)]
     protected string m_waitLabel;
 
     public WaitMode Wait

@@ -30,6 +30,25 @@ public class InstructionCoinFlip : BaseInstruction
 
 
 	/// <summary>
+	/// Runs the heads instructions when the triggering event succeeded, the tails ones when it
+	/// failed, and neither when it gives no answer.
+	/// </summary>
+	public override System.Collections.IEnumerator Execute(ScriptSequenceInstance sequence)
+	{
+		bool? success = GetEventSuccess(sequence.context.trigger);
+		if(!success.HasValue)
+		{
+			yield break;
+		}
+
+		foreach(BaseInstruction instruction in (success.Value ? m_headsInstructions : m_tailsInstructions))
+		{
+			yield return instruction.Execute(sequence);
+		}
+	}
+
+
+	/// <summary>
 	/// Returns true for success, false for failure and null when the event gives no answer, such as
 	/// a dice throw of another type.
 	/// </summary>

@@ -17,7 +17,7 @@ public class InstructionPlayGodAnimationDofusDestroyed : InstructionBaseAnimatio
     /// Computed at run time, never edited; GetAnimatedObject must run before GetAnimation and
     /// GetEndAction, which read it.
     /// </summary>
-    [EditionHide("m_isLastDofus", EditionHideComparator.ALWAYS)]
+    [EditionHide("m_isLastDofus", EditionHideComparator.ALWAYS, 0)]
     protected bool m_isLastDofus = false;
 
     #region Accessors

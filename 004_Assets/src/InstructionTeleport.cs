@@ -55,7 +55,7 @@ public class InstructionTeleport : BaseInstruction
 
                     // Traps are hidden and shown again around the move so their board display
                     // follows the new cell. Other area effects just move.
-                    if (aoe.Is(AoeType.AOE_TYPE_TRAP))
+                    if (aoe.Is(AoeType.Trap))
                     {
                         board.HideTrap(aoe.Parent);
                         aoe.LocalIsoPosition = targetCell;

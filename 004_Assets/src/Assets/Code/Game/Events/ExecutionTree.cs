@@ -5,6 +5,7 @@ using Pelnerix.OMG.Core;
 using Pelnerix.OMG.Games.Data.Events;
 using static Pelnerix.OMG.Games.Events.GameEventData.Types;
 using UnityEngine;
+using EventType = Pelnerix.OMG.Games.Events.GameEventData.Types.EventType;
 
 namespace Assets.Code.Game.Events
 {
