@@ -494,8 +494,8 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
                 return;
             }
 
-            DeckRuleValidation invalidityReason = DeckValidator.IsDeckValid(m_deckSelection.SelectedDeck);
-            if (invalidityReason != DeckRuleValidation.Valid)
+            DeckValidator.DeckValidity invalidityReason = DeckValidator.IsDeckValid(m_deckSelection.SelectedDeck);
+            if (invalidityReason != DeckValidator.DeckValidity.Valid)
             {
                 ButtonPlayInteractable(false);
                 m_playInfoText.text = GameSingleton.GetText(i18nTextKey.MATCHMAKING_PLAY_DECK_NOT_VALID);

@@ -1,0 +1,27 @@
+namespace Assets.Code.Core.Json
+{
+    using com.pelnerix.omg.data;
+    using Newtonsoft.Json;
+
+    /// <summary>
+    /// Writes a CardDataId as its bare Value and reads it back.
+    /// </summary>
+    internal class JsonCardDataIdConverter : JsonIdConverter<CardDataId>
+    {
+        public JsonCardDataIdConverter()
+                : base()
+        { }
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            var id = (CardDataId)value;
+            writer.WriteValue(id.Value);
+        }
+
+        public override object ReadJson(JsonReader reader, System.Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            var id = serializer.Deserialize<uint>(reader);
+            return new CardDataId(id);
+        }
+    }
+}

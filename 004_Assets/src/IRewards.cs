@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the data assets that describe a set of rewards.
+/// </summary>
+public interface IRewards
+{
+}
