@@ -1,0 +1,44 @@
+using Pelnerix.Framework.i18n;
+using com.pelnerix.omg.data;
+using UnityEngine;
+
+/// <summary>
+/// Tutorial labels around a previewed card: its cost, and for a summon its life, attack and
+/// movement. TutoUI attaches it to the card's visual and hides it when the preview ends.
+/// </summary>
+public class TutoCardTooltipUI : MonoBehaviour
+{
+    [Header("Tooltip")]
+    [SerializeField] protected TooltipUI m_tooltipCost;
+    [SerializeField] protected TooltipUI m_tooltipLife;
+    [SerializeField] protected TooltipUI m_tooltipAttack;
+    [SerializeField] protected TooltipUI m_tooltipMovement;
+
+    public void Open(CardView card)
+    {
+        gameObject.SetActive(true);
+        bool summon = card.TradingCard.CardType == CardType.Summon;
+
+        Show(m_tooltipCost, true, i18nTextKey.TUTO_CARD_COST);
+        Show(m_tooltipLife, summon, i18nTextKey.TUTO_CARD_LIFE);
+        Show(m_tooltipAttack, summon, i18nTextKey.TUTO_CARD_ATTACK);
+        Show(m_tooltipMovement, summon, i18nTextKey.TUTO_CARD_MOVEMENT);
+    }
+
+    private static void Show(TooltipUI tooltip, bool show, i18nTextKey key)
+    {
+        if (tooltip == null)
+        {
+            return;
+        }
+        if (show)
+        {
+            tooltip.setInfo(GameSingleton.GetText(key));
+            tooltip.Open();
+        }
+        else
+        {
+            tooltip.gameObject.SetActive(false);
+        }
+    }
+}
