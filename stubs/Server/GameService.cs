@@ -1,0 +1,55 @@
+// Stand-in server (not the game's server): the game connection's session messages, answered plainly from
+// the command and the stored account.
+using System;
+using System.Collections.Generic;
+using Google.ProtocolBuffers;
+using Pelnerix.OMG.Player;
+
+namespace StandInServer
+{
+    public sealed class GameService : SpinService
+    {
+        public GameService(Settings settings, int port, IEnumerable<Type> protocolClasses)
+            : base(settings, port, protocolClasses)
+        {
+        }
+
+        protected override bool HandleInSession(Session session, IMessageLite message, string service)
+        {
+            var account = session.Account;
+            if (message is PlayerPublicProtocol.GetPlayerInitialDataCmd)
+            {
+                session.Peer.Send(PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
+                    .SetHash(account.Login).SetNickName(account.NickName)
+                    .SetAccountType(PlayerPublicProtocol.AccountType.PELNERIX).SetAdmin(false)
+                    .SetKamas(account.Kamas).SetTutorialStep(account.TutorialStep)
+                    .SetClientPrefs(account.ClientPrefs ?? string.Empty).Build());
+                return true;
+            }
+            if (message is PlayerPublicProtocol.UpdateClientPrefsCmd)
+            {
+                account.ClientPrefs = ((PlayerPublicProtocol.UpdateClientPrefsCmd)message).ClientPrefs;
+                return true;
+            }
+            return false;
+        }
+    }
+
+    public sealed class ChatService : SpinService
+    {
+        public ChatService(Settings settings, int port, IEnumerable<Type> protocolClasses)
+            : base(settings, port, protocolClasses)
+        {
+        }
+
+        protected override bool HandleInSession(Session session, IMessageLite message, string service)
+        {
+            if (message is com.pelnerix.chat.Protocol.Connect)
+            {
+                session.Peer.Send(com.pelnerix.chat.Protocol.Connected.DefaultInstance);
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,122 @@
+// Stand-in server (not the game's servers): the HTTP side on 127.0.0.1 — the service-address JSON the
+// client's servers.conf names (UrlsConf), the current version text, the asset bundles of a folder, the
+// Haapi CMS news list, and a plain page for every web address.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+
+namespace StandInServer
+{
+    public sealed class HttpService : IDisposable
+    {
+        private readonly Settings m_settings;
+        private readonly HttpListener m_listener = new HttpListener();
+
+        public HttpService(Settings settings)
+        {
+            m_settings = settings;
+            m_listener.Prefixes.Add(string.Format("http://{0}:{1}/", settings.Host, settings.HttpPort));
+        }
+
+        public void Start()
+        {
+            m_listener.Start();
+            new Thread(Loop) { IsBackground = true, Name = "HttpService" }.Start();
+        }
+
+        private void Loop()
+        {
+            while (m_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = m_listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("[HttpService] {0}: {1}", context.Request.Url, e.Message);
+                    context.Response.StatusCode = 500;
+                }
+                context.Response.Close();
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            var path = context.Request.Url.AbsolutePath;
+            if (path == "/services")
+                Write(context, "application/json", Urls().ToString());
+            else if (path == "/version")
+                Write(context, "text/plain", m_settings.Version);
+            else if (path.StartsWith("/haapi/", StringComparison.Ordinal))
+            {
+                var news = File.Exists(m_settings.NewsFile) ? File.ReadAllText(m_settings.NewsFile) : "[]";
+                context.Response.AddHeader("X-Total", JArray.Parse(news).Count.ToString());
+                Write(context, "application/json", news);
+            }
+            else if (path.StartsWith("/bundles/", StringComparison.Ordinal))
+            {
+                var file = Path.GetFullPath(Path.Combine(m_settings.BundlesFolder, Uri.UnescapeDataString(path.Substring("/bundles/".Length))));
+                if (!file.StartsWith(m_settings.BundlesFolder, StringComparison.Ordinal) || !File.Exists(file))
+                {
+                    context.Response.StatusCode = 404;
+                    return;
+                }
+                var bytes = File.ReadAllBytes(file);
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            }
+            else if (path.StartsWith("/web/", StringComparison.Ordinal))
+                Write(context, "text/plain", "stand-in page " + path);
+            else
+                context.Response.StatusCode = 404;
+        }
+
+        /// <summary>The client's UrlsConf: every web address points at /web/ here, the rest at this server;
+        /// "${dyn.ip}" is the client's own word for the host it asked.</summary>
+        private JObject Urls()
+        {
+            var root = string.Format("http://${{dyn.ip}}:{0}/", m_settings.HttpPort);
+            var urls = new JObject();
+            foreach (var property in typeof(UrlsConf).GetProperties().Where(p => p.PropertyType == typeof(string)))
+                urls[property.Name] = root + "web/" + property.Name + "/{0}";
+            urls["HaapiUrl"] = root + "haapi/";
+            urls["BundlesUrl"] = root + "bundles/";
+            urls["CurrentVersionUrl"] = root + "version";
+            urls["ServerProfile"] = BuildProfile.dev.ToString();
+            urls["Server"] = new JObject { { "Host", "${dyn.ip}" }, { "Port", m_settings.GamePort } };
+            urls["Chat"] = new JObject
+            {
+                { "Host", "${dyn.ip}" }, { "Port", m_settings.ChatPort },
+                { "ServiceName", m_settings.ChatServiceName }, { "ServiceVersion", m_settings.Version }
+            };
+            return urls;
+        }
+
+        private static void Write(HttpListenerContext context, string type, string text)
+        {
+            var bytes = Encoding.UTF8.GetBytes(text);
+            context.Response.ContentType = type;
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+
+        public void Dispose()
+        {
+            m_listener.Close();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in server (not the game's server): its settings, read from server.json beside the program.
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace StandInServer
+{
+    public sealed class Account
+    {
+        public string Login { get; set; }
+        public string Password { get; set; }
+        public string NickName { get; set; }
+        public int Kamas { get; set; }
+        public int TutorialStep { get; set; }
+        public string ClientPrefs { get; set; }
+    }
+
+    public sealed class Settings
+    {
+        public string Host { get; set; }
+        public int HttpPort { get; set; }
+        public int GamePort { get; set; }
+        public int ChatPort { get; set; }
+        public string ChatServiceName { get; set; }
+        public string Version { get; set; }
+        /// <summary>Folder of the asset bundles served under /bundles/, relative to the settings file.</summary>
+        public string BundlesFolder { get; set; }
+        /// <summary>JSON list answered to the Haapi CMS items request, relative to the settings file.</summary>
+        public string NewsFile { get; set; }
+        public List<Account> Accounts { get; set; }
+
+        public static Settings Read(string path)
+        {
+            var settings = JsonConvert.DeserializeObject<Settings>(File.ReadAllText(path));
+            var folder = Path.GetDirectoryName(Path.GetFullPath(path));
+            settings.BundlesFolder = Path.GetFullPath(Path.Combine(folder, settings.BundlesFolder));
+            settings.NewsFile = Path.GetFullPath(Path.Combine(folder, settings.NewsFile));
+            return settings;
+        }
+    }
+}
