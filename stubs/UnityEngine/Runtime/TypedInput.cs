@@ -1,0 +1,167 @@
+// Stand-in for the person at the mouse and keyboard (Unity engine input devices and the screen): the renderer draws nothing,
+// so typed lines (standard input, or any TextReader) act on the scene in the frame loop, and "screens" prints what would be
+// seen - the active objects with a text or a control, by path. A placeholder made for a serialized field is named after the
+// field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton").
+//   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
+//   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
+//   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
+//   screens               prints the active objects with their texts and controls
+//   quit                  Application.Quit()
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class TypedInput
+    {
+        static TextWriter s_out = Console.Out;
+
+        /// <summary>Reads lines from `input` on a background thread; each runs on the frame loop. Answers go to `output`.</summary>
+        public static void Start(TextReader input, TextWriter output)
+        {
+            s_out = output;
+            new Thread(() => Read(input)) { IsBackground = true, Name = "TypedInput" }.Start();
+        }
+
+        static void Read(TextReader input)
+        {
+            string line;
+            while ((line = input.ReadLine()) != null)
+            {
+                var command = line.Trim();
+                if (command.Length == 0) continue;
+                var done = new ManualResetEventSlim();
+                KeyCode released = KeyCode.None;
+                EngineLoop.Post(() =>
+                {
+                    try { released = Execute(command); }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+                if (released == KeyCode.None) continue;
+                int frame = Time.frameCount;
+                while (Time.frameCount == frame) Thread.Sleep(5);
+                EngineLoop.Post(() => Input.SetKey(released, false));
+            }
+        }
+
+        /// <summary>Runs one typed line now (on the frame loop's thread); returns the key it left pressed, if any.</summary>
+        public static KeyCode Execute(string line)
+        {
+            var words = line.Trim().Split(new[] { ' ' }, 2);
+            var rest = words.Length > 1 ? words[1].Trim() : string.Empty;
+            switch (words[0].ToLowerInvariant())
+            {
+                case "click":
+                    Click(rest);
+                    return KeyCode.None;
+                case "type":
+                    var parts = rest.Split(new[] { ' ' }, 2);
+                    Type(parts[0], parts.Length > 1 ? parts[1] : string.Empty);
+                    return KeyCode.None;
+                case "key":
+                    KeyCode key;
+                    if (!Enum.TryParse(rest, true, out key)) { s_out.WriteLine("no key named '{0}'", rest); return KeyCode.None; }
+                    Input.SetKey(key, true);
+                    return key;
+                case "screens":
+                    s_out.Write(Screens());
+                    return KeyCode.None;
+                case "quit":
+                    Application.Quit();
+                    return KeyCode.None;
+                default:
+                    s_out.WriteLine("commands: click <path> | type <path> <text> | key <KeyCode> | screens | quit");
+                    return KeyCode.None;
+            }
+        }
+
+        public static bool Click(string path)
+        {
+            var go = Find(path);
+            if (go == null) { s_out.WriteLine("no active object at '{0}'", path); return false; }
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+            if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler))
+                s_out.WriteLine("'{0}' takes no click", path);
+            return true;
+        }
+
+        public static bool Type(string path, string text)
+        {
+            var go = Find(path);
+            var field = go == null ? null : go.GetComponent<InputField>();
+            if (field == null) { s_out.WriteLine("no active input field at '{0}'", path); return false; }
+            field.text = text;
+            field.onEndEdit.Invoke(field.text);
+            return true;
+        }
+
+        /// <summary>The active object at the path: its first name is any active object's, the next ones children's.</summary>
+        public static GameObject Find(string path)
+        {
+            var names = path.Trim('/').Split('/');
+            foreach (var go in EngineLoop.AllGameObjects())
+            {
+                if (!go.activeInHierarchy || !Matches(go.name, names[0])) continue;
+                var found = Descend(go.transform, names, 1);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        static GameObject Descend(Transform t, string[] names, int index)
+        {
+            if (index == names.Length) return t.gameObject;
+            foreach (Transform child in t)
+                if (child.gameObject.activeInHierarchy && Matches(child.name, names[index]))
+                {
+                    var found = Descend(child, names, index + 1);
+                    if (found != null) return found;
+                }
+            return null;
+        }
+
+        static bool Matches(string name, string typed)
+        {
+            return name == typed || typed.StartsWith("m_") && name == typed.Substring(2);
+        }
+
+        /// <summary>Every active object that shows a text or takes input, by path: "path [Button]", "path: text".</summary>
+        public static string Screens()
+        {
+            var sb = new StringBuilder();
+            foreach (var go in EngineLoop.AllGameObjects())
+                if (go.transform.parent == null && go.activeInHierarchy) Print(go.transform, go.name, sb);
+            return sb.ToString();
+        }
+
+        static void Print(Transform t, string path, StringBuilder sb)
+        {
+            var go = t.gameObject;
+            var controls = new List<string>();
+            string text = null;
+            foreach (var c in go.GetComponents<Component>())
+            {
+                var b = c as Behaviour;
+                if (b != null && !b.isActiveAndEnabled) continue;
+                if (c is InputField) text = ((InputField)c).text;
+                else if (c is Text && text == null) text = ((Text)c).text;
+                if (c is Selectable) controls.Add(c.GetType().Name);
+            }
+            if (controls.Count > 0 || !string.IsNullOrEmpty(text))
+            {
+                sb.Append(path);
+                if (controls.Count > 0) sb.Append(" [").Append(string.Join(", ", controls.ToArray())).Append(']');
+                if (!string.IsNullOrEmpty(text)) sb.Append(": ").Append(text.Replace("\n", " "));
+                sb.AppendLine();
+            }
+            foreach (Transform child in t)
+                if (child.gameObject.activeInHierarchy) Print(child, path + "/" + child.name, sb);
+        }
+    }
+}
