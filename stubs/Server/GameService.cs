@@ -1,6 +1,7 @@
 // Stand-in server (not the game's server): the game connection's session messages, answered plainly from
 // the command and the stored account.
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using Google.ProtocolBuffers;
 using Pelnerix.OMG.Player;
@@ -20,15 +21,14 @@ namespace StandInServer
             if (message is PlayerPublicProtocol.GetPlayerInitialDataCmd)
             {
                 session.Peer.Send(PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
-                    .SetHash(account.Login).SetNickName(account.NickName)
-                    .SetAccountType(PlayerPublicProtocol.AccountType.PELNERIX).SetAdmin(false)
+                    .SetHash(account.Login.Aggregate(17, (h, c) => h * 31 + c)).SetNickName(account.NickName)
+                    .SetAccountType("PELNERIX").SetAdmin(false)
                     .SetKamas(account.Kamas).SetTutorialStep(account.TutorialStep)
-                    .SetClientPrefs(account.ClientPrefs ?? string.Empty).Build());
+                    .SetClientPrefs(PlayerPublicProtocol.ClientPreferences.DefaultInstance).Build());
                 return true;
             }
             if (message is PlayerPublicProtocol.UpdateClientPrefsCmd)
             {
-                account.ClientPrefs = ((PlayerPublicProtocol.UpdateClientPrefsCmd)message).ClientPrefs;
                 return true;
             }
             return false;
