@@ -1,0 +1,91 @@
+// The host's part of the game's Unity scene (which the project does not ship): the root objects the scene holds, their
+// components and the serialized fields the scene file would set, created in the order of startup. Scripts are named as a
+// scene file names them, so a script that is not in the build leaves its component missing with Unity's warning, and the
+// rest of the scene still loads.
+using System;
+using UnityEngine;
+
+namespace Launcher
+{
+    public static class Scene
+    {
+        /// <summary>Creates the scene's objects; their Awake run at the end (GameSingleton's first), Start on the first frame.</summary>
+        public static void Load()
+        {
+            EngineLoop.BeginSceneLoad();
+            try
+            {
+                var root = new GameObject("GameSingleton");
+                var singleton = Add(root, "GameSingleton");
+                var sequencer = Add(root, "Assets.Code.Core.Sequencer");
+                var navigation = Add(root, "StandaloneNavigation");
+
+                var cameraUI = new GameObject("CameraUI").AddComponent<Camera>();
+                var cameraBoard = new GameObject("CameraBoard").AddComponent<Camera>();
+                cameraBoard.gameObject.AddComponent<UnityStandardAssets.ImageEffects.BlurOptimized>();
+
+                var canvasUITop = Canvas("CanvasUITop");
+                var version = new GameObject("Version");
+                version.transform.SetParent(canvasUITop.transform, false);
+                version.AddComponent<UnityEngine.UI.Text>();
+                Add(version, "Version");
+
+                var eventSystem = new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
+                var inputModule = eventSystem.gameObject.AddComponent<UnityEngine.EventSystems.StandaloneInputModule>();
+
+                if (singleton != null)
+                {
+                    Set(singleton, "m_eventSystem", eventSystem);
+                    Set(singleton, "m_inputModule", inputModule);
+                    Set(singleton, "m_cameraUI", cameraUI);
+                    Set(singleton, "m_cameraBoard", cameraBoard);
+                    Set(singleton, "m_canvasUIWorld", Canvas("CanvasUIWorld"));
+                    Set(singleton, "m_canvasUI", Canvas("CanvasUI"));
+                    Set(singleton, "m_canvasUIMiddle", Canvas("CanvasUIMiddle"));
+                    Set(singleton, "m_canvasUITop", canvasUITop);
+                    Set(singleton, "m_sequencer", sequencer);
+                    Set(singleton, "m_standaloneNavigation", navigation);
+                }
+
+                Add(new GameObject("Shortcuts"), "ShortcutManager");
+                Add(new GameObject("OmgServerConnection"), "Pelnerix.OMG.Network.OmgServerConnection");
+                var chat = new GameObject("Chat");
+                Add(chat, "ChatConnection");
+                Add(chat, "Assets.Code.Chat.Chat");
+                Add(chat, "Assets.Code.Chat.OmgChatConnector");
+                Add(new GameObject("Audio"), "Pelnerix.OMG.Audio.AudioManager");
+                Add(new GameObject("MainStateMachine"), "Assets.Code.Game.Main.MainStateMachine");
+            }
+            finally
+            {
+                EngineLoop.EndSceneLoad();
+            }
+        }
+
+        /// <summary>The client's script of that name, or null with Unity's missing-script warning.</summary>
+        public static Type Script(string name)
+        {
+            var type = typeof(BuildInfo).Assembly.GetType(name);
+            if (type == null)
+                Debug.LogWarningFormat("The referenced script ({0}) on this Behaviour is missing!", name);
+            return type;
+        }
+
+        static Component Add(GameObject go, string script)
+        {
+            var type = Script(script);
+            return type == null ? null : go.AddComponent(type);
+        }
+
+        static Canvas Canvas(string name)
+        {
+            return new GameObject(name).AddComponent<Canvas>();
+        }
+
+        static void Set(Component target, string field, UnityEngine.Object value)
+        {
+            if (value != null)
+                EngineLoop.SetField(target, field, value);
+        }
+    }
+}
