@@ -20,15 +20,19 @@ namespace StandInServer
             if (message is PlayerPublicProtocol.GetPlayerInitialDataCmd)
             {
                 session.Peer.Send(PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
-                    .SetHash(account.Login).SetNickName(account.NickName)
-                    .SetAccountType(PlayerPublicProtocol.AccountType.PELNERIX).SetAdmin(false)
-                    .SetKamas(account.Kamas).SetTutorialStep(account.TutorialStep)
-                    .SetClientPrefs(account.ClientPrefs ?? string.Empty).Build());
+                    .SetHash(account.Login.GetHashCode()).SetNickName(account.NickName)
+                    .SetAccountType("PELNERIX").SetAdmin(false)
+                    .SetKamas(account.Kamas).SetFragments(0).SetWheelTokens(0).SetTutorialStep(account.TutorialStep)
+                    .SetSeasonRank(PlayerPublicProtocol.PlayerRankInfo.CreateBuilder()
+                        .SetXp(0).SetLevel(1).SetFloorXpForLevel(0).SetCeilXPForLevel(100).SetBestLevel(1))
+                    .SetClientPrefs(account.ClientPrefs ?? PlayerPublicProtocol.ClientPreferences.DefaultInstance).Build());
                 return true;
             }
             if (message is PlayerPublicProtocol.UpdateClientPrefsCmd)
             {
-                account.ClientPrefs = ((PlayerPublicProtocol.UpdateClientPrefsCmd)message).ClientPrefs;
+                var changes = ((PlayerPublicProtocol.UpdateClientPrefsCmd)message).PrefChanges;
+                account.ClientPrefs = account.ClientPrefs == null ? changes
+                    : PlayerPublicProtocol.ClientPreferences.CreateBuilder(account.ClientPrefs).MergeFrom(changes).Build();
                 return true;
             }
             return false;

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
+using Pelnerix.OMG.Player;
 
 namespace StandInServer
 {
@@ -12,7 +13,9 @@ namespace StandInServer
         public string NickName { get; set; }
         public int Kamas { get; set; }
         public int TutorialStep { get; set; }
-        public string ClientPrefs { get; set; }
+        /// <summary>What the client saved with UpdateClientPrefsCmd, kept while the server runs.</summary>
+        [JsonIgnore]
+        public PlayerPublicProtocol.ClientPreferences ClientPrefs { get; set; }
     }
 
     public sealed class Settings

@@ -88,7 +88,7 @@ namespace StandInServer
             }
             catch (Exception e)
             {
-                Console.WriteLine("[{0}] connection closed: {1}", GetType().Name, e.Message);
+                Console.WriteLine("[{0}] connection closed: {1}", GetType().Name, (e.InnerException ?? e).Message);
             }
             finally
             {
