@@ -1,8 +1,8 @@
 // Stand-in server (not the game's server): the game connection's session messages, answered plainly from
 // the command and the stored account.
 using System;
-using System.Linq;
 using System.Collections.Generic;
+using System.Linq;
 using Google.ProtocolBuffers;
 using Pelnerix.OMG.Player;
 
@@ -23,12 +23,17 @@ namespace StandInServer
                 session.Peer.Send(PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
                     .SetHash(account.Login.Aggregate(17, (h, c) => h * 31 + c)).SetNickName(account.NickName)
                     .SetAccountType("PELNERIX").SetAdmin(false)
-                    .SetKamas(account.Kamas).SetTutorialStep(account.TutorialStep)
-                    .SetClientPrefs(PlayerPublicProtocol.ClientPreferences.DefaultInstance).Build());
+                    .SetKamas(account.Kamas).SetFragments(0).SetWheelTokens(0).SetTutorialStep(account.TutorialStep)
+                    .SetSeasonRank(PlayerPublicProtocol.PlayerRankInfo.CreateBuilder()
+                        .SetXp(0).SetLevel(1).SetFloorXpForLevel(0).SetCeilXPForLevel(100).SetBestLevel(1))
+                    .SetClientPrefs(account.ClientPrefs ?? PlayerPublicProtocol.ClientPreferences.DefaultInstance).Build());
                 return true;
             }
             if (message is PlayerPublicProtocol.UpdateClientPrefsCmd)
             {
+                var changes = ((PlayerPublicProtocol.UpdateClientPrefsCmd)message).PrefChanges;
+                account.ClientPrefs = account.ClientPrefs == null ? changes
+                    : PlayerPublicProtocol.ClientPreferences.CreateBuilder(account.ClientPrefs).MergeFrom(changes).Build();
                 return true;
             }
             return false;
