@@ -199,7 +199,19 @@ namespace UnityEngine
         public const string unsupportedIdentifier = "n/a";
         static string s_deviceId;
 
-        public static string deviceUniqueIdentifier { get { return s_deviceId ?? (s_deviceId = Guid.NewGuid().ToString("N")); } }
+        /// <summary>Stable for this machine and user (a SHA-1 in hex, as Unity gives on desktop).</summary>
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                if (s_deviceId != null) return s_deviceId;
+                using (var sha = System.Security.Cryptography.SHA1.Create())
+                {
+                    var hash = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
+                    return s_deviceId = BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant();
+                }
+            }
+        }
         public static string deviceName { get { return Environment.MachineName; } }
         public static string deviceModel { get { return "PC"; } }
         public static DeviceType deviceType { get { return DeviceType.Desktop; } }
