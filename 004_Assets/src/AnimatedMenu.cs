@@ -41,7 +41,7 @@ public class AnimatedMenu : MonoBehaviourUI
         get { return m_state == State.OPENING || m_state == State.IDLE; }
     }
 
-    public bool hasFinishedOpening
+    public virtual bool hasFinishedOpening
     {
         get { return m_state == State.IDLE; }
     }

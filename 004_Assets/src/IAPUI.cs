@@ -3,6 +3,7 @@ using Assets.Code.Game.Shop;
 using Assets.Code.Game.UI.Shop.OneClick;
 using UnityEngine;
 using UnityEngine.UI;
+using OrderStatus = Assets.Code.Game.Shop.OrderStatus;
 
 /// <summary>
 /// Result screen shown while a one-click order is pending; it switches to complete when the shop

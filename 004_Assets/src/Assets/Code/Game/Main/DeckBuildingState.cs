@@ -14,7 +14,6 @@ using Assets.Code.Game.Main.TutoStates;
 using com.pelnerix.omg.data;
 using UnityEngine;
 using UnityEngine.Events;
-using Button = Pelnerix.Framework.UI.Controls.Button;
 
 namespace Assets.Code.Game.Main
 {

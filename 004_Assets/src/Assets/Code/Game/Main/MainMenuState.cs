@@ -22,7 +22,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using NaviButton = Assets.Art.UI.NewUI.Code.Common.NaviButton;
 
 namespace Assets.Code.Game.Main {
 

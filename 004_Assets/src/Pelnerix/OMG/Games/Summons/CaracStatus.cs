@@ -2,7 +2,6 @@ using Pelnerix.OMG.Games.Data;
 using Pelnerix.OMG.Games.Data.Events;
 using com.pelnerix.omg.data;
 using UnityEngine;
-using FightLocation = com.pelnerix.omg.data.Location;
 
 namespace Pelnerix.OMG.Games.Summons
 {

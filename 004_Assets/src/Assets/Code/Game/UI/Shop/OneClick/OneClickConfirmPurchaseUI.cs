@@ -4,6 +4,7 @@ using Assets.Code.Core.Haapi.helpers;
 using Assets.Code.Core.Haapi.model.shop;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
 
 namespace Assets.Code.Game.UI.Shop.OneClick
 {
