@@ -172,7 +172,7 @@ public class ChallengeUI : MonoBehaviour
 
         // manage the tick
         if (m_tickImage)
-            m_tickImage.gameObject.SetActive(m_info.QuestState == QuestStatus.COMPLETE);
+            m_tickImage.gameObject.SetActive(m_info.QuestState == QuestStatus.Succeed);
 
         // get reward
         AbstractRewardItemData reward = m_info.FirstReward();
@@ -267,7 +267,7 @@ public class ChallengeUI : MonoBehaviour
 
     private static bool IsResetable(PlayerQuest quest, bool dailyResetAvailable)
     {
-        return quest.QuestType == QuestType.DAILY && quest.QuestState == QuestStatus.UNCOMPLETE
+        return quest.QuestType == QuestType.DAILY && quest.QuestState == QuestStatus.Started
                && dailyResetAvailable;
     }
 
@@ -281,7 +281,7 @@ public class ChallengeUI : MonoBehaviour
         QuestProgression progression = OmgMain.QuestManager.GetPlayerProgression(m_info.Uuid);
 
         // A completed quest shows the completion text; otherwise current/max, e.g. 3/5.
-        m_progressText.text = m_info.QuestState == QuestStatus.COMPLETE ? GameSingleton.GetText(i18nTextKey.QUEST_COMPLETE) : progression.Current + "/" + progression.Max;
+        m_progressText.text = m_info.QuestState == QuestStatus.Succeed ? GameSingleton.GetText(i18nTextKey.QUEST_COMPLETE) : progression.Current + "/" + progression.Max;
 
         // Floating division gives 3/5 = 0.6 for the bar.
         m_progressBar.value = (float)progression.Current / progression.Max;

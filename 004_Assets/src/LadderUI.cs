@@ -77,8 +77,8 @@ public class LadderUI : AnimatedMenu
     void Start()
     {
         m_background.onClick.AddListener(() => OnCloseClick.SafeInvoke());
-        m_tabLeft.onValueChanged.AddListener((bool value) => { if (value) OnLadderClick(LeaderboardTypes.SEASON); });
-        m_tabRight.onValueChanged.AddListener((bool value) => { if (value) OnLadderClick(LeaderboardTypes.GLOBAL); });
+        m_tabLeft.onValueChanged.AddListener((bool value) => { if (value) OnLadderClick(LeaderboardTypes.Season); });
+        m_tabRight.onValueChanged.AddListener((bool value) => { if (value) OnLadderClick(LeaderboardTypes.Lifetime); });
         m_tabLeftText.text = GameSingleton.GetText(i18nTextKey.LADDER_TAB_SEASON, OmgMain.PlayerProfile.LeaderboardsManager.SeasonNumber);
 
         for (int i = 0; i < m_ladders.Length; i++)
@@ -253,10 +253,10 @@ public class LadderUI : AnimatedMenu
         //set potential not enought text
         switch (type)
         {
-            case LeaderboardTypes.SEASON:
+            case LeaderboardTypes.Season:
                 m_notEnoughtLevelText.text = GameSingleton.GetText(i18nTextKey.LADDER_LEVEL_TO_LOW, OmgMain.PlayerProfile.LeaderboardsManager.MinimumLevel);
                 break;
-            case LeaderboardTypes.GLOBAL:
+            case LeaderboardTypes.Lifetime:
                 m_notEnoughtLevelText.text = GameSingleton.GetText(i18nTextKey.LADDER_NOT_ENOUGHT_FIGHT, OmgMain.PlayerProfile.LeaderboardsManager.MinimumMatchInLifetime);
                 break;
         }

@@ -580,12 +580,12 @@ public class MainMenuUI : AnimatedMenu
 	{
 		// Quests in reward state or hidden are never listed. After INIT, only ECAFLIP quests in
 		// ACTIVABLE state are kept; before it, all displayable INITIAL quests are kept.
-		Predicate<PlayerQuest> canBeDisplayed = q => q.QuestState != com.pelnerix.omg.data.QuestStatus.IN_REWARD && !q.IsHidden();
+		Predicate<PlayerQuest> canBeDisplayed = q => q.QuestState != com.pelnerix.omg.data.QuestStatus.Succeed && !q.IsHidden();
 
 		if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.INIT)
 		{
 			var playerQuests = OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.ECAFLIP);
-			return playerQuests.Where(quest => canBeDisplayed(quest) && quest.QuestState == com.pelnerix.omg.data.QuestStatus.ACTIVABLE).ToList();
+			return playerQuests.Where(quest => canBeDisplayed(quest) && quest.QuestState == com.pelnerix.omg.data.QuestStatus.Started).ToList();
 		}
 		return OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.INITIAL).Where(quest => canBeDisplayed(quest)).ToList();
 

@@ -10,16 +10,16 @@ public static class QuestStatusExtension
     {
         switch (state)
         {
-            case UpdatePlayerQuestEvent.Types.QuestState.Enabled:
-                return QuestStatus.Playable;
+            case UpdatePlayerQuestEvent.Types.QuestState.RUNNING:
+                return QuestStatus.Started;
 
-            case UpdatePlayerQuestEvent.Types.QuestState.Finished:
-                return QuestStatus.Finished;
+            case UpdatePlayerQuestEvent.Types.QuestState.DONE:
+                return QuestStatus.Succeed;
 
-            case UpdatePlayerQuestEvent.Types.QuestState.Unrewarded:
+            case UpdatePlayerQuestEvent.Types.QuestState.REWARDED:
                 return QuestStatus.Rewarded;
             default:
-                return QuestStatus.Playable;
+                return QuestStatus.Started;
         }
     }
 
@@ -31,14 +31,14 @@ public static class QuestStatusExtension
     {
         switch (status)
         {
-            case QuestStatus.Playable:
-                return UpdatePlayerQuestEvent.Types.QuestState.Enabled;
-            case QuestStatus.Finished:
-                return UpdatePlayerQuestEvent.Types.QuestState.Finished;
+            case QuestStatus.Started:
+                return UpdatePlayerQuestEvent.Types.QuestState.RUNNING;
+            case QuestStatus.Succeed:
+                return UpdatePlayerQuestEvent.Types.QuestState.DONE;
             case QuestStatus.Rewarded:
-                return UpdatePlayerQuestEvent.Types.QuestState.Unrewarded;
+                return UpdatePlayerQuestEvent.Types.QuestState.REWARDED;
             default:
-                return UpdatePlayerQuestEvent.Types.QuestState.Finished;
+                return UpdatePlayerQuestEvent.Types.QuestState.DONE;
         }
     }
 }

@@ -67,7 +67,7 @@ namespace Pelnerix.OMG.Network
 		{
 			// The int id is cast unchecked, so a negative id becomes a large uint.
 			var q = (uint) id;
-			return QuestInfo.CreateBuilder().SetQuestId(q).SetState(QuestState.COMPLETE_AND_REWARDED).Build();
+			return QuestInfo.CreateBuilder().SetQuestId(q).SetState(QuestState.REWARDED).Build();
 		}
 	}
 }

@@ -54,7 +54,7 @@ namespace Assets.Code.Game.Quests
 		}
 
 		public PlayerQuest[] GetNewPlayerQuests() {
-			return GetPlayerQuests(q => q.QuestState == QuestStatus.New && !q.Seen && !q.IsHidden()).ToArray();
+			return GetPlayerQuests(q => q.QuestState == QuestStatus.Started && !q.Seen && !q.IsHidden()).ToArray();
 		}
 
         /// <summary>

@@ -38,19 +38,19 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             switch (type)
             {
-                case ExclusivityType.DUNGEON:
+                case ExclusivityType.Dungeon:
                     return CraftAvailability.CantCraftDungeonCards;
 
                 case ExclusivityType.TOURNAMENT:
                     return CraftAvailability.CantCraftTournamentCards;
 
-                case ExclusivityType.PROMOTION:
+                case ExclusivityType.Promotional:
                     return CraftAvailability.CantCraftPromotionalCards;
 
-                case ExclusivityType.COMMUNITY:
+                case ExclusivityType.Community:
                     return CraftAvailability.CantCraftCommunityCards;
 
-                case ExclusivityType.TREASURE:
+                case ExclusivityType.Treasure:
                     return CraftAvailability.CantCraftTreasureCards;
 
                 default:
@@ -66,19 +66,19 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             switch (type)
             {
-                case ExclusivityType.DUNGEON:
+                case ExclusivityType.Dungeon:
                     return RecycleAvailability.CantRecycleDungeonCards;
 
                 case ExclusivityType.TOURNAMENT:
                     return RecycleAvailability.CantRecycleTournamentCards;
 
-                case ExclusivityType.PROMOTION:
+                case ExclusivityType.Promotional:
                     return RecycleAvailability.CantRecyclePromotionalCards;
 
-                case ExclusivityType.COMMUNITY:
+                case ExclusivityType.Community:
                     return RecycleAvailability.CantRecycleCommunityCards;
 
-                case ExclusivityType.TREASURE:
+                case ExclusivityType.Treasure:
                     return RecycleAvailability.CantRecycleTreasureCards;
 
                 default:
@@ -117,7 +117,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
             if (cardHave <= card.MaxCardOccurence() && OmgMain.DeckConfiguration.PresetCards.Contains(card.Id))
                 return RecycleAvailability.IsPresetCard;
 
-            if (cardHave <= card.MaxCardOccurence() && card.CardData.Exclusivity != ExclusivityType.UNKNOWN)
+            if (cardHave <= card.MaxCardOccurence() && card.CardData.Exclusivity != ExclusivityType.None)
                 return card.CardData.Exclusivity.ToRecycleAvailability();
             
             // Recyclable non-infinite cards get the bonus flag combined with Ok even when the
@@ -140,7 +140,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             var versionManager = OmgMain.PlayerProfile.VersionManager;
             var cardHave = OmgMain.PlayerProfile.Cards.GetIfExists(card.Id, 0);
-            if (cardHave <= card.MaxCardOccurence() && card.CardData.Exclusivity != ExclusivityType.UNKNOWN)
+            if (cardHave <= card.MaxCardOccurence() && card.CardData.Exclusivity != ExclusivityType.None)
                 return card.CardData.Exclusivity.ToRecycleAvailability();
             
             if (card.CardData.Rarity != CardRarity.Infinite)
@@ -166,7 +166,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             if (OmgMain.PlayerProfile.Cards.GetIfExists(card.Id, 0) >= MaxCardOccurence(card))
                 return CraftAvailability.AlreadyMaxedOut;
-            if (card.CardData.Exclusivity != ExclusivityType.UNKNOWN)
+            if (card.CardData.Exclusivity != ExclusivityType.None)
                 return card.CardData.Exclusivity.ToCraftAvailability();
                 
             if (OmgMain.DeckConfiguration.PresetCards.Contains(card.Id))
