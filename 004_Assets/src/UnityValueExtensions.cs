@@ -34,6 +34,14 @@ public static class Vector3Extensions
     {
         return new Vector3(Mathf.Clamp(v.x, min, max), v.y, v.z);
     }
+
+    /// <summary>
+    /// The board cell at the nearest whole x and y.
+    /// </summary>
+    public static Coords ToCoords(this Vector3 v)
+    {
+        return new Coords(Mathf.RoundToInt(v.x), Mathf.RoundToInt(v.y));
+    }
 }
 
 public static class Vector2Extensions
@@ -56,6 +64,22 @@ public static class Vector2Extensions
     public static Vector2 Ceil(this Vector2 v)
     {
         return new Vector2(Mathf.Ceil(v.x), Mathf.Ceil(v.y));
+    }
+
+    /// <summary>
+    /// The board cell at the nearest whole x and y.
+    /// </summary>
+    public static Coords ToCoords(this Vector2 v)
+    {
+        return new Coords(Mathf.RoundToInt(v.x), Mathf.RoundToInt(v.y));
+    }
+}
+
+public static class CoordsExtensions
+{
+    public static Vector2 ToVector(this Coords coords)
+    {
+        return new Vector2(coords.x, coords.y);
     }
 }
 

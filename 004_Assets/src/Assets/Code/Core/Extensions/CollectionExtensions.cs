@@ -51,6 +51,18 @@ namespace Assets.Code.Core.Extensions
         {
             list.RemoveAt(list.Count - 1);
         }
+
+        /// <summary>
+        /// Removes the first item that matches, if any.
+        /// </summary>
+        public static void RemoveFirst<T>(this List<T> list, Predicate<T> match)
+        {
+            int index = list.FindIndex(match);
+            if (index >= 0)
+            {
+                list.RemoveAt(index);
+            }
+        }
     }
 
     public static class EnumerableExtensions

@@ -259,6 +259,14 @@ namespace Pelnerix.Framework.Helpers.Extensions
 
     public static class ListExtensions
     {
+        /// <summary>
+        /// The item as a sequence of one.
+        /// </summary>
+        public static IEnumerable<T> Yield<T>(this T item)
+        {
+            yield return item;
+        }
+
         public static void AddRepeated<T>(this List<T> list, T item, int count)
         {
             for (int i = 0; i < count; i++)
