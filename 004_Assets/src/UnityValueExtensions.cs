@@ -85,9 +85,9 @@ public static class CoordsExtensions
 
 public static class RectTransformExtensions
 {
-    public static RectTransform rectTransform(this Component component)
+    public static RectTransform rectTransform(this GameObject gameObject)
     {
-        return (RectTransform)component.transform;
+        return (RectTransform)gameObject.transform;
     }
 
     public static void SetWidth(this RectTransform rectTransform, float width)
@@ -103,6 +103,16 @@ public static class RectTransformExtensions
 
 public static class TransformPositionExtensions
 {
+    /// <summary>
+    /// Moves the transform under the parent, at that local position and scale.
+    /// </summary>
+    public static void SetParent(this Transform transform, Transform parent, Vector3 localPosition, Vector3 localScale)
+    {
+        transform.SetParent(parent, false);
+        transform.localPosition = localPosition;
+        transform.localScale = localScale;
+    }
+
     public static void SetX(this Transform transform, float x)
     {
         transform.position = transform.position.WithX(x);

@@ -135,6 +135,15 @@ namespace com.pelnerix.omg.bundle
         /// </summary>
         /// <typeparam name="T">The type to cast</typeparam>
         /// <returns></returns>
+        /// <summary>
+        /// All the loaded assets as T; false when nothing was loaded.
+        /// </summary>
+        public bool GetAsset<T>(out T[] assets) where T : UnityEngine.Object
+        {
+            assets = m_allAssets == null ? null : GetAllAssets<T>();
+            return assets != null;
+        }
+
         public T[] GetAllAssets<T>() where T : UnityEngine.Object
         {
             // Throws on a null array, which is the case when the request timed out or the bundle

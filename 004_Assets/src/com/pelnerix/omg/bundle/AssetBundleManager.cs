@@ -179,6 +179,16 @@ namespace com.pelnerix.omg.bundle
             return operation;
         }
 
+        /// <summary>
+        /// Loads the bundle (one reference) and then all its assets of that type.
+        /// </summary>
+        public static AssetBundleLoadAssetOperation LoadAsset(string bundleName, Type assetType)
+        {
+            var operation = new AssetBundleLoadAssetOperation(LoadAssetBundle(bundleName, true), assetType);
+            Track(operation);
+            return operation;
+        }
+
         public static AssetBundleLoadAssetOperation LoadAllAssets<T>(string bundleName) where T : UnityEngine.Object
         {
             var operation = new AssetBundleLoadAssetOperation(LoadAssetBundle(bundleName, true), typeof(T));
