@@ -18,7 +18,7 @@ namespace Assets.Code.Game.Events
 			// way.
 			if( fightInfo != null && !fightInfo.IsSpectator )
 			{
-				PlayerReadyCmd readyMessage = PlayerReadyCmd.CreateBuilder().SetPhase( PlayerReadyCmd.Types.PhaseDone.MOVEMENT ).Build();
+				PlayerReadyCmd readyMessage = PlayerReadyCmd.CreateBuilder().SetPhase( PlayerReadyCmd.Types.PhaseDone.SUMMONINGS_MOVEMENT ).Build();
 				// It is sent when this event plays back, not in the immediate pass, so the server
 				// hears of the phase end only after the earlier animations finish.
 				OmgMain.Connection.Send( readyMessage, OmgServerConnection.GAME_SERVICE_ID, false );

@@ -54,7 +54,7 @@ namespace Assets.Code.Game.Datas.Cards
             modifiedCards.Add(cardAsset.Id);
           }
           // Preset deck cards and exclusive cards are never recyclable, judged on the linked id.
-          if (mod.Recyclable && !deckConfiguration.PresetCards.Contains(linkedCardId) && cardAsset.CardData.Exclusivity == ExclusivityType.NONE) {
+          if (mod.Recyclable && !deckConfiguration.PresetCards.Contains(linkedCardId) && cardAsset.CardData.Exclusivity == ExclusivityType.None) {
             recyclableCards.Add(linkedCardId);
           }
         }
