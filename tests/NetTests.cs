@@ -3,17 +3,16 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using Assets.Code.Core.Haapi.Cms;
-using Assets.Code.Core.Haapi.model.Cms;
-using Assets.Code.Core.Haapi.model.shop;
 using Google.ProtocolBuffers;
 using Pelnerix.Spin;
 using Pelnerix.Spin.Connector.Codec;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -112,38 +111,206 @@ namespace Tests
         }
     }
 
-    public class NetTests
+#if NET_TESTS
+    /// <summary>
+    /// The client's connection and services against servers the tests run on 127.0.0.1: the game
+    /// server's login, a refused login, a Haapi list request, an admin console command.
+    /// </summary>
+    [Collection("UnityEngineLoop")]
+    public class NetTests : IDisposable
     {
-        /// <summary>Runs a coroutine to its end on this thread, nested coroutines included.</summary>
-        private static void RunToEnd(IEnumerator routine, TimeSpan timeout)
+        private const string LOGIN = "tester";
+        private const string PASSWORD = "secret";
+
+        private readonly RSA m_rsa = RSA.Create(1024);
+        private LoopbackSpinServer m_server;
+
+        public NetTests()
         {
-            var end = DateTime.UtcNow + timeout;
-            var stack = new System.Collections.Generic.Stack<IEnumerator>();
-            stack.Push(routine);
-            while (stack.Count > 0)
-            {
-                Assert.True(DateTime.UtcNow < end, "coroutine timed out");
-                var top = stack.Peek();
-                if (!top.MoveNext())
-                {
-                    stack.Pop();
-                    continue;
-                }
-                var nested = top.Current as IEnumerator;
-                if (nested != null)
-                    stack.Push(nested);
-                else
-                    Thread.Sleep(5);
-            }
+            EngineLoop.Reset();
+            EngineLoop.FrameTime = 0.02f;
+        }
+
+        public void Dispose()
+        {
+            if (m_server != null)
+                m_server.Dispose();
+            if (OmgMain.Connection != null)
+                OmgMain.Connection.Disconnect();
+            EngineLoop.Reset();
+        }
+
+        /// <summary>
+        /// The scene the frames need: GameSingleton (for its Sequencer, not started), an idle
+        /// MainStateMachine, and the game server connection.
+        /// </summary>
+        private OmgServerConnection StartClient()
+        {
+            var sleeping = new GameObject("Sleeping");
+            sleeping.SetActive(false);
+            var singleton = sleeping.AddComponent<GameSingleton>();
+            var stateMachine = sleeping.AddComponent<Assets.Code.Game.Main.MainStateMachine>();
+            var sequencer = new GameObject("Sequencer").AddComponent<Assets.Code.Core.Sequencer>();
+            EngineLoop.SetField(singleton, "m_sequencer", sequencer);
+            typeof(GameSingleton).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, singleton);
+            typeof(Assets.Code.Game.Main.MainStateMachine).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, stateMachine);
+
+            PlayerPreferences.UseGuest = false;
+            PlayerPreferences.LastLogin = LOGIN;
+            PlayerPreferences.LastPassword = PASSWORD;
+
+            var connection = new GameObject("Connection").AddComponent<OmgServerConnection>();
+            EngineLoop.Run(1);
+            return connection;
+        }
+
+        private static void RunUntil(Func<bool> condition)
+        {
+            EngineLoop.RunUntil(condition, 500);
+            Assert.True(condition(), "timed out");
+        }
+
+        /// <summary>
+        /// Plays the server's side of the auth exchange up to the credentials, which it checks.
+        /// </summary>
+        private void Authenticate(LoginFrame frame)
+        {
+            m_server = new LoopbackSpinServer(typeof(AuthProtocol), typeof(Pelnerix.Spin.Sessions.PelnerixAuthProtocol),
+                typeof(Pelnerix.OMG.Player.PlayerPublicProtocol), typeof(Pelnerix.OMG.Games.AdminPublicProtocol));
+            frame.ConnectWithCredentials(new UrlsConf.ServerData { Host = "127.0.0.1", Port = m_server.Port });
+
+            RunUntil(() => m_server.Received.Count > 0);
+            Assert.Equal("spin:proxy", m_server.Expect<ProxyProtocol.VersionsUsed>().Item2);
+            m_server.Send(AuthProtocol.Start.CreateBuilder().AddSchemes("pelnerix-login-password").Build());
+
+            RunUntil(() => m_server.Received.Count >= 2);
+            Assert.Equal("pelnerix-login-password", m_server.Expect<AuthProtocol.SelectScheme>().Item1.Scheme);
+            m_server.Expect<Pelnerix.Spin.Sessions.PelnerixAuthProtocol.EncryptionDetailsRequest>();
+            m_server.Send(Pelnerix.Spin.Sessions.PelnerixAuthProtocol.EncryptionDetails.CreateBuilder()
+                .SetCert(ByteString.CopyFrom(m_rsa.ExportSubjectPublicKeyInfo())).SetSalt("salt-").Build());
+
+            RunUntil(() => m_server.Received.Count > 0);
+            var credentials = m_server.Expect<Pelnerix.Spin.Sessions.PelnerixAuthProtocol.Credentials>();
+            Assert.Equal("spin:authentication", credentials.Item2);
+            Assert.Equal("salt-" + LOGIN, Encoding.UTF8.GetString(m_rsa.Decrypt(credentials.Item1.Login.ToByteArray(), RSAEncryptionPadding.Pkcs1)));
+            Assert.Equal("salt-" + PASSWORD, Encoding.UTF8.GetString(m_rsa.Decrypt(credentials.Item1.Password.ToByteArray(), RSAEncryptionPadding.Pkcs1)));
+        }
+
+        [Fact]
+        public void Login_EndsInSession_AndInitialDataFillsTheProfile()
+        {
+            StartClient();
+            var frame = new LoginFrame(OmgMain.Connection, false);
+            var accountReady = false;
+            frame.SessionSuccessfullyCreated += result => frame.PlayerInitialData();
+            frame.AccountReady += () => accountReady = true;
+            Authenticate(frame);
+
+            m_server.Send(ProxyProtocol.SessionCreationResult.CreateBuilder().SetSuccess(true).SetReconnection(false).Build());
+            RunUntil(() => m_server.Received.Count > 0);
+            Assert.Equal("omg-players", m_server.Expect<Pelnerix.OMG.Player.PlayerPublicProtocol.GetPlayerInitialDataCmd>().Item2);
+            Assert.False(OmgMain.Connection.AllowOnlyHighPriorityMessage);
+
+            m_server.Send(Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
+                .SetHash("h").SetNickName("Tester").SetAdmin(true).Build());
+            RunUntil(() => accountReady);
+
+            Assert.Equal("Tester", OmgMain.PlayerProfile.Nickname);
+            Assert.True(PlayerPreferences.AutoLogin);
+        }
+
+        [Fact]
+        public void RefusedLogin_ReportsItsAuthenticationError()
+        {
+            StartClient();
+            var frame = new LoginFrame(OmgMain.Connection, false);
+            ProxyProtocol.SessionCreationResult refused = null;
+            frame.SessionCreationError += result => refused = result;
+            Authenticate(frame);
+
+            m_server.Send(ProxyProtocol.SessionCreationResult.CreateBuilder().SetSuccess(false)
+                .SetError(AuthProtocol.AuthenticationError.CREDENTIALS_MISMATCH).Build());
+            RunUntil(() => refused != null);
+
+            Assert.Equal(AuthProtocol.AuthenticationError.CREDENTIALS_MISMATCH, refused.Error);
+            Assert.True(OmgMain.Connection.AllowOnlyHighPriorityMessage);
+        }
+
+        [Fact]
+        public void ConsoleCommand_ReachesTheServerAsAdminExecuteCmd()
+        {
+            StartClient();
+            var frame = new LoginFrame(OmgMain.Connection, false);
+            Authenticate(frame);
+            m_server.Send(ProxyProtocol.SessionCreationResult.CreateBuilder().SetSuccess(true).SetReconnection(false).Build());
+            RunUntil(() => !OmgMain.Connection.AllowOnlyHighPriorityMessage);
+
+            var shell = new Pelnerix.GameConsole.Shell();
+            Pelnerix.GameConsole.OmgAdminCommands.RegisterCommands(shell);
+            shell.Input = "player/addKama 500";
+            shell.Execute();
+
+            RunUntil(() => m_server.Received.Count > 0);
+            var command = m_server.Expect<Pelnerix.OMG.Games.AdminPublicProtocol.AdminExecuteCmd>();
+            Assert.Equal("omg-admin", command.Item2);
+            Assert.Equal("player/addKama", command.Item1.Command);
+            Assert.Equal(new[] { "500" }, command.Item1.ArgsList);
+        }
+
+        [Fact]
+        public void HaapiItemsList_ParsesItemsAndTotal()
+        {
+            var url = ServeOnce(200, "X-Total: 42\r\n", "[{\"id\":7,\"name\":\"Patch notes\",\"type\":\"CHANGELOG\"}]");
+            Assets.Code.Core.Haapi.model.Cms.ItemResponse result = null;
+            var request = new Assets.Code.Core.Haapi.Cms.HaapiCmsItemsList(url, "SITE", "CHANGELOG", "en", 1, 10,
+                r => result = r, e => { }, e => Assert.Fail("status error"));
+
+            RunCoroutine(request.Execute());
+
+            Assert.Equal("CHANGELOG", result.key);
+            Assert.Equal(42, result.total);
+            Assert.Equal(7, result.items.Single().id);
+        }
+
+        [Fact]
+        public void HaapiItemsList_ErrorBodyGoesToStatusError()
+        {
+            var url = ServeOnce(500, "", "{\"status\":500,\"message\":\"CMS_NO_RESPONSE\"}");
+            Assets.Code.Core.Haapi.model.shop.HaapiShopStatusError error = null;
+            var request = new Assets.Code.Core.Haapi.Cms.HaapiCmsItemsList(url, "SITE", "NEWS", "en", 1, 10,
+                r => Assert.Fail("success"), e => { }, e => error = e);
+
+            RunCoroutine(request.Execute());
+
+            Assert.Equal(500, error.status);
+            Assert.Equal(Pelnerix.Framework.i18n.i18nTextKey.CMS_NO_RESPONSE, error.message);
+        }
+
+        /// <summary>Runs a coroutine on the frame loop until it ends.</summary>
+        private static void RunCoroutine(IEnumerator routine)
+        {
+            var done = false;
+            new GameObject("Runner").AddComponent<Runner>().StartCoroutine(Wrap(routine, () => done = true));
+            RunUntil(() => done);
+        }
+
+        private static IEnumerator Wrap(IEnumerator routine, Action onEnd)
+        {
+            yield return routine;
+            onEnd();
+        }
+
+        private class Runner : MonoBehaviour
+        {
         }
 
         /// <summary>Answers one HTTP request on 127.0.0.1 with the given status, headers and body.</summary>
-        private static string ServeOnce(int status, string headers, string body, out Thread thread)
+        private static string ServeOnce(int status, string headers, string body)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            thread = new Thread(() =>
+            new Thread(() =>
             {
                 using (var client = listener.AcceptTcpClient())
                 using (var stream = client.GetStream())
@@ -159,40 +326,9 @@ namespace Tests
                     stream.Write(content, 0, content.Length);
                 }
                 listener.Stop();
-            }) { IsBackground = true };
-            thread.Start();
+            }) { IsBackground = true }.Start();
             return "http://127.0.0.1:" + port + "/";
         }
-
-        [Fact]
-        public void HaapiItemsList_ParsesItemsAndTotal()
-        {
-            Thread server;
-            var url = ServeOnce(200, "X-Total: 42\r\n", "[{\"id\":7,\"name\":\"Patch notes\",\"type\":\"CHANGELOG\"}]", out server);
-            ItemResponse result = null;
-            var request = new HaapiCmsItemsList(url, "SITE", "CHANGELOG", "en", 1, 10, r => result = r, e => { }, e => Assert.Fail("status error"));
-
-            RunToEnd(request.Execute(), TimeSpan.FromSeconds(10));
-
-            Assert.NotNull(result);
-            Assert.Equal("CHANGELOG", result.key);
-            Assert.Equal(42, result.total);
-            Assert.Equal(7, result.items.Single().id);
-        }
-
-        [Fact]
-        public void HaapiItemsList_ErrorBodyGoesToStatusError()
-        {
-            Thread server;
-            var url = ServeOnce(500, "", "{\"status\":500,\"message\":\"CMS_NO_RESPONSE\"}", out server);
-            HaapiShopStatusError error = null;
-            var request = new HaapiCmsItemsList(url, "SITE", "NEWS", "en", 1, 10, r => Assert.Fail("success"), e => { }, e => error = e);
-
-            RunToEnd(request.Execute(), TimeSpan.FromSeconds(10));
-
-            Assert.NotNull(error);
-            Assert.Equal(500, error.status);
-            Assert.Equal(Pelnerix.Framework.i18n.i18nTextKey.CMS_NO_RESPONSE, error.message);
-        }
     }
+#endif
 }
