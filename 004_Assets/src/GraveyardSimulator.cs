@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Code.Debug;
 using Pelnerix.Spin.Connector.Network;
 using UnityEngine;
 using Random = UnityEngine.Random;

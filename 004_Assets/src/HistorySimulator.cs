@@ -4,7 +4,6 @@ using Pelnerix.OMG.Core;
 using Pelnerix.OMG.Games;
 using Pelnerix.OMG.Games.Data;
 using Pelnerix.OMG.Games.Data.Events;
-using Assets.Code.Debug;
 using com.pelnerix.omg.data;
 using Pelnerix.Spin.Connector.Network;
 using UnityEngine;

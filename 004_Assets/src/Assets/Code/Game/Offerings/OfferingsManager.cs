@@ -42,20 +42,21 @@ namespace Assets.Code.Game.Offerings
         /// <summary>
         /// The offering type last viewed and the page last viewed for it.
         /// </summary>
-        public (OfferingType _0, int _1) LastOfferingPage
+        public Tuple<OfferingType, int> LastOfferingPage
         {
             get
             {
                 int page;
                 m_lastPages.TryGetValue(m_lastPageType, out page);
-                return (m_lastPageType, page);
+                return Tuple.Create(m_lastPageType, page);
             }
         }
 
         /// <summary>
         /// Builds the offerings with their origin (the quest or evolutive card level that gives
-        /// them) and the sheets, sorted by display order and numbering the offerings of each type
-        /// from 1. False when a sheet names an unknown offering.
+        /// them, as the quest and card dictionaries tell) and the sheets, sorted by display order,
+        /// numbering the offerings of each type from 1. False when a sheet names an unknown
+        /// offering.
         /// </summary>
         public bool Initialize(IEnumerable<OfferingAsset> offerings, IEnumerable<OfferingsSheetAsset> sheets,
             EvolutiveCardDictionary evolutiveCards, QuestDictionnary quests)
@@ -65,26 +66,17 @@ namespace Assets.Code.Game.Offerings
             m_sheetsByType.Clear();
             m_unlockedCardsPerSheet.Clear();
 
-            var origins = new Dictionary<OfferingId, OfferingOrigin>();
-            foreach (var quest in quests)
-            {
-                foreach (var reward in Loaded(quest).Rewards.OfType<OfferingRewardItemData>())
-                    origins[reward.OfferingId] = new OfferingOriginQuest(quest);
-            }
-            foreach (var card in evolutiveCards)
-            {
-                foreach (var level in Loaded(card).Levels)
-                {
-                    foreach (var offeringId in level.Offerings)
-                        origins[offeringId] = new OfferingOriginEvolutiveCard(card, level.Level);
-                }
-            }
-
+            var cardOrigins = evolutiveCards.GetOfferingByOrigin();
             foreach (var asset in offerings)
             {
                 Loaded(asset);
-                OfferingOrigin origin;
-                origins.TryGetValue(asset.Id, out origin);
+                OfferingOrigin origin = null;
+                var quest = quests.GetQuestDataForOffering(asset.Id);
+                Tuple<EvolutiveCardAsset, int> card;
+                if (quest != null)
+                    origin = new OfferingOriginQuest(quest);
+                else if (cardOrigins.TryGetValue(asset.Id, out card))
+                    origin = new OfferingOriginEvolutiveCard(card._0, Loaded(card._0).Levels[card._1].Level);
                 m_offerings[asset.Id] = new Offering(asset, origin);
             }
 
