@@ -8,7 +8,6 @@ using static Pelnerix.Spin.Sessions.PelnerixAuthProtocol;
 using static Pelnerix.Spin.ProxyProtocol;
 
 using static com.pelnerix.chat.Protocol;
-using Assets.Code.Core.Haapi.model;
 
 /// <summary>
 /// Spin connection to the chat service; the types listed here are the protocol messages it can send

@@ -131,10 +131,10 @@ namespace Pelnerix.OMG.Network
                     
                     switch (evt.Reason)
                     {
-                        case FriendlyGameCreationAbortedEvent.Types.Reason.GAME_REQUEST_TIMEOUT:
-                        case FriendlyGameCreationAbortedEvent.Types.Reason.ONLY_ONE_FRIENDLY_GAME_REQUEST_AT_A_TIME:
-                        case FriendlyGameCreationAbortedEvent.Types.Reason.USER_HAS_CANCELLED_THE_CREATION:
-                        case FriendlyGameCreationAbortedEvent.Types.Reason.PLAYER_ALREADY_IN_A_GAME:
+                        case FriendlyGameCreationAbortedEvent.Types.Reason.TIMEOUT:
+                        case FriendlyGameCreationAbortedEvent.Types.Reason.ALREADY_IN_GAME:
+                        case FriendlyGameCreationAbortedEvent.Types.Reason.CANCEL:
+                        case FriendlyGameCreationAbortedEvent.Types.Reason.OPPONENT_ALREADY_IN_GAME:
                             {
                                 PopupInfoUI popup = CreateAlertPopup(i18nTextKey.MATCHMAKING_CHALLENGE_CANCELED_TITLE, evt.FriendName);
                                 popup.setOnOkAction(popup.Close);
@@ -149,11 +149,11 @@ namespace Pelnerix.OMG.Network
             // need no extra popup.
             switch (evt.Reason)
             {
-                case FriendlyGameCreationAbortedEvent.Types.Reason.PLAYER_ALREADY_IN_A_GAME:
-                case FriendlyGameCreationAbortedEvent.Types.Reason.ONLY_ONE_FRIENDLY_GAME_REQUEST_AT_A_TIME:
-                case FriendlyGameCreationAbortedEvent.Types.Reason.USER_HAS_CANCELLED_THE_CREATION:
+                case FriendlyGameCreationAbortedEvent.Types.Reason.OPPONENT_ALREADY_IN_GAME:
+                case FriendlyGameCreationAbortedEvent.Types.Reason.ALREADY_IN_GAME:
+                case FriendlyGameCreationAbortedEvent.Types.Reason.CANCEL:
                     break;
-                case FriendlyGameCreationAbortedEvent.Types.Reason.FRIEND_IS_NOT_CONNECTED:
+                case FriendlyGameCreationAbortedEvent.Types.Reason.OPPONENT_NOT_FOUNT:
                     {
                         PopupInfoUI popup = CreateAlertPopup(i18nTextKey.MATCHMAKING_CHALLENGE_OPPONENT_NOT_FOUND_DESC, evt.FriendName);
                         popup.setOnOkAction(popup.Close);

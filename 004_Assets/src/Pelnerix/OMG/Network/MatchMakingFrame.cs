@@ -54,10 +54,10 @@ namespace Pelnerix.OMG.Network
             // Statuses other than these three are ignored without notifying anyone.
             switch (evt.Status)
             {
-                case GameCreationStatusEvent.Types.CreationStatus.LAUNCHED:
+                case GameCreationStatusEvent.Types.CreationStatus.CREATED:
                     GameCreationSuccess.SafeInvoke();
                     break;
-                case GameCreationStatusEvent.Types.CreationStatus.CANCELED:
+                case GameCreationStatusEvent.Types.CreationStatus.CANCELLED:
                     GameCreationCancelled.SafeInvoke();
                     break;
                 case GameCreationStatusEvent.Types.CreationStatus.ERROR:

@@ -77,7 +77,7 @@ namespace Pelnerix.OMG.Network
       this.m_playerProfile.SetCardBack(cardBackId);
       List<God> unlockedGod = ((IEnumerable<int>) msg.GodDecksUnlockedList).Select<int, God>((Func<int, God>) (x => (God) x)).ToList<God>();
       this.m_playerProfile.SetGodsState(unlockedGod);
-      this.m_playerProfile.SetTutorialBlocks((IEnumerable<int>) msg.TutorialBlocksList);
+      this.m_playerProfile.SetTutorialBlocks(msg.TutorialBlocksList);
       List<SeasonId> list = ((IEnumerable<int>) msg.SeasonsToRewardList).Select<int, SeasonId>((Func<int, SeasonId>) (i => new SeasonId((uint) i))).ToList<SeasonId>();
       // Seasons waiting for a reward are kept in ascending order of their numeric value, whatever
       // order the server sends them in.
@@ -100,7 +100,7 @@ namespace Pelnerix.OMG.Network
         if (this.m_playerProfile == null)
           return;
         List<Deck> decks = msg.DecksList.Select<DeckInfo, Deck>((Func<DeckInfo, Deck>) (d => PlayerProfileSynchronizationFrame.Convert(d))).ToList<Deck>();
-        this.m_playerProfile.SetCustomDecks((IEnumerable<Deck>) decks);
+        this.m_playerProfile.SetCustomDecks(decks);
       }));
       // The Steam id is sent only when the Steam client is initialised, and only after the account
       // has loaded.
@@ -132,7 +132,7 @@ namespace Pelnerix.OMG.Network
       {
         if (this.m_playerProfile == null)
           return;
-        this.m_playerProfile.SetTutorialBlocks((IEnumerable<int>) msg.BlockList);
+        this.m_playerProfile.SetTutorialBlocks(msg.BlockList);
       }));
       yield break;
     }

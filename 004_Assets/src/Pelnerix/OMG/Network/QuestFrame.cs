@@ -46,7 +46,7 @@ namespace Pelnerix.OMG.Network
 		{
 			Debug.Log(evt.Reason + " " + evt.QuestInfosCount + " playerQuests " + evt.QuestRewardedCount + " rewardedQuest");
 
-			// Rewarded quests arrive as bare ids and are turned into COMPLETE_AND_REWARDED entries
+			// Rewarded quests arrive as bare ids and are turned into REWARDED entries
 			// in the same list, so the manager handles one list.
 			var quests = new List<QuestInfo>(evt.QuestInfosList);
 			foreach (var id in evt.QuestRewardedList)
@@ -58,16 +58,16 @@ namespace Pelnerix.OMG.Network
 				quests.Add(QuestInfoRewarded);
 			}
 
-			// Only CompleteUpdate marks the list as full; any other reason is applied as a partial
-			// update.
-			OmgMain.QuestManager.Update(quests, evt.Reason == UpdateReason.CompleteUpdate, evt.DailyResetAvailable);
+			// Only INIT (the whole list) marks the list as full; any other reason is applied as a
+			// partial update.
+			OmgMain.QuestManager.Update(quests, evt.Reason == UpdateReason.INIT, evt.DailyResetAvailable);
 		}
 
 		private static QuestInfo CreateRewardedQuestInfo(int id)
 		{
 			// The int id is cast unchecked, so a negative id becomes a large uint.
 			var q = (uint) id;
-			return QuestInfo.CreateBuilder().SetQuestId(q).SetState(QuestState.COMPLETE_AND_REWARDED).Build();
+			return QuestInfo.CreateBuilder().SetQuestId(q).SetState(QuestState.REWARDED).Build();
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Assets.Code.Core.Steam
         private void StrangeError(Pelnerix.Framework.i18n.i18nTextKey obj)
         {
             Debug.Log(obj);
-            m_buyError.SafeInvoke();
+            m_buyError.SafeInvoke(null);
             m_currentArticle = null;
         }
 
@@ -107,7 +107,7 @@ namespace Assets.Code.Core.Steam
             // case.
             if (result.order_status == Haapi.model.shop.OrderStatus.CANCELED)
             {
-                m_buyError.SafeInvoke();
+                m_buyError.SafeInvoke(null);
                 return;
             }
             m_buySuccess.SafeInvoke(result);
@@ -119,7 +119,7 @@ namespace Assets.Code.Core.Steam
 
         private void StatusError(HaapiShopStatusError obj)
         {
-            m_buyError.SafeInvoke();
+            m_buyError.SafeInvoke(null);
 
             m_currentArticle = null;
             m_orderId = null;

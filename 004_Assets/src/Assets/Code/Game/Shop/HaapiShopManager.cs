@@ -228,7 +228,7 @@ namespace Assets.Code.Game.Shop
         private void Done(BuyResult result, Article article, Action<BuyResult> onSuccess)
         {
             result.Article = article;
-            if (result.order_status == OrderStatus.PENDING && article != null)
+            if (result.order_status == Core.Haapi.model.shop.OrderStatus.PENDING && article != null)
                 m_pendingOrders[result.order_id] = article;
             if (onSuccess != null)
                 onSuccess(result);
