@@ -54,7 +54,7 @@ namespace Assets.Code.Game.Quests
 		}
 
 		public PlayerQuest[] GetNewPlayerQuests() {
-			return GetPlayerQuests(q => q.QuestState == QuestStatus.New && !q.Seen && !q.IsHidden()).ToArray();
+			return GetPlayerQuests(q => q.QuestState == QuestStatus.Started && !q.Seen && !q.IsHidden()).ToArray();
 		}
 
         /// <summary>
@@ -161,11 +161,11 @@ namespace Assets.Code.Game.Quests
                 asset.LoadData();
             }
 
-            return asset.Data.Availability == GodAvailability.PUBLIC;
+            return asset.Data.Availability == GodAvailability.AllUsers;
         }
         #endregion
 
-        private static readonly GameType[] Pvp_FriendExcludedGameType = {GameType.PVP_WITH_FRIENDS, GameType.PVP_WITH_HOTSEAT, GameType.PVP_WITH_SPECTATORS};
+        private static readonly GameType[] Pvp_FriendExcludedGameType = {GameType.RANDOM_RANKED, GameType.RANDOM_UNRANKED, GameType.FRIENDLY};
 
         public Quest.GameMode GetGameMode(Quest quest) => GetGameMode(quest, GetQuestData);
 
@@ -189,7 +189,7 @@ namespace Assets.Code.Game.Quests
                 }
 
                 HashSet<GameType> gameTypes = new HashSet<GameType>(conditions.OfType<GameTypeCondition>().SelectMany(c => c.GameTypes).ToList());
-                if (gameTypes.Contains(GameType.CRAFT)) // if the quest can be done in craft mode: it's a craft quest 
+                if (gameTypes.Contains(GameType.DUNGEON_ROOM)) // if the quest can be done in a dungeon room (craft mode): it's a craft quest 
                 {
                     return Quest.GameMode.Dungeon;
                 }
