@@ -3,7 +3,6 @@ using System;
 using com.pelnerix.omg.data;
 using Assets.Code.Core.Graphics;
 using UnityEngine;
-using DgGfxHandler = com.pelnerix.omg.solo.DgGfxHandler;
 using Object = UnityEngine.Object;
 using Assets.Code.Game.UI.Dungeon;
 
