@@ -1,0 +1,113 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Pelnerix.OMG.Network;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The start (issue 12): the launcher's scene and the shipped data against the stand-in servers on 127.0.0.1.</summary>
+    public class StartTests
+    {
+        // The scene's scripts on the way to the main menu (GameSingleton, MainStateMachine and its states, the connections,
+        // UICreator and the screens, LoginUI) are not all in the build yet; the end-to-end tests wait for them.
+        const string Pending = "the start path's scripts do not all build yet (004 EXCLUDED list)";
+
+        const string LoginField = "LoginUI/m_loginInput";
+        const string PasswordField = "LoginUI/m_passwordInput";
+        const string ConnectButton = "LoginUI/m_connectButton";
+
+        /// <summary>Runs coroutines for a test (the scene's own objects are the launcher's).</summary>
+        public class Host : MonoBehaviour
+        {
+        }
+
+        static StandInServer.Servers StartServers()
+        {
+            EngineLoop.Reset();
+            Application.targetFrameRate = 200;
+            // the settings beside the server's sources: their bundle folder is relative to them
+            var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");
+            return new StandInServer.Servers(StandInServer.Settings.Read(settings));
+        }
+
+        static bool RunUntil(Func<bool> condition, int seconds = 30)
+        {
+            var clock = Stopwatch.StartNew();
+            EngineLoop.RunUntil(() => condition() || clock.Elapsed.TotalSeconds > seconds);
+            return condition();
+        }
+
+        static string CurrentState()
+        {
+            var machine = UnityEngine.Object.FindObjectOfType(Launcher.Scene.Script("Assets.Code.Game.Main.MainStateMachine"));
+            var state = machine == null ? null : machine.GetType().GetProperty("CurrentState").GetValue(machine);
+            return state == null ? null : state.GetType().Name;
+        }
+
+        static void LogIn(string password)
+        {
+            Assert.True(RunUntil(() => TypedInput.Find(ConnectButton) != null), "no login screen");
+            Assert.True(TypedInput.Type(LoginField, "player"));
+            Assert.True(TypedInput.Type(PasswordField, password));
+            Assert.True(TypedInput.Click(ConnectButton));
+        }
+
+        [Fact]
+        public void The_shipped_server_list_leads_to_the_stand_in_services_and_version()
+        {
+            using (var servers = StartServers())
+            {
+                ServerInfo[] list = null;
+                var host = new GameObject("Host").AddComponent<Host>();
+                host.StartCoroutine(ServerList.ReadFromConfigFile(l => list = l.ToArray()));
+                Assert.True(RunUntil(() => list != null));
+                var server = Assert.Single(list);
+
+                bool done = false;
+                host.StartCoroutine(Load(server, () => done = true));
+                Assert.True(RunUntil(() => done));
+
+                Assert.Equal(200L, server.ResponseCode);
+                Assert.Equal("127.0.0.1", server.Urls.Server.Host);
+                Assert.Equal(servers.Game.Port, server.Urls.Server.Port);
+                Assert.Equal(BuildInfo.Version, server.CurrentOnlineVersion);
+            }
+        }
+
+        static IEnumerator Load(ServerInfo server, Action done)
+        {
+            yield return server.AsyncLoadUrls();
+            done();
+        }
+
+        [Fact(Skip = Pending)]
+        public void A_login_with_the_stand_in_account_reaches_the_main_menu()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogIn("secret");
+                Assert.True(RunUntil(() => CurrentState() == "MainMenuState"), "state: " + CurrentState());
+            }
+        }
+
+        [Fact(Skip = Pending)]
+        public void A_wrong_password_stays_on_the_login_with_the_refusal_shown()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogIn("wrong");
+                RunUntil(() => TypedInput.Screens().Contains("Wrong account or password."), 10);
+
+                Assert.Contains("Wrong account or password.", TypedInput.Screens());
+                Assert.NotNull(GameObject.Find("LoginState"));
+                Assert.Equal("IntroState", CurrentState());
+            }
+        }
+    }
+}
