@@ -1,7 +1,8 @@
 // Stand-in for the person at the mouse and keyboard (Unity engine input devices and the screen): the renderer draws nothing,
 // so typed lines (standard input, or any TextReader) act on the scene in the frame loop, and "screens" prints what would be
 // seen - the active objects with a text or a control, by path. A placeholder made for a serialized field is named after the
-// field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton").
+// field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
+// instantiated object may be named without its "(Clone)".
 //   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
 //   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
@@ -128,7 +129,8 @@ namespace UnityEngine
 
         static bool Matches(string name, string typed)
         {
-            return name == typed || typed.StartsWith("m_") && name == typed.Substring(2);
+            if (name.EndsWith("(Clone)")) name = name.Substring(0, name.Length - "(Clone)".Length);
+            return name == typed || name + "(Clone)" == typed || typed.StartsWith("m_") && name == typed.Substring(2);
         }
 
         /// <summary>Every active object that shows a text or takes input, by path: "path [Button]", "path: text".</summary>
