@@ -232,7 +232,7 @@ namespace UnityEngine.EventSystems
 
         public static EventSystem current
         {
-            get { return s_systems.Count > 0 ? s_systems[0] : null; }
+            get { s_systems.RemoveAll(e => e.m_destroyed); return s_systems.Count > 0 ? s_systems[0] : null; }
             set { int i = s_systems.IndexOf(value); if (i >= 0) { s_systems.RemoveAt(i); s_systems.Insert(0, value); } }
         }
 
@@ -415,7 +415,6 @@ namespace UnityEngine.EventSystems
         public override void Process() { }
     }
 
-    [RequireComponent(typeof(Camera))]
     public abstract class BaseRaycaster : UIBehaviour
     {
         public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
@@ -424,6 +423,7 @@ namespace UnityEngine.EventSystems
         public virtual int renderOrderPriority { get { return int.MinValue; } }
     }
 
+    [RequireComponent(typeof(Camera))]
     public class PhysicsRaycaster : BaseRaycaster
     {
         public override Camera eventCamera { get { return GetComponent<Camera>(); } }
