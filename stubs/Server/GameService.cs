@@ -2,6 +2,7 @@
 // the command and the stored account.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Google.ProtocolBuffers;
 using Pelnerix.OMG.Player;
 
@@ -20,7 +21,7 @@ namespace StandInServer
             if (message is PlayerPublicProtocol.GetPlayerInitialDataCmd)
             {
                 session.Peer.Send(PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
-                    .SetHash(account.Login.GetHashCode()).SetNickName(account.NickName)
+                    .SetHash(account.Login.Aggregate(17, (h, c) => h * 31 + c)).SetNickName(account.NickName)
                     .SetAccountType("PELNERIX").SetAdmin(false)
                     .SetKamas(account.Kamas).SetFragments(0).SetWheelTokens(0).SetTutorialStep(account.TutorialStep)
                     .SetSeasonRank(PlayerPublicProtocol.PlayerRankInfo.CreateBuilder()
