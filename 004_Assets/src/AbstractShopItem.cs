@@ -154,7 +154,7 @@ public class AbstractShopItem : MonoBehaviour {
 		m_first = true;
 		// Boosters, then customisations, then tokens are listed in three passes, so the display
 		// order follows item type, not the order in the entry.
-		foreach(ShopItem item in entry.Items) {
+		foreach(com.pelnerix.omg.data.ShopItem item in entry.Items) {
 			ShopBooster booster = item as ShopBooster;
 			if(booster == null) {
 				continue;
@@ -162,7 +162,7 @@ public class AbstractShopItem : MonoBehaviour {
 			AddSeparator();
 			InitBooster(booster);
 		}
-		foreach(ShopItem item in entry.Items) {
+		foreach(com.pelnerix.omg.data.ShopItem item in entry.Items) {
 			ShopCustomisation customisation = item as ShopCustomisation;
 			if(customisation == null) {
 				continue;
@@ -171,7 +171,7 @@ public class AbstractShopItem : MonoBehaviour {
 			InitCustomisation(customisation);
 		}
 		if(m_tokenPrefab) {
-			foreach(ShopItem item in entry.Items) {
+			foreach(com.pelnerix.omg.data.ShopItem item in entry.Items) {
 				ShopWheelToken token = item as ShopWheelToken;
 				if(token == null) {
 					continue;
