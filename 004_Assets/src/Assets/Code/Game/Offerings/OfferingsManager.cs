@@ -42,13 +42,13 @@ namespace Assets.Code.Game.Offerings
         /// <summary>
         /// The offering type last viewed and the page last viewed for it.
         /// </summary>
-        public Tuple<OfferingType, int> LastOfferingPage
+        public (OfferingType _0, int _1) LastOfferingPage
         {
             get
             {
                 int page;
                 m_lastPages.TryGetValue(m_lastPageType, out page);
-                return Tuple.Create(m_lastPageType, page);
+                return (m_lastPageType, page);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Assets.Code.Game.Offerings
                 if (quest != null)
                     origin = new OfferingOriginQuest(quest);
                 else if (cardOrigins.TryGetValue(asset.Id, out card))
-                    origin = new OfferingOriginEvolutiveCard(card._0, Loaded(card._0).Levels[card._1].Level);
+                    origin = new OfferingOriginEvolutiveCard(card.Item1, Loaded(card.Item1).Levels[card.Item2].Level);
                 m_offerings[asset.Id] = new Offering(asset, origin);
             }
 
