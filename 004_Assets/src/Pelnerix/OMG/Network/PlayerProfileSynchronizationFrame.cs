@@ -283,7 +283,7 @@ namespace Pelnerix.OMG.Network
       for (int index = 0; index < cards.Count; ++index)
       {
         TradingCardId param = cards[index];
-        if (DeckValidator.CanAddCard(param, deck) == DeckValidator.AddCardErrorReason.None)
+        if (DeckValidator.CanAddCard(param, deck) == DeckValidator.CardValidity.Valid)
           deck.addCard(param);
       }
       return deck;
@@ -470,8 +470,8 @@ namespace Pelnerix.OMG.Network
                 }
                 PlayerPreferences.SetSelectedCusto(god, datas);
                 continue;
-              case CustomisationDictionary.SlotsValidity.SlotMissing:
-                UnityEngine.Debug.LogWarningFormat("[PlayerProfileSynchronizationFrame] Slots are not valid, set all default values: {0}", (object) CustomisationDictionary.SlotsValidity.SlotMissing);
+              case CustomisationDictionary.SlotsValidity.SlotNotSet:
+                UnityEngine.Debug.LogWarningFormat("[PlayerProfileSynchronizationFrame] Slots are not valid, set all default values: {0}", (object) CustomisationDictionary.SlotsValidity.SlotNotSet);
                 Dictionary<CustomisationSlotType, uint> custos = OmgMain.CustomisationDictionary.DefaultCustomisations.GetCustos(god);
                 PlayerPreferences.SetSelectedCusto(god, custos);
                 continue;

@@ -30,7 +30,7 @@ namespace Assets.Code.Game.Shop
 		}
 
 		// a customisation in the shop is valid only if player don't have this customisation
-		static bool IsValid(ShopItem item)
+		static bool IsValid(com.pelnerix.omg.data.ShopItem item)
 		{
 			if (item is ShopCustomisation)
 			{
