@@ -112,7 +112,7 @@ namespace Pelnerix.OMG.Network
         public static IEnumerable<SelectedCustomisationSlot> BuildCustoms(God god)
         {
             foreach (var kp in god.GetAllSelectedSlots())
-                yield return new SelectedCustomisationSlot { SlotType = kp.Key, SlotId = kp.Value };
+                yield return SelectedCustomisationSlot.CreateBuilder().SetSlot((int)kp.Key).SetCustomId(kp.Value).Build();
         }
     }
 }
