@@ -10,7 +10,7 @@ namespace Assets.Code.Core.Graphics
         /// Stops any pending wait or callback first so it cannot fire after the looping animation
         /// has taken over. No state object is kept for a loop.
         /// </summary>
-        public static bool StartAnimAndLoop(AnimatedObject obj, string animationName)
+        public static bool StartAnimAndLoop(this AnimatedObject obj, string animationName)
         {
             if (obj.currentAnimatedObjectState != null)
             {
@@ -24,7 +24,7 @@ namespace Assets.Code.Core.Graphics
         /// Plays once, then calls StartIdle after the clip completes. The returned state replaces
         /// the object's current one.
         /// </summary>
-        public static AnimatedObjectState PlayAnimAndGotoIdle(AnimatedObject obj, string animationName)
+        public static AnimatedObjectState PlayAnimAndGotoIdle(this AnimatedObject obj, string animationName)
         {
             if (obj.currentAnimatedObjectState != null)
             {
@@ -45,7 +45,7 @@ namespace Assets.Code.Core.Graphics
         /// Returns a state object even when StartAnim fails. In that case it is never started or
         /// stored as current.
         /// </summary>
-        public static AnimatedObjectState PlayAnimAndWaitForLabel(AnimatedObject obj, string animationName, string label, Func<bool> onAnimTerminated = null)
+        public static AnimatedObjectState PlayAnimAndWaitForLabel(this AnimatedObject obj, string animationName, string label, Func<bool> onAnimTerminated = null)
         {
             if (obj.currentAnimatedObjectState != null)
             {
@@ -64,7 +64,7 @@ namespace Assets.Code.Core.Graphics
             return animatedObjectState;
         }
 
-        public static AnimatedObjectState PlayAnimAndWaitForCompletion(AnimatedObject obj, string animationName, Func<bool> onAnimTerminated = null)
+        public static AnimatedObjectState PlayAnimAndWaitForCompletion(this AnimatedObject obj, string animationName, Func<bool> onAnimTerminated = null)
         {
             if (obj.currentAnimatedObjectState != null)
             {

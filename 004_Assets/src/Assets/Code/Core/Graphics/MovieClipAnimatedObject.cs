@@ -15,7 +15,7 @@ namespace Assets.Code.Core.Graphics
         /// <param name="movieClip">Movie clip</param>
         /// <param name="symbolName">Name of animation</param>
         /// <param name="loop">If set to <c>true</c> loop.</param>
-        public static bool StartAnim(GAFBaseClip movieClip, string symbolName, bool loop)
+        public static bool StartAnim(this GAFBaseClip movieClip, string symbolName, bool loop)
         {
             // Set before the ready check so that a clip that loads later still starts playing on
             // its own.
@@ -51,7 +51,7 @@ namespace Assets.Code.Core.Graphics
             }
         }
 
-        public static bool StopAnim(GAFBaseClip movieClip)
+        public static bool StopAnim(this GAFBaseClip movieClip)
         {
             movieClip.settings.playAutomatically = false;
 
@@ -70,7 +70,7 @@ namespace Assets.Code.Core.Graphics
         /// Returns true on any failure or exception so that waiters stop waiting instead of polling
         /// forever.
         /// </summary>
-        public static bool AnimationReachedLabel(GAFBaseClip movieClip, string label)
+        public static bool AnimationReachedLabel(this GAFBaseClip movieClip, string label)
         {
             try
             {
@@ -93,7 +93,7 @@ namespace Assets.Code.Core.Graphics
             return true;
         }
 
-        public static bool AnimationIsComplete(GAFBaseClip movieClip)
+        public static bool AnimationIsComplete(this GAFBaseClip movieClip)
         {
             if (movieClip.isInitialized && movieClip.isLoaded)
             {

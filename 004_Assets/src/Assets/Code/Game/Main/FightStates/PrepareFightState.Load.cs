@@ -37,7 +37,7 @@ public partial class PrepareFightState {
             yield return null;
         }
         if (!string.IsNullOrEmpty(bundleLoadOp.error)) {
-            Debug.LogErrorFormat("[Fight] Could not load the AssetBundle named '{0}': {1}", bundleName, bundleLoadOp.error);
+            UnityEngine.Debug.LogErrorFormat("[Fight] Could not load the AssetBundle named '{0}': {1}", bundleName, bundleLoadOp.error);
         }
         SetLoadingProgress(0.1f);
 
@@ -129,7 +129,7 @@ public partial class PrepareFightState {
             yield return null;
         }
         if (!string.IsNullOrEmpty(loadOp.error)) {
-            Debug.LogErrorFormat("[Fight] Error while loading {0}: {1}.", assetName, loadOp.error);
+            UnityEngine.Debug.LogErrorFormat("[Fight] Error while loading {0}: {1}.", assetName, loadOp.error);
             yield break;
         }
         onLoaded(loadOp.GetAsset<T>());
