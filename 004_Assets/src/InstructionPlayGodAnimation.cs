@@ -74,7 +74,7 @@ public class InstructionPlayGodAnimation : InstructionPlayAnimation
     {
         // When the main animation ends, it chains into LoopAnimation; a null name is passed
         // through to StartAnim unchanged.
-        return () => { return animatedObject.StartAnim(m_loopAnimation); };
+        return () => { return animatedObject.StartAnim(m_loopAnimation, true); };
     }
 
     public static IEnumerator PlayAnimation(GodView godView, string animation, string loopAnimation = null)

@@ -108,7 +108,7 @@ public class InstructionPlayGodAnimationDofusDestroyed : InstructionBaseAnimatio
             if (loops)
             {
                 string loopingAnimation = m_affectedGod ? "defeatLoop" : "victoryLoop";
-                return () => { return animatedObject.StartAnim(loopingAnimation); };
+                return () => { return animatedObject.StartAnim(loopingAnimation, true); };
             }
             else
             {

@@ -27,6 +27,14 @@ public class ScriptSequenceInstance
     }
 
     /// <summary>
+    /// Where a sequence's data is wanted (constant lookups), the running instance stands for it.
+    /// </summary>
+    public static implicit operator ScriptSequence(ScriptSequenceInstance instance)
+    {
+        return instance.m_data;
+    }
+
+    /// <summary>
     /// First context that is a T (T may be one of the IScriptContextWith* interfaces).
     /// </summary>
     public T GetFirstContext<T>() where T : IScriptContext

@@ -14,7 +14,7 @@ public class TargetCardView : BaseTarget, IBaseTargetWithContext, IBaseTargetWit
     /// </summary>
     public ScriptContext GetContext(ScriptSequenceInstance sequence)
     {
-        return sequence.GetFirstContext<IScriptContextWithCardView>();
+        return sequence.GetFirstContext<IScriptContextWithCardView>() as ScriptContext;
     }
 
     public MonoBehaviour GetTarget(IScriptContext context)

@@ -25,7 +25,7 @@ public class TargetGodView : BaseTarget, IBaseTargetWithContext, IBaseTargetWith
     #region IBaseTargetWithContext methods
     public ScriptContext GetContext(ScriptSequenceInstance sequence)
     {
-        return sequence.GetFirstContext<IScriptContextWithGodView>();
+        return sequence.GetFirstContext<IScriptContextWithGodView>() as ScriptContext;
     }
     #endregion
 

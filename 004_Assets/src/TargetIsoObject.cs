@@ -9,7 +9,7 @@ public class TargetIsoObject : BaseTarget, IBaseTargetWithContext, IBaseTargetWi
     #region IBaseTargetWithContext methods
     public virtual ScriptContext GetContext(ScriptSequenceInstance sequence)
     {
-        return sequence.GetFirstContext<IScriptContextWithIsoObject>();
+        return sequence.GetFirstContext<IScriptContextWithIsoObject>() as ScriptContext;
     }
     #endregion
 

@@ -9,7 +9,7 @@ public class TargetSecondaryIsoObject : BaseTarget, IBaseTargetWithContext, IBas
     #region IBaseTargetWithContext methods
     public virtual ScriptContext GetContext(ScriptSequenceInstance sequence)
     {
-        return sequence.GetFirstContext<IScriptContextWithSecondaryIsoObject>();
+        return sequence.GetFirstContext<IScriptContextWithSecondaryIsoObject>() as ScriptContext;
     }
     #endregion
 

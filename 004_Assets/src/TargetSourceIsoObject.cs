@@ -9,7 +9,7 @@ public class TargetSourceIsoObject : BaseTarget, IBaseTargetWithContext, IBaseTa
     #region IBaseTargetWithContext methods
     public virtual ScriptContext GetContext(ScriptSequenceInstance sequence)
     {
-        return sequence.GetFirstContext<IScriptContextWithSourceIsoObject>();
+        return sequence.GetFirstContext<IScriptContextWithSourceIsoObject>() as ScriptContext;
     }
     #endregion
 

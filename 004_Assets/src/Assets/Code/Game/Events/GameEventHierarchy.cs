@@ -24,7 +24,7 @@ namespace Assets.Code.Game.Events
         /// Returns the first key of type T in dictionary enumeration order, or null. Despite the
         /// name, a non-root key can match.
         /// </summary>
-        public T GetRootEvent<T>() where T: GameEvent
+        public T GetRootEvent<T>() where T: class, GameEvent
         {
             foreach (var evt in Keys)
             {
