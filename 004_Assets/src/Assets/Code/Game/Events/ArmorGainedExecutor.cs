@@ -79,7 +79,7 @@ namespace Assets.Code.Game.Events
             ScriptContextIsoObject context = GameEventLogicExecutor.ContextStack.Get<ScriptContextIsoObject>(evt);
             if (context != null)
             {
-                FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.LostArmour : FightObjectEventEffect.GainedArmour;
+                FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.ArmorMalus : FightObjectEventEffect.ArmorBonus;
                 ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(fxEffect); 
                 if (null != script)
                 {
@@ -111,7 +111,7 @@ namespace Assets.Code.Game.Events
                     int modification = valueAfter - fightObject.Armor;
                     if (modification != 0)
                     {
-                        FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.LostArmour : FightObjectEventEffect.GainedArmour;
+                        FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.ArmorMalus : FightObjectEventEffect.ArmorBonus;
                         ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(fxEffect);
                         if (null != script)
                         {

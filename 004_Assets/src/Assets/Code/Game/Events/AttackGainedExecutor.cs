@@ -90,7 +90,7 @@ namespace Assets.Code.Game.Events
             ScriptContextIsoObject context = GameEventLogicExecutor.ContextStack.Get<ScriptContextIsoObject>(evt);
             if (context != null)
             {
-                FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.LostAttack : FightObjectEventEffect.GainedAttack;
+                FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.AttackMalus : FightObjectEventEffect.AttackBonus;
                 ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(fxEffect);
                 if (null != script)
                 {
@@ -126,7 +126,7 @@ namespace Assets.Code.Game.Events
                     int modification = valueAfter - fightObject.Attack;
                     if (modification != 0)
                     {
-                        FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.LostAttack : FightObjectEventEffect.GainedAttack;
+                        FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.AttackMalus : FightObjectEventEffect.AttackBonus;
                         ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(fxEffect);
                         if (null != script)
                         {

@@ -44,7 +44,7 @@ namespace Assets.Code.Game.Events
             // EvolutiveCardLevelledUp.
             var cardLevelBefore = EvolutiveCardsHelper.GetLevelAtXp(xp);
             var cardLevelAfter = EvolutiveCardsHelper.GetLevelAtXp(xp + modification);
-            var type = cardLevelAfter != cardLevelBefore ? FightObjectEventEffect.EvolutiveCardLevelledUp : FightObjectEventEffect.EvolutiveCardXpGained;
+            var type = cardLevelAfter != cardLevelBefore ? FightObjectEventEffect.LevelUp : FightObjectEventEffect.XpGain;
 
             var context = GameEventLogicExecutor.ContextStack.Get<ScriptContextIsoObject>(evt);
             if (context != null)

@@ -133,7 +133,7 @@ namespace Assets.Code.Game.Events
                 // transformed.
                 var isTransformation =  parent is FightObjectTransformedEvent;
                 
-                scriptUsage = isTransformation ? FightObjectEventScript.AoeShattered : FightObjectEventScript.AoeRecalled;
+                scriptUsage = isTransformation ? FightObjectEventScript.AoeTransformed : FightObjectEventScript.AoeRecalled;
             }
 
             var script = OmgMain.FightObjectScriptDictionary.Get(scriptUsage);
@@ -149,8 +149,9 @@ namespace Assets.Code.Game.Events
             dofus.Life = 0;
             dofus.IsDead = true;
 
-            var scriptUsage = dofus.Type == com.pelnerix.omg.data.DofusType.WORDLORD
-                ? FightObjectEventScript.AntagonisDestroyed
+            // The fake Dofus has its own destruction script.
+            var scriptUsage = dofus.Type == com.pelnerix.omg.data.DofusType.Fake
+                ? FightObjectEventScript.DofusFakeDestroyed
                 : FightObjectEventScript.DofusDestroyed;
 
             var script = OmgMain.FightObjectScriptDictionary.Get(scriptUsage);

@@ -132,7 +132,7 @@ namespace Assets.Code.Game.Events
         private static IEnumerator ExecuteScript(int modification, ScriptContextIsoObject context)
         {
             // Zero never reaches here; callers return early on no change.
-            FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.AlterationMovementRemoval : FightObjectEventEffect.AlterationMovementAddition;
+            FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.MovementMalus : FightObjectEventEffect.MovementBonus;
             ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(fxEffect);
             if (null != script)
             {

@@ -53,7 +53,7 @@ namespace Assets.Code.Game.Events
             // A summon created inside a transformation plays the transformation script in place of
             // the normal spawn.
             bool isTransformation = parent is FightObjectTransformedEvent;
-            ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(isTransformation ? FightObjectEventScript.SummonTransformation : FightObjectEventScript.SummonSpawn);
+            ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(isTransformation ? FightObjectEventScript.SummonTransformed : FightObjectEventScript.SummonSpawn);
             ScriptContextTargetCell scriptContext = GameEventLogicExecutor.ContextStack.Get<ScriptContextTargetCell>(evt);
 
             // Play main summon effect

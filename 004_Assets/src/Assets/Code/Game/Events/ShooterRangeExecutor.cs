@@ -92,7 +92,7 @@ namespace Assets.Code.Game.Events
                     int modification = evt.RangeMax.ValueAfter - evt.RangeMax.ValueBefore;
                     if (modification != 0)
                     {
-                        FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.RangeLost : FightObjectEventEffect.RangeGained;
+                        FightObjectEventEffect fxEffect = modification < 0 ? FightObjectEventEffect.RangeMalus : FightObjectEventEffect.RangeBonus;
                         ScriptSequence script = OmgMain.FightObjectScriptDictionary.Get(fxEffect);
                         if (null != script)
                         {
