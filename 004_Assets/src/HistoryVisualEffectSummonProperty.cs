@@ -77,17 +77,17 @@ public class HistoryVisualEffectSummonProperty : HistoryVisualEffect
     {
         switch (type)
         {
-            case EventType.AttackGained:
+            case EventType.ATTACK_GAINED:
                 return Object.Instantiate(m_resources.m_attackIconPrefab);
-            case EventType.ArmorGained:
+            case EventType.ARMOR_GAINED:
                 return Object.Instantiate(m_resources.m_armorIconPrefab);
-            case EventType.MovementPointBoost:
+            case EventType.MOVEMENT_POINT_BOOST:
                 return Object.Instantiate(m_resources.m_movementIconPrefab);
-            case EventType.LifeHealed:
+            case EventType.LIFE_HEALED:
                 return Object.Instantiate(m_resources.m_lifeIconPrefab);
-            case EventType.Resistance:
+            case EventType.RESISTANCE:
                 return Object.Instantiate(m_resources.m_resistanceIconPrefab);
-            case EventType.ShooterRangeEvent:
+            case EventType.SHOOTER_RANGE:
                 return Object.Instantiate(m_resources.m_rangeIconPrefab);
         }
 
@@ -114,33 +114,33 @@ public class HistoryVisualEffectSummonProperty : HistoryVisualEffect
             // Event types not listed here are ignored. Silenced sets a flag and adds no boost.
             switch (gameEvent.EventType)
             {
-                case EventType.Silenced:
+                case EventType.FIGHT_OBJECT_SILENCED:
                     info.Silenced = true;
                     break;
 
-                case EventType.AttackGained:
+                case EventType.ATTACK_GAINED:
                     // A failed cast yields null and throws here, so each EventType must match its
                     // event class.
                     info.addBoost(gameEvent.EventType, (gameEvent as AttackGainedEvent).Value.GetTrueValueModif());
                     break;
 
-                case EventType.ArmorGained:
+                case EventType.ARMOR_GAINED:
                     info.addBoost(gameEvent.EventType, (gameEvent as ArmorGainedEvent).Value.GetTrueValueModif());
                     break;
 
-                case EventType.MovementPointBoost:
+                case EventType.MOVEMENT_POINT_BOOST:
                     info.addBoost(gameEvent.EventType, (gameEvent as MovementPointBoostEvent).Value.GetTrueValueModif());
                     break;
 
-                case EventType.LifeHealed:
+                case EventType.LIFE_HEALED:
                     info.addBoost(gameEvent.EventType, (gameEvent as LifeHealedEvent).Value.GetTrueValueModif());
                     break;
 
-                case EventType.Resistance:
+                case EventType.RESISTANCE:
                     info.addBoost(gameEvent.EventType, (gameEvent as ResistanceEvent).Modif.GetTrueValueModif());
                     break;
 
-                case EventType.ShooterRangeEvent:
+                case EventType.SHOOTER_RANGE:
                     info.addBoost(gameEvent.EventType, (gameEvent as ShooterRangeEvent).RangeMax.GetTrueValueModif());
                     break;
             }

@@ -74,7 +74,7 @@ public class HistoryVisualObjectDofus : HistoryVisualObject
         // last reveal found wins.
         for (int i = 0; i < dofusObject.Effects.Count; i++)
         {
-            if (dofusObject.Effects[i].EventType == EventType.DofusRevealed)
+            if (dofusObject.Effects[i].EventType == EventType.DOFUS_REVEALED)
             {
                 Revealed = true;
                 realType = (DofusType)(dofusObject.Effects[i] as DofusRevealedEvent).DofusType;

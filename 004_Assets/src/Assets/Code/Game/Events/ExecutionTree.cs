@@ -140,7 +140,7 @@ namespace Assets.Code.Game.Events
                 if (null != evtCF)
                 {
                     // For card moves the card id replaces ConcernedFighter as the target.
-                    if (evt.EventType == EventType.CardMovedEvent)
+                    if (evt.EventType == EventType.CARD_MOVED)
                     {
                         targets.Add(((CardMovedEvent)evt).Card);
                     }
@@ -503,7 +503,7 @@ namespace Assets.Code.Game.Events
             {
                 switch (first.EventType)
                 {
-                    case EventType.FightObjectMovedEvent:
+                    case EventType.FIGHT_OBJECT_MOVED:
                     {
                         FightObjectMovedEvent evt = (FightObjectMovedEvent)first;
                         FightObjectMovedEvent current = (FightObjectMovedEvent)second;
@@ -519,7 +519,7 @@ namespace Assets.Code.Game.Events
                         }
                         break;
                     }
-                    case EventType.DamageGainedEvent:
+                    case EventType.DAMAGE_GAINED:
                     {
                         DamageGainedEvent evt = (DamageGainedEvent)first;
                         DamageGainedEvent current = (DamageGainedEvent)second;
@@ -534,7 +534,7 @@ namespace Assets.Code.Game.Events
                         }
                         break;
                     }
-                    case EventType.ArmorGainedEvent:
+                    case EventType.ARMOR_GAINED:
                     {
                         ArmorGainedEvent evt = (ArmorGainedEvent)first;
                         ArmorGainedEvent current = (ArmorGainedEvent)second;
@@ -549,7 +549,7 @@ namespace Assets.Code.Game.Events
                         }
                         break;
                     }
-                    case EventType.LifeHealedEvent:
+                    case EventType.LIFE_HEALED:
                     {
                         LifeHealedEvent evt = (LifeHealedEvent)first;
                         LifeHealedEvent current = (LifeHealedEvent)second;
@@ -564,7 +564,7 @@ namespace Assets.Code.Game.Events
                         }
                         break;
                     }
-                    case EventType.MovementPointBoostEvent:
+                    case EventType.MOVEMENT_POINT_BOOST:
                     {
                         MovementPointBoostEvent evt = (MovementPointBoostEvent)first;
                         MovementPointBoostEvent current = (MovementPointBoostEvent)second;
