@@ -211,7 +211,7 @@ public class BoardPile : MonoBehaviour, WithCardTargetLocation
 
     public CardTargetLocation GetCardTargetLocation()
     {
-        // Only two sides are used: this player's piles are side A and the opponent's are side B.
-        return new CardTargetDeck(m_isMine ? FightSide.A : FightSide.B, m_type);
+        // Only two sides are used: this player's piles are the allied side, the others the opponent's.
+        return new CardTargetDeck(m_isMine ? FightSide.Allied : FightSide.Opponent, m_type);
     }
 }

@@ -731,24 +731,24 @@ public class PlaygroundView : MonoBehaviour {
   /// <returns>The position in the world</returns>
   public Vector3 GetWorldPosition(Location location) {
     switch (location.LocType) {
-      case Location.Types.LocationType.Cell:
+      case Location.Types.LocationType.CELL:
         Vector3 isoPos = new Vector3(location.Cell.X, location.Cell.Y, 0);
         return IsoWorld.IsoToWorld(isoPos);
 
-      case Location.Types.LocationType.Hand:
-        // Hand locations resolve to player 0's avatar, deck locations to player 1's avatar.
+      case Location.Types.LocationType.FIRST_PLAYER_GOD:
+        // The first player's god resolves to player 0's avatar, the second player's to player 1's.
         return GetAvatar(0).transform.position;
 
-      case Location.Types.LocationType.Deck:
+      case Location.Types.LocationType.SECOND_PLAYER_GOD:
         return GetAvatar(1).transform.position;
 
-      case Location.Types.LocationType.Battlefield:
-        // A battlefield row sits in front of the column that
+      case Location.Types.LocationType.ROW:
+        // A row sits in front of the column that
         // BoardHelper.GetInFrontOfDofusColumn(true) returns, with the row index as the iso y.
         Vector3 battlefieldIso = new Vector3(BoardHelper.GetInFrontOfDofusColumn(true), location.RowIndex, 0);
         return IsoWorld.IsoToWorld(battlefieldIso);
 
-      case Location.Types.LocationType.Row:
+      case Location.Types.LocationType.COLUMN:
         Vector3 posIso = new Vector3(location.ColumnIndex, 0, 0);
         return IsoWorld.IsoToWorld(posIso);
 

@@ -205,10 +205,10 @@ namespace Assets.Code.Game.Main {
 		        if (OmgMain.FightInfo.PlayerIsFirst)
 		        {
 			        return m_fightSide == FightSide.Allied ?
-				        Location.Types.LocationType.PLAYER1 : Location.Types.LocationType.PLAYER2;
+				        Location.Types.LocationType.FIRST_PLAYER_GOD : Location.Types.LocationType.SECOND_PLAYER_GOD;
 		        }
 		        return m_fightSide == FightSide.Opponent ?
-			        Location.Types.LocationType.PLAYER1 : Location.Types.LocationType.PLAYER2;
+			        Location.Types.LocationType.FIRST_PLAYER_GOD : Location.Types.LocationType.SECOND_PLAYER_GOD;
 	        }
         }
 
