@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using static Pelnerix.OMG.Games.Common;
 using Assets.Code.Game.Datas;
+using Customisation = Assets.Code.Game.Datas.Customisation;
 using Assets.Code.Game.Main;
 using com.pelnerix.omg.bundle;
 using JetBrains.Annotations;
