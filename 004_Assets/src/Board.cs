@@ -745,9 +745,9 @@ public class Board : MonoBehaviour
 
     public CardTargetLocation GetMouseTargetForCard(CardData cardData)
     {
-        // A card cast on MySummons that hovers an empty cell is redirected to the allied god
-        // target.
-        if (m_currentMouseTarget != null && m_currentMouseTarget.IsCell && cardData.CastTarget == CastTarget.MySummons)
+        // A card cast on no location (GlobalFightObject) that hovers a cell is redirected to the
+        // allied god target.
+        if (m_currentMouseTarget != null && m_currentMouseTarget.IsCell && cardData.CastTarget == CastTarget.GlobalFightObject)
         {
             return new CardTargetGod(FightSide.Allied);
         }
@@ -1270,7 +1270,7 @@ public class Board : MonoBehaviour
                     continue;
                 }
 
-                if (family == summon.Definition.Family)
+                if (summon.Families.Contains(family))
                 {
                     yield return summon;
                 }

@@ -22,7 +22,7 @@ public class BoardCell : MonoBehaviour
     }
 
     [SerializeField]
-    protected IsoObject m_isoObject;
+    protected StaticIsoObject m_isoObject;
     [SerializeField]
     protected TintedSpriteRendererGroup m_tintGroup;
     [SerializeField]
@@ -39,13 +39,13 @@ public class BoardCell : MonoBehaviour
     protected float m_transformOffset;
     protected Coroutine m_heightAnimation;
 
-    public IsoObject isoObject
+    public StaticIsoObject isoObject
     {
         get
         {
             if (m_isoObject == null)
             {
-                m_isoObject = GetComponent<IsoObject>();
+                m_isoObject = GetComponent<StaticIsoObject>();
             }
             return m_isoObject;
         }
@@ -144,7 +144,7 @@ public class BoardCell : MonoBehaviour
     /// </summary>
     public void UpdatePosition()
     {
-        IsoObject iso = isoObject;
+        StaticIsoObject iso = isoObject;
         Vector3 position = iso.LocalIsoPosition;
         position.z = m_height + deltaHeight + m_transformOffset;
         iso.LocalIsoPosition = position;

@@ -78,8 +78,9 @@ public class CardTargetValidator
             case CastTarget.AnyColumn:
                 return Enumerable.Range(1, 8).Select(x => (CardTargetLocationPlayable)new CardTargetColumn(x)).ToList();
             case CastTarget.GlobalFightObject:
-                // Played on no location.
-                return new CardTargetLocationPlayable[0];
+                // Played on no location: dropped anywhere, it is cast on the allied god (as the
+                // board redirects it).
+                return new CardTargetLocationPlayable[] { new CardTargetGod(FightSide.Allied) };
         }
 
         return FilterCells(GetValidCells(card, castTarget, primaryCoords)).ToList();

@@ -109,7 +109,7 @@ public class InstructionAoeActivated : BaseInstruction
 			var evt = (AOEActivatedEvent) context.trigger;
 			// An opposing AOE is created with another card's look; once activated, its real
 			// definition comes from the event's trading card.
-			if(!aoe.IsMine && aoe.Is(AoeType.OPPOSITE) && aoe.CardInstance.TradingCard.Id != (TradingCardId) evt.TradingCardId)
+			if(!aoe.IsMine && aoe.Is(AoeType.Trap) && aoe.CardInstance.TradingCard.Id != (TradingCardId) evt.TradingCardId)
 			{
 				var tradingCardAsset = GameSingleton.Instance.GetTradingCard((TradingCardId) evt.TradingCardId);
 				var cardDataAsset = tradingCardAsset.CardDataAsset;

@@ -64,7 +64,7 @@ public class InstructionShowDofusBreakFeedback : BaseInstruction
         {
             AnimatedMenu menu;
 
-            if (dofus.Type == com.pelnerix.omg.data.DofusType.DOFUS_TYPE_UNKNOWN)
+            if (dofus.Type == com.pelnerix.omg.data.DofusType.Fake)
             {
                 yield return UICreator.Instance.CreateUIAsync<AnimatedMenu>(ResourcesLoader.UIMenu.FightFeedback_DofusDestroyedFakeUI);
                 menu = UICreator.Instance.GetUI<AnimatedMenu>(ResourcesLoader.UIMenu.FightFeedback_DofusDestroyedFakeUI);
