@@ -199,7 +199,19 @@ namespace UnityEngine
         public const string unsupportedIdentifier = "n/a";
         static string s_deviceId;
 
-        public static string deviceUniqueIdentifier { get { return s_deviceId ?? (s_deviceId = Guid.NewGuid().ToString("N")); } }
+        /// <summary>Stable for this machine and user (a SHA-1 in hex, as Unity gives on desktop).</summary>
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                if (s_deviceId != null) return s_deviceId;
+                using (var sha = System.Security.Cryptography.SHA1.Create())
+                {
+                    var hash = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
+                    return s_deviceId = BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant();
+                }
+            }
+        }
         public static string deviceName { get { return Environment.MachineName; } }
         public static string deviceModel { get { return "PC"; } }
         public static DeviceType deviceType { get { return DeviceType.Desktop; } }
@@ -236,29 +248,5 @@ namespace UnityEngine
         public bool wasCanceled { get { return false; } }
         public static TouchScreenKeyboard Open(string text) { return new TouchScreenKeyboard { text = text }; }
         public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "") { return new TouchScreenKeyboard { text = text }; }
-    }
-
-    public enum EventType
-    {
-        MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8,
-        DragUpdated = 9, DragPerform = 10, DragExited = 15, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14,
-        ContextClick = 16
-    }
-
-    public sealed class Event
-    {
-        public static Event current { get; set; }
-        public EventType type { get; set; }
-        public KeyCode keyCode { get; set; }
-        public char character { get; set; }
-        public Vector2 mousePosition { get; set; }
-        public bool shift { get; set; }
-        public bool control { get; set; }
-        public bool alt { get; set; }
-        public bool command { get; set; }
-        public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
-        public bool isMouse { get { return type <= EventType.MouseDrag; } }
-        public void Use() { type = EventType.Used; }
-        public static bool PopEvent(Event outEvent) { return false; }
     }
 }
