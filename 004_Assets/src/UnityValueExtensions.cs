@@ -34,6 +34,14 @@ public static class Vector3Extensions
     {
         return new Vector3(Mathf.Clamp(v.x, min, max), v.y, v.z);
     }
+
+    /// <summary>
+    /// The board cell at the nearest whole x and y.
+    /// </summary>
+    public static Coords ToCoords(this Vector3 v)
+    {
+        return new Coords(Mathf.RoundToInt(v.x), Mathf.RoundToInt(v.y));
+    }
 }
 
 public static class Vector2Extensions
@@ -57,13 +65,29 @@ public static class Vector2Extensions
     {
         return new Vector2(Mathf.Ceil(v.x), Mathf.Ceil(v.y));
     }
+
+    /// <summary>
+    /// The board cell at the nearest whole x and y.
+    /// </summary>
+    public static Coords ToCoords(this Vector2 v)
+    {
+        return new Coords(Mathf.RoundToInt(v.x), Mathf.RoundToInt(v.y));
+    }
+}
+
+public static class CoordsExtensions
+{
+    public static Vector2 ToVector(this Coords coords)
+    {
+        return new Vector2(coords.x, coords.y);
+    }
 }
 
 public static class RectTransformExtensions
 {
-    public static RectTransform rectTransform(this Component component)
+    public static RectTransform rectTransform(this GameObject gameObject)
     {
-        return (RectTransform)component.transform;
+        return (RectTransform)gameObject.transform;
     }
 
     public static void SetWidth(this RectTransform rectTransform, float width)
@@ -79,6 +103,16 @@ public static class RectTransformExtensions
 
 public static class TransformPositionExtensions
 {
+    /// <summary>
+    /// Moves the transform under the parent, at that local position and scale.
+    /// </summary>
+    public static void SetParent(this Transform transform, Transform parent, Vector3 localPosition, Vector3 localScale)
+    {
+        transform.SetParent(parent, false);
+        transform.localPosition = localPosition;
+        transform.localScale = localScale;
+    }
+
     public static void SetX(this Transform transform, float x)
     {
         transform.position = transform.position.WithX(x);
