@@ -193,8 +193,9 @@ namespace Assets.Code.Game.Shop
         }
 
         public void RequestConsumeByCode(Action onSuccess, Action<BaseHaapiKardConsumeError> onConsumeError,
-            Action<HaapiShopStatusError> onStatusError, string code)
+            Action<i18nTextKey> onError, string code)
         {
+            Action<HaapiShopStatusError> onStatusError = error => onError(error.message);
             if (!HasApiKey(onStatusError))
                 return;
             Run(new HaapiKardConcumeByCode(HaapiUrl, m_apiKey, LangCode, code, onStatusError, onConsumeError, onSuccess));
