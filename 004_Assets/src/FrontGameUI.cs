@@ -1104,6 +1104,21 @@ public class FrontGameUI : AnimatedMenu
         }
     }
 
+    /// <summary>
+    /// Whether the interface takes pointer input (off while something blocks the board input).
+    /// </summary>
+    public bool BlockRaycasts
+    {
+        set
+        {
+            CanvasGroup canvasGroup = GetComponent<CanvasGroup>();
+            if (canvasGroup != null)
+            {
+                canvasGroup.blocksRaycasts = value;
+            }
+        }
+    }
+
     public void showHistory()
     {
         if (!gameObject.activeInHierarchy) return;

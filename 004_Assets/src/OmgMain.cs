@@ -451,12 +451,12 @@ public static class OmgMain
 
 	public static void InstantiateCardInOwnHand(ICardInstance card, bool doAnimation = false)
 	{
-		InstantiateCard(card, FightInfo.Allied, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_DECK, global::com.pelnerix.omg.data.CardLocation.OwnHand, doAnimation);
+		InstantiateCard(card, FightInfo.Allied, global::com.pelnerix.omg.data.CardLocation.OwnPile, global::com.pelnerix.omg.data.CardLocation.OwnHand, doAnimation);
 	}
 
 	public static void InstantiateCardInOpponentHand(UnknownCardInstance card, bool doAnimation = false)
 	{
-		InstantiateCard(card, FightInfo.Opponent, global::com.pelnerix.omg.data.CardLocation.CARD_LOCATION_DECK, global::com.pelnerix.omg.data.CardLocation.OpponentHand, doAnimation);
+		InstantiateCard(card, FightInfo.Opponent, global::com.pelnerix.omg.data.CardLocation.OpponentPile, global::com.pelnerix.omg.data.CardLocation.OpponentHand, doAnimation);
 	}
 
 	/// <summary>

@@ -385,7 +385,7 @@ namespace Pelnerix.OMG.Network
                 case GameFinishedEvent.Types.Result.DRAW:
                     return EndFight.Draw;
                 case GameFinishedEvent.Types.Result.WIN:
-                    return victoryForPlayer ? EndFight.Victory : EndFight.Defeat;
+                    return victoryForPlayer ? EndFight.Win : EndFight.Lose;
                 default:
                     throw new InvalidEnumArgumentException();
             }

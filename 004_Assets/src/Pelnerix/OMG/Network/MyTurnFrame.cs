@@ -241,7 +241,7 @@ namespace Pelnerix.OMG.Network
             // A secondary target can/must be find: instantiate SecondaryTargetSelector
             playingState.SetDeferred();
             GameSingleton.Instance.OnSecondaryTargetBegin.SafeInvoke(cardView);
-            SecondaryTargetSelector selector = Instantiate(OmgMain.MatchPrefabsFactory.SecondaryTargetSelector, OmgMain.Playground.InstantiationTransform);
+            SecondaryTargetSelector selector = UnityEngine.Object.Instantiate(OmgMain.MatchPrefabsFactory.SecondaryTargetSelector, OmgMain.Playground.InstantiationTransform);
 
             MonoBehaviour origin;
             if (PlayerPreferences.UseMobileUI)
@@ -300,13 +300,13 @@ namespace Pelnerix.OMG.Network
             // Special display for Phorzerker card capacity
             if (card.TradingCard.CardDataAsset.Capacities.Contains(CardCapacity.Phorzerker))
             {
-                var fxCells = OmgMain.CardTargetValidator.GetValidTargets(card, CastTarget.ALLY_GOD, playableLocation).ToArray();
+                var fxCells = OmgMain.CardTargetValidator.GetValidTargets(card, CastTarget.AlliedGod, playableLocation).ToArray();
                 if (fxCells.Length > 0)
                 {
                     var fxs = fxCells.OfType<CardTargetCell>()
                         .Select(cell =>
                         {
-                            FightObjectFx fx = Instantiate(OmgMain.MatchPrefabsFactory.PhorzerkerSecondaryTargetFx);
+                            FightObjectFx fx = UnityEngine.Object.Instantiate(OmgMain.MatchPrefabsFactory.PhorzerkerSecondaryTargetFx);
                             fx.transform.SetParent(OmgMain.Playground.InstantiationTransform, false);
                             fx.transform.position = OmgMain.Playground.Board.GetBoardCell(cell.Coords).transform.position;
                             fx.Spawn();

@@ -7,6 +7,7 @@ using Pelnerix.OMG.Games.Data.Events;
 using Assets.Code.Game.Main;
 
 
+using static Assets.Code.Game.Events.GameEventLogicExecutor;
 namespace Assets.Code.Game.Events
 {
     /// <summary>

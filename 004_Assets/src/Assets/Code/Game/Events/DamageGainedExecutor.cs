@@ -5,6 +5,7 @@ using Pelnerix.OMG.Core;
 using Pelnerix.OMG.Games.Data.Events;
 
 
+using static Assets.Code.Game.Events.GameEventLogicExecutor;
 namespace Assets.Code.Game.Events
 {
     /// <summary>

@@ -4,6 +4,7 @@ using UnityEngine;
 using Pelnerix.OMG.Games.Data.Events;
 
 
+using static Assets.Code.Game.Events.GameEventLogicExecutor;
 namespace Assets.Code.Game.Events
 {
     /// <summary>

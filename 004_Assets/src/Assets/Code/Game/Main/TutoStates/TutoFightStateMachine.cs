@@ -106,7 +106,7 @@ namespace Assets.Code.Game.Main.TutoStates
             {
                 case GameFinishedEvent.Types.Result.WIN:
                     {
-                        m_endFight = isWinner ? EndFight.Win : EndFight.Lost;
+                        m_endFight = isWinner ? EndFight.Win : EndFight.Lose;
                         break;
                     }
                 case GameFinishedEvent.Types.Result.DRAW:
