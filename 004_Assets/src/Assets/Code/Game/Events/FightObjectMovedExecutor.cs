@@ -66,19 +66,19 @@ namespace Assets.Code.Game.Events
 
                 switch (evt.MoveType)
                 {
-                    case MovementType.MOVEMENT_WALK:
+                    case MovementType.WALK:
                         yield return ExecuteMove(evt, fightObject, scriptContext);
                         break;
 
-                    case MovementType.MOVEMENT_RUN:
+                    case MovementType.RUN:
                         yield return ExecuteRun(evt, fightObject, scriptContext);
                         break;
 
-                    case MovementType.MOVEMENT_TELEPORT:
+                    case MovementType.TELEPORT:
                         yield return ExecuteTeleport(evt, fightObject, scriptContext);
                         break;
 
-                    case MovementType.MOVEMENT_SLIDE:
+                    case MovementType.SLIDE:
                         yield return ExecuteSlide(evt, fightObject, scriptContext);
                         break;
 

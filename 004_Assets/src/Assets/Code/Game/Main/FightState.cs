@@ -100,7 +100,7 @@ namespace Assets.Code.Game.Main
                 case Pelnerix.OMG.Games.Common.GameType.DRAFT:
                     Goto<DraftState>();
                     break;
-                case Pelnerix.OMG.Games.Common.GameType.ADVENTURE:
+                case Pelnerix.OMG.Games.Common.GameType.DUNGEON_ROOM:
                     if (IsSpectator)
                     {
                         Goto<MainMenuState>();
@@ -114,7 +114,7 @@ namespace Assets.Code.Game.Main
                         Goto<DungeonState>();
                     }
                     break;
-                case Pelnerix.OMG.Games.Common.GameType.CUSTOM:
+                case Pelnerix.OMG.Games.Common.GameType.FRIENDLY:
                     MainMenuState mainMenuState = Goto<MainMenuState>();
                     if (!IsSpectator)
                     {
