@@ -1423,8 +1423,8 @@ public class FrontGameUI : AnimatedMenu
             if(m_rank != null)
             {
                 m_rank.setRank(fighter.Level, fighter.Ranking);
-                // Rank is shown only in PvP and PvP scenario games.
-                m_rank.gameObject.SetActive(fightInfo.FightConfig.GameType == GameType.PvP || fightInfo.FightConfig.GameType == GameType.PvP_Scenario);
+                // Rank is shown only in ranked games (against a player or a hidden AI).
+                m_rank.gameObject.SetActive(fightInfo.FightConfig.GameType == GameType.RANDOM_RANKED || fightInfo.FightConfig.GameType == GameType.RANDOM_RANKED_VS_HIDDEN_AI);
             }
         }
 

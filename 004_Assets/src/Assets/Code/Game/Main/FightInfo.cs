@@ -49,8 +49,8 @@ namespace Assets.Code.Game.Main
         public bool PlayerIsFirst { get { return Allied.Index < Opponent.Index; } }
 
         /// <summary>
-        /// AI matches show a shared localized name, the tutorial missions and AiFirstPlayable show
-        /// the opponent's god name, and every other game type shows the real nickname.
+        /// AI matches show a shared localized name, the tutorial steps show the opponent's god
+        /// name, and every other game type shows the real nickname.
         /// </summary>
         public string OpponentNickname
         {
@@ -58,19 +58,12 @@ namespace Assets.Code.Game.Main
             {
                 switch (FightConfig.GameType)
                 {
-                    case GameType.Ai:
-                    case GameType.AiSecondPlayable:
-                    case GameType.AiHardFirstPlayable:
-                    case GameType.AiHardSecondPlayable:
-                    case GameType.AiMediumFirstPlayable:
-                    case GameType.AiMediumSecondPlayable:
-                    case GameType.AiSmartFirstPlayable:
-                    case GameType.AiSmartSecondPlayable:
+                    case GameType.VERSUS_IA:
+                    case GameType.IA_VS_IA:
                         return GameSingleton.GetText(Pelnerix.Framework.i18n.i18nTextKey.FIGHT_IA_NICKNAME);
-                    case GameType.FirstMission:
-                    case GameType.FirstMission2:
-                    case GameType.FirstMission3:
-                    case GameType.AiFirstPlayable:
+                    case GameType.TUTORIAL_STEP_1:
+                    case GameType.TUTORIAL_STEP_2:
+                    case GameType.TUTORIAL_STEP_3:
                         return i18n.DisplayedText(Opponent.God);
                     default:
                         return Opponent.Nickname;
@@ -194,18 +187,17 @@ namespace Assets.Code.Game.Main
 
             public static Config Default()
             {
-                return new Config(GameType.Ai, new Vector2(10, 5), 5);
+                return new Config(GameType.VERSUS_IA, new Vector2(10, 5), 5);
             }
 
             /// <summary>
-            /// True only for the three FirstMission types; AiFirstPlayable is not counted even
-            /// though it also shows the god name.
+            /// True only for the three tutorial steps.
             /// </summary>
             public bool IsTuto 
             {
                 get 
                 {
-                    return this.GameType == GameType.FirstMission || this.GameType == GameType.FirstMission2 || this.GameType == GameType.FirstMission3; 
+                    return this.GameType == GameType.TUTORIAL_STEP_1 || this.GameType == GameType.TUTORIAL_STEP_2 || this.GameType == GameType.TUTORIAL_STEP_3; 
                 }
             }
         }

@@ -31,11 +31,11 @@ namespace Assets.Code.Game.Main.TutoStates
         }
 
         /// <summary>
-        /// Cards are not animated into the hand in INTRO games.
+        /// Cards are not animated into the hand in the first tutorial step.
         /// </summary>
         private static bool PushCardToHand
         {
-            get { return OmgMain.FightInfo.FightConfig.GameType != GameType.INTRO; }
+            get { return OmgMain.FightInfo.FightConfig.GameType != GameType.TUTORIAL_STEP_1; }
         }
 
         public override IEnumerator Enter()
