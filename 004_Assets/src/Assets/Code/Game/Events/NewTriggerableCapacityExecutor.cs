@@ -35,14 +35,22 @@ namespace Assets.Code.Game.Events
         {
             FightObjectCapacityEffect capacityEffect;
 
+            // The summon keeps the capacity by its unique id, so its end finds the trigger type.
+            ScriptContextIsoObject capacityContext = GameEventLogicExecutor.ContextStack.Get<ScriptContextIsoObject>(evt);
+            SummonController capacityHolder = (null != capacityContext) ? capacityContext.isoObject as SummonController : null;
+            if (null != capacityHolder)
+            {
+                capacityHolder.Capacities.Add(evt.UniqueId, evt.TriggerId);
+            }
+
             // Pick script from trigger type:
             switch ((TriggerableCapacityType)evt.TriggerId)
             {
-                case TriggerableCapacityType.OtherAdded: capacityEffect = FightObjectCapacityEffect.OtherAdded; break;
-                case TriggerableCapacityType.DeathAdded: capacityEffect = FightObjectCapacityEffect.DeathAdded; break;
-                case TriggerableCapacityType.FinishAdded: capacityEffect = FightObjectCapacityEffect.FinishAdded; break;
-                case TriggerableCapacityType.CounterAdded: capacityEffect = FightObjectCapacityEffect.CounterAdded; break;
-                case TriggerableCapacityType.WoundedAdded: capacityEffect = FightObjectCapacityEffect.WoundedAdded; break;
+                case TriggerableCapacityType.ON_SOMETHING: capacityEffect = FightObjectCapacityEffect.OtherAdded; break;
+                case TriggerableCapacityType.ON_DEATH: capacityEffect = FightObjectCapacityEffect.DeathAdded; break;
+                case TriggerableCapacityType.ON_DEATH_BLOW: capacityEffect = FightObjectCapacityEffect.FinishAdded; break;
+                case TriggerableCapacityType.ON_HIT: capacityEffect = FightObjectCapacityEffect.CounterAdded; break;
+                case TriggerableCapacityType.WHEN_WOUNDED: capacityEffect = FightObjectCapacityEffect.WoundedAdded; break;
                 // Trigger types not listed end the coroutine here, so base.Execute is not run for
                 // them.
                 default: yield break; // No effect

@@ -41,23 +41,24 @@ namespace Assets.Code.Game.Events
                 TriggerableCapacityType capacityType;
                 if (summon.Capacities.TryGetCapacityType(evt.UniqueId, out capacityType))
                 {
+                    summon.Capacities.Remove(evt.UniqueId);
                     FightObjectCapacityEffect capacityEffect;
                     // Each capacity type maps to the removal effect whose script plays its expiry.
                     switch (capacityType)
                     {
-                        case TriggerableCapacityType.EndOfOtherTurn:
+                        case TriggerableCapacityType.ON_SOMETHING:
                             capacityEffect = FightObjectCapacityEffect.OtherRemoved;
                             break;
-                        case TriggerableCapacityType.EndOfCreatureDeathTurn:
+                        case TriggerableCapacityType.ON_DEATH:
                             capacityEffect = FightObjectCapacityEffect.DeathRemoved;
                             break;
-                        case TriggerableCapacityType.EndOfFinishTurn:
+                        case TriggerableCapacityType.ON_DEATH_BLOW:
                             capacityEffect = FightObjectCapacityEffect.FinishRemoved;
                             break;
-                        case TriggerableCapacityType.EndOfCounter:
+                        case TriggerableCapacityType.ON_HIT:
                             capacityEffect = FightObjectCapacityEffect.CounterRemoved;
                             break;
-                        case TriggerableCapacityType.EndOfCreatureWoundedTurn:
+                        case TriggerableCapacityType.WHEN_WOUNDED:
                             capacityEffect = FightObjectCapacityEffect.WoundedRemoved;
                             break;
                         default:
