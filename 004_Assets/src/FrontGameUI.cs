@@ -390,7 +390,7 @@ public class FrontGameUI : AnimatedMenu
         m_history.OnCardToBePlayedEvent += evt =>
             {
                 TradingCardAsset card = GameSingleton.Instance.GetTradingCard(new TradingCardId((uint) evt.TradingCardId));
-                ICardInstance cardInstance = new CardInstance(new CardInstanceId(evt.Card), card);
+                CardInstance cardInstance = new CardInstance(new CardInstanceId(evt.Card), card);
                 m_cardPlayedHistory.add(cardInstance, OmgMain.FightInfo.GetSide(evt.ConcernedFighter));
             };
 

@@ -50,7 +50,7 @@ namespace Assets.Code.Game.Events
             if (!ScriptManager.Reconnection)
             {
                 // Grab cell coord if any
-                Coords coords = GetCoords(evt.Location, playingSide);
+                Coords? coords = GetCoords(evt.Location, playingSide);
                 Vector3? secondaryCoords = GetSecondaryCellCoord(evt, playingSide);
 
                 GodViewBase godView;
@@ -72,7 +72,7 @@ namespace Assets.Code.Game.Events
             yield return base.Execute(evt, parent);
         }
 
-        private IEnumerator PlayerPlayCard(CardToBePlayedEvent evt, Coords coords, GodViewBase godView, Vector3? secondaryCoords)
+        private IEnumerator PlayerPlayCard(CardToBePlayedEvent evt, Coords? coords, GodViewBase godView, Vector3? secondaryCoords)
         {
             CardView playedCard = OmgMain.FrontGameUI.PlayerHandView.GetCardView(evt.Card);
             if (null == playedCard)
@@ -95,7 +95,7 @@ namespace Assets.Code.Game.Events
             }
             else
             {
-                context = new ScriptContextCardToBePlayedOnCell(evt, playedCard, godView, coords.ToVector(), secondaryCoords);
+                context = new ScriptContextCardToBePlayedOnCell(evt, playedCard, godView, coords.Value.ToVector(), secondaryCoords);
             }
 
             GameEventLogicExecutor.ContextStack.Push(context, evt);
@@ -115,7 +115,7 @@ namespace Assets.Code.Game.Events
             ClearSpellDefinition(playedCard);
         }
 
-        private IEnumerator OpponentPlayCard(CardToBePlayedEvent evt, Coords coords, GodViewBase godView, Vector3? secondaryCoords)
+        private IEnumerator OpponentPlayCard(CardToBePlayedEvent evt, Coords? coords, GodViewBase godView, Vector3? secondaryCoords)
         {
             HandView opponentHand = OmgMain.FrontGameUI.OpponentHandView;
             CardView playedCard = opponentHand.GetCardView(evt.Card);
@@ -154,7 +154,7 @@ namespace Assets.Code.Game.Events
             }
             else
             {
-                context = new ScriptContextCardToBePlayedOnCell(evt, playedCard, godView, coords.ToVector(), secondaryCoords);
+                context = new ScriptContextCardToBePlayedOnCell(evt, playedCard, godView, coords.Value.ToVector(), secondaryCoords);
             }
             GameEventLogicExecutor.ContextStack.Push(context, evt);
 
@@ -213,12 +213,12 @@ namespace Assets.Code.Game.Events
             }
             else
             {
-                // On desktop the preview stays up until the Player_Card2Board_Spell event
+                // On desktop the preview stays up until the card-moved event of the spell
                 // finishes, when the one-shot callback clears it.
                 ExecutionCallback callback = new ExecutionCallback();
                 callback.mode = ExecutionCallback.Mode.Once;
                 callback.function = StopPlayedSpellPreview;
-                GameEventLogicExecutor.Current.AddPostExecutionCallback(evt, Pelnerix.OMG.Games.Events.GameEventData.Types.EventType.Player_Card2Board_Spell, callback);
+                GameEventLogicExecutor.Current.AddPostExecutionCallback(evt, Pelnerix.OMG.Games.Events.GameEventData.Types.EventType.CARD_MOVED, callback);
 
                 // Then display played card display
                 yield return OmgMain.MatchTooltipFactory.DisplayPlayedSpellPreview(cardInstance, fighter, isMine);
@@ -248,7 +248,7 @@ namespace Assets.Code.Game.Events
         /// A row index alone maps to the column in front of the player's Dofus; a column index
         /// alone maps to the player's first row; neither gives null.
         /// </summary>
-        private static Coords GetCoords(Location location, FightSide playingSide)
+        private static Coords? GetCoords(Location location, FightSide playingSide)
         {
             if (location.HasCell)
             {
@@ -275,11 +275,11 @@ namespace Assets.Code.Game.Events
             if (evt.SecondaryLocation == null)
                 return null;
 
-            Coords secondaryCoords = GetCoords(evt.SecondaryLocation, playingSide);
+            Coords? secondaryCoords = GetCoords(evt.SecondaryLocation, playingSide);
             if (secondaryCoords == null)
                 return null;
 
-            return secondaryCoords.ToVector();
+            return secondaryCoords.Value.ToVector();
         }
 
     }

@@ -454,7 +454,7 @@ namespace Assets.Code.Game.Main
 				this.ranking = ranking;
 			}
 
-			public Stats(PlayerProfile profile)
+			public Stats(Pelnerix.OMG.OmgPublicPbo.PlayerProfile profile)
 				: this(profile.Level, profile.VictoryCount, profile.DefeatCount, profile.Ranking)
 			{
 			}

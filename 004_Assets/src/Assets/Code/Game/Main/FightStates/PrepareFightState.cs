@@ -118,7 +118,7 @@ public partial class PrepareFightState : FightStateBehaviour {
             TopUI topUI = UICreator.Instance.TopUI;
             if (null != topUI) {
                 topUI.GameMenuInteractable = true;
-                topUI.GameMenu.setState(fightInfo.FightConfig.IsTuto ? GameMenuUI.State.Game_Tutorial : GameMenuUI.State.Game);
+                topUI.GameMenu.setState(fightInfo.FightConfig.IsTuto ? GameMenuUI.State.TutoFight : GameMenuUI.State.Fight);
             }
         }
         // m_frontGameUI is never set in this file and must be assigned elsewhere before Terminate
