@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using Pelnerix.Framework.Helpers;
 using Assets.Code.Game.Datas.Cards;
 using com.pelnerix.omg.data;

@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using System.Collections.Generic;
 using System.Linq;
 using Pelnerix.Framework.Helpers.Extensions;

@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using System;
 using System.Collections;
 using System.Collections.Generic;

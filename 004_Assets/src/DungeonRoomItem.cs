@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using System;
 using System.Globalization;
 using System.Linq;

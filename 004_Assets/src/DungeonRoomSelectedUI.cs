@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using System;
 using com.pelnerix.omg.bundle;
 using Pelnerix.Framework.Helpers.Extensions;

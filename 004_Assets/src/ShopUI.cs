@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using System;
 using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Game.Main;

@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using static Pelnerix.OMG.Games.Common;
 using static Pelnerix.OMG.Games.GamesPublicProtocol;
 using Assets.Code.Core.Extensions;

@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using com.pelnerix.omg.data;
 using Assets.Code.Game.Datas.Configurations;
 

@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using Pelnerix.Framework.Helpers.Extensions;
 using com.pelnerix.omg.data;
 using System;

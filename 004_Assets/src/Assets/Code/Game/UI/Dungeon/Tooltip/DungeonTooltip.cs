@@ -1,3 +1,4 @@
+using Pelnerix.Framework.i18n;
 using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Core.UI;
 using JetBrains.Annotations;
