@@ -126,7 +126,7 @@ namespace Assets.Code.Game.Main
 			UICreator uICreator = UICreator.Instance;
 			// An already loaded menu is unloaded first, so each call builds a fresh instance.
 			if (menu.IsLoaded())
-				yield return uICreator.UnloadUI(menu);
+				uICreator.UnloadUI(menu);
 			var uiRoot = uICreator.LoadUI<ViewBehaviour>(menu);
 			// Waits one frame before the component is looked up in the loaded UI.
 			yield return null;
