@@ -3,6 +3,7 @@
 // Haapi CMS news list, and a plain page for every web address.
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -70,12 +71,13 @@ namespace StandInServer
             else if (path.StartsWith("/bundles/", StringComparison.Ordinal))
             {
                 var file = Path.GetFullPath(Path.Combine(m_settings.BundlesFolder, Uri.UnescapeDataString(path.Substring("/bundles/".Length))));
-                if (!file.StartsWith(m_settings.BundlesFolder, StringComparison.Ordinal) || !File.Exists(file))
+                if (!file.StartsWith(m_settings.BundlesFolder, StringComparison.Ordinal) || !(File.Exists(file) || Directory.Exists(file)))
                 {
                     context.Response.StatusCode = 404;
                     return;
                 }
-                var bytes = File.ReadAllBytes(file);
+                // a bundle is shipped as a folder of readable assets and sent as a zip of it
+                var bytes = File.Exists(file) ? File.ReadAllBytes(file) : Zip(file);
                 context.Response.ContentLength64 = bytes.Length;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             }
@@ -104,6 +106,15 @@ namespace StandInServer
                 { "ServiceName", m_settings.ChatServiceName }, { "ServiceVersion", m_settings.Version }
             };
             return urls;
+        }
+
+        private static byte[] Zip(string folder)
+        {
+            var buffer = new MemoryStream();
+            using (var zip = new ZipArchive(buffer, ZipArchiveMode.Create, true))
+                foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                    zip.CreateEntryFromFile(file, Path.GetRelativePath(folder, file).Replace('\\', '/'));
+            return buffer.ToArray();
         }
 
         private static void Write(HttpListenerContext context, string type, string text)
