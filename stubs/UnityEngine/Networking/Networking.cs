@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Networking (UnityWebRequest, DownloadHandler*, UploadHandler*), WWW/WWWForm and AssetBundle
 // (Unity engine). Requests do real HTTP over HttpClient (file:// URLs read the file); an asset bundle is a zip archive of asset
-// files (or a folder) - text assets load from its entries, prefabs load as blank placeholder GameObjects.
+// files (or a folder) - text assets load from its entries, ScriptableObjects from JSON entries of their serialized fields,
+// prefabs load as blank placeholder GameObjects.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -545,7 +546,7 @@ namespace UnityEngine
                 o = type == typeof(GameObject) ? (Object)go : go.GetComponent(type);
             }
             else if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract && entry != null)
-                o = null;
+                o = SerializedJson.LoadScriptableObject(type, shortName, System.Text.Encoding.UTF8.GetString(m_files[entry]));
             if (o != null) m_loaded[key] = o;
             return o;
         }

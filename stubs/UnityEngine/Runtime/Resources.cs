@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Resources, TextAsset and ScriptableObject (Unity engine). Resources.Load reads the folder
-// Application.dataPath/Resources (Resources.Root): text/bytes files load as TextAsset, images as Texture2D/Sprite; objects a
+// Application.dataPath/Resources (Resources.Root): text/bytes files load as TextAsset, images as Texture2D/Sprite, a
+// ScriptableObject type from <path>.json (its serialized fields, see SerializedJson); objects a
 // launcher registered (Resources.Register) come first; a prefab path with no file loads as a blank placeholder GameObject
 // (or that placeholder's component of the asked type), as the project ships no prefabs.
 using System;
@@ -136,6 +137,8 @@ namespace UnityEngine
                         return tex;
                     }
             }
+            if (typeof(ScriptableObject).IsAssignableFrom(t) && !t.IsAbstract && File.Exists(file + ".json"))
+                return SerializedJson.LoadScriptableObject(t, shortName, File.ReadAllText(file + ".json"));
             if (t == typeof(GameObject) || t == typeof(Object) || typeof(Component).IsAssignableFrom(t))
             {
                 if (t.IsAbstract && t != typeof(Object) && typeof(Component).IsAssignableFrom(t)) return null;

@@ -1,0 +1,105 @@
+// Stand-in for Unity's asset deserialization (Unity engine): a data asset the project loads (a ScriptableObject from
+// Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
+// ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
+// References to other Unity objects cannot be written this way: they stay unset and get placeholders.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    internal static class SerializedJson
+    {
+        /// <summary>A new asset of the given ScriptableObject type with the JSON's fields, then OnAfterDeserialize/Awake/OnEnable.</summary>
+        internal static ScriptableObject LoadScriptableObject(Type type, string name, string json)
+        {
+            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            so.name = name;
+            using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+                Populate(so, doc.RootElement, 0);
+            Placeholders.Fill(so);
+            var receiver = so as ISerializationCallbackReceiver;
+            if (receiver != null) receiver.OnAfterDeserialize();
+            Messages.Call(so, "Awake", null);
+            Messages.Call(so, "OnEnable", null);
+            return so;
+        }
+
+        static void Populate(object target, JsonElement json, int depth)
+        {
+            if (json.ValueKind != JsonValueKind.Object) return;
+            foreach (var f in Placeholders.SerializedFields(target.GetType(), typeof(ScriptableObject)))
+            {
+                JsonElement value;
+                if (!Find(json, f, out value)) continue;
+                var v = Convert(value, f.FieldType, f.GetValue(target), depth + 1);
+                if (v != null || !f.FieldType.IsValueType) f.SetValue(target, v);
+            }
+        }
+
+        static bool Find(JsonElement json, FieldInfo f, out JsonElement value)
+        {
+            if (json.TryGetProperty(f.Name, out value)) return true;
+            foreach (Serialization.FormerlySerializedAsAttribute a in f.GetCustomAttributes(typeof(Serialization.FormerlySerializedAsAttribute), false))
+                if (json.TryGetProperty(a.oldName, out value)) return true;
+            return false;
+        }
+
+        static object Convert(JsonElement v, Type type, object current, int depth)
+        {
+            if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
+            if (typeof(Object).IsAssignableFrom(type)) return null;
+            if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
+            if (type == typeof(bool)) return v.ValueKind == JsonValueKind.True || v.ValueKind == JsonValueKind.Number && v.GetDouble() != 0;
+            if (type.IsEnum)
+            {
+                if (v.ValueKind == JsonValueKind.String) return Enum.Parse(type, v.GetString(), true);
+                return Enum.ToObject(type, v.GetInt64());
+            }
+            if (type.IsPrimitive || type == typeof(decimal))
+            {
+                if (type == typeof(char)) { var s = v.ValueKind == JsonValueKind.String ? v.GetString() : ((char)v.GetInt32()).ToString(); return s.Length > 0 ? s[0] : '\0'; }
+                var d = v.ValueKind == JsonValueKind.String ? double.Parse(v.GetString(), CultureInfo.InvariantCulture) : v.GetDouble();
+                return System.Convert.ChangeType(d, type, CultureInfo.InvariantCulture);
+            }
+            if (type.IsArray)
+            {
+                if (v.ValueKind != JsonValueKind.Array) return null;
+                var elem = type.GetElementType();
+                var arr = Array.CreateInstance(elem, v.GetArrayLength());
+                int i = 0;
+                foreach (var e in v.EnumerateArray()) arr.SetValue(Convert(e, elem, null, depth + 1), i++);
+                return arr;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                if (v.ValueKind != JsonValueKind.Array) return null;
+                var elem = type.GetGenericArguments()[0];
+                var list = (IList)Activator.CreateInstance(type);
+                foreach (var e in v.EnumerateArray()) list.Add(Convert(e, elem, null, depth + 1));
+                return list;
+            }
+            if (v.ValueKind != JsonValueKind.Object) return current;
+            object obj = current ?? Activator.CreateInstance(type, true);
+            if (type.IsValueType && !type.IsPrimitive && type.Namespace == "UnityEngine")
+            {
+                // Unity's value types (Vector3, Color, Rect...): by field, else by property.
+                foreach (var p in v.EnumerateObject())
+                {
+                    var f = type.GetField(p.Name, BindingFlags.Instance | BindingFlags.Public);
+                    if (f != null) { f.SetValue(obj, Convert(p.Value, f.FieldType, null, depth + 1)); continue; }
+                    var pr = type.GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
+                    if (pr != null && pr.CanWrite) pr.SetValue(obj, Convert(p.Value, pr.PropertyType, null, depth + 1));
+                }
+                return obj;
+            }
+            Populate(obj, v, depth);
+            var receiver = obj as ISerializationCallbackReceiver;
+            if (receiver != null) receiver.OnAfterDeserialize();
+            return obj;
+        }
+    }
+}
