@@ -327,7 +327,7 @@ namespace UnityEngine
     }
 
     /// <summary>Property values by name (colours, floats, vectors, textures, matrices).</summary>
-    public class PropertyStore
+    internal class PropertyStore
     {
         internal readonly Dictionary<string, object> m_values = new Dictionary<string, object>();
         internal void Set(string name, object v) { m_values[name] = v; }
