@@ -536,9 +536,9 @@ public class MainMenuUI : AnimatedMenu
 		m_dailyResetAvailable = dailyResetAvailable;
 		m_newQuestCounter.SetValue(m_questList.Count);
 
-		// Before the tutorial reaches INIT, the daily reset is never offered and the summary uses
+		// Before the tutorial is done, the daily reset is never offered and the summary uses
 		// the tutorial title.
-		if (OmgMain.PlayerProfile.TutoStep < com.pelnerix.omg.data.TutorialStep.INIT)
+		if (OmgMain.PlayerProfile.TutoStep < com.pelnerix.omg.data.TutorialStep.TutoDone)
 		{
 			m_dailyResetAvailable = false;
 			m_questSummaryTitleText = GameSingleton.GetText(i18nTextKey.TUTORIAL_CHALLENGE);
@@ -567,7 +567,7 @@ public class MainMenuUI : AnimatedMenu
 		{
 			StartCoroutine(TutoKrosmicWheel());
 		}
-		else if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.INIT
+		else if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.TutoDone
 			&& !OmgMain.PlayerProfile.IsTutorialBlockDone(com.pelnerix.omg.data.TutorialBlock.DailyQuests)
 			&& m_questList.Count > 0
 			&& CanLaunchDailiesTuto)
@@ -582,7 +582,7 @@ public class MainMenuUI : AnimatedMenu
 		// ACTIVABLE state are kept; before it, all displayable INITIAL quests are kept.
 		Predicate<PlayerQuest> canBeDisplayed = q => q.QuestState != com.pelnerix.omg.data.QuestStatus.Succeed && !q.IsHidden();
 
-		if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.INIT)
+		if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.TutoDone)
 		{
 			var playerQuests = OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.ECAFLIP);
 			return playerQuests.Where(quest => canBeDisplayed(quest) && quest.QuestState == com.pelnerix.omg.data.QuestStatus.Started).ToList();

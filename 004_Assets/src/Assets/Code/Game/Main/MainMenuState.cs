@@ -317,7 +317,7 @@ namespace Assets.Code.Game.Main {
         private void OnVersionModification()
         {
             if (!IsDisplayingOverlay &&
-                OmgMain.PlayerProfile.TutoStep == TutorialStep.VersionUp &&
+                OmgMain.PlayerProfile.TutoStep == TutorialStep.TutoDone &&
                 OmgMain.PlayerProfile.VersionManager.Initialized &&
                 !OmgMain.PlayerProfile.VersionManager.IsUpToDate)
             {
@@ -339,7 +339,7 @@ namespace Assets.Code.Game.Main {
             var versionManager = OmgMain.PlayerProfile.VersionManager;
             if (versionManager.Initialized && !versionManager.IsUpToDate)
             {
-                if (OmgMain.PlayerProfile.TutoStep == TutorialStep.VersionUp)
+                if (OmgMain.PlayerProfile.TutoStep == TutorialStep.TutoDone)
                 {
                     OpenCompensationSummaryUI();
                 }

@@ -39,29 +39,29 @@ namespace Assets.Code.Game.Main.TutoStates
         {
             switch (OmgMain.PlayerProfile.TutoStep)
             {
-                case com.pelnerix.omg.data.TutorialStep.NEXT_TO_TUTO1:
+                case com.pelnerix.omg.data.TutorialStep.Tuto1:
                     {
                         m_tutoExecutor = new Tuto1Executor();
                         break;
                     }
-                case com.pelnerix.omg.data.TutorialStep.NEXT_TO_TUTO2:
+                case com.pelnerix.omg.data.TutorialStep.Tuto2:
                     {
                         m_tutoExecutor = new Tuto2Executor();
                         break;
                     }
-                // Both NEXT_TO_TUTO2 and NEXT_TO_TUTO3 run Tuto2Executor, and both
-                // NEXT_TO_RUNE_DUST and NEXT_TO_TUTO_PACK run Tuto3Executor.
-                case com.pelnerix.omg.data.TutorialStep.NEXT_TO_TUTO3:
+                // Both Tuto2 and Tuto2Reward run Tuto2Executor, and both
+                // Tuto3 and Tuto3Reward run Tuto3Executor.
+                case com.pelnerix.omg.data.TutorialStep.Tuto2Reward:
                     {
                         m_tutoExecutor = new Tuto2Executor();
                         break;
                     }
-                case com.pelnerix.omg.data.TutorialStep.NEXT_TO_RUNE_DUST:
+                case com.pelnerix.omg.data.TutorialStep.Tuto3:
                     {
                         m_tutoExecutor = new Tuto3Executor();
                         break;
                     }
-                case com.pelnerix.omg.data.TutorialStep.NEXT_TO_TUTO_PACK:
+                case com.pelnerix.omg.data.TutorialStep.Tuto3Reward:
                     {
                         m_tutoExecutor = new Tuto3Executor();
                         break;

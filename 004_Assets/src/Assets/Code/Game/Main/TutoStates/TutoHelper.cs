@@ -32,7 +32,7 @@ namespace Assets.Code.Game.Main.TutoStates
             OmgMain.PlayerProfile.TutoStep = step;
             OmgMain.Connection.Send(TutorialUpdateRequest.CreateBuilder().SetStep((int)step).Build(), OmgServerConnection.PLAYER_SERVICE_ID, false);
             
-            if (step == TutorialStep.NEXT_TO_PREMIUM)
+            if (step == TutorialStep.TutoDone)
             {
                 com.adjust.sdk.Adjust.trackEvent(new com.adjust.sdk.AdjustEvent("ADJUST_EVENT_TOKEN"));
             }

@@ -25,9 +25,9 @@ namespace Assets.Code.Game.Main.TutoStates
         /// </summary>
         private static bool UseTutoMulligan()
         {
-            return OmgMain.PlayerProfile.TutoStep == TutorialStep.NEXT_TO_TUTO1
-                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.NEXT_TO_TUTO2
-                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.NEXT_TO_TUTO3;
+            return OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto1
+                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto2
+                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto2Reward;
         }
 
         /// <summary>
