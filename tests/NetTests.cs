@@ -111,6 +111,102 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// The Haapi web API list requests against an HTTP server the test runs on 127.0.0.1.
+    /// </summary>
+    [Collection("UnityEngineLoop")]
+    public class HaapiTests : IDisposable
+    {
+        public HaapiTests()
+        {
+            EngineLoop.Reset();
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.Reset();
+        }
+
+        private static void RunUntil(Func<bool> condition)
+        {
+            EngineLoop.RunUntil(condition, 500);
+            Assert.True(condition(), "timed out");
+        }
+
+        [Fact]
+        public void HaapiItemsList_ParsesItemsAndTotal()
+        {
+            var url = ServeOnce(200, "X-Total: 42\r\n", "[{\"id\":7,\"name\":\"Patch notes\",\"type\":\"CHANGELOG\"}]");
+            Assets.Code.Core.Haapi.model.Cms.ItemResponse result = null;
+            var request = new Assets.Code.Core.Haapi.Cms.HaapiCmsItemsList(url, "SITE", "CHANGELOG", "en", 1, 10,
+                r => result = r, e => { }, e => Assert.Fail("status error"));
+
+            RunCoroutine(request.Execute());
+
+            Assert.Equal("CHANGELOG", result.key);
+            Assert.Equal(42, result.total);
+            Assert.Equal(7, result.items.Single().id);
+        }
+
+        [Fact]
+        public void HaapiItemsList_ErrorBodyGoesToStatusError()
+        {
+            var url = ServeOnce(500, "", "{\"status\":500,\"message\":\"CMS_NO_RESPONSE\"}");
+            Assets.Code.Core.Haapi.model.shop.HaapiShopStatusError error = null;
+            var request = new Assets.Code.Core.Haapi.Cms.HaapiCmsItemsList(url, "SITE", "NEWS", "en", 1, 10,
+                r => Assert.Fail("success"), e => { }, e => error = e);
+
+            RunCoroutine(request.Execute());
+
+            Assert.Equal(500, error.status);
+            Assert.Equal(Pelnerix.Framework.i18n.i18nTextKey.CMS_NO_RESPONSE, error.message);
+        }
+
+        /// <summary>Runs a coroutine on the frame loop until it ends.</summary>
+        private static void RunCoroutine(IEnumerator routine)
+        {
+            var done = false;
+            new GameObject("Runner").AddComponent<Runner>().StartCoroutine(Wrap(routine, () => done = true));
+            RunUntil(() => done);
+        }
+
+        private static IEnumerator Wrap(IEnumerator routine, Action onEnd)
+        {
+            yield return routine;
+            onEnd();
+        }
+
+        private class Runner : MonoBehaviour
+        {
+        }
+
+        /// <summary>Answers one HTTP request on 127.0.0.1 with the given status, headers and body.</summary>
+        private static string ServeOnce(int status, string headers, string body)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            new Thread(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var request = new StringBuilder();
+                    var buffer = new byte[4096];
+                    while (!request.ToString().Contains("\r\n\r\n"))
+                        request.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                    var content = Encoding.UTF8.GetBytes(body);
+                    var head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + " X\r\nContent-Type: application/json\r\n" + headers +
+                        "Content-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
+                    stream.Write(head, 0, head.Length);
+                    stream.Write(content, 0, content.Length);
+                }
+                listener.Stop();
+            }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + port + "/";
+        }
+    }
+
 #if NET_TESTS
     /// <summary>
     /// The client's connection and services against servers the tests run on 127.0.0.1: the game
@@ -257,78 +353,6 @@ namespace Tests
             Assert.Equal(new[] { "500" }, command.Item1.ArgsList);
         }
 
-        [Fact]
-        public void HaapiItemsList_ParsesItemsAndTotal()
-        {
-            var url = ServeOnce(200, "X-Total: 42\r\n", "[{\"id\":7,\"name\":\"Patch notes\",\"type\":\"CHANGELOG\"}]");
-            Assets.Code.Core.Haapi.model.Cms.ItemResponse result = null;
-            var request = new Assets.Code.Core.Haapi.Cms.HaapiCmsItemsList(url, "SITE", "CHANGELOG", "en", 1, 10,
-                r => result = r, e => { }, e => Assert.Fail("status error"));
-
-            RunCoroutine(request.Execute());
-
-            Assert.Equal("CHANGELOG", result.key);
-            Assert.Equal(42, result.total);
-            Assert.Equal(7, result.items.Single().id);
-        }
-
-        [Fact]
-        public void HaapiItemsList_ErrorBodyGoesToStatusError()
-        {
-            var url = ServeOnce(500, "", "{\"status\":500,\"message\":\"CMS_NO_RESPONSE\"}");
-            Assets.Code.Core.Haapi.model.shop.HaapiShopStatusError error = null;
-            var request = new Assets.Code.Core.Haapi.Cms.HaapiCmsItemsList(url, "SITE", "NEWS", "en", 1, 10,
-                r => Assert.Fail("success"), e => { }, e => error = e);
-
-            RunCoroutine(request.Execute());
-
-            Assert.Equal(500, error.status);
-            Assert.Equal(Pelnerix.Framework.i18n.i18nTextKey.CMS_NO_RESPONSE, error.message);
-        }
-
-        /// <summary>Runs a coroutine on the frame loop until it ends.</summary>
-        private static void RunCoroutine(IEnumerator routine)
-        {
-            var done = false;
-            new GameObject("Runner").AddComponent<Runner>().StartCoroutine(Wrap(routine, () => done = true));
-            RunUntil(() => done);
-        }
-
-        private static IEnumerator Wrap(IEnumerator routine, Action onEnd)
-        {
-            yield return routine;
-            onEnd();
-        }
-
-        private class Runner : MonoBehaviour
-        {
-        }
-
-        /// <summary>Answers one HTTP request on 127.0.0.1 with the given status, headers and body.</summary>
-        private static string ServeOnce(int status, string headers, string body)
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            new Thread(() =>
-            {
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
-                {
-                    var request = new StringBuilder();
-                    var buffer = new byte[4096];
-                    while (!request.ToString().Contains("\r\n\r\n"))
-                        request.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
-                    var content = Encoding.UTF8.GetBytes(body);
-                    var head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + " X\r\nContent-Type: application/json\r\n" + headers +
-                        "Content-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
-                    stream.Write(head, 0, head.Length);
-                    stream.Write(content, 0, content.Length);
-                }
-                listener.Stop();
-            }) { IsBackground = true }.Start();
-            return "http://127.0.0.1:" + port + "/";
-        }
     }
 #endif
 }
