@@ -15,6 +15,10 @@ using Pelnerix.Spin.Connector.Codec;
 using UnityEngine;
 using Xunit;
 
+// Tests of several classes drive the one Unity stand-in frame loop (EngineLoop is static), and not all of
+// them share a collection: run the assembly's tests one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
@@ -115,24 +119,8 @@ namespace Tests
     /// The Haapi web API list requests against an HTTP server the test runs on 127.0.0.1.
     /// </summary>
     [Collection("UnityEngineLoop")]
-    public class HaapiTests : IDisposable
+    public class HaapiTests
     {
-        public HaapiTests()
-        {
-            EngineLoop.Reset();
-        }
-
-        public void Dispose()
-        {
-            EngineLoop.Reset();
-        }
-
-        private static void RunUntil(Func<bool> condition)
-        {
-            EngineLoop.RunUntil(condition, 500);
-            Assert.True(condition(), "timed out");
-        }
-
         [Fact]
         public void HaapiItemsList_ParsesItemsAndTotal()
         {
@@ -162,22 +150,15 @@ namespace Tests
             Assert.Equal(Pelnerix.Framework.i18n.i18nTextKey.CMS_NO_RESPONSE, error.message);
         }
 
-        /// <summary>Runs a coroutine on the frame loop until it ends.</summary>
+        /// <summary>Runs a coroutine to its end, a frame at a time (the HTTP answer comes on a frame).</summary>
         private static void RunCoroutine(IEnumerator routine)
         {
-            var done = false;
-            new GameObject("Runner").AddComponent<Runner>().StartCoroutine(Wrap(routine, () => done = true));
-            RunUntil(() => done);
-        }
-
-        private static IEnumerator Wrap(IEnumerator routine, Action onEnd)
-        {
-            yield return routine;
-            onEnd();
-        }
-
-        private class Runner : MonoBehaviour
-        {
+            var end = DateTime.UtcNow.AddSeconds(10);
+            while (routine.MoveNext())
+            {
+                Assert.True(DateTime.UtcNow < end, "timed out");
+                EngineLoop.Frame();
+            }
         }
 
         /// <summary>Answers one HTTP request on 127.0.0.1 with the given status, headers and body.</summary>
