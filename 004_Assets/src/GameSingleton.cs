@@ -1224,35 +1224,35 @@ public class GameSingleton : MonoBehaviour
         i18nBootKey key;
         if (bundleName.StartsWith("audio/"))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_AUDIO : i18nBootKey.LOADING_DOWNLOAD_AUDIO;
+            key = inCache ? i18nBootKey.LOADING_FILE_AUDIO : i18nBootKey.DOWNLOADING_FILE_AUDIO;
         }
         else if (bundleName.StartsWith("cards/") || bundleName.StartsWith("boosters"))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_CARD : i18nBootKey.LOADING_DOWNLOAD_CARD;
+            key = inCache ? i18nBootKey.LOADING_FILE_CARD : i18nBootKey.DOWNLOADING_FILE_CARD;
         }
         else if (bundleName.StartsWith("gods/"))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_GOD : i18nBootKey.LOADING_DOWNLOAD_GOD;
+            key = inCache ? i18nBootKey.LOADING_FILE_GOD : i18nBootKey.DOWNLOADING_FILE_GOD;
         }
         else if (bundleName.StartsWith("spells/") || bundleName.StartsWith("aoes/"))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_AOE : i18nBootKey.LOADING_DOWNLOAD_AOE;
+            key = inCache ? i18nBootKey.LOADING_FILE_SPELL : i18nBootKey.DOWNLOADING_FILE_SPELL;
         }
         else if (bundleName.StartsWith("summons/"))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_SUMMON : i18nBootKey.LOADING_DOWNLOAD_SUMMON;
+            key = inCache ? i18nBootKey.LOADING_FILE_SUMMON : i18nBootKey.DOWNLOADING_FILE_SUMMON;
         }
         else if (bundleName.StartsWith("ui/"))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_UI : i18nBootKey.LOADING_DOWNLOAD_UI;
+            key = inCache ? i18nBootKey.LOADING_FILE_UI : i18nBootKey.DOWNLOADING_FILE_UI;
         }
         else if (bundleName.StartsWith("localized/language."))
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_LANGUAGE : i18nBootKey.LOADING_DOWNLOAD_LANGUAGE;
+            key = inCache ? i18nBootKey.LOADING_LANGUAGE : i18nBootKey.DOWNLOADING_LANGUAGE;
         }
         else
         {
-            key = inCache ? i18nBootKey.LOADING_IN_CACHE_OTHER : i18nBootKey.LOADING_DOWNLOAD_OTHER;
+            key = inCache ? i18nBootKey.LOADING_FILE : i18nBootKey.DOWNLOADING_FILE;
         }
         return key.ToString();
     }
