@@ -43,15 +43,14 @@ public abstract class FightObjectSynchronizedState : WithProperty
 	public void UnsetProperty(SummonProperty property)		{ this.m_properties.RemoveAll(p => p == property); }
 
 	/// <summary>
-	/// Charging is blocked by any one of Immobile, UntouchableByRangedAttack or
-	/// UncontrollableByCard.
+	/// Charging is blocked by Stunned or Statue (as the AnySummonThatCanCharge cast target
+	/// describes it).
 	/// </summary>
 	public bool CanCharge()
 	{
 		return
-			!this.HasProperty(SummonProperty.Immobile) &&
-			!this.HasProperty(SummonProperty.UntouchableByRangedAttack) &&
-			!this.HasProperty(SummonProperty.UncontrollableByCard);
+			!this.HasProperty(SummonProperty.Stunned) &&
+			!this.HasProperty(SummonProperty.Statue);
 	}
 
 	
