@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -39,6 +40,50 @@ namespace Tests
         {
         }
 
+        const string MainPending = "MainStateMachine and its states are not all in the build yet (004 EXCLUDED list)";
+
+        class Recorder
+        {
+            public object Last;
+
+            public void Record(object state)
+            {
+                Last = state;
+            }
+        }
+
+        /// <summary>
+        /// Reached by name, as the scene does, so this file builds while the main states are still out.
+        /// </summary>
+        [Fact(Skip = MainPending)]
+        public void MainStateMachine_starts_on_IntroState_and_Goto_makes_the_new_state_current_at_once()
+        {
+            var assembly = typeof(AnimatedMenu).Assembly;
+            Type machineType = assembly.GetType("Assets.Code.Game.Main.MainStateMachine", true);
+            Type introType = assembly.GetType("Assets.Code.Game.Main.IntroState", true);
+            Type menuType = assembly.GetType("Assets.Code.Game.Main.MainMenuState", true);
+            var go = new GameObject("MainStateMachine");
+            try
+            {
+                Component machine = go.AddComponent(machineType);
+                EngineLoop.Frame();
+                Assert.IsType(introType, machineType.GetProperty("CurrentState").GetValue(machine));
+
+                var recorder = new Recorder();
+                var changed = machineType.GetEvent("OnStateChanged");
+                changed.AddEventHandler(machine, Delegate.CreateDelegate(changed.EventHandlerType, recorder, typeof(Recorder).GetMethod("Record")));
+                object menu = machineType.GetMethod("Goto").MakeGenericMethod(menuType).Invoke(machine, null);
+
+                Assert.IsType(menuType, menu);
+                Assert.Same(menu, machineType.GetProperty("CurrentState").GetValue(machine));
+                Assert.Same(menu, recorder.Last);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
+            }
+        }
+
         [Fact]
         public void SubStateMachine_terminates_the_old_state_with_the_next_one_then_enters_it()
         {
@@ -66,7 +111,7 @@ namespace Tests
             }
             finally
             {
-                Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(go);
             }
         }
 
@@ -86,7 +131,7 @@ namespace Tests
             }
             finally
             {
-                Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(go);
             }
         }
 
@@ -105,7 +150,7 @@ namespace Tests
             }
             finally
             {
-                Object.DestroyImmediate(go);
+                UnityEngine.Object.DestroyImmediate(go);
             }
         }
 
