@@ -7,14 +7,9 @@ using VersionMessage = Pelnerix.Spin.ProxyProtocol.VersionsUsed.Types.Version;
 /// </summary>
 public static class BuildInfo
 {
-    public const uint Major = 1;
-    public const uint Minor = 0;
-    public const uint Patch = 0;
     /// <summary>
-    /// 0: a build that accepts any bundle manifest.
+    /// major.minor.patch.build; a build number of 0 accepts any bundle manifest.
     /// </summary>
-    public const uint BuildNumber = 0;
-
     public const string Version = "1.0.0.0";
     public const string Profile = "local";
 
