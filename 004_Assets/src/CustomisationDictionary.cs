@@ -320,25 +320,25 @@ public class CustomisationDictionary : ScriptableObject
 	{
 		switch (chatEntry)
 		{
-		case FastChatEntry.Emote1:
+		case FastChatEntry.EMOTE_1:
 			return CustomisationSlotType.Emote0;
-		case FastChatEntry.Emote2:
+		case FastChatEntry.EMOTE_2:
 			return CustomisationSlotType.Emote1;
-		case FastChatEntry.Emote3:
+		case FastChatEntry.EMOTE_3:
 			return CustomisationSlotType.Emote2;
-		case FastChatEntry.Emote4:
+		case FastChatEntry.EMOTE_4:
 			return CustomisationSlotType.Emote3;
-		case FastChatEntry.DialogBack:
+		case FastChatEntry.TEXT_1:
 			return CustomisationSlotType.Chat0;
-		case FastChatEntry.DialogLogo:
+		case FastChatEntry.TEXT_2:
 			return CustomisationSlotType.Chat1;
-		case FastChatEntry.DialogStart:
+		case FastChatEntry.TEXT_3:
 			return CustomisationSlotType.Chat2;
-		case FastChatEntry.DialogSeparator:
+		case FastChatEntry.TEXT_4:
 			return CustomisationSlotType.Chat3;
-		case FastChatEntry.DialogEnd:
+		case FastChatEntry.TEXT_5:
 			return CustomisationSlotType.Chat4;
-		case FastChatEntry.DialogFrame:
+		case FastChatEntry.TEXT_6:
 			return CustomisationSlotType.Chat5;
 		default:
 			// Falls back to the first dialog slot after logging, so the caller always gets a slot.

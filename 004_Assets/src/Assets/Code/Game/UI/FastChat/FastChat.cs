@@ -43,12 +43,12 @@ namespace Assets.Code.Game.UI.FastChat
 		{
 			switch (entry)
 			{
-				case FastChatEntry.HERO_DIALOG_1:
-				case FastChatEntry.HERO_DIALOG_2:
-				case FastChatEntry.HERO_DIALOG_3:
-				case FastChatEntry.HERO_DIALOG_4:
-				case FastChatEntry.GOD_DIALOG_1:
-				case FastChatEntry.GOD_DIALOG_2:
+				case FastChatEntry.TEXT_1:
+				case FastChatEntry.TEXT_2:
+				case FastChatEntry.TEXT_3:
+				case FastChatEntry.TEXT_4:
+				case FastChatEntry.TEXT_5:
+				case FastChatEntry.TEXT_6:
 					return true;
 				default:
 					return false;
@@ -62,10 +62,10 @@ namespace Assets.Code.Game.UI.FastChat
 		{
 			switch (entry)
 			{
-				case FastChatEntry.HERO_EMOTE_1:
-				case FastChatEntry.HERO_EMOTE_2:
-				case FastChatEntry.HERO_EMOTE_3:
-				case FastChatEntry.GOD_EMOTE_1:
+				case FastChatEntry.EMOTE_1:
+				case FastChatEntry.EMOTE_2:
+				case FastChatEntry.EMOTE_3:
+				case FastChatEntry.EMOTE_4:
 					return true;
 				default:
 					return false;
