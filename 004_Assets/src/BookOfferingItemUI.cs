@@ -12,8 +12,8 @@ public class BookOfferingItemUI : OfferingItemUI<BookOfferingDetailsData>
 
   protected override IEnumerator ApplyDetails(BookOfferingDetailsData data, OfferingStatus status)
   {
-    // Absent offerings get no image.
-    if (status == OfferingStatus.Absence) yield break;
+    // Locked offerings get no image.
+    if (status == OfferingStatus.Locked) yield break;
 
     // Image name follows the offering id, e.g. id 7 gives book_7.png in the offerings/book bundle.
     string assetName = ("Assets/Art/Offerings/Book/book_" + Offering.Asset.Id + ".png");

@@ -528,7 +528,7 @@ public class CardView : MonoBehaviour
             case CardType.Spell:
             {
                 var spellData = cardData as SpellCardData;
-                if (spellData.SpellType == SpellType.ET_TRAP)
+                if (spellData.SpellType == SpellType.ActiveTrap)
                 {
                     return config.GetActiveTrapCardFront();
                 }

@@ -134,12 +134,12 @@ public class ChallengeUI : MonoBehaviour
         {
             switch (m_info.QuestType)
             {
-                case QuestType.DAILY:
+                case QuestType.Daily:
                     m_introText.text = GameSingleton.GetText(m_introTextForOther);
                     break;
 
-                case QuestType.ONCE:
-                    if (m_info.HasQuestTag(QuestTag.TUTORIAL))
+                case QuestType.Once:
+                    if (m_info.HasQuestTag(QuestTag.TUTO))
                     {
                         m_introText.text = GameSingleton.GetText(m_introTextForOnceTuto);
                     }
@@ -219,13 +219,13 @@ public class ChallengeUI : MonoBehaviour
         // change color if daily
         switch (m_info.QuestType)
         {
-            case QuestType.DAILY:
+            case QuestType.Daily:
                 m_title.gameObject.SetActive(true);
                 if (m_challengeType != null)
                     m_challengeType.color = m_dayProgressColor;
                 break;
 
-            case QuestType.ONCE:
+            case QuestType.Once:
                 m_title.gameObject.SetActive(true);
                 break;
         }
@@ -254,10 +254,10 @@ public class ChallengeUI : MonoBehaviour
         if (m_challengeType != null)
             switch (m_info.QuestType)
             {
-                case QuestType.ONCE:
+                case QuestType.Once:
                     m_challengeType.text = GameSingleton.GetText(i18nTextKey.QUEST_ONCE);
                     break;
-                case QuestType.DAILY:
+                case QuestType.Daily:
                     m_challengeType.text = GameSingleton.GetText(i18nTextKey.QUEST_DAILY);
                     break;
             }
@@ -267,7 +267,7 @@ public class ChallengeUI : MonoBehaviour
 
     private static bool IsResetable(PlayerQuest quest, bool dailyResetAvailable)
     {
-        return quest.QuestType == QuestType.DAILY && quest.QuestState == QuestStatus.Started
+        return quest.QuestType == QuestType.Daily && quest.QuestState == QuestStatus.Started
                && dailyResetAvailable;
     }
 

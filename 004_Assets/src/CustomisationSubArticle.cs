@@ -15,7 +15,7 @@ public class CustomisationSubArticle : MonoBehaviour {
   public void Init(Customisation customisation) {
     var customisationType = customisation.GetCustomType();
     switch (customisationType) {
-      case CustomisationType.pedestal: {
+      case CustomisationType.Pedestal: {
         var pedestal = customisation as PedestalCustomisation;
         StartCoroutine(LoadPedestalIllu(pedestal));
         break;

@@ -439,10 +439,10 @@ public class DungeonRewardUI : AnimatedMenu
     {
         switch(chestType)
         {
-            case DungeonRewardsEvent.Types.ChestType.ChestGold:
+            case DungeonRewardsEvent.Types.ChestType.GOLD:
                 return m_chestPrefabGold;
 
-            case DungeonRewardsEvent.Types.ChestType.ChestSilver:
+            case DungeonRewardsEvent.Types.ChestType.SILVER:
             // Unknown chest types fall back to silver.
             default:
                 return m_chestPrefabSilver;

@@ -9,8 +9,8 @@ public class EliacubeOfferingItemUI : OfferingItemUI<EliacubeOfferingDetailsData
 
   protected override IEnumerator ApplyDetails(EliacubeOfferingDetailsData data, OfferingStatus status)
   {
-    // Absent offerings get no image.
-    if (status == OfferingStatus.Absence) yield break;
+    // Locked offerings get no image.
+    if (status == OfferingStatus.Locked) yield break;
 
     string assetName = ("Assets/Art/Offerings/Eliacube/eliacube_" + Offering.Asset.Id + ".png");
     // Eliacube images are loaded from the offerings/puzzle bundle, not a bundle of their own.

@@ -114,7 +114,7 @@ public class OfferingRewardUI : AbstractRewardUI
     /// </summary>
     public void SwitchSides()
     {
-        m_offeringItem.SetStatus(m_currentStatus == OfferingStatus.Locked ? OfferingStatus.Unlocked : OfferingStatus.Locked);
+        m_offeringItem.SetStatus(m_currentStatus == OfferingStatus.Locked ? OfferingStatus.Owned : OfferingStatus.Locked);
     }
 
     public void SwitchSidesSound()

@@ -83,7 +83,7 @@ public class QuestRewardDisplay : UICreator.IScreenBlocker
     private IEnumerator OnUpdatePlayerQuestEvent(UpdatePlayerQuestEvent msg)
     {
         // Only REWARD updates are handled; other quest updates leave the claim waiting.
-        if (msg.Reason != UpdatePlayerQuestEvent.Types.UpdateReason.REWARD)
+        if (msg.Reason != UpdatePlayerQuestEvent.Types.UpdateReason.CLAIM_REWARD)
         {
             yield break;
         }

@@ -75,10 +75,10 @@ public class QuestUI : MonoBehaviourUI
     {
         switch(m_quests[m_index].QuestType)
         {
-            case QuestType.ONE_TIME:
+            case QuestType.Once:
                 m_questTypeTitle.text = GameSingleton.GetText(i18nTextKey.QUEST_UNLOCK);
                 break;
-            case QuestType.DAILY:
+            case QuestType.Daily:
                 m_questTypeTitle.text = GameSingleton.GetText(i18nTextKey.DAILY_QUEST_UNLOCK);
                 break;
         }

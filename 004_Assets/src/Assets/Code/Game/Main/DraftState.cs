@@ -257,16 +257,16 @@ namespace Assets.Code.Game.Main
     {
       switch (evt.Status)
       {
-        case GameCreationStatusEvent.Types.CreationStatus.Opponent:
+        case GameCreationStatusEvent.Types.CreationStatus.SEARCHING_OPPONENT:
           OnDraftGameSearchingOpponent.SafeInvoke();
           break;
-        case GameCreationStatusEvent.Types.CreationStatus.Created:
+        case GameCreationStatusEvent.Types.CreationStatus.CREATED:
           OnDraftGameCreated.SafeInvoke();
           break;
-        case GameCreationStatusEvent.Types.CreationStatus.Cancelled:
+        case GameCreationStatusEvent.Types.CreationStatus.CANCELLED:
           OnDraftGameCancelled.SafeInvoke();
           break;
-        case GameCreationStatusEvent.Types.CreationStatus.Error:
+        case GameCreationStatusEvent.Types.CreationStatus.ERROR:
           var errorId = evt.ErrorId.ToGuid();
           UnityEngine.Debug.LogErrorFormat("[DraftState] Error creating game: {0}", AppErrors.GetMessage(errorId));
           OnDraftGameError.SafeInvoke(errorId, evt.HasErrorI18NKey ? evt.ErrorI18NKey : null);
