@@ -25,17 +25,17 @@ namespace Assets.Code.Game.Main.TutoStates
         /// </summary>
         private static bool UseTutoMulligan()
         {
-            return OmgMain.PlayerProfile.TutoStep == TutorialStep.NEXT_TO_TUTO1
-                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.NEXT_TO_TUTO2
-                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.NEXT_TO_TUTO3;
+            return OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto1
+                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto2
+                   || OmgMain.PlayerProfile.TutoStep == TutorialStep.Tuto2Reward;
         }
 
         /// <summary>
-        /// Cards are not animated into the hand in INTRO games.
+        /// Cards are not animated into the hand in the first tutorial step.
         /// </summary>
         private static bool PushCardToHand
         {
-            get { return OmgMain.FightInfo.FightConfig.GameType != GameType.INTRO; }
+            get { return OmgMain.FightInfo.FightConfig.GameType != GameType.TUTORIAL_STEP_1; }
         }
 
         public override IEnumerator Enter()
