@@ -21,10 +21,10 @@ public class LoginUI : AnimatedMenu
     public event Action OnForceIntroClick;
 
     [SerializeField]
-    private InputField m_username;
+    private InputField m_loginInput;
 
     [SerializeField]
-    private InputField m_password;
+    private InputField m_passwordInput;
 
     [SerializeField]
     private Toggle m_savePassword;
@@ -58,14 +58,14 @@ public class LoginUI : AnimatedMenu
 
     public string Username
     {
-        get { return m_username.text; }
-        set { m_username.text = value; }
+        get { return m_loginInput.text; }
+        set { m_loginInput.text = value; }
     }
 
     public string Password
     {
-        get { return m_password.text; }
-        set { m_password.text = value; }
+        get { return m_passwordInput.text; }
+        set { m_passwordInput.text = value; }
     }
 
     public bool SavePassword
@@ -128,8 +128,8 @@ public class LoginUI : AnimatedMenu
 
     public void SetLoginFormInteractable(bool interactable)
     {
-        m_username.interactable = interactable;
-        m_password.interactable = interactable;
+        m_loginInput.interactable = interactable;
+        m_passwordInput.interactable = interactable;
         m_savePassword.interactable = interactable;
         m_servers.interactable = interactable;
         m_connectButton.interactable = interactable;

@@ -12,7 +12,7 @@ namespace Assets.Code.Game.UI.Chat.Conversation.InputField
 		[SerializeField]
 		private UnityEngine.UI.PelnerixInputField m_inputField;
 		[SerializeField]
-		private string m_inputPattern = @"^(@([a-zA-Z0-9\[\]\-\_]*):)((.*\n*\r*)*)";
+		private string m_inputPattern = @"^(@([a-zA-Z0-9\[\]\-_]*):)((.*\n*\r*)*)";
 		[SerializeField]
 		private string m_defaultText = "@:";
 		[SerializeField]

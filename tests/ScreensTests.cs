@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Assets.Code.Game.UI.Chat.Conversation.InputField;
+using com.pelnerix.omg.data;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Issue 11: widgets as the screens drive them.
+    /// </summary>
+    public class ScreensWidgetTests : IDisposable
+    {
+        public ScreensWidgetTests()
+        {
+            EngineLoop.Reset();
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.Reset();
+        }
+
+        [Fact]
+        public void The_chat_input_keeps_its_recipient_pattern_and_a_forced_text_raises_no_change()
+        {
+            var enforcement = new GameObject("Input").AddComponent<InputFieldPatternEnforcement>();
+            var field = enforcement.GetComponentInChildren<PelnerixInputField>(true);
+            int changes = 0;
+            field.onValueChanged.AddListener(text => changes++);
+
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+            Assert.Equal("@:", field.text);
+            field.text = "hello";
+            Assert.Equal("@:", field.text);
+            field.text = "@bob:hi";
+            enforcement.Update();
+            Assert.Equal("bob", enforcement.GetGroupValue(2));
+            Assert.Equal(1, changes);
+
+            enforcement.ForceInputFieldText("@:");
+            Assert.Equal("@:", field.text);
+            Assert.Equal(1, changes);
+            field.text = "@ann:";
+            Assert.Equal(2, changes);
+        }
+
+        [Fact]
+        public void A_rank_shows_the_level_below_master_and_the_ladder_place_at_master()
+        {
+            var rank = new GameObject("Rank").AddComponent<Rank>();
+            var pictos = ScriptableObject.CreateInstance<RankPictos>();
+            var sprites = new[] { new Sprite(), new Sprite(), new Sprite() };
+            EngineLoop.SetField(pictos, "m_levelSprites", sprites);
+            EngineLoop.SetField(rank, "m_rankPictos", pictos);
+            var text = (Text)Field(rank, "m_rankText");
+            var image = (Image)Field(rank, "m_rankImage");
+
+            rank.setRank(1, 0);
+            Assert.Equal("1", text.text);
+            Assert.Same(sprites[1], image.sprite);
+
+            rank.setRank(RankPictos.MASTER_LEVEL, 41);
+            Assert.Equal("#42", text.text);
+            Assert.Same(sprites[2], image.sprite);
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+    }
+
+// The issue's data tests go through GameSingleton, OmgMain, GameDataSerialization, DeckConfiguration,
+// Deck/DeckValidator and KamaRewardUI, which are not all in the build yet (004 EXCLUDED list); define
+// SCREENS_DATA_TESTS (or drop this #if) once they are.
+#if SCREENS_DATA_TESTS
+    /// <summary>
+    /// Issue 11: the data the screens read (JSON through GameDataSerialization's converters, the
+    /// deck rules read from the deck configuration) and the reward panels built for a reward.
+    /// </summary>
+    public class ScreensTests : IDisposable
+    {
+        private readonly GameSingleton m_singleton;
+
+        public ScreensTests()
+        {
+            EngineLoop.Reset();
+            // The scene's GameSingleton, asleep (its Awake would build the whole game).
+            var sleeping = new GameObject("Sleeping");
+            sleeping.SetActive(false);
+            m_singleton = sleeping.AddComponent<GameSingleton>();
+            SetStatic(typeof(GameSingleton), "m_instance", m_singleton);
+        }
+
+        public void Dispose()
+        {
+            SetStatic(typeof(GameSingleton), "m_instance", null);
+            OmgMain.DeckConfiguration = null;
+            EngineLoop.Reset();
+        }
+
+        private static void SetStatic(Type type, string field, object value)
+        {
+            type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+        }
+
+        private static T FromJson<T>(string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json, GameDataSerialization.JSON_SETTINGS);
+        }
+
+        [Fact]
+        public void Card_data_reads_and_writes_its_ids_as_bare_values_through_the_game_data_converters()
+        {
+            TradingCard card = FromJson<TradingCard>("{\"Id\":12,\"DataId\":7,\"ExtensionId\":1,\"IsMain\":true,\"IsFoil\":false}");
+            Assert.Equal(12u, card.Id.Value);
+            Assert.Equal(7u, card.DataId.Value);
+
+            var guid = new Guid("0f8fad5b-d9cb-469f-a165-70867728950e");
+            DeckPresetData preset = FromJson<DeckPresetData>("{\"Id\":\"" + guid + "\",\"Name\":\"Iop\",\"TradingCardIds\":[12,12,13]}");
+            Assert.Equal(guid, preset.Id.Value);
+            Assert.Equal(new uint[] { 12, 12, 13 }, preset.TradingCardIds.Select(id => id.Value));
+
+            string written = JsonConvert.SerializeObject(preset, GameDataSerialization.JSON_SETTINGS);
+            Assert.Contains("\"Id\":\"" + guid + "\"", written);
+            Assert.Equal(preset.Id, FromJson<DeckPresetData>(written).Id);
+            Assert.Contains("\"DataId\":7", JsonConvert.SerializeObject(card, GameDataSerialization.JSON_SETTINGS));
+        }
+
+        [Fact]
+        public void The_deck_size_rule_read_from_the_configuration_refuses_short_and_long_decks()
+        {
+            DeckConfigData data = FromJson<DeckConfigData>("{\"MaxDeck\":10,\"MaxCardPerDeck\":3,\"MaxInfiniteCards\":1,\"MaxInfiniteCardVersions\":1}");
+            var configuration = ScriptableObject.CreateInstance<DeckConfiguration>();
+            typeof(SerializableData<DeckConfigData>).GetProperty("Data").SetValue(configuration, data);
+            OmgMain.DeckConfiguration = configuration;
+
+            Func<int, Deck> deckOf = count => Deck.Custom(God.Iop, "deck", Enumerable.Repeat(new TradingCardId(12), count));
+
+            Assert.Equal(DeckValidator.DeckValidity.NotEnoughcards, DeckValidator.IsDeckValid(deckOf(2)));
+            Assert.Equal(DeckValidator.DeckValidity.Valid, DeckValidator.IsDeckValid(deckOf(3)));
+            Assert.Equal(DeckValidator.DeckValidity.ToMuchCards, DeckValidator.IsDeckValid(deckOf(4)));
+        }
+
+        [Fact]
+        public void A_kama_reward_panel_shows_its_short_text_on_a_full_page_and_its_long_text_alone()
+        {
+            var language = ScriptableObject.CreateInstance<LanguageData>();
+            EngineLoop.SetField(language, "m_keys", new List<string> { "REWARD_KAMA_TEXT", "REWARD_KAMA_TEXT_SHORT" });
+            EngineLoop.SetField(language, "m_texts", new List<string> { "You win {0} kamas", "+{0}" });
+            language.Initialize();
+            EngineLoop.SetField(m_singleton, "m_mainLanguage", language);
+
+            var reward = Pelnerix.OMG.Games.RewardPublicProtocol.Reward.CreateBuilder().SetKamas(150).Build();
+            var gains = Assets.Code.Game.Quests.EndOfGamesHelper.CreateEndOfGameGains(reward);
+            var panel = new GameObject("KamaReward").AddComponent<KamaRewardUI>();
+            var routine = panel.setInfo(gains.Kamas);
+            while (routine.MoveNext()) { }
+
+            Assert.Equal("+150", panel.GetComponentInChildren<UnityEngine.UI.Text>(true).text);
+            panel.FullText = true;
+            Assert.Equal("You win 150 kamas", panel.GetComponentInChildren<UnityEngine.UI.Text>(true).text);
+            panel.FullText = false;
+            Assert.Equal("+150", panel.GetComponentInChildren<UnityEngine.UI.Text>(true).text);
+        }
+    }
+#endif
+}
