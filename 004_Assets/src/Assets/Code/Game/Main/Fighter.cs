@@ -233,10 +233,10 @@ namespace Assets.Code.Game.Main
 
 		public bool HasAtLeastActionPoint(int value, ICardInstance cardInstance = null)
 		{
-			// Under ReserveAvailability the cost is checked against the graveyard count rather
+			// Under DiscardFromGraveyardAsApCost the cost is checked against the graveyard count rather
 			// than actionPoints. Graveyard card costs of the card are added on top, so a cost of 2
 			// with a graveyard cost of 3 needs at least 5 cards.
-			if (this.HasProperty(SummonProperty.ReserveAvailability))
+			if (this.HasProperty(SummonProperty.DiscardFromGraveyardAsApCost))
 			{
 				var extraReserveValue = value;
 
@@ -540,21 +540,21 @@ namespace Assets.Code.Game.Main
 			{
 				switch (entry)
 				{
-					case FastChatEntry.Text_1:
-					case FastChatEntry.Text_2:
-					case FastChatEntry.Text_3:
-					case FastChatEntry.Text_4:
-					case FastChatEntry.Text_5:
-					case FastChatEntry.Text_6:
-						// Assumes Text_1 through Text_6 have enum values starting at 1 and Emote_1
-						// through Emote_4 start at 7. This matches the - 1 and - 7 offsets into
+					case FastChatEntry.TEXT_1:
+					case FastChatEntry.TEXT_2:
+					case FastChatEntry.TEXT_3:
+					case FastChatEntry.TEXT_4:
+					case FastChatEntry.TEXT_5:
+					case FastChatEntry.TEXT_6:
+						// Assumes TEXT_1 through TEXT_6 have enum values starting at 1 and EMOTE_1
+						// through EMOTE_4 start at 7. This matches the - 1 and - 7 offsets into
 						// zero-based arrays.
 						return GetChatDialog(fighter, (int)entry - 1);
 
-					case FastChatEntry.Emote_1:
-					case FastChatEntry.Emote_2:
-					case FastChatEntry.Emote_3:
-					case FastChatEntry.Emote_4:
+					case FastChatEntry.EMOTE_1:
+					case FastChatEntry.EMOTE_2:
+					case FastChatEntry.EMOTE_3:
+					case FastChatEntry.EMOTE_4:
 						return GetChatEmote((int)entry - 7);
 
 					default:
@@ -566,18 +566,18 @@ namespace Assets.Code.Game.Main
 			{
 				switch (entry)
 				{
-					case FastChatEntry.Text_1:
-					case FastChatEntry.Text_2:
-					case FastChatEntry.Text_3:
-					case FastChatEntry.Text_4:
-					case FastChatEntry.Text_5:
-					case FastChatEntry.Text_6:
+					case FastChatEntry.TEXT_1:
+					case FastChatEntry.TEXT_2:
+					case FastChatEntry.TEXT_3:
+					case FastChatEntry.TEXT_4:
+					case FastChatEntry.TEXT_5:
+					case FastChatEntry.TEXT_6:
 						return m_chatDialogs[(int)entry - 1];
 
-					case FastChatEntry.Emote_1:
-					case FastChatEntry.Emote_2:
-					case FastChatEntry.Emote_3:
-					case FastChatEntry.Emote_4:
+					case FastChatEntry.EMOTE_1:
+					case FastChatEntry.EMOTE_2:
+					case FastChatEntry.EMOTE_3:
+					case FastChatEntry.EMOTE_4:
 						return m_chatEmotes[(int)entry - 7];
 
 					default:
