@@ -73,10 +73,10 @@ namespace Assets.Code.Game.Events
                     case CardLocation.OpponentGraveyard: fightInfo.Opponent.AddCardInstanceIdToGraveyard(evt.Card); break;
                 }
 
-                // With NightReign on the local fighter a graveyard change alters action points, so
+                // With DiscardFromGraveyardAsApCost on the local fighter a graveyard change alters action points, so
                 // those are refreshed instead of only secondary costs.
                 if (((newLocation == CardLocation.OwnGraveyard) || (oldLocation == CardLocation.OwnGraveyard)) &&
-                    (fightInfo.Allied.HasProperty(SummonProperty.NightReign)))
+                    (fightInfo.Allied.HasProperty(SummonProperty.DiscardFromGraveyardAsApCost)))
                 {
                     OmgMain.FrontGameUI.RefreshCardsActionPoints(fightInfo.GetSide(evt.ConcernedFighter));
                 }
@@ -183,7 +183,7 @@ namespace Assets.Code.Game.Events
                         cardViewOwner = fightInfo.Opponent;
                         break;
                     }
-                case CardLocation.Banish:
+                case CardLocation.Nowhere:
                     {
                         cardView = CreateCardView(evt, asset, fighter);
                         cardViewOwner = fighter;
@@ -323,7 +323,7 @@ namespace Assets.Code.Game.Events
                         AddCardToGraveyard(FightSide.Opponent, cardView.CardInstance);
                         break;
                     }
-                case CardLocation.Banish:
+                case CardLocation.Nowhere:
                     break;
                 default:
                     {
