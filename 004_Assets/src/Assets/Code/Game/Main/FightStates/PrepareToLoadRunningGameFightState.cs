@@ -140,7 +140,7 @@ namespace Assets.Code.Game.Main.FightStates
                                 var fightInfo2 = OmgMain.FightInfo;
                                 if (fightInfo2 != null && !fightInfo2.IsSpectator)
                                 {
-                                    PlayerReadyCmd movementDoneMessage = PlayerReadyCmd.CreateBuilder().SetPhase(PlayerReadyCmd.Types.PhaseDone.MOVEMENT_COMPLETE).Build();
+                                    PlayerReadyCmd movementDoneMessage = PlayerReadyCmd.CreateBuilder().SetPhase(PlayerReadyCmd.Types.PhaseDone.SUMMONINGS_MOVEMENT).Build();
                                     OmgMain.Connection.Send(movementDoneMessage, OmgServerConnection.GAME_SERVICE_ID, false);
                                 }
                                 break;
