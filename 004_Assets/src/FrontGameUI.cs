@@ -279,7 +279,7 @@ public class FrontGameUI : AnimatedMenu
         m_currentPlayerHud.EndOfTurnButton.Interactable = false;
         m_currentPlayerHud.EndOfTurnButton.Text = GameSingleton.GetText(
             m_alliedTurn
-                ? (OmgMain.FightInfo.IsSpectator ? i18nTextKey.FIGHT_SPECTATOR_TURN : i18nTextKey.FIGHT_MY_TURN)
+                ? (OmgMain.FightInfo.IsSpectator ? i18nTextKey.FIGHT_END_TURN_SPECTATOR : i18nTextKey.FIGHT_END_TURN)
                 : i18nTextKey.FIGHT_OPPONENT_TURN);
         if (m_currentPlayerHud.BonusPaButton != null)
         {
@@ -645,7 +645,7 @@ public class FrontGameUI : AnimatedMenu
             m_currentOpponentHud.PlayerInfos.Desaturate = true;
 
             m_currentPlayerHud.EndOfTurnButton.Text = GameSingleton.GetText(
-                        OmgMain.FightInfo.IsSpectator ? i18nTextKey.FIGHT_SPECTATOR_TURN : i18nTextKey.FIGHT_MY_TURN);
+                        OmgMain.FightInfo.IsSpectator ? i18nTextKey.FIGHT_END_TURN_SPECTATOR : i18nTextKey.FIGHT_END_TURN);
 
             // do not show end of turn button when spectating
             bool isSpectating = OmgMain.FightInfo != null && OmgMain.FightInfo.IsSpectator;
@@ -1074,7 +1074,7 @@ public class FrontGameUI : AnimatedMenu
         if (side == FightSide.Allied && m_showTurnFeedback)
         {
             m_turnFeedbackText.text = GameSingleton.GetText(
-                OmgMain.FightInfo.IsSpectator ? i18nTextKey.FIGHT_SPECTATOR_INTRO : i18nTextKey.FIGHT_MY_TURN_INTRO);
+                OmgMain.FightInfo.IsSpectator ? i18nTextKey.FIGHT_TURN_FEEDBACK_FRIEND : i18nTextKey.FIGHT_TURN_FEEDBACK_ALLIED);
             m_turnFeedback.Open();
 
             yield return new WaitForSeconds(1f);
