@@ -19,7 +19,7 @@ public static class CardAnimationContextFactory
             // The local player's own plays, and all spells, are not animated here.
             bool unplayed = OmgMain.FightInfo.GetSide(evt.ConcernedFighter).IsMine();
             TradingCardAsset tradingCard = GameSingleton.Instance.GetTradingCard((TradingCardId) tbp.TradingCardId);
-            bool isSpell = tradingCard != null && tradingCard.CardType == CardType.kSpell;
+            bool isSpell = tradingCard != null && tradingCard.CardType == CardType.Spell;
 
             param.DoAnimation = !unplayed && !isSpell;
             param.AnimSuffix = tbp.TradingCardId.ToString();
@@ -41,10 +41,10 @@ public static class CardAnimationContextFactory
         }
 
         // Loyalty area tokens moved at turn end are not animated.
-        if (parent.EventType == GameEventData.Types.EventType.TurnEndedEvent)
+        if (parent.EventType == GameEventData.Types.EventType.TURN_ENDED)
         {
             CardData card = param.Card.TradingCard.CardData;
-            if (card.IsToken && card.CardType == CardType.kAoe && ((AoeCardData) card).AoeType == AoeType.kloyalty)
+            if (card.IsToken && card.CardType == CardType.Aoe && ((AoeCardData) card).AoeType == AoeType.kloyalty)
             {
                 param.DoAnimation = false;
                 return;
@@ -53,7 +53,7 @@ public static class CardAnimationContextFactory
 
         // If the area object cannot be found on the board, the animation is dropped instead of
         // aiming at nothing.
-        if (parent.EventType == GameEventData.Types.EventType.AoeActivatedEvent && param.Start == CardLocation.Playground)
+        if (parent.EventType == GameEventData.Types.EventType.A_O_E_ACTIVATED && param.Start == CardLocation.Playground)
         {
             param.AnimSuffix = "aoe";
             int fightObjectId = ((AOEActivatedEvent)parent).ConcernedFightObject;
@@ -74,24 +74,24 @@ public static class CardAnimationContextFactory
     {
         switch (cardToBePlayedEvent.Location.LocType)
         {
-        case Location.Types.LocationType.GodMine:
-            // Side 0 is used for the player's own god and side 1 for the opponent's.
+        case Location.Types.LocationType.FIRST_PLAYER_GOD:
+            // The first player's god is player 0's side, the second player's god player 1's.
             return new CardTargetGod(OmgMain.FightInfo.GetSide(0));
-        case Location.Types.LocationType.GodYours:
+        case Location.Types.LocationType.SECOND_PLAYER_GOD:
             return new CardTargetGod(OmgMain.FightInfo.GetSide(1));
-        case Location.Types.LocationType.Cell:
+        case Location.Types.LocationType.CELL:
         {
             CellCoord cell = cardToBePlayedEvent.Location.Cell;
             return new CardTargetCell(new Coords(cell.X, cell.Y));
         }
-        case Location.Types.LocationType.FrontOfGodMine:
+        case Location.Types.LocationType.ROW:
         {
             Fighter fighter = OmgMain.FightInfo.GetFighter(cardToBePlayedEvent.ConcernedFighter);
             int column = BoardHelper.GetInFrontOfDofusColumn(fighter == OmgMain.FightInfo.Allied);
             int row = cardToBePlayedEvent.Location.RowIndex;
             return new CardTargetCell(new Coords(column, row));
         }
-        case Location.Types.LocationType.Column:
+        case Location.Types.LocationType.COLUMN:
         {
             // Column targets always use row 0.
             int row = 0;

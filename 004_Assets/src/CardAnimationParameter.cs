@@ -72,7 +72,7 @@ public class CardAnimationParameter
     }
     
     // Only appearing AoE cards stop here. Other AoE cards fall through to the checks below.
-    if (parent.EventType == GameEventData.Types.EventType.AOE_INITIALYSE)
+    if (parent.EventType == GameEventData.Types.EventType.NEW_A_O_E)
     {
       var cardInstance = Card.CardInstance;
 
@@ -90,7 +90,7 @@ public class CardAnimationParameter
 
     // The "aoe" suffix stays even when no AoeController is found. Only the animation is turned
     // off.
-    if (parent.EventType == GameEventData.Types.EventType.AOE_ACTIVATED && Start == CardLocation.Playground)
+    if (parent.EventType == GameEventData.Types.EventType.A_O_E_ACTIVATED && Start == CardLocation.Playground)
     {
       AnimSuffix = "aoe";
 
@@ -111,7 +111,7 @@ public class CardAnimationParameter
       return;
     }
     
-    if (parent.EventType == GameEventData.Types.EventType.FUSION)
+    if (parent.EventType == GameEventData.Types.EventType.CARD_FUSION)
     {
       AnimSuffix = "fusion";
       DoAnimation = true;
