@@ -216,6 +216,82 @@ public partial class CardAnimationController : MonoBehaviour
     }
 
     /// <summary>
+    /// Moves the card along its movement, one step after the other: each step runs from its start
+    /// location to the next one (hand slots and board targets resolved when the step begins),
+    /// sampling the step's curves over its duration (curve time 0 to 1), then the listeners of that
+    /// step and the events at the end of that step run. A movement not animated (or not found) only
+    /// does the hand bookkeeping. A card already moving finishes that movement first.
+    /// </summary>
+    IEnumerator Execute(CardAnimationParameter parameters)
+    {
+        CardView card = parameters.Card;
+        CardInstanceId cardId = card.CardInstanceId;
+        if (m_logAnimationCalls)
+        {
+            Debug.Log("[CardAnimationController] " + parameters.Key + (parameters.DoAnimation ? " animated" : " not animated"));
+        }
+
+        while (m_currentlyAnimated.Contains(cardId))
+        {
+            yield return null;
+        }
+        m_currentlyAnimated.Add(cardId);
+
+        DoPreMovement(parameters);
+
+        CardAnimationMovement movement = parameters.Movement;
+        if (parameters.DoAnimation && null != movement)
+        {
+            card.gameObject.SetActive(true);
+            if (null != m_cardAudio)
+            {
+                m_cardAudio.PlaySound(parameters.Start, false);
+            }
+
+            CanvasGroup canvasGroup = card.GetComponent<CanvasGroup>();
+            for (int i = 0; i < movement.StepCount; ++i)
+            {
+                Move move = movement.GetMove(i);
+                AttachToParent(card, move.Start);
+                MovementStep step = ApplyDynamicLocation(move, parameters);
+
+                float duration = step.Duration;
+                for (float time = 0f; time < duration; time += Time.deltaTime)
+                {
+                    step.ApplyTo(card.transform, time / duration, canvasGroup);
+                    yield return null;
+                }
+                step.ApplyTo(card.transform, 1f, canvasGroup);
+
+                yield return Dispatch(parameters.Start, parameters.End, i, card);
+
+                List<Func<CardView, IEnumerator>> events;
+                if (_events.TryGetValue(Tuple.Create(move.Start, move.End), out events))
+                {
+                    // A copy, so an event may remove itself while it runs.
+                    foreach (Func<CardView, IEnumerator> stepEvent in events.ToArray())
+                    {
+                        IEnumerator routine = stepEvent(card);
+                        if (null != routine)
+                        {
+                            yield return routine;
+                        }
+                    }
+                }
+            }
+
+            AttachToParent(card, movement.GetLocation(movement.StepCount));
+            if (null != m_cardAudio)
+            {
+                m_cardAudio.PlaySound(parameters.End, true);
+            }
+        }
+
+        DoPostMovement(parameters);
+        m_currentlyAnimated.Remove(cardId);
+    }
+
+    /// <summary>
     /// Hands reserve a slot before the card arrives so GetNextTransform can find the card's index
     /// in the layout.
     /// </summary>
