@@ -254,7 +254,7 @@ public class Deck
                 int cost = Math.Min(card.CardData.CostAP, nbSpellByCost.Length - 1);
                 // Field spells are counted as spells; a card that is neither spell nor summon only
                 // reaches nbCardByCost.
-                if (card.CardType == CardType.Spell || card.CardType == CardType.FieldSpell)
+                if (card.CardType == CardType.Spell || card.CardType == CardType.Aoe)
                 {
                     nbSpell += 1;
                     if (preview)
