@@ -63,15 +63,15 @@ public class TutoTooltipUI : AnimatedMenu
     private Action m_onValidate;
 
     public static void Display(string message, RectTransform target, Vector2 pivot, Vector2 offset, bool showValidateButton = false,
-        Action onValidate = null, DisplayParams displayParams = null, Priority priority = Priority.NORMAL)
+        Action onValidate = null, DisplayParams param = null, Priority priority = Priority.NORMAL)
     {
         if (s_instance != null && s_instance.IsOpen && s_currentPriority > priority)
         {
             return;
         }
-        if (displayParams == null)
+        if (param == null)
         {
-            displayParams = new DisplayParams();
+            param = new DisplayParams();
         }
 
         if (s_instance == null)
@@ -79,7 +79,7 @@ public class TutoTooltipUI : AnimatedMenu
             s_instance = UICreator.Instance.CreateUI<TutoTooltipUI>(ResourcesLoader.UIMenu.TutoTooltipUI, false, UICreator.CanvasLevel.Top);
         }
         s_currentPriority = priority;
-        s_instance.Show(message, target, pivot, offset, showValidateButton, onValidate, displayParams);
+        s_instance.Show(message, target, pivot, offset, showValidateButton, onValidate, param);
     }
 
     public static void CloseCurrent(Priority priority = Priority.HIGH, bool immediate = false)
