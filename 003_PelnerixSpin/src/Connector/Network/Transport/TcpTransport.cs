@@ -146,7 +146,8 @@ namespace Pelnerix.Spin.Connector.Network.Transport
             var stream = netStream;
             if (stream == null) return;
             // get byte from stream
-            var bytesRead = stream.EndRead(result);
+            int bytesRead;
+            try { bytesRead = stream.EndRead(result); } catch (ObjectDisposedException) { return; }
             // 0 bytes means the peer closed the connection: report it and stop reading.
             if (bytesRead == 0) { Disconnect(); return; }
             var dataRead = new byte[bytesRead];
