@@ -531,7 +531,14 @@ namespace UnityEngine
             if (m_loaded.TryGetValue(key, out o) && o) return o;
             var entry = Find(name);
             var shortName = Path.GetFileNameWithoutExtension(name ?? string.Empty);
-            if (entry != null && (type == typeof(TextAsset) || type == typeof(Object) && !IsImage(entry)))
+            if (entry != null && AssetFiles.IsAsset(entry))
+            {
+                // one object per asset file, whatever type it is asked as
+                if (!m_loaded.TryGetValue(entry, out o) || !o) o = AssetFiles.Load(shortName, m_files[entry], typeof(Object), LoadAsset);
+                if (o != null) m_loaded[entry] = o;
+                return o != null && type.IsInstanceOfType(o) ? o : null;
+            }
+            else if (entry != null && (type == typeof(TextAsset) || type == typeof(Object) && !IsImage(entry)))
                 o = TextAsset.FromBytes(shortName, m_files[entry]);
             else if (entry != null && (type == typeof(Texture2D) || type == typeof(Texture) || type == typeof(Sprite) || type == typeof(Object)))
             {
@@ -539,7 +546,7 @@ namespace UnityEngine
                 tex.LoadImage(m_files[entry]);
                 o = type == typeof(Sprite) ? (Object)Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f)) : tex;
             }
-            else if (type == typeof(AssetBundleManifest)) o = new AssetBundleManifest { name = shortName };
+            else if (type == typeof(AssetBundleManifest)) o = AssetFiles.Manifest(shortName, entry == null ? null : m_files[entry]);
             else if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
             {
                 var go = GameObject.CreateAsset(shortName);

@@ -137,6 +137,8 @@ namespace UnityEngine
                         return tex;
                     }
             }
+            if ((t == typeof(Object) || typeof(ScriptableObject).IsAssignableFrom(t)) && File.Exists(file + ".asset"))
+                return AssetFiles.Load(shortName, File.ReadAllBytes(file + ".asset"), t, (n, nt) => Load(AssetFiles.Beside(name, n), nt));
             if (typeof(ScriptableObject).IsAssignableFrom(t) && !t.IsAbstract && File.Exists(file + ".json"))
                 return SerializedJson.LoadScriptableObject(t, shortName, File.ReadAllText(file + ".json"));
             if (t == typeof(GameObject) || t == typeof(Object) || typeof(Component).IsAssignableFrom(t))

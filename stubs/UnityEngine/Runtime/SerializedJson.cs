@@ -13,13 +13,27 @@ namespace UnityEngine
 {
     internal static class SerializedJson
     {
+        [ThreadStatic] static Func<string, Type, Object> s_neighbour;
+
         /// <summary>A new asset of the given ScriptableObject type with the JSON's fields, then OnAfterDeserialize/Awake/OnEnable.</summary>
         internal static ScriptableObject LoadScriptableObject(Type type, string name, string json)
         {
+            return LoadScriptableObject(type, name, json, null);
+        }
+
+        /// <summary>As above; a field referring to another asset by name gets neighbour(name, field type).</summary>
+        internal static ScriptableObject LoadScriptableObject(Type type, string name, string json, Func<string, Type, Object> neighbour)
+        {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.name = name;
-            using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
-                Populate(so, doc.RootElement, 0);
+            var outer = s_neighbour;
+            s_neighbour = neighbour;
+            try
+            {
+                using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+                    Populate(so, doc.RootElement, 0);
+            }
+            finally { s_neighbour = outer; }
             Placeholders.Fill(so);
             var receiver = so as ISerializationCallbackReceiver;
             if (receiver != null) receiver.OnAfterDeserialize();
@@ -51,7 +65,8 @@ namespace UnityEngine
         static object Convert(JsonElement v, Type type, object current, int depth)
         {
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
-            if (typeof(Object).IsAssignableFrom(type)) return null;
+            if (typeof(Object).IsAssignableFrom(type))
+                return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;
             if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
             if (type == typeof(bool)) return v.ValueKind == JsonValueKind.True || v.ValueKind == JsonValueKind.Number && v.GetDouble() != 0;
             if (type.IsEnum)
