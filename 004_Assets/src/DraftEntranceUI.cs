@@ -467,7 +467,7 @@ public class DraftEntranceUI : AnimatedMenu
 		}
 		else
 		{
-			m_retryText.text = GameSingleton.GetText((discardedGods.Count != 0) ? i18nTextKey.DRAFT_GOD_CHOICE_RESAMPLE : i18nTextKey.DRAFT_GOD_CHOICE_RESTART_OR_RESAMPLE);
+			m_retryText.text = GameSingleton.GetText((discardedGods.Count != 0) ? i18nTextKey.DRAFT_GOD_CHOICE_TRY3 : i18nTextKey.DRAFT_GOD_CHOICE_TRY2);
 		}
 		// Retry is allowed when nothing is drawn or fewer than two gods were discarded. For
 		// example, two discards plus a current god means no retry is offered.

@@ -38,8 +38,8 @@ public class GodTooltip : ITooltip
     private i18nTextKey GetTooltipKey(bool mine, bool man)
     {
         if (mine)
-            return man ? i18nTextKey.TOOLTIP_GOD_MINE : i18nTextKey.TOOLTIP_GODDESS_MINE;
+            return man ? i18nTextKey.TOOLTIP_GOD_ALLIED_MAN : i18nTextKey.TOOLTIP_GOD_ALLIED_WOMAN;
 
-        return man ? i18nTextKey.TOOLTIP_GOD_OPPONENT : i18nTextKey.TOOLTIP_GODDESS_OPPONENT;
+        return man ? i18nTextKey.TOOLTIP_GOD_OPPONENT_MAN : i18nTextKey.TOOLTIP_GOD_OPPONENT_WOMAN;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Assets.Code.Core.UI;
 using Pelnerix.Framework.Helpers.Extensions;
+using Pelnerix.Framework.i18n;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -53,7 +54,7 @@ public class GraveyardUI : AnimatedMenu
 	public void setInfo(List<ICardInstance> cards, FightSide side)
 	{
 		this.m_side = side;
-		this.m_title.text = GameSingleton.GetText((side.IsMine() ? i18nKeys.Graveyard_MyTitle : i18nKeys.Graveyard_OpponentsTitle));
+		this.m_title.text = GameSingleton.GetText((side.IsMine() ? i18nTextKey.GRAVEYARD_ALLIED : i18nTextKey.GRAVEYARD_OPPONENT));
 		this.m_pile.setCards(cards);
 
 		// Exactly one of the pile and the empty notice is active: the pile when there are cards,

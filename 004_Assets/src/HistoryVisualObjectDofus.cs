@@ -112,7 +112,7 @@ public class HistoryVisualObjectDofus : HistoryVisualObject
             m_flagText.gameObject.SetActive(true);
             m_flag.gameObject.SetActive(true);
             m_flag.sprite = realType == DofusType.Bad ? m_resources.m_flagBadSprite : m_resources.m_flagGoodSprite;
-            m_flagText.text = GameSingleton.GetText(realType == DofusType.Bad ? i18nKeyIds.History_Trap_Malus : i18nKeyIds.History_Trap_Bonus);
+            m_flagText.text = GameSingleton.GetText(realType == DofusType.Bad ? i18nTextKey.DOFUS_CATCH_TRUE : i18nTextKey.DOFUS_CATCH_FALSE);
             m_displayFlag = true;
         }
         else

@@ -305,7 +305,7 @@ public class LevelRewardUI : AbstractRewardUI
         int entry = 1;
         if (xpModifications.MatchResultXp != 0)
         {
-            SetInfo(entry++, m_win ? m_victoryIcon : m_defeatIcon, GameSingleton.GetText(m_win ? i18nTextKey.REWARD_RANK_RESULT_VICTORY : i18nTextKey.REWARD_RANK_RESULT_DEFEAT), xpModifications.MatchResultXp.ToStringSigned(), m_win, 0.0f);
+            SetInfo(entry++, m_win ? m_victoryIcon : m_defeatIcon, GameSingleton.GetText(m_win ? i18nTextKey.REWARD_RANK_VICTORY : i18nTextKey.REWARD_RANK_DEFEAT), xpModifications.MatchResultXp.ToStringSigned(), m_win, 0.0f);
         }
 
         if (xpModifications.DofusDestroyedXp != 0)

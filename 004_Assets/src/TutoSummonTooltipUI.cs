@@ -67,7 +67,7 @@ public class TutoSummonTooltipUI : MonoBehaviour
     {
         Vector3 pos = controller.GetTopBoundPos();
 
-        m_tooltipName.setInfo(GameSingleton.GetText( controller.IsMine ? i18nTextKey.TUTO_SUMMON_YOURS : i18nTextKey.TUTO_SUMMON_OPPONENTS ));
+        m_tooltipName.setInfo(GameSingleton.GetText( controller.IsMine ? i18nTextKey.TUTO_SUMMON_MINE : i18nTextKey.TUTO_SUMMON_OPPONENT ));
 
         // Keeps this object's own depth so the name sits on the same plane as the rest of the
         // tooltip.

@@ -34,7 +34,7 @@ public class VictoryDefeatUI : AnimatedMenu
         m_showHistoryButton.gameObject.SetActive(!isTuto);
         // Only a lost, cancelled or drawn tutorial fight uses the alternate continue label; every
         // other outcome uses the default one.
-        m_continueButtonText.text = GameSingleton.GetText(isTuto && endState != EndFight.Win ? i18nTextKey.ui61 : i18nTextKey.ui60);
+        m_continueButtonText.text = GameSingleton.GetText(isTuto && endState != EndFight.Win ? i18nTextKey.RESTART : i18nTextKey.CONTINUE);
 
         switch (endState)
         {

@@ -62,11 +62,11 @@ public class VictoryKamaRewardUI : AbstractRewardUI
         // maxCount.
         if (count == maxCount) // Is the reward the last one ?
         {
-            m_textTitle.text = GameSingleton.GetText(i18nTextKey.LADDER_TITLE_LAST_KAMA_EARNINGS);
+            m_textTitle.text = GameSingleton.GetText(i18nTextKey.LAST_VICTORY_REWARD);
         }
         else
         {
-            m_textTitle.text = GameSingleton.GetText(i18nTextKey.LADDER_TITLE_GROUPED_KAMA_EARNINGS);
+            m_textTitle.text = GameSingleton.GetText(i18nTextKey.VICTORY_REWARD);
         }
 
         // Each reward takes one separator-sprite width. With a 20-unit sprite, maxCount 5 and

@@ -323,7 +323,7 @@ namespace Assets.Code.Game.UI.Dungeon
             bool haveEnoughCoins = OmgMain.PlayerProfile.Kamas >= m_dungeonRooms[m_roomIndex].Room.CardsKamaCost;
 
 
-            m_buyInfoText.text = GameSingleton.GetText(isComplete ? i18nTextKey.DUNGEON_CARD_PREVIEW_BUY_LEVEL_MAX : i18nTextKey.DUNGEON_CARD_PREVIEW_BUY_LEVEL);
+            m_buyInfoText.text = GameSingleton.GetText(isComplete ? i18nTextKey.DUNGEON_CARD_PREVIEW_ALREADY_OWN_CARDS : i18nTextKey.DUNGEON_CARD_PREVIEW_BUY);
             m_buyButton.interactable = !isComplete && haveEnoughCoins;
             }
 
