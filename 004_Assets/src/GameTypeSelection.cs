@@ -177,16 +177,6 @@ public class GameTypeSelection : MonoBehaviour {
 					this.m_leftTopButton.gameObject.SetActive(true);
 				}
 				break;
-			case GameType.Spectate:
-			case GameType.Replay:
-			case GameType.BookGame:
-				this.m_leftButton.gameObject.SetActive(false);
-				this.m_rightButton.gameObject.SetActive(false);
-				if (this.m_leftTopButton != null) {
-					this.m_leftTopButton.gameObject.SetActive(false);
-				}
-
-				break;
 			default:
 				this.m_leftButton.gameObject.SetActive(false);
 				this.m_rightButton.gameObject.SetActive(false);

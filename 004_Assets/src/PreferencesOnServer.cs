@@ -250,7 +250,7 @@ public class PreferencesOnServer
         
         public Data()
         {
-            m_lastGameType = Pelnerix.OMG.Games.Common.GameType.Unknown;
+            m_lastGameType = Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED;
             m_lastSelectedDeck = Guid.Empty;
             m_lastDungeonDeck = Guid.Empty;
             m_customs = CreateDefaultCustoms();
@@ -274,9 +274,9 @@ public class PreferencesOnServer
         {
             m_lastSelectedDeck = clientPrefs.LastSelectedDeckId.ToGuid();
             m_lastDungeonDeck = clientPrefs.LastDungeonDeckId.ToGuid();
-            // Without the field, the game type falls back to Unknown, the same value a new Data
+            // Without the field, the game type falls back to RANDOM_RANKED (the message's own default), the same value a new Data
             // starts with.
-            m_lastGameType = clientPrefs.HasLastGameType ? clientPrefs.LastGameType : Pelnerix.OMG.Games.Common.GameType.Unknown;
+            m_lastGameType = clientPrefs.HasLastGameType ? clientPrefs.LastGameType : Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED;
             m_selectedDecks = ToDictionary(clientPrefs.SelectedDecksByGodList);
             m_customs = ToDictionary(clientPrefs.CustomsByGodList);
         }

@@ -38,7 +38,8 @@ public class TutoExpandSpawnAreaHelper
         if (PlayerPreferences.TutoShowExpandSpawnArea)
         {
             // Outside tutorial games the dialog is shown as a comment.
-            var isDialogComment = OmgMain.FightInfo.FightConfig.GameType != Pelnerix.OMG.Games.Common.GameType.Tutorial;
+            var gameType = OmgMain.FightInfo.FightConfig.GameType;
+            var isDialogComment = gameType != Pelnerix.OMG.Games.Common.GameType.TUTORIAL_STEP_1 && gameType != Pelnerix.OMG.Games.Common.GameType.TUTORIAL_STEP_2 && gameType != Pelnerix.OMG.Games.Common.GameType.TUTORIAL_STEP_3;
             yield return GameSingleton.Instance.StartCoroutine((new DialogRoutine()).Execute(m_tutoData.DialogsDictionary["BeforeExpandSpawn"], false, isDialogComment));
 
             var allied = evt.ConcernedPlayer == OmgMain.FightInfo.Allied.Index;

@@ -184,8 +184,8 @@ public class WaitOpponentVersusUI : AnimatedMenu
         var playerRank = playerProfile.PlayerRank;
         m_alliedInfos.m_level.text = RankPictos.getRank(playerRank.Level, playerRank.Ranking);
         m_alliedInfos.m_rankImage.sprite = m_rankPictos.getSprite(playerRank.Level);
-        // Rank visuals are shown only for Classic games.
-        m_alliedInfos.m_rankObject.SetActive(gameType == Pelnerix.OMG.Games.Common.GameType.Classic);
+        // Rank visuals are shown only for ranked games.
+        m_alliedInfos.m_rankObject.SetActive(gameType == Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED);
         yield return setGodPreview(m_alliedInfos.m_godDummy, selectedGod, true);
     }
 
@@ -195,7 +195,7 @@ public class WaitOpponentVersusUI : AnimatedMenu
         m_alliedInfos.m_nickname.text = fighter.Nickname;
         m_alliedInfos.m_level.text = RankPictos.getRank(fighter.Level, fighter.Ranking);
         m_alliedInfos.m_rankImage.sprite = m_rankPictos.getSprite(fighter.Level);
-        m_alliedInfos.m_rankObject.SetActive(fightInfo.FightConfig.GameType == Pelnerix.OMG.Games.Common.GameType.Classic);
+        m_alliedInfos.m_rankObject.SetActive(fightInfo.FightConfig.GameType == Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED);
         m_alliedInfos.m_allInAnimator.gameObject.SetActive(fighter.IsDraftAllIn);
         m_alliedInfos.m_allInText.text = fighter.DraftAllInValue.ToString();
 
@@ -203,7 +203,7 @@ public class WaitOpponentVersusUI : AnimatedMenu
         m_opponentInfos.m_nickname.text = fightInfo.OpponentNickname;
         m_opponentInfos.m_level.text = RankPictos.getRank(opponent.Level, opponent.Ranking);
         m_opponentInfos.m_rankImage.sprite = m_rankPictos.getSprite(fightInfo.Opponent.Level);
-        m_opponentInfos.m_rankObject.SetActive(fightInfo.FightConfig.GameType == Pelnerix.OMG.Games.Common.GameType.Classic);
+        m_opponentInfos.m_rankObject.SetActive(fightInfo.FightConfig.GameType == Pelnerix.OMG.Games.Common.GameType.RANDOM_RANKED);
         m_opponentInfos.m_allInAnimator.gameObject.SetActive(opponent.IsDraftAllIn);
         m_opponentInfos.m_allInText.text = opponent.DraftAllInValue.ToString();
 

@@ -56,8 +56,8 @@ namespace Assets.Code.Game.Main
     {
       if (m_matchmakingUIHelper.UI != null && !OmgMain.PlayerProfile.IsPrecoDeckUnlocked(m_matchmakingUIHelper.UI.God))
         return m_matchmakingUIHelper.UI.God.UnlockGameType();
-      // A challenge with an unlocked hero is always Mythic.
-      return GameType.gameMythic;
+      // A challenge with an unlocked hero is always a friendly game.
+      return GameType.FRIENDLY;
     }
 
     protected override void CreateGame(GameType selectedGameType, Deck selectedDeck)

@@ -212,8 +212,8 @@ namespace Assets.Code.Game.Main
 
     private void SetLastCurrentGameType()
     {
-      // Only Frenzy, Classic and RewardedBO1 are remembered as the last game type.
-      if (m_currentGameType != GameType.gameFrenzy && m_currentGameType != GameType.gameClassic && m_currentGameType != GameType.gameRewardedBO1)
+      // Only unranked, ranked and versus-AI are remembered as the last game type.
+      if (m_currentGameType != GameType.RANDOM_UNRANKED && m_currentGameType != GameType.RANDOM_RANKED && m_currentGameType != GameType.VERSUS_IA)
         return;
       PlayerPreferences.LastGameType = m_currentGameType;
     }

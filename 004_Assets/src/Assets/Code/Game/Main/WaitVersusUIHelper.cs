@@ -11,7 +11,7 @@ namespace Assets.Code.Game.Main
     /// <summary>
     /// Game types for which the wait HUD, with its cancel button, is shown.
     /// </summary>
-    private static List<GameType> CancelableGameTypes = new List<GameType>() { GameType.gameMythic, GameType.gameClassic, GameType.gameFrenzy, GameType.gamePrecoBO1, GameType.gamePrecoBO3, GameType.gamePrecoRanked, GameType.gameCasual };
+    private static List<GameType> CancelableGameTypes = new List<GameType>() { GameType.FRIENDLY, GameType.RANDOM_RANKED, GameType.RANDOM_UNRANKED };
 
     public WaitOpponentVersusUI ui
     {
@@ -59,12 +59,11 @@ namespace Assets.Code.Game.Main
       // Types not listed here keep whatever searching text the screen already has.
       switch (selectedGameType)
       {
-        case GameType.gameClassic:
-        case GameType.gameFrenzy:
-        case GameType.gamePrecoBO1:
+        case GameType.RANDOM_RANKED:
+        case GameType.RANDOM_UNRANKED:
           m_waitVersusUI.SearchingText = GameSingleton.GetText(i18nTextKey.MATCHMAKING_SEARCHING_OPPONENT);
           break;
-        case GameType.gameMythic:
+        case GameType.FRIENDLY:
           m_waitVersusUI.SearchingText = GameSingleton.GetText(i18nTextKey.MATCHMAKING_WAITING_CHALLENGER);
           break;
       }
