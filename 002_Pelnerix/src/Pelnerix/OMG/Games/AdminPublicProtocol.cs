@@ -28,8 +28,8 @@ namespace Pelnerix.OMG.Games {
       public const string _messageId = "0f0b99be-041b-4f00-950d-ae7692f82c12";
       private AdminExecuteCmd() { }
       private static readonly AdminExecuteCmd defaultInstance = new AdminExecuteCmd().MakeReadOnly();
-      private static readonly string[] _adminExecuteCmdFieldNames = new string[] {  };
-      private static readonly uint[] _adminExecuteCmdFieldTags = new uint[] {  };
+      private static readonly string[] _adminExecuteCmdFieldNames = new string[] { "args", "command" };
+      private static readonly uint[] _adminExecuteCmdFieldTags = new uint[] { 18, 10 };
       public static AdminExecuteCmd DefaultInstance {
         get { return defaultInstance; }
       }
@@ -46,6 +46,28 @@ namespace Pelnerix.OMG.Games {
         get { return _messageId; }
       }
       
+      public const int CommandFieldNumber = 1;
+      private bool hasCommand;
+      private string command_ = "";
+      public bool HasCommand {
+        get { return hasCommand; }
+      }
+      public string Command {
+        get { return command_; }
+      }
+      
+      public const int ArgsFieldNumber = 2;
+      private pbc::PopsicleList<string> args_ = new pbc::PopsicleList<string>();
+      public scg::IList<string> ArgsList {
+        get { return pbc::Lists.AsReadOnly(args_); }
+      }
+      public int ArgsCount {
+        get { return args_.Count; }
+      }
+      public string GetArgs(int index) {
+        return args_[index];
+      }
+      
       public override bool IsInitialized {
         get {
           return true;
@@ -55,6 +77,12 @@ namespace Pelnerix.OMG.Games {
       public override void WriteTo(pb::ICodedOutputStream output) {
         int size = SerializedSize;
         string[] field_names = _adminExecuteCmdFieldNames;
+        if (hasCommand) {
+          output.WriteString(1, field_names[1], Command);
+        }
+        if (args_.Count > 0) {
+          output.WriteStringArray(2, field_names[0], args_);
+        }
       }
       
       private int memoizedSerializedSize = -1;
@@ -64,6 +92,17 @@ namespace Pelnerix.OMG.Games {
           if (size != -1) return size;
       
           size = 0;
+          if (hasCommand) {
+            size += pb::CodedOutputStream.ComputeStringSize(1, Command);
+          }
+          {
+            int dataSize = 0;
+            foreach (string element in ArgsList) {
+              dataSize += pb::CodedOutputStream.ComputeStringSizeNoTag(element);
+            }
+            size += dataSize;
+            size += 1 * args_.Count;
+          }
           memoizedSerializedSize = size;
           return size;
         }
@@ -71,16 +110,25 @@ namespace Pelnerix.OMG.Games {
       
       public override int GetHashCode() {
         int hash = GetType().GetHashCode();
+        if (hasCommand) hash ^= command_.GetHashCode();
+        foreach(string i in args_)
+          hash ^= i.GetHashCode();
         return hash;
       }
       
       public override bool Equals(object obj) {
         AdminExecuteCmd other = obj as AdminExecuteCmd;
         if (other == null) return false;
+        if (hasCommand != other.hasCommand || (hasCommand && !command_.Equals(other.command_))) return false;
+        if(args_.Count != other.args_.Count) return false;
+        for(int ix=0; ix < args_.Count; ix++)
+          if(!args_[ix].Equals(other.args_[ix])) return false;
         return true;
       }
       
       public override void PrintTo(global::System.IO.TextWriter writer) {
+        PrintField("command", hasCommand, command_, writer);
+        PrintField("args", args_, writer);
       }
       #region Lite runtime methods
       public static AdminExecuteCmd ParseFrom(pb::ByteString data) {
@@ -114,6 +162,7 @@ namespace Pelnerix.OMG.Games {
         return ((Builder) CreateBuilder().MergeFrom(input, extensionRegistry)).BuildParsed();
       }
       private AdminExecuteCmd MakeReadOnly() {
+        args_.MakeReadOnly();
         return this;
       }
       
@@ -202,6 +251,12 @@ namespace Pelnerix.OMG.Games {
         public override Builder MergeFrom(AdminExecuteCmd other) {
           if (other == global::Pelnerix.OMG.Games.AdminPublicProtocol.AdminExecuteCmd.DefaultInstance) return this;
           PrepareBuilder();
+          if (other.HasCommand) {
+            Command = other.Command;
+          }
+          if (other.args_.Count != 0) {
+            result.args_.Add(other.args_);
+          }
           return this;
         }
         
@@ -234,12 +289,73 @@ namespace Pelnerix.OMG.Games {
                 ParseUnknownField(input, extensionRegistry, tag, field_name);
                 break;
               }
+              case 10: {
+                result.hasCommand = input.ReadString(ref result.command_);
+                break;
+              }
+              case 18: {
+                input.ReadStringArray(tag, field_name, result.args_);
+                break;
+              }
             }
           }
         
           return this;
         }
         
+        
+        public bool HasCommand {
+          get { return result.hasCommand; }
+        }
+        public string Command {
+          get { return result.Command; }
+          set { SetCommand(value); }
+        }
+        public Builder SetCommand(string value) {
+          pb::ThrowHelper.ThrowIfNull(value, "value");
+          PrepareBuilder();
+          result.hasCommand = true;
+          result.command_ = value;
+          return this;
+        }
+        public Builder ClearCommand() {
+          PrepareBuilder();
+          result.hasCommand = false;
+          result.command_ = "";
+          return this;
+        }
+        
+        public pbc::IPopsicleList<string> ArgsList {
+          get { return PrepareBuilder().args_; }
+        }
+        public int ArgsCount {
+          get { return result.ArgsCount; }
+        }
+        public string GetArgs(int index) {
+          return result.GetArgs(index);
+        }
+        public Builder SetArgs(int index, string value) {
+          pb::ThrowHelper.ThrowIfNull(value, "value");
+          PrepareBuilder();
+          result.args_[index] = value;
+          return this;
+        }
+        public Builder AddArgs(string value) {
+          pb::ThrowHelper.ThrowIfNull(value, "value");
+          PrepareBuilder();
+          result.args_.Add(value);
+          return this;
+        }
+        public Builder AddRangeArgs(scg::IEnumerable<string> values) {
+          PrepareBuilder();
+          result.args_.Add(values);
+          return this;
+        }
+        public Builder ClearArgs() {
+          PrepareBuilder();
+          result.args_.Clear();
+          return this;
+        }
       }
     }
 
@@ -248,8 +364,8 @@ namespace Pelnerix.OMG.Games {
       public const string _messageId = "7a1d877d-3253-422c-a696-500373255d94";
       private AdminExecuteEvent() { }
       private static readonly AdminExecuteEvent defaultInstance = new AdminExecuteEvent().MakeReadOnly();
-      private static readonly string[] _adminExecuteEventFieldNames = new string[] {  };
-      private static readonly uint[] _adminExecuteEventFieldTags = new uint[] {  };
+      private static readonly string[] _adminExecuteEventFieldNames = new string[] { "result" };
+      private static readonly uint[] _adminExecuteEventFieldTags = new uint[] { 10 };
       public static AdminExecuteEvent DefaultInstance {
         get { return defaultInstance; }
       }
@@ -266,6 +382,16 @@ namespace Pelnerix.OMG.Games {
         get { return _messageId; }
       }
       
+      public const int ResultFieldNumber = 1;
+      private bool hasResult;
+      private string result_ = "";
+      public bool HasResult {
+        get { return hasResult; }
+      }
+      public string Result {
+        get { return result_; }
+      }
+      
       public override bool IsInitialized {
         get {
           return true;
@@ -275,6 +401,9 @@ namespace Pelnerix.OMG.Games {
       public override void WriteTo(pb::ICodedOutputStream output) {
         int size = SerializedSize;
         string[] field_names = _adminExecuteEventFieldNames;
+        if (hasResult) {
+          output.WriteString(1, field_names[0], Result);
+        }
       }
       
       private int memoizedSerializedSize = -1;
@@ -284,6 +413,9 @@ namespace Pelnerix.OMG.Games {
           if (size != -1) return size;
       
           size = 0;
+          if (hasResult) {
+            size += pb::CodedOutputStream.ComputeStringSize(1, Result);
+          }
           memoizedSerializedSize = size;
           return size;
         }
@@ -291,16 +423,19 @@ namespace Pelnerix.OMG.Games {
       
       public override int GetHashCode() {
         int hash = GetType().GetHashCode();
+        if (hasResult) hash ^= result_.GetHashCode();
         return hash;
       }
       
       public override bool Equals(object obj) {
         AdminExecuteEvent other = obj as AdminExecuteEvent;
         if (other == null) return false;
+        if (hasResult != other.hasResult || (hasResult && !result_.Equals(other.result_))) return false;
         return true;
       }
       
       public override void PrintTo(global::System.IO.TextWriter writer) {
+        PrintField("result", hasResult, result_, writer);
       }
       #region Lite runtime methods
       public static AdminExecuteEvent ParseFrom(pb::ByteString data) {
@@ -422,6 +557,9 @@ namespace Pelnerix.OMG.Games {
         public override Builder MergeFrom(AdminExecuteEvent other) {
           if (other == global::Pelnerix.OMG.Games.AdminPublicProtocol.AdminExecuteEvent.DefaultInstance) return this;
           PrepareBuilder();
+          if (other.HasResult) {
+            Result = other.Result;
+          }
           return this;
         }
         
@@ -454,12 +592,37 @@ namespace Pelnerix.OMG.Games {
                 ParseUnknownField(input, extensionRegistry, tag, field_name);
                 break;
               }
+              case 10: {
+                result.hasResult = input.ReadString(ref result.result_);
+                break;
+              }
             }
           }
         
           return this;
         }
         
+        
+        public bool HasResult {
+          get { return result.hasResult; }
+        }
+        public string Result {
+          get { return result.Result; }
+          set { SetResult(value); }
+        }
+        public Builder SetResult(string value) {
+          pb::ThrowHelper.ThrowIfNull(value, "value");
+          PrepareBuilder();
+          result.hasResult = true;
+          result.result_ = value;
+          return this;
+        }
+        public Builder ClearResult() {
+          PrepareBuilder();
+          result.hasResult = false;
+          result.result_ = "";
+          return this;
+        }
       }
     }
 

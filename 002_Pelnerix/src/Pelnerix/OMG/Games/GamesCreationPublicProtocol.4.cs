@@ -626,6 +626,22 @@ namespace Pelnerix.OMG.Games {
             result.custom_[index] = value;
             return this;
           }
+          public Builder AddCustom(global::Pelnerix.OMG.Games.GamesCreationPublicProtocol.SelectedCustomisationSlot value) {
+            pb::ThrowHelper.ThrowIfNull(value, "value");
+            PrepareBuilder();
+            result.custom_.Add(value);
+            return this;
+          }
+          public Builder AddRangeCustom(scg::IEnumerable<global::Pelnerix.OMG.Games.GamesCreationPublicProtocol.SelectedCustomisationSlot> values) {
+            PrepareBuilder();
+            result.custom_.Add(values);
+            return this;
+          }
+          public Builder ClearCustom() {
+            PrepareBuilder();
+            result.custom_.Clear();
+            return this;
+          }
           #endregion
           
         }
