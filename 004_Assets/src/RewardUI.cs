@@ -320,28 +320,14 @@ public class RewardUI : AnimatedMenu
     /// </summary>
     public IEnumerator setInfo(EndOfGameGains gainRewards, EndFight? endFight = null, PlayerQuest playerQuest = null, int forcedDisplayRewards = MAX_DISPLAYED_REWARDS, bool forceCloseBetweenList = false)
     {
-        // A quest reward requires an end-of-fight result with a quest id and a SUCCESS result.
-        var lObtainQuestReward = endFight.HasValue && endFight.Value.QuestId.HasValue && endFight.Value.QuestResult == QuestResult.SUCCESS;
-        var lHasFirstWin = gainRewards.DailyWins != null && gainRewards.DailyWins.First();
         var lHasDailyWins = gainRewards.DailyWins != null;
-        var lHasTradingCards = lObtainQuestReward || lHasFirstWin;
-        var lObtainAFastVictoryReward = false;
-
-
-        if (playerQuest is FastVictoryPlayerQuest)
-        {
-            var lFastVictoryPlayerQuest = (FastVictoryPlayerQuest) playerQuest;
-            // A fast victory counts only if this fight completed the requirement and it was not
-            // already completed before.
-            lObtainAFastVictoryReward = !lFastVictoryPlayerQuest.IsRequirementCompleted() && lFastVictoryPlayerQuest.IsRequirementCompleted(endFight);            
-        }
 
         m_maxDisplayRewards = forcedDisplayRewards;
-        m_closeBetweenList = forceCloseBetweenList || lObtainAFastVictoryReward;
+        m_closeBetweenList = forceCloseBetweenList;
 
         if (playerQuest != null)
         {
-            m_challenge.Init(playerQuest, endFight);
+            m_challenge.setInfo(playerQuest, false);
         }
         else
         {
@@ -350,22 +336,22 @@ public class RewardUI : AnimatedMenu
 
         m_continueButton.gameObject.SetActive(true);
 
-        if (gainRewards.Kama > 0)
+        if (gainRewards.Kamas > 0)
         {
             var reward = AddRewardUI(KamaRewardUI);
-            reward.Reward = gainRewards.Kama;
+            yield return reward.setInfo(gainRewards.Kamas);
         }
 
         if (gainRewards.WheelToken > 0)
         {
             var rtoken = AddRewardUI(WheelTokenRewardUI);
-            rtoken.Reward = gainRewards.WheelToken;
+            yield return rtoken.setInfo(gainRewards.WheelToken);
         }
 
-        if (lHasDailyWins && gainRewards.DailyVictoryKama > 0 && gainRewards.DailyWins.HasLoses)
+        if (lHasDailyWins)
         {
             var kamaReward = AddRewardUI(VictoryKamaRewardUI, true);
-            kamaReward.Reward = gainRewards.DailyVictoryKama;
+            yield return kamaReward.setInfo(gainRewards.DailyWins.Kamas, gainRewards.DailyWins.WinCount, gainRewards.DailyWins.WinCountMax);
         }
 
         // Card and fragment gains share the page after the currency rewards unless
@@ -377,99 +363,53 @@ public class RewardUI : AnimatedMenu
             yield return StartCoroutine(AddAllEvolutiveCardsPostRewards(gainRewards.EvolutiveCards));
         }
 
-        if (gainRewards.SeasonInfo != null)
+        if (gainRewards.HasEndOfSeasonLevel)
         {
             var reward = AddRewardUI(UpdatedSeasonRewardUI, true);
-            yield return reward.setInfo(gainRewards.SeasonInfo);
+            yield return reward.setInfo(gainRewards.EndOfSeasonLevel, true);
         }
 
-        // The daily-wins rank page appears only when no trading cards come from a quest or a first
-        // win.
-        if (lHasDailyWins && !lHasTradingCards)
+        // The rank page uses this window's rain and background; as the first page it sets the
+        // defeat colours at once.
+        if (gainRewards.HasRank)
         {
-            var oldDailyWins = gainRewards.DailyWins.BeforeGain;
-            var newDailyWins = gainRewards.DailyWins.AfterGain;
-
-            EndOfGameGains.DailyWinsInfo.RemoveSameVictories(ref oldDailyWins, ref newDailyWins);
-
+            var lFirst = m_rewards.Count == 0;
             var reward3 = AddRewardUI(LevelRewardUI, true);
-            yield return reward3.setInfo(oldDailyWins, newDailyWins);
+            reward3.setInfo(m_rain, m_background, gainRewards, endFight.GetValueOrDefault(), lFirst);
+        }
 
-            if (gainRewards.DailyWins.UnlockedGod != -1)
+        foreach (var god in gainRewards.GodsUnlocked)
+        {
+            var reward2 = AddRewardUI(GodUnlockRewardUI, true);
+            yield return reward2.setInfo(god);
+
+            // The deck tied to the unlocked god follows it on the same page when present.
+            var tDeckGain = gainRewards.DecksUnlocked.Find(d => d.God == god);
+
+            if (tDeckGain != null)
             {
-                var god = DataHolder.Gods.GetData((int) gainRewards.DailyWins.UnlockedGod);
-                var reward2 = AddRewardUI(GodUnlockRewardUI, true);
-                reward2.Reward = god;
-
-                // The deck tied to the unlocked god follows it on the same page when present.
-                var tDeckGain = gainRewards.DeckUnlocked.Find(d => d.God == god);
-
-                if (tDeckGain != null)
-                {
-                    var tReward = AddRewardUI(DeckUnlockRewardUI);
-                    tReward.Reward = tDeckGain;
-                }
+                var tReward = AddRewardUI(DeckUnlockRewardUI);
+                yield return tReward.setInfo(tDeckGain);
             }
         }
 
-        if (gainRewards.LevelReward.Length > 0)
+        foreach (var cardBackId in gainRewards.CardBacks)
         {
-            var reward = AddRewardUI(VeteranLevelRewardUI, true);
-            yield return StartCoroutine(reward.setInfo(gainRewards.LevelReward));
-        }
-
-        if (gainRewards.TradingCard.Count > 0)
-        {
-            var reward = AddRewardUI(CardRewardUI, true);
-            yield return StartCoroutine(reward.setInfo(gainRewards.TradingCard));
-        }
-        if (gainRewards.CardBack != null)
-        {
-            var cardBackIds = gainRewards.CardBack;
             var reward = AddRewardUI(CardBackRewardUI);
-            yield return reward.setCardBack(cardBackIds);
+            yield return reward.setInfo(cardBackId);
         }
 
-        if (gainRewards.CustomisationIds != null)
+        foreach (var customisationId in gainRewards.Customisations)
         {
-            var customisationIds = gainRewards.CustomisationIds;
             var reward = AddRewardUI(CustomisationRewardUI);
-            yield return reward.setCustomisation(customisationIds);
+            yield return reward.setInfo(customisationId);
         }
 
-        if (gainRewards.Booster != null)
+        foreach (var booster in gainRewards.Boosters)
         {
             var reward = AddRewardUI(BoosterRewardUI, true);
-            yield return reward.setBooster(gainRewards.Booster);
+            yield return reward.setInfo(booster.Key, booster.Value);
         }
-
-        if (gainRewards.Offering != null)
-        {
-            var offering = gainRewards.Offering;
-
-
-            EvolutiveCardAsset evolutiveCard = null;
-            int level = 0;
-            if (gainRewards.EvolutiveCards != null)
-            {
-                EvolutiveCardModification modification = null;
-                // Takes only the first modification. A non-null but empty collection leaves
-                // modification null, and the next line then throws.
-                foreach (EvolutiveCardModification m in gainRewards.EvolutiveCards)
-                {
-                    modification = m;
-                    break;
-                }
-                EvolutiveCardRarity rarityAsset = DataHolder.EvolutiveCardsRarities.GetAsset(modification.Resulting.Rarity);
-                // Zero-based position of the current level in the rarity level list.
-                level = rarityAsset.Levels.IndexOf(modification.Current.Level);
-                evolutiveCard = DataHolder.EvolutiveCards.GetAsset(offering.Data.AssetId);
-            }
-            
-            var reward = AddRewardUI(OfferingRewardUI, true);
-            yield return reward.setInfo(offering, evolutiveCard, level);
-        }
-
     }
 
     /// <summary>
@@ -477,102 +417,19 @@ public class RewardUI : AnimatedMenu
     /// </summary>
     private IEnumerator AddRewardUIs(EndOfGameGains gainRewards, bool newList, RewardGroup group = RewardGroup.NONE)
     {
-        // GROUP_BY_GENRE moves the cards of each genre out of gainRewards into their own card
-        // reward. The first one may start a new page, and later ones fill the same page.
-        if (group == RewardGroup.GROUP_BY_GENRE)
+        // One card reward per card with its count; only the first may start a new page. The
+        // fragments follow the cards.
+        foreach (var lCard in gainRewards.Cards)
         {
-            var lDetailsWon = new List<com.pelnerix.omg.data.CardDetails>();
-
-            foreach (var lm in gainRewards.TradingCard)
-            {
-                var lData = DataHolder.TradingCards.GetData(lm.Key);
-                lDetailsWon.Add(lData.Details);
-            }
-
-            var lGenres = DataHolder.TradingCards.GetGenresOf(lDetailsWon);
-            foreach (var lGenre in lGenres)
-            {
-                var lIds = DataHolder.TradingCards.GetTradingCardIdsForFamilies(lGenre.Creatures);
-
-                var lGenreGain = new EndOfGameGains();
-                var lRemainingCard = new List<TradingCardId>();
-                foreach (var lKvp in gainRewards.TradingCard)
-                {
-                    if (lIds.Contains(lKvp.Key))
-                    {
-                        lGenreGain.TradingCard.Add(lKvp.Key, lKvp.Value);
-                    }
-                    else
-                    {
-                        lRemainingCard.Add(lKvp.Key);
-                    }
-                }
-
-                foreach (var lKvp in lGenreGain.TradingCard)
-                {
-                    gainRewards.TradingCard.Remove(lKvp.Key);
-                }
-
-                //creating gain for groups
-                var lGain = new EndOfGameGains();
-                lGain.TradingCard = lGenreGain.TradingCard;
-                //We want only one list here. so we exchange fragments
-                while (lGenreGain.FragmentsWon.Count > 0)
-                {
-                    var lTcId = lGenreGain.FragmentsWon.Keys[0];
-                    lGain.AddFragments(lTcId, lGenreGain.RemoveFragments(lTcId));
-                }
-
-                lGain.NeedLegendaryUnlockConfirm = lGenreGain.NeedLegendaryUnlockConfirm;
-                lGain.CollectionLevelUp = lGenreGain.CollectionLevelUp;
-                lGain.RankLevelUp = lGenreGain.RankLevelUp;
-                lGain.FullUnlockTarget = lGenreGain.FullUnlockTarget;
-                lGain.OmgRank = lGenreGain.OmgRank;
-                lGain.DungeonQuest = lGenreGain.DungeonQuest;
-
-                var lReward = AddRewardUI(CardRewardUI, newList);
-                yield return StartCoroutine(lReward.setInfo(lGain));
-
-                newList = false;
-            }
-
-            //Remaining fragments:
-            var lCards = new List<TradingCardId>(gainRewards.FragmentsWon.Keys);
-            foreach (var lKvp in lCards)
-            {
-                var lAmount = gainRewards.FragmentsWon[lKvp];
-                gainRewards.FragmentsWon.Remove(lKvp);
-
-                var lReward = AddRewardUI(FragmentRewardUI);
-                yield return StartCoroutine(lReward.setInfo(lKvp, lAmount));
-            }
+            var lRewardCard = AddRewardUI(CardRewardUI, newList);
+            yield return StartCoroutine(lRewardCard.setInfo(lCard.Key, lCard.Value));
+            newList = false;
         }
-        else if (group == RewardGroup.SEPARATE_ALL)
+
+        if (gainRewards.HasFragment)
         {
-            foreach (var lCard in gainRewards.TradingCard)
-            {
-                var lData = DataHolder.TradingCards.GetData(lCard.Key);
-
-                var lGain = new EndOfGameGains();
-                lGain.TradingCard.Add(lCard.Key, lCard.Value);
-
-                var lRewardCard = AddRewardUI(CardRewardUI, newList);
-                yield return StartCoroutine(lRewardCard.setInfo(lGain));
-                newList = false;
-            }
-
-            foreach (var lFrag in gainRewards.FragmentsWon)
-            {
-                var lData = DataHolder.TradingCards.GetData(lFrag.Key);
-
-                var lRewardFrag = AddRewardUI(FragmentRewardUI);
-                yield return StartCoroutine(lRewardFrag.setInfo(lData.Id, lFrag.Value));
-            }
-        }
-        else
-        {
-            var lReward2 = AddRewardUI(CardRewardUI, newList);
-            yield return StartCoroutine(lReward2.setInfo(gainRewards));
+            var lRewardFrag = AddRewardUI(FragmentRewardUI);
+            yield return StartCoroutine(lRewardFrag.setInfo(gainRewards.Fragments));
         }
     }
 
@@ -585,16 +442,15 @@ public class RewardUI : AnimatedMenu
     {
         if (modifications != null)
         {
-            foreach (var gain in modifications.GainsForOfferings)
+            foreach (var gain in modifications.UnlockedOfferings)
             {
                 var ecCard = AddRewardUI(OfferingRewardUI, true);
-                // modifications.Count is passed as the level argument.
-                yield return ecCard.setInfo(gain.Offering, gain.EvolutiveCardAsset, modifications.Count);
+                yield return ecCard.setInfo(gain.Data, gain.EvolutiveCard, gain.Level);
             }
-            foreach (var cardGain in modifications.GainsForTradingCards)
+            foreach (var cardGain in modifications.UnlockedTradingCardIds)
             {
                 var ecCard = AddRewardUI(EvolutiveCardCardRewardUI, true);
-                yield return ecCard.setInfo(cardGain);
+                yield return ecCard.setInfo(cardGain.Data, 1, cardGain.EvolutiveCard, cardGain.Level);
             }
         }   
     }
