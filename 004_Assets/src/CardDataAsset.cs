@@ -170,6 +170,14 @@ public class CardDataAsset : SerializableData<CardData>
     }
 
     /// <summary>
+    /// True when the card lists at least one capacity; the tooltips show a capacity panel only then.
+    /// </summary>
+    public bool HasCapacities()
+    {
+        return m_capacities != null && m_capacities.Count > 0;
+    }
+
+    /// <summary>
     /// Rules and effect-template cards are internal helpers rather than playable cards.
     /// </summary>
     public bool IsInternalUtilsCard

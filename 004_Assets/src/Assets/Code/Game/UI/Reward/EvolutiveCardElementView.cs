@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using Pelnerix.Framework.Helpers.Extensions;
@@ -112,6 +113,24 @@ namespace Assets.Code.Game.UI.Reward
         public void OnPlayAnimationEnd()
         {
             onPlayAnimationEnd.SafeInvoke();
+        }
+
+        /// <summary>
+        /// Plays the xp animation and waits for its end event. Without an animator nothing plays,
+        /// so there is nothing to wait for.
+        /// </summary>
+        public IEnumerator ProcessXpVisuals()
+        {
+            if (!m_animator)
+                yield break;
+
+            bool ended = false;
+            Action onEnd = () => ended = true;
+            onPlayAnimationEnd += onEnd;
+            Play();
+            while (!ended)
+                yield return null;
+            onPlayAnimationEnd -= onEnd;
         }
 
         public void Init(EvolutiveCardModification modification, EvolutiveCardsModifications modifications)
