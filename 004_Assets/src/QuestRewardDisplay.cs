@@ -120,7 +120,7 @@ public class QuestRewardDisplay : UICreator.IScreenBlocker
             EndOfGamesHelper.AddOfferingGains(endOfGameGains, qi.Reward.OfferingsList.Select(id => new OfferingId(id)));
             // The quest panel is hidden in the tutorial and when the reward unlocks a god.
             bool displayQuest = !m_isTuto && qi.Reward.GodUnlockedCount == 0;
-            yield return m_rewardUi.setInfo(endOfGameGains, null, displayQuest ? playerQuest : null, (int) EndFightResult.Victory, false);
+            yield return m_rewardUi.setInfo(endOfGameGains, null, displayQuest ? playerQuest : null, (int) EndFight.Win, false);
             UICreator.Instance.BlockScreen(false, this);
             m_rewardUi.Open();
 

@@ -131,7 +131,7 @@ public class RewardDisplayHelper : UICreator.IScreenBlocker
     public static EndOfGameGains createDeckUnlockGain(Deck deck)
     {
         var lResultGains = new EndOfGameGains();
-        lResultGains.AddDecksUnlocked(deck);
+        lResultGains.AddDecksUnlocked(new[] { deck });
         return lResultGains;
     }
 
