@@ -167,7 +167,7 @@ public class ChallengeUI : MonoBehaviour
         {
             // The illustration is set only once the bundle has loaded, using the quest held at
             // that moment.
-            AssetBundleUtility.LoadBundle(this, "ui/quests", () => m_illustration.sprite = m_info.GetIllu());
+            AssetBundleUtility.LoadBundle(this, "ui/quests", () => m_illustration.sprite = m_info.Quest.Sprite.LoadImmediate("ui/quests"));
         }
 
         // manage the tick
