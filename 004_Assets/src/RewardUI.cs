@@ -360,6 +360,18 @@ public class RewardUI : AnimatedMenu
 
         if (gainRewards.EvolutiveCards != null)
         {
+            // The xp page (one card alone, or the list) comes first; gains limited to offerings
+            // show only what the levels unlocked, as EndOfGameGains.HasEvolutiveCardReward counts.
+            if (!gainRewards.OnlyUseForOfferings && gainRewards.EvolutiveCards.Count == 1)
+            {
+                var xpReward = AddRewardUI(SingleEvolutiveCardRewardUI, true);
+                yield return xpReward.SetEvolutiveCard(gainRewards.EvolutiveCards);
+            }
+            else if (!gainRewards.OnlyUseForOfferings && gainRewards.EvolutiveCards.Count > 1)
+            {
+                var xpReward = AddRewardUI(MultipleEvolutiveCardRewardUI, true);
+                yield return xpReward.SetEvolutiveCard(gainRewards.EvolutiveCards);
+            }
             yield return StartCoroutine(AddAllEvolutiveCardsPostRewards(gainRewards.EvolutiveCards));
         }
 
@@ -390,6 +402,16 @@ public class RewardUI : AnimatedMenu
             {
                 var tReward = AddRewardUI(DeckUnlockRewardUI);
                 yield return tReward.setInfo(tDeckGain);
+            }
+        }
+
+        // Decks of no unlocked god get a page of their own.
+        foreach (var deck in gainRewards.DecksUnlocked)
+        {
+            if (!gainRewards.GodsUnlocked.Contains(deck.God))
+            {
+                var tReward = AddRewardUI(DeckUnlockRewardUI, true);
+                yield return tReward.setInfo(deck);
             }
         }
 
