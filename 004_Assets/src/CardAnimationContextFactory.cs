@@ -44,7 +44,7 @@ public static class CardAnimationContextFactory
         if (parent.EventType == GameEventData.Types.EventType.TURN_ENDED)
         {
             CardData card = param.Card.TradingCard.CardData;
-            if (card.IsToken && card.CardType == CardType.Aoe && ((AoeCardData) card).AoeType == AoeType.kloyalty)
+            if (card.IsToken && card.CardType == CardType.Aoe && ((AoeCardData) card).AoeType == AoeType.Loyalty)
             {
                 param.DoAnimation = false;
                 return;

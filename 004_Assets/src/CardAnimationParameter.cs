@@ -80,7 +80,7 @@ public class CardAnimationParameter
       if (cardInstance.HasTradingCard)
       {
         var cardData = cardInstance.TradingCard.CardData;
-        if (cardData.CardType == CardType.Aoe && ((AoeCardData)cardData).AoeType == AoeType.APPEARING )
+        if (cardData.CardType == CardType.Aoe && ((AoeCardData)cardData).AoeType == AoeType.Appearing )
         {
           DoAnimation = false;
           return;

@@ -44,8 +44,8 @@ public class CardBackAsset : SerializableData<CardBackData>
     
     public override CardBackData CreateNewData()
     {
-        // New data starts with the flag false and God.Adathor.
-        return new CardBackData(Id, false, God.Adathor);
+        // New data starts with the flag false and God.None.
+        return new CardBackData(Id, false, God.None);
     }
 
     public override string GetFileName()

@@ -10,5 +10,6 @@ public enum CardKeyLocation
 	OpponentGraveyard, OpponentPile, OpponentShow,
 	Ref,
 	Playground,
-	ScreenCenter, ScreenCenterMobile
+	ScreenCenter, ScreenCenterMobile,
+	Tooltip_Mine, Tooltip_NotMine
 }

@@ -39,12 +39,12 @@ public class CardTargetAffectedSelector : CardTargetValidator
     {
         switch(castTarget)
         {
-            case CastTarget.ROW:
+            case CastTarget.AnyRow:
                 if(location.IsCell)
                     return  BoardHelper.GetCardTargetsForRow(((CardTargetCell)location).Coords.y, 1);
                 break;
 
-            case CastTarget.COLUMN:
+            case CastTarget.AnyColumn:
                 if(location.IsCell)
                     return BoardHelper.GetCardTargetsForColumn(((CardTargetCell)location).Coords.x);
                 break;

@@ -58,7 +58,7 @@ public class CardTooltip : ITooltip
         if (m_cardView.TradingCard.CardDataAsset.HasCapacities())
         {
             CardCapacitiesTooltipUI capacityTooltip = GameObject.Instantiate(OmgMain.TooltipFactory.CardCapacityTooltip);
-            capacityTooltip.attachToCard(m_cardView, fightObject.IsMine ? CardCapacitiesTooltipUI.HorizontalAlignement.Left : CardCapacitiesTooltipUI.HorizontalAlignement.Right, fightObject.IsMine ? CardCapacitiesTooltipUI.VerticalAlignement.Top : CardCapacitiesTooltipUI.VerticalAlignement.Bottom);
+            capacityTooltip.attachToCard(m_cardView, fightObject.IsMine ? CardCapacitiesTooltipUI.HorizontalAlignement.LEFT : CardCapacitiesTooltipUI.HorizontalAlignement.RIGHT, fightObject.IsMine ? CardCapacitiesTooltipUI.VerticalAlignement.TOP : CardCapacitiesTooltipUI.VerticalAlignement.BOTTOM);
             capacityTooltip.Open(0.8f, 0.2f, 0.05f);
         }
 

@@ -534,7 +534,7 @@ public class CardView : MonoBehaviour
                 }
                 return config.GetCardFront(cardData.GodType);
             }
-            case CardType.ENDOW:
+            case CardType.Aoe:
             {
                 return config.GetCardFront(cardData.GodType);
             }

@@ -149,7 +149,7 @@ public class ChallengeUI : MonoBehaviour
                     }
                     break;
 
-                case QuestType.OTHER:
+                case QuestType.EveryDay:
                     m_introText.text = GameSingleton.GetText(m_introTextForEveryDay);
                     break;
 

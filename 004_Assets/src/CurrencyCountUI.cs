@@ -386,9 +386,9 @@ public class CurrencyCountUI : MonoBehaviourUI
 
     private bool IsReady()
     {
-        // The bar stays hidden until the tutorial reaches LevelDone and while the intro or login
+        // The bar stays hidden until the tutorial reaches TutoDone and while the intro or login
         // state is active.
-        if (OmgMain.PlayerProfile.TutoStep < OMGData.TutorialStep.LevelDone)
+        if (OmgMain.PlayerProfile.TutoStep < OMGData.TutorialStep.TutoDone)
             return false;
 
         return !(m_mainState.CurrentState is IntroState) && !(m_mainState.CurrentState is LoginState);

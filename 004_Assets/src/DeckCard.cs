@@ -154,7 +154,7 @@ public class DeckCard : MonoBehaviour,
         Count = count;
         m_IlluImage.sprite = tradingCardAsset.LoadIllustrationImmediate();
         // Heroes always use their god background, even when they are INFINITE.
-        if (tradingCardAsset.CardType == CardType.HERO)
+        if (tradingCardAsset.CardType == CardType.Hero)
         {
             setGodBackground(tradingCardAsset.CardData.GodType);
         }

@@ -96,7 +96,7 @@ public class DraftIntroductionUI : AnimatedMenu
         // then animates.
         TradingCardAsset tradingCardAsset = GameSingleton.Instance.GetTradingCard(new TradingCardId(384));
         CardInstance cardInstance = new CardInstance(CardInstanceId.INVALID, tradingCardAsset);
-        CardView prefabView = OmgMain.PrefabFactory.GetCardPrefab(CardType.CT_1_HanditControl);
+        CardView prefabView = OmgMain.PrefabFactory.GetCardPrefab(CardType.Summon);
         prefabView = Instantiate(prefabView);
         prefabView.SetCardBack(OmgMain.DeckConfiguration.CardBacks.FirstOrDefault());
         prefabView.SetCardInstance(cardInstance);

@@ -170,7 +170,7 @@ class EndResultExecutor : MonoBehaviour
             case EndFight.Win:
                 //Test if victory draft all in
                 resultUIMenu = player.IsDraftAllIn ?
-                 ResourcesLoader.UIMenu.EndOfFight_WinDraftAllIn : ResourcesLoader.UIMenu.EndOfFight_VictoryUI;
+                 ResourcesLoader.UIMenu.EndOfFight_AllInVictoryUI : ResourcesLoader.UIMenu.EndOfFight_VictoryUI;
                 break;
             case EndFight.Lose:
                 resultUIMenu = ResourcesLoader.UIMenu.EndOfFight_DefeatUI;

@@ -422,9 +422,9 @@ public class FrontGameUI : AnimatedMenu
 
     private bool CheckPhorzerkerTargetAvailable()
     {
-        // True when the local player has at least one summon of the Horse_of_War family on the
+        // True when the local player has at least one summon of the Phorzerker family on the
         // board.
-        return OmgMain.Playground.Board.Summons.Count(s => s.CardInstance.TradingCard.CardData.GetSummonFamilies().Contains(SummonFamily.Horse_of_War) && s.IsMine ) > 0;
+        return OmgMain.Playground.Board.Summons.Count(s => s.CardInstance.TradingCard.CardData.GetSummonFamilies().Contains(SummonFamily.Phorzerker) && s.IsMine ) > 0;
     }
 
     private void OnSecondaryTargetBegin(CardView cardView)

@@ -249,7 +249,7 @@ public class GodButton : MonoBehaviour, IAssetBundleLoaderUI
             GameSingleton.Instance.StopCoroutine(m_setInfoCoroutine);
         }
         m_setInfoCoroutine = GameSingleton.Instance.StartCoroutine(
-            GameSingleton.Instance.GodUIAssetDictionnary.Load(god, m_mode == Mode.DeckPreco ? GodCommonUIAssetType.DECK_PICTO : GodCommonUIAssetType.GOD_PICTO,
+            GameSingleton.Instance.GodUIAssetDictionnary.Load(god, m_mode == Mode.DeckPreco ? GodCommonUIAssetType.DeckSelection : GodCommonUIAssetType.GodSelection,
                 delegate (Sprite sprite)
                 {
                     m_godPicto.sprite = sprite;

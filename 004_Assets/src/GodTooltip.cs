@@ -19,9 +19,9 @@ public class GodTooltip : ITooltip
             bool man = GameSingleton.Instance.GetGodData(m_god.GodType).isMan;
             i18nTextKey key = GetTooltipKey(m_god.IsMine, man);
             string message = GameSingleton.GetText(key, i18n.DisplayedText(m_god.GodType));
-            // Cross or CrossReverse is picked from the god's owner, so the bubble opens on the
+            // Top or Bottom is picked from the god's owner, so the bubble opens on the
             // matching side.
-            TooltipFactory.TooltipUISide side = m_god.IsMine ? TooltipFactory.TooltipUISide.Cross : TooltipFactory.TooltipUISide.CrossReverse;
+            TooltipFactory.TooltipUISide side = m_god.IsMine ? TooltipFactory.TooltipUISide.Top : TooltipFactory.TooltipUISide.Bottom;
             Vector3 position = m_god.GetTooltipPosition();
             OmgMain.FrontGameUI.DisplayUITooltip(message, position, side);
         }

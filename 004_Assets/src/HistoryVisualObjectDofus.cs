@@ -80,7 +80,7 @@ public class HistoryVisualObjectDofus : HistoryVisualObject
                 realType = (DofusType)(dofusObject.Effects[i] as DofusRevealedEvent).DofusType;
             }
 
-            if (dofusObject.Effects[i].EventType == EventType.DofusPieced)
+            if (dofusObject.Effects[i].EventType == EventType.FIGHT_OBJECT_REMOVED)
                 trapped = true;
         }
 
@@ -111,8 +111,8 @@ public class HistoryVisualObjectDofus : HistoryVisualObject
         {
             m_flagText.gameObject.SetActive(true);
             m_flag.gameObject.SetActive(true);
-            m_flag.sprite = realType == DofusType.Bad ? m_resources.m_flagBadSprite : m_resources.m_flagGoodSprite;
-            m_flagText.text = GameSingleton.GetText(realType == DofusType.Bad ? i18nKeyIds.History_Trap_Malus : i18nKeyIds.History_Trap_Bonus);
+            m_flag.sprite = realType == DofusType.Fake ? m_resources.m_flagBadSprite : m_resources.m_flagGoodSprite;
+            m_flagText.text = GameSingleton.GetText(realType == DofusType.Fake ? i18nKeyIds.History_Trap_Malus : i18nKeyIds.History_Trap_Bonus);
             m_displayFlag = true;
         }
         else

@@ -41,7 +41,7 @@ public class InstructionAoeDestroyed : BaseInstruction
 		{
 			// An activated tambourine skips the animation; all other AOEs, or any that were never
 			// activated, play it.
-			if (!aoe.IsActivated || !aoe.Is(AoeType.TAMBOURINE))// Some AOEs shouldn't play the destruction animation
+			if (!aoe.IsActivated || !aoe.Is(AoeType.Tambourine))// Some AOEs shouldn't play the destruction animation
 			{
 				var animationName = m_destructionAnimationName.GetValue(sequence);
 				yield return AnimatedObjectUtility.PlayAnimAndWaitForCompletion(aoe, animationName);

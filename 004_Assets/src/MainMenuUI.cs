@@ -578,16 +578,16 @@ public class MainMenuUI : AnimatedMenu
 
 	private static List<PlayerQuest> GetDisplayableQuest()
 	{
-		// Quests in reward state or hidden are never listed. After INIT, only ECAFLIP quests in
-		// ACTIVABLE state are kept; before it, all displayable INITIAL quests are kept.
+		// Quests in reward state or hidden are never listed. After the tutorial, only started Daily
+		// quests are kept; before it, all displayable Once quests are kept.
 		Predicate<PlayerQuest> canBeDisplayed = q => q.QuestState != com.pelnerix.omg.data.QuestStatus.Succeed && !q.IsHidden();
 
 		if (OmgMain.PlayerProfile.TutoStep >= com.pelnerix.omg.data.TutorialStep.TutoDone)
 		{
-			var playerQuests = OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.ECAFLIP);
+			var playerQuests = OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.Daily);
 			return playerQuests.Where(quest => canBeDisplayed(quest) && quest.QuestState == com.pelnerix.omg.data.QuestStatus.Started).ToList();
 		}
-		return OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.INITIAL).Where(quest => canBeDisplayed(quest)).ToList();
+		return OmgMain.QuestManager.GetPlayerQuests(com.pelnerix.omg.data.QuestType.Once).Where(quest => canBeDisplayed(quest)).ToList();
 
 	}
 

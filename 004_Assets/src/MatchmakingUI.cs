@@ -413,7 +413,7 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
         }
 
         /// <summary>
-        /// Falls back to Ogrest when the remembered deck id no longer matches a deck in the
+        /// Falls back to Iop when the remembered deck id no longer matches a deck in the
         /// profile.
         /// </summary>
         god getLastSelectedGod()
@@ -429,7 +429,7 @@ using custoType = com.pelnerix.omg.data.CustomisationSlotType;
             {
                 return deck.God;
             }
-            return god.Ogrest;
+            return god.Iop;
         }
 
         /// <summary>

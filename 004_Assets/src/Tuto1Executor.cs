@@ -149,7 +149,7 @@ public class Tuto1Executor : TutoExecutor
     {
         // The player's Dofus is the first one that is not DOFUS_BASE. First throws if no such
         // Dofus exists.
-        var alliedDofus = OmgMain.Playground.Board.Dofuses.First(d => d.Type != DofusType.DOFUS_BASE && d.IsMine);
+        var alliedDofus = OmgMain.Playground.Board.Dofuses.First(d => d.Type != DofusType.Fake && d.IsMine);
         var opponentDofus = OmgMain.Playground.Board.Dofuses.First(d => !d.IsMine);
 
         yield return StartCoroutine(new TooltipRoutine().Execute(

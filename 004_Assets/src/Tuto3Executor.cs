@@ -148,7 +148,7 @@ public class Tuto3Executor : TutoExecutor
 
          // Counts the player's tokens that have a known type; the opponent gets that many real
          // types, padded with Unknown up to its token count.
-         var nbTrueDofus = OmgMain.Playground.Board.Dofuses.Count(d => d.Type != DofusType.Unknown && d.IsMine);
+         var nbTrueDofus = OmgMain.Playground.Board.Dofuses.Count(d => d.Type != DofusType.Fake && d.IsMine);
 
          var dofusList = getRandomDofusList(nbTrueDofus, opponentDofus.Count);
 

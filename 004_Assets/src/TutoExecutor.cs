@@ -72,7 +72,7 @@ public abstract class TutoExecutor
     {
         foreach (var card in opponentCards)
         {
-            OmgMain.InstantiateCard(card, OmgMain.FightInfo.Opponent, CardLocation.Deck0, CardLocation.Exclude, true);
+            OmgMain.InstantiateCard(card, OmgMain.FightInfo.Opponent, CardLocation.OpponentPile, CardLocation.Nowhere, true);
         }
 
         foreach (var card in alliedCards)
@@ -216,7 +216,7 @@ public abstract class TutoExecutor
             dofus[i].Revealed = false;
             dofus[i].StartAnim("hidden", false);
             yield return new WaitForSeconds(0.2f);
-            dofus[i].Type = DofusType.Unknown;
+            dofus[i].Type = DofusType.Fake;
         }
     }
 
@@ -291,10 +291,10 @@ public abstract class TutoExecutor
 
     public static List<DofusType> getRandomDofusList(int nbTrue, int nbTot)
     {
-        // nbTot minus nbTrue Unknown entries plus nbTrue distinct known types, in random order; if
+        // nbTot minus nbTrue Fake entries plus nbTrue distinct known types, in random order; if
         // nbTrue exceeds nbTot, Repeat throws.
-        IEnumerable<DofusType> nones = Enumerable.Repeat(DofusType.Unknown, nbTot - nbTrue);
-        IEnumerable<DofusType> revealed =  Enums.GetValues<DofusType>().Where(d => d != DofusType.Unknown).Shuffle().Take(nbTrue);
+        IEnumerable<DofusType> nones = Enumerable.Repeat(DofusType.Fake, nbTot - nbTrue);
+        IEnumerable<DofusType> revealed =  Enums.GetValues<DofusType>().Where(d => d != DofusType.Fake).Shuffle().Take(nbTrue);
         var list = nones.Concat(revealed);
         return list.Shuffle().ToList();
     }

@@ -20,7 +20,7 @@ public class UnknownCardInstance : ICardInstance
     /// Callers must check HasTradingCard first, since reading this always throws.
     /// </summary>
     public TradingCardAsset TradingCard => throw new NotImplementedException($"Tried to access TradingCard of UnknownCardInstance {m_id.Value}.");
-    public CardType CardType => CardType.UNKNOWN_TYPE;
+    public CardType CardType => CardType.Unknown;
 
     protected bool Equals(UnknownCardInstance other)
     {

@@ -265,6 +265,7 @@ namespace Pelnerix.OMG.Games {
           NOT_ENOUGH_CURRENCY = 1,
           INCONSISTENT_STATE = 2,
           DRAFT_CLOSED = 3,
+          DRAFT_OPENED = 4,
         }
         
       }

@@ -49,6 +49,7 @@ namespace Pelnerix.OMG.Games {
         PLAYGROUND = 2,
         MULLIGAN = 3,
         SUMMONINGS_MOVEMENT = 4,
+        DOFUS_COMPLETE = 5,
       }
       
     }

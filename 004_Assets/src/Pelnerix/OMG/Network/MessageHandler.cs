@@ -69,7 +69,7 @@ namespace Pelnerix.OMG.Network
             CardView cardView, Assets.Code.Game.Main.Fighter fighter,
             Assets.Code.Game.Main.CardTargetLocation location, Assets.Code.Game.Main.CardTargetLocation secondaryLocation)
         {
-            if (cardView.TradingCard.CardType == CardType.SPAWN)
+            if (cardView.TradingCard.CardType == CardType.Summon)
             {
                 var forbiddenTargets = OmgMain.BoardSynchronizedState.GetEmptyAlliedSpawnCellLocations(false);
                 if (location.IsPlayable && forbiddenTargets.Contains((Assets.Code.Game.Main.CardTargetLocationPlayable)location))

@@ -21,6 +21,15 @@ namespace com.pelnerix.omg.data
         Prism = 4,
 
         [EditionName("Loot")]
-        Loot = 5
+        Loot = 5,
+
+        [EditionName("Loyalty")]
+        Loyalty = 6,
+
+        [EditionName("Appearing")]
+        Appearing = 7,
+
+        [EditionName("Tambourine")]
+        Tambourine = 8
     }
 }

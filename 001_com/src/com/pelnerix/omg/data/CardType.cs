@@ -21,6 +21,12 @@ namespace com.pelnerix.omg.data
         GameRules = 4,
 
         [EditionName("EffectTemplate")]
-        EffectTemplate = 5
+        EffectTemplate = 5,
+
+        [EditionName("Hero")]
+        Hero = 6,
+
+        [EditionName("Unknown")]
+        Unknown = 7
     }
 }

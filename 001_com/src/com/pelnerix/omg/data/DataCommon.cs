@@ -427,5 +427,14 @@ namespace com.pelnerix.omg.data
 		[EditionName("Invulnerable")]
 		[Description("Ne peut pas mourir, ne prend pas de dégâts")]
         Invulnerable    = 37,
+
+		[EditionName("ActionPointsThisTurn")]
+		ActionPointsThisTurn = 38,
+
+		[EditionName("ActionPointNextTurn")]
+		ActionPointNextTurn = 39,
+
+		[EditionName("Passive")]
+		Passive = 40,
 	}
 }

@@ -46,7 +46,10 @@ namespace com.pelnerix.omg.data
 		Dungeon       = 4,
 		
 		[EditionName("Treasure")]
-		Treasure      = 5
+		Treasure      = 5,
+		
+		[EditionName("Tournament")]
+		Tournament    = 6
 	}
 
 	public enum SpellType

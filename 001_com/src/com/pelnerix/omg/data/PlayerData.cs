@@ -97,7 +97,10 @@ namespace com.pelnerix.omg.data
 		UnlockDraft = 17,
 		
 		[EditionName("UnlockDungeon")]
-		UnlockDungeon = 18
+		UnlockDungeon = 18,
+
+		[EditionName("DraftLeaved")]
+		DraftLeaved = 19
 
 	}
 

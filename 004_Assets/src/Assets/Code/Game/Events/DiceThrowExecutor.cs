@@ -50,10 +50,11 @@ namespace Assets.Code.Game.Events
                 FightObjectEventScript eventScript;
                 switch ((com.pelnerix.omg.data.DiceThrowType)evt.ThrowType)
                 {
-                    case com.pelnerix.omg.data.DiceThrowType.DICE_THROW_TYPE_VISIBLE:
+                    case com.pelnerix.omg.data.DiceThrowType.Coin:
                         eventScript = FightObjectEventScript.DiceThrown;
                         break;
-                    case com.pelnerix.omg.data.DiceThrowType.DICE_THROW_TYPE_HIDDEN:
+                    case com.pelnerix.omg.data.DiceThrowType.Die6:
+                    case com.pelnerix.omg.data.DiceThrowType.Die4:
                         eventScript = FightObjectEventScript.DiceRolled;
                         break;
                     default:

@@ -46,7 +46,7 @@ namespace Assets.Code.Game.Events
                 fighter.UnsetProperty(p);
                 // Only the allied fighter's cards show action points, so only an action point
                 // property removal on that side needs a card refresh.
-                if (fighter == OmgMain.FightInfo.Allied && (p == SummonProperty.ActionPointChanged || p == SummonProperty.ActionPointChangedForTurn))
+                if (fighter == OmgMain.FightInfo.Allied && (p == SummonProperty.ActionPointNextTurn || p == SummonProperty.ActionPointsThisTurn))
                 {
                     OmgMain.FrontGameUI.RefreshCardsActionPoints(OmgMain.FightInfo.GetSide(fighter.Index));
                 }

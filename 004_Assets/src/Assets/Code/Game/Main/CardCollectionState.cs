@@ -182,9 +182,9 @@ namespace Assets.Code.Game.Main
             
             TutoHelper.UnlockTutoBlock(TutorialBlock.CollectionOfferings);
             
-            // First throws if the profile holds no legendary card. The offering hint relies on the
+            // First throws if the profile holds no Krosmic card. The offering hint relies on the
             // player owning one once the collection tutorial is done.
-            var entry = OmgMain.PlayerProfile.Cards.First(pair => GameSingleton.Instance.GetTradingCard(pair.Key).CardDataAsset.Data.Rarity == CardRarity.legendary);
+            var entry = OmgMain.PlayerProfile.Cards.First(pair => GameSingleton.Instance.GetTradingCard(pair.Key).CardDataAsset.Data.Rarity == CardRarity.Krosmic);
             var card = GameSingleton.Instance.GetTradingCard(entry.Key);
             m_cardUI.GotoCard(card);
             StartCoroutine(TutorialOffering2(card));

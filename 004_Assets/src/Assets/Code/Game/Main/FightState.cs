@@ -109,7 +109,7 @@ namespace Assets.Code.Game.Main
                     {
                         // Clear the bought room before re-entering the dungeon and pass it the
                         // summary of the match just played.
-                        OmgMain.PlayerProfile.DungeonStateModel.BoughtRoom = com.pelnerix.omg.data.DungeonRoomId.NONE;
+                        OmgMain.PlayerProfile.DungeonStateModel.BoughtRoom = (com.pelnerix.omg.data.DungeonRoomId)0;
                         OmgMain.PlayerProfile.DungeonStateModel.LastMatchSummary = OmgMain.MatchSummary;
                         Goto<DungeonState>();
                     }

@@ -263,7 +263,7 @@ namespace Assets.Code.Game.Main
 		public bool HasRestrictionsFor(ICardInstance cardInstance)
 		{
 			CardType cardType = cardInstance.TradingCard.CardType;
-			return (cardType == CardType.Entity || cardType == CardType.Spell) &&  HasProperty(SummonProperty.Passive);
+			return (cardType == CardType.Summon || cardType == CardType.Spell) &&  HasProperty(SummonProperty.Passive);
 		}
 
 		public bool CanPaySecondaryCostfor(ICardInstance cardInstance)

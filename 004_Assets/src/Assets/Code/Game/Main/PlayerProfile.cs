@@ -660,7 +660,7 @@ namespace Assets.Code.Game.Main
                 }
 
                 GodAvailability availability = godAsset.Data.Availability;
-                if (availability == GodAvailability.ComingSoon || availability == GodAvailability.Secret)
+                if (availability == GodAvailability.Unavailable || availability == GodAvailability.AiOnly)
                 {
                     continue;
                 }

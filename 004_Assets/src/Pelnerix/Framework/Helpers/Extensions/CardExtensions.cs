@@ -41,7 +41,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
                 case ExclusivityType.Dungeon:
                     return CraftAvailability.CantCraftDungeonCards;
 
-                case ExclusivityType.TOURNAMENT:
+                case ExclusivityType.Tournament:
                     return CraftAvailability.CantCraftTournamentCards;
 
                 case ExclusivityType.Promotional:
@@ -69,7 +69,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
                 case ExclusivityType.Dungeon:
                     return RecycleAvailability.CantRecycleDungeonCards;
 
-                case ExclusivityType.TOURNAMENT:
+                case ExclusivityType.Tournament:
                     return RecycleAvailability.CantRecycleTournamentCards;
 
                 case ExclusivityType.Promotional:
@@ -96,9 +96,9 @@ namespace Pelnerix.Framework.Helpers.Extensions
                 return CardDisplayType.InfiniteLvl1;
 
             if (GameSingleton.Instance.EvolutiveCardLevelUpOnlyTradingCards.ContainsKey(card.Id))
-                return card.CardData.Rarity == CardRarity.Infinite ? CardDisplayType.KrosmicWithGold : CardDisplayType.Krosmic;
+                return CardDisplayType.InfiniteLvl23;
 
-            if (OmgMain.OfferingsManager.UnlockedCardsPerSheet.GetIfExists(card.Id) != OfferingSheetId.UNKNOWN_RESOURCES)
+            if (OmgMain.OfferingsManager.UnlockedCardsPerSheet.GetIfExists(card.Id) != default(OfferingSheetId))
                 return CardDisplayType.OfferingEliacubeReward;
 
             return CardDisplayType.Regular;
@@ -175,7 +175,7 @@ namespace Pelnerix.Framework.Helpers.Extensions
             if (GameSingleton.Instance.EvolutiveCardLevelUpOnlyTradingCards.ContainsKey(card.Id))
                 return CraftAvailability.OnlyAvailableThroughEvolutiveCards;
 
-            if (OmgMain.OfferingsManager.UnlockedCardsPerSheet.GetIfExists(card.Id) != OfferingSheetId.UNKNOWN_RESOURCES)
+            if (OmgMain.OfferingsManager.UnlockedCardsPerSheet.GetIfExists(card.Id) != default(OfferingSheetId))
                 return CraftAvailability.OnlyAvailableThroughOfferingPageCompletion;
 
             // Price depends only on rarity; with a price of 50 and 49 fragments the result is
@@ -219,17 +219,17 @@ namespace Pelnerix.Framework.Helpers.Extensions
         {
             switch (god)
             {
-                case God.BONTA: return SummonFamily.Bonta.Yield();
-                case God.BRAKMAR: return SummonFamily.Brakmar.Yield();
-                case God.ARROGANCE: return SummonFamily.Arrogance.Yield();
-                case God.CRA: return SummonFamily.Cra.Yield();
-                case God.OUGINAK: return SummonFamily.Ouginak.Yield();
-                case God.ENIRIPSA: return SummonFamily.Eniripsa.Yield();
-                // FORGEMAGIE maps to the Sram family, not to a family of the same name.
-                case God.FORGEMAGIE: return SummonFamily.Sram.Yield();
-                case God.SADIDA: return SummonFamily.Sadida.Yield();
-                // RANDOM gives no family, the same as an unlisted god.
-                case God.RANDOM: return Enumerable.Empty<SummonFamily>();
+                case God.Iop: return SummonFamily.Iop.Yield();
+                case God.Ecaflip: return SummonFamily.Ecaflip.Yield();
+                case God.Enutrof: return SummonFamily.Enutrof.Yield();
+                case God.Cra: return SummonFamily.Cra.Yield();
+                case God.Xelor: return SummonFamily.Xelor.Yield();
+                case God.Eniripsa: return SummonFamily.Eniripsa.Yield();
+                // Each god maps to the family of the same name (the numbers differ).
+                case God.Sram: return SummonFamily.Sram.Yield();
+                case God.Sadida: return SummonFamily.Sadida.Yield();
+                case God.Sacrieur: return SummonFamily.Sacrieur.Yield();
+                // Rushu has no family of its own and, like an unlisted god, gives none.
                 default: return Enumerable.Empty<SummonFamily>();
             }
         }

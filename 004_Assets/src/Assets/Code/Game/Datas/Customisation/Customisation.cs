@@ -41,11 +41,11 @@ namespace Assets.Code.Game.Datas.Customisation
 		}
 
 		/// <summary>
-		/// New items start as an Ush item unlocked by a quest.
+		/// New items start as a god-less item unlocked by a quest.
 		/// </summary>
 		public override CustomisationData CreateNewData()
 		{
-			return new CustomisationData(Id, GetCustomType(), God.Ush, new UnlockWithQuestData());
+			return new CustomisationData(Id, GetCustomType(), com.pelnerix.omg.data.God.None, new UnlockWithQuestData());
 		}
 	}
 }

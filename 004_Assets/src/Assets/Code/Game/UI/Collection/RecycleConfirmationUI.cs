@@ -74,7 +74,7 @@ namespace Assets.Code.Game.UI.Collection {
             m_progressBarLayoutElement.gameObject.SetActive(false);
             m_progressBarLayoutElement.preferredHeight = 0;
 
-            m_useTimer = card.CardData.Rarity == CardRarity.Legendary;
+            m_useTimer = card.CardData.Rarity == CardRarity.Krosmic;
 
             m_description.text = GameSingleton.GetText(i18nTextKey.UI_CRAFT_SELL);
             

@@ -73,9 +73,9 @@ namespace Assets.Code.Game.UI.Compensation
                 return;
             }
 
-            // Character cards and all other types use different cost and description overlays.
+            // Summon cards and all other types use different cost and description overlays.
             // Attack, life and movement overlays are shared.
-            if (card.CardData.CardType == CardType.Character)
+            if (card.CardData.CardType == CardType.Summon)
             {
                 if (modification.Cost)
                 {
