@@ -316,8 +316,8 @@ public class Tuto1Executor : TutoExecutor
 
     private IEnumerator OnBeforeCardMove(CardMovedEvent evt)
     {
-        var from = CardMovedExecutor.RelativeToMe(evt.CardLocationFrom, evt.ConcernedFighter);
-        var to = CardMovedExecutor.RelativeToMe(evt.CardLocationTo, evt.ConcernedFighter);
+        var from = CardMovedExecutor.RelativeToMe((CardLocation)evt.CardLocationFrom, evt.ConcernedFighter);
+        var to = CardMovedExecutor.RelativeToMe((CardLocation)evt.CardLocationTo, evt.ConcernedFighter);
 
         // Only the player's own deck-to-hand draws start turn dialogs. RelativeToMe turns
         // locations into the player's point of view.
@@ -345,8 +345,8 @@ public class Tuto1Executor : TutoExecutor
 
     private IEnumerator OnAfterCardMove(CardMovedEvent evt)
     {
-        var from = CardMovedExecutor.RelativeToMe(evt.CardLocationFrom, evt.ConcernedFighter);
-        var to = CardMovedExecutor.RelativeToMe(evt.CardLocationTo, evt.ConcernedFighter);
+        var from = CardMovedExecutor.RelativeToMe((CardLocation)evt.CardLocationFrom, evt.ConcernedFighter);
+        var to = CardMovedExecutor.RelativeToMe((CardLocation)evt.CardLocationTo, evt.ConcernedFighter);
 
         // This is counted before the fighter and location check, so any card move opens up the
         // end-turn click.
