@@ -20,7 +20,7 @@ public class AnimatedMenu : MonoBehaviourUI
 
     private static readonly int OpenHash = Animator.StringToHash("Open");
 
-    private Animator m_animator;
+    protected Animator m_animator;
     private State m_state = State.CLOSED;
 
     public event Action OnOpen;
@@ -46,7 +46,7 @@ public class AnimatedMenu : MonoBehaviourUI
         get { return m_state == State.IDLE; }
     }
 
-    protected Animator Animator
+    public Animator Animator
     {
         get
         {

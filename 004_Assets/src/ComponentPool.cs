@@ -60,4 +60,21 @@ public partial class ComponentPool<T> where T : Component
             releaseItem(m_busyList[i]);
         }
     }
+
+    public void releaseItem(T releasedItem)
+    {
+        if (!m_busyList.Remove(releasedItem))
+        {
+            Debug.LogError("[ComponentPool] cannot release " + releasedItem.name + " because it is not in busy list");
+            return;
+        }
+
+        m_freeList.Add(releasedItem);
+        releasedItem.gameObject.SetActive(false);
+
+        if (m_poolGameObject != null)
+        {
+            releasedItem.transform.SetParent(m_poolGameObject.transform, false);
+        }
+    }
 }

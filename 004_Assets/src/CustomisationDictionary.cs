@@ -137,7 +137,7 @@ public class CustomisationDictionary : ScriptableObject
 		/// </summary>
 		public Dictionary<CustomisationSlotType, uint> GetCustos(God god)
 		{
-			Dictionary<CustomisationSlotType, Customisation> ifExists = Assets.Code.Core.Extensions.Dictionary.GetIfExists(m_defaultSlots, god, null);
+			Dictionary<CustomisationSlotType, Customisation> ifExists = Assets.Code.Core.Extensions.DictionaryExtensions.GetIfExists(m_defaultSlots, god, null);
 			if (ifExists == null)
 			{
 				return new Dictionary<CustomisationSlotType, uint>(0);

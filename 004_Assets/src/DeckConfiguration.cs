@@ -363,7 +363,7 @@ public class DeckConfiguration : SerializableData<DeckConfigData>, IDataConfigur
     /// <summary>
     /// Uses the first price entry for the rarity; with no entry, FirstOrDefault yields 0.
     /// </summary>
-    public int GetSellingPrice(CardRarity rarity, bool foil)
+    public int GetSellingPrice(CardRarity rarity, bool foil = false)
     {
         return Data.CardPrices.Where(price => price.Rarity == rarity)
                               .Select(price => foil ? price.FoilSellingPrice : price.NormalSellingPrice)
@@ -373,7 +373,7 @@ public class DeckConfiguration : SerializableData<DeckConfigData>, IDataConfigur
     /// <summary>
     /// Same lookup as the selling price: first matching entry, or 0 when the rarity is missing.
     /// </summary>
-    public int GetBuyingPrice(CardRarity rarity, bool foil)
+    public int GetBuyingPrice(CardRarity rarity, bool foil = false)
     {
         return Data.CardPrices.Where(price => price.Rarity == rarity)
                               .Select(price => foil ? price.FoilBuyingPrice : price.NormalBuyingPrice)

@@ -152,7 +152,7 @@ public class DraftGodSlot : MonoBehaviour, IPointerClickHandler
     /// </summary>
     /// <param name="state">The new state to go to</param>
     /// <param name="immediate">If true, will be consider already played even if there is an animation</param>
-    public void gotoState(State state, bool immediate)
+    public void gotoState(State state, bool immediate = false)
     {
         // Must run before m_state is assigned: the transition chosen depends on the previous
         // state.

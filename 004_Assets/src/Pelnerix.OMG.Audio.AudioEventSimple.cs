@@ -23,7 +23,7 @@ public class AudioEventSimple : AbstractAudioEvent
 		if (!ReferenceEquals(null, audioManager))
 		{
             var origin = m_removeSpatialization ? null : transform;
-            var instance = audioManager.PlayAsset(m_asset, origin, isOneShot: false);
+            var instance = audioManager.PlayAsset(m_asset, origin, oneShot: false);
 
 			if (!ReferenceEquals(null, instance))
 			{

@@ -30,6 +30,14 @@ public static class Vector3Extensions
         return new Vector3(v.x / divisor.x, v.y / divisor.y, v.z / divisor.z);
     }
 
+    /// <summary>
+    /// The number divided by each component, e.g. a uniform scale expressed in a parent's scale.
+    /// </summary>
+    public static Vector3 DivBy(this float f, Vector3 divisor)
+    {
+        return new Vector3(f / divisor.x, f / divisor.y, f / divisor.z);
+    }
+
     public static Vector3 ClampX(this Vector3 v, float min, float max)
     {
         return new Vector3(Mathf.Clamp(v.x, min, max), v.y, v.z);

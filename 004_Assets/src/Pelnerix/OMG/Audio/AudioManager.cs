@@ -1081,7 +1081,7 @@ namespace Pelnerix.OMG.Audio
             this.m_audioTimelineControllers.Remove(instance);
         }
 
-        public EventInstance PlayAsset(string assetId, Transform origin, bool oneShot = true)
+        public EventInstance PlayAsset(string assetId, Transform origin = null, bool oneShot = true)
         {
             if (!string.IsNullOrEmpty(assetId))
             {
@@ -1100,7 +1100,7 @@ namespace Pelnerix.OMG.Audio
             return null;
         }
 
-        public EventInstance PlayAsset(FMODAsset asset, Transform origin, bool oneShot = true)
+        public EventInstance PlayAsset(FMODAsset asset, Transform origin = null, bool oneShot = true)
         {
             if (!object.ReferenceEquals(null, asset))
             {

@@ -52,7 +52,7 @@ namespace Pelnerix.OMG.Audio
             {
                 var origin = m_removeSpatialization ? null : transform;
                 // Always non one-shot so that Stop can end the loop later.
-                var instance = audioManager.PlayAsset(m_asset, origin, isOneShot: false);
+                var instance = audioManager.PlayAsset(m_asset, origin, oneShot: false);
 
                 if (!ReferenceEquals(null, instance))
                 {

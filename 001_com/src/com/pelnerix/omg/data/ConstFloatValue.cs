@@ -20,6 +20,6 @@ namespace com.pelnerix.omg.data
         }
 
 
-        public float Value { get => m_value; set => m_value = value; }
+        public new float Value { get => m_value; set => m_value = value; }
     }
 }

@@ -20,6 +20,6 @@ namespace com.pelnerix.omg.data
         }
 
 
-        public int Value { get => m_value; set => m_value = value; }
+        public new int Value { get => m_value; set => m_value = value; }
     }
 }

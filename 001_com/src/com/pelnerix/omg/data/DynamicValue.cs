@@ -9,5 +9,18 @@ namespace com.pelnerix.omg.data
         public DynamicValue()
         {
         }
+
+        /// <summary>
+        /// The value a card text shows before any fight: a constant's own value, 0 for values
+        /// that are rolled or counted in a fight.
+        /// </summary>
+        public int Value
+        {
+            get
+            {
+                var constant = this as ConstIntegerValue;
+                return constant != null ? constant.Value : 0;
+            }
+        }
     }
 }

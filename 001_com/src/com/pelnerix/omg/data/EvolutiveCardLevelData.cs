@@ -30,7 +30,7 @@ namespace com.pelnerix.omg.data
         /// <summary>
         /// Offerings is not set here and stays an empty list.
         /// </summary>
-        public EvolutiveCardLevelData(int level, TradingCardId relatedTradingCardId)
+        public EvolutiveCardLevelData(int level, TradingCardId relatedTradingCardId = default(TradingCardId))
         {
             this.m_level = level;
             this.m_relatedTradingCardId = relatedTradingCardId;

@@ -21,11 +21,19 @@ namespace Assets.Code.Core.Extensions
             int value;
             dictionary[key] = dictionary.TryGetValue(key, out value) ? value + delta : initialValue;
         }
+
+        /// <summary>
+        /// Stores the value under the key, replacing any value already there.
+        /// </summary>
+        public static void Set<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary[key] = value;
+        }
     }
 
     public static class Lists
     {
-        public static List<T> Single<T>(T item)
+        public static List<T> Single<T>(this T item)
         {
             return new List<T> { item };
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;
+using Pelnerix.OMG.Leaderboard;
 using Pelnerix.OMG.Network;
 using com.pelnerix.omg.data;
 using Pelnerix.Framework.Helpers.Extensions;

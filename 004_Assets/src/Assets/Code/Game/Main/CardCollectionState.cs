@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 
 using Pelnerix.OMG.Network;
+using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;
 using System.Linq;
 using com.pelnerix.omg.data;
@@ -31,7 +32,7 @@ namespace Assets.Code.Game.Main
             yield return LoadCollectionMenu(0);
             
             var uiCreator = UICreator.Instance;
-            yield return uiCreator.CreateUIAsync<CardCollectionWindowUI>(ResourcesLoader.UIMenu.CardCollectionUI, UICreator.CanvasLevel.Standard, expectedOpen : false);
+            yield return uiCreator.CreateUIAsync<CardCollectionWindowUI>(ResourcesLoader.UIMenu.CardCollectionUI, UICreator.CanvasLevel.Standard, gameObjectActive : false);
             m_cardUI = uiCreator.GetUI<CardCollectionWindowUI>(ResourcesLoader.UIMenu.CardCollectionUI);
             m_cardUI.Init();
             // The window waits for a card list, which updateCardList supplies once the UI assets

@@ -172,7 +172,7 @@ namespace Assets.Code.Game.Main
         /// These two queries assume SetPurchasedShopItems has already run, because the purchase map
         /// stays null until then.
         /// </summary>
-        public int GetPurchaseQuantity(ShopEntryId id, int defaultValue) =>
+        public int GetPurchaseQuantity(ShopEntryId id, int defaultValue = 0) =>
             m_purchasedShopEntries.GetIfExists(id, defaultValue);
 
         public bool PurchasedShopEntriesContains(ShopEntryId id) => m_purchasedShopEntries.ContainsKey(id);

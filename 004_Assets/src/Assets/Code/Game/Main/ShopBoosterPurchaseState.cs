@@ -2,6 +2,7 @@ using System.Collections;
 using Assets.Art.UI.NewUI.Code.Common;
 using Assets.Code.Game.Main.TutoStates;
 using com.pelnerix.omg.data;
+using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;
 using ShopEntry = com.pelnerix.omg.data.ShopEntry;
 

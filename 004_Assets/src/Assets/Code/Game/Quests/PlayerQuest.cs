@@ -84,6 +84,14 @@ namespace Assets.Code.Game.Quests
             return Data.Rewards == null ? null : Data.Rewards.FirstOrDefault();
         }
 
+        /// <summary>
+        /// The quest's illustration from the "ui/quests" bundle, which the caller loads first.
+        /// </summary>
+        public UnityEngine.Sprite GetIllu()
+        {
+            return m_quest.Sprite.LoadImmediate("ui/quests");
+        }
+
         public override string ToString()
         {
             return Uuid.Value + ":" + QuestState;

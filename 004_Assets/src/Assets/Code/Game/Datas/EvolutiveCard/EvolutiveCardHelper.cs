@@ -82,7 +82,7 @@ namespace Assets.Code.Game.Datas.EvolutiveCard
             List<string>  offeringsLost = new List<string>();
 
             EvolutiveCardAsset cardAsset = GameSingleton.Instance.GetEvolutiveCard(id);
-            EvolutiveCard playedCardOwned = OmgMain.PlayerProfile.GetEvolutiveCard(id);
+            var playedCardOwned = OmgMain.PlayerProfile.GetEvolutiveCard(id);
             TradingCardId lvl0Id = cardAsset.Data.Levels[0].RelatedTradingCardId;
             TradingCardAsset tcAsset = GameSingleton.Instance.GetTradingCard(lvl0Id);
             bool isRecyclable = OmgMain.PlayerProfile.VersionManager.IsRecyclable(tcAsset);
