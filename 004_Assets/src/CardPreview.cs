@@ -81,9 +81,9 @@ public class CardPreview : MonoBehaviour
         LeanTween.value(m_currentCardView.gameObject, (float alpha) => { m_currentCardView.SetAlpha(alpha); }, 0f, 1f, duration).setDelay(delay).setEase(LeanTweenType.linear);
 
         m_cardCapacityTooltip = Instantiate<CardCapacitiesTooltipUI>(OmgMain.TooltipFactory.CardCapacityTooltip);
-        m_cardCapacityTooltip.attachToCard(m_currentCardView, CardCapacitiesTooltipUI.HorizontalAlignement.AUTOMATIC, CardCapacitiesTooltipUI.VerticalAlignement.BOTTOM, null, true);
+        m_cardCapacityTooltip.attachToCard(m_currentCardView, CardCapacitiesTooltipUI.HorizontalAlignement.AUTOMATIC, CardCapacitiesTooltipUI.VerticalAlignement.BOTTOM, null);
         // The tooltip opens once the card's appear animation finishes.
-        m_cardCapacityTooltip.Open(delay + duration, true);
+        m_cardCapacityTooltip.Open(delay + duration);
     }
 
     public void hideCard(float delay, float duration)

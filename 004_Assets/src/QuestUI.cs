@@ -1,6 +1,7 @@
 using Pelnerix.Framework.i18n;
 using System;
 using Assets.Code.Core.Extensions;
+using Pelnerix.Framework.Helpers.Extensions;
 using Assets.Code.Game.Main;
 using Assets.Code.Game.Main.TutoStates;
 using Assets.Code.Game.Quests;

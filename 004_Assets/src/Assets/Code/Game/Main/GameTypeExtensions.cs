@@ -32,6 +32,25 @@ namespace Assets.Code.Game.Main
             }
         }
 
+        /// <summary>
+        /// The fight that unlocks the god's preconstructed deck; a god without one is an error.
+        /// </summary>
+        public static GameType UnlockGameType(this com.pelnerix.omg.data.God god)
+        {
+            switch (god)
+            {
+                case com.pelnerix.omg.data.God.Ecaflip: return GameType.UNLOCK_ECAFLIP;
+                case com.pelnerix.omg.data.God.Eniripsa: return GameType.UNLOCK_ENIRIPSA;
+                case com.pelnerix.omg.data.God.Sacrieur: return GameType.UNLOCK_SACRIER;
+                case com.pelnerix.omg.data.God.Xelor: return GameType.UNLOCK_XELOR;
+                case com.pelnerix.omg.data.God.Sram: return GameType.UNLOCK_SRAM;
+                case com.pelnerix.omg.data.God.Sadida: return GameType.UNLOCK_SADIDA;
+                case com.pelnerix.omg.data.God.Cra: return GameType.UNLOCK_CRA;
+                case com.pelnerix.omg.data.God.Enutrof: return GameType.UNLOCK_ENUTROF;
+                default: throw new System.ArgumentOutOfRangeException("god", god, "no unlock fight for this god");
+            }
+        }
+
         public static bool IsHiddenIA(this GameType gameType)
         {
             return gameType == GameType.RANDOM_RANKED_VS_HIDDEN_AI || gameType == GameType.RANDOM_UNRANKED_VS_HIDDEN_AI;
