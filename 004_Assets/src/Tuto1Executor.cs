@@ -506,7 +506,7 @@ public class Tuto1Executor : TutoExecutor
         {
             m_moveTooltip.Release();
         }
-        m_moveTooltip = OmgMain.MatchTooltipFactory.CreateMovementArrowTooltip(evt as GameEvent);
+        m_moveTooltip = OmgMain.MatchTooltipFactory.CreateMovementArrowTooltip(evt);
         yield return new WaitForSeconds(0.5f);
     }
 
@@ -620,7 +620,7 @@ public class Tuto1Executor : TutoExecutor
         int tooltipDistance = (distanceToDofus < mvtPoints) ? (distanceToDofus - 1) : (mvtPoints);
         tooltipDistance *= direction;
 
-        Vector3 worldPos = IsoWorld.IsoToWorld(coords.ToVector() + new Vector3(tooltipDistance, 0));
+        Vector3 worldPos = IsoWorld.IsoToWorld(coords.ToVector() + new Vector2(tooltipDistance, 0));
         // Raises the tooltip anchor a little above the cell.
         worldPos += Vector3.up * 0.35f;
 

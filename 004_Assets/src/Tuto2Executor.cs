@@ -149,8 +149,8 @@ public class Tuto2Executor : TutoExecutor
 		DofusView opponentFake = opponentDofus[dofusList.IndexOf(DofusType.Fake)];
 
 		var dofusHighlight = TutoManager.Instance.Ui.DofusHighlight;
-		ParticleSystem ps1 = Instantiate(dofusHighlight);
-		ParticleSystem ps2 = Instantiate(dofusHighlight);
+		ParticleSystem ps1 = GameObject.Instantiate(dofusHighlight);
+		ParticleSystem ps2 = GameObject.Instantiate(dofusHighlight);
 		ps1.transform.SetParent(TutoManager.Instance.Ui.transform, Vector3.zero, Vector3.one * 100);
 		ps2.transform.SetParent(TutoManager.Instance.Ui.transform, Vector3.zero, Vector3.one * 100);
 		ps1.transform.position = myFake.transform.position;
@@ -158,8 +158,8 @@ public class Tuto2Executor : TutoExecutor
 
 		yield return dofusShowCoroutine;
 
-		Destroy(ps1.gameObject);
-		Destroy(ps2.gameObject);
+		GameObject.Destroy(ps1.gameObject);
+		GameObject.Destroy(ps2.gameObject);
 
 		yield return HideDofus(opponentDofus);
 		focusGodBackground.Animator.SetBool("Dofuses", false);

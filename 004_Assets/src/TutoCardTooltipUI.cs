@@ -14,15 +14,23 @@ public class TutoCardTooltipUI : MonoBehaviour
     [SerializeField] protected TooltipUI m_tooltipAttack;
     [SerializeField] protected TooltipUI m_tooltipMovement;
 
+    /// <summary>
+    /// Each label can be switched off by the tutorial; the flags take effect at the next Open.
+    /// </summary>
+    public bool ShowCost { get; set; } = true;
+    public bool ShowLife { get; set; } = true;
+    public bool ShowAttack { get; set; } = true;
+    public bool ShowMovement { get; set; } = true;
+
     public void Open(CardView card)
     {
         gameObject.SetActive(true);
         bool summon = card.TradingCard.CardType == CardType.Summon;
 
-        Show(m_tooltipCost, true, i18nTextKey.TUTO_CARD_COST);
-        Show(m_tooltipLife, summon, i18nTextKey.TUTO_CARD_LIFE);
-        Show(m_tooltipAttack, summon, i18nTextKey.TUTO_CARD_ATTACK);
-        Show(m_tooltipMovement, summon, i18nTextKey.TUTO_CARD_MOVEMENT);
+        Show(m_tooltipCost, ShowCost, i18nTextKey.TUTO_CARD_COST);
+        Show(m_tooltipLife, summon && ShowLife, i18nTextKey.TUTO_CARD_LIFE);
+        Show(m_tooltipAttack, summon && ShowAttack, i18nTextKey.TUTO_CARD_ATTACK);
+        Show(m_tooltipMovement, summon && ShowMovement, i18nTextKey.TUTO_CARD_MOVEMENT);
     }
 
     private static void Show(TooltipUI tooltip, bool show, i18nTextKey key)

@@ -359,6 +359,14 @@ namespace Assets.Code.Game.Events
         }
 
         /// <summary>
+        /// The same for a location as the protocol sends it (its number).
+        /// </summary>
+        public static CardLocation RelativeToMe(int cardLocation, int concernedFighter)
+        {
+            return RelativeToMe((CardLocation)cardLocation, concernedFighter);
+        }
+
+        /// <summary>
         /// Board, Banish and any other shared location give AlliedOrOpponent, so two shared
         /// locations never count as a side change.
         /// </summary>
