@@ -362,7 +362,7 @@ public class OfferingUI : AnimatedMenu
       {
         Transform slot = grid.transform.GetChild(i);
         Offering offer = offers[i];
-        OfferingItemUI item = OmgMain.OfferingsFactory.CreateItem(offer, display: true);
+        OfferingItemUI item = OmgMain.OfferingsFactory.CreateItem(offer, inCollection: true);
         if (item == null) continue;
 
         item.transform.SetParent(

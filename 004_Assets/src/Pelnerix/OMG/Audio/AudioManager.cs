@@ -559,7 +559,7 @@ namespace Pelnerix.OMG.Audio
                                             // A bank with no language code is kept for every
                                             // language. Otherwise it must match the requested code
                                             // exactly.
-                                            if (string.IsNullOrEmpty(bankInfo.languageCode) || languageCode == bankInfo.languageCode)
+                                            if (string.IsNullOrEmpty(bankInfo.localization) || languageCode == bankInfo.localization)
                                             {
                                                 List<BankState> categoryBankStates;
                                                 if (!allBanks.TryGetValue(cat, out categoryBankStates))

@@ -39,5 +39,13 @@ namespace Pelnerix.OMG.Audio
 			}
 		}
 		public BankInfo[] banks;
+
+		/// <summary>
+		/// The banks of one category, in their stored order; none when banks is not set.
+		/// </summary>
+		public BankInfo[] GetAllBankInfos(Category category)
+		{
+			return banks == null ? new BankInfo[0] : Array.FindAll(banks, bank => bank.category == category);
+		}
 	}
 }
