@@ -15,7 +15,8 @@ public class TutoCardTooltipUI : MonoBehaviour
     [SerializeField] protected TooltipUI m_tooltipMovement;
 
     /// <summary>
-    /// Each label can be switched off by the tutorial; the flags take effect at the next Open.
+    /// Which labels the next Open shows; a tutorial step turns some off. Life, attack and movement
+    /// also need a summon.
     /// </summary>
     public bool ShowCost { get; set; } = true;
     public bool ShowLife { get; set; } = true;

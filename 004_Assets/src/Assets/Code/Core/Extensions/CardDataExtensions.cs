@@ -11,13 +11,5 @@ namespace Assets.Code.Core.Extensions
         {
             return card.Properties == null || !card.Properties.Contains(SummonProperty.NoMovementPoints);
         }
-
-        /// <summary>
-        /// True when the card has a capacity or a linked card capacity to show in a tooltip.
-        /// </summary>
-        public static bool HasCapacities(this CardDataAsset card)
-        {
-            return (card.Capacities != null && card.Capacities.Count > 0) || card.LinkedCardCapacityDico.Count > 0;
-        }
     }
 }
