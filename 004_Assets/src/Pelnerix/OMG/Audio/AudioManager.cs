@@ -1081,7 +1081,7 @@ namespace Pelnerix.OMG.Audio
             this.m_audioTimelineControllers.Remove(instance);
         }
 
-        public EventInstance PlayAsset(string assetId, Transform origin, bool oneShot = true)
+        public EventInstance PlayAsset(string assetId, Transform origin = null, bool isOneShot = true)
         {
             if (!string.IsNullOrEmpty(assetId))
             {
@@ -1089,7 +1089,7 @@ namespace Pelnerix.OMG.Audio
                 EventInstance instance = system.GetEvent(assetId);
                 if (!object.ReferenceEquals(null, instance))
                 {
-                    this.PlayEvent(system, instance, origin, oneShot);
+                    this.PlayEvent(system, instance, origin, isOneShot);
                 }
                 else
                 {
@@ -1100,7 +1100,7 @@ namespace Pelnerix.OMG.Audio
             return null;
         }
 
-        public EventInstance PlayAsset(FMODAsset asset, Transform origin, bool oneShot = true)
+        public EventInstance PlayAsset(FMODAsset asset, Transform origin = null, bool isOneShot = true)
         {
             if (!object.ReferenceEquals(null, asset))
             {
@@ -1108,7 +1108,7 @@ namespace Pelnerix.OMG.Audio
                 EventInstance instance = system.GetEvent(asset);
                 if (!object.ReferenceEquals(null, instance))
                 {
-                    this.PlayEvent(system, instance, origin, oneShot);
+                    this.PlayEvent(system, instance, origin, isOneShot);
                 }
                 else
                 {

@@ -31,7 +31,7 @@ namespace Pelnerix.OMG.Audio
 			public Category category;
 			public bool localized;
 
-			public string localization
+			public string languageCode
 			{
 				// For a localized bank the last two characters of the name are the locale. Names
 				// shorter than two characters throw.
@@ -39,5 +39,10 @@ namespace Pelnerix.OMG.Audio
 			}
 		}
 		public BankInfo[] banks;
+
+		public BankInfo[] GetAllBankInfos(Category category)
+		{
+			return Array.FindAll(banks, b => b.category == category);
+		}
 	}
 }
