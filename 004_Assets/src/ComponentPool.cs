@@ -52,14 +52,6 @@ public partial class ComponentPool<T> where T : Component
         return newItem;
     }
 
-    public void releaseItem(T item)
-    {
-        m_busyList.Remove(item);
-        item.gameObject.SetActive(false);
-        item.transform.SetParent(m_poolGameObject.transform, false);
-        m_freeList.Add(item);
-    }
-
     public void releaseAllItem()
     {
         // Runs backwards because releaseItem removes entries from m_busyList during the loop.
