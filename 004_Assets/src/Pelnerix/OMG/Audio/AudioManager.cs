@@ -559,7 +559,7 @@ namespace Pelnerix.OMG.Audio
                                             // A bank with no language code is kept for every
                                             // language. Otherwise it must match the requested code
                                             // exactly.
-                                            if (string.IsNullOrEmpty(bankInfo.localization) || languageCode == bankInfo.localization)
+                                            if (string.IsNullOrEmpty(bankInfo.languageCode) || languageCode == bankInfo.languageCode)
                                             {
                                                 List<BankState> categoryBankStates;
                                                 if (!allBanks.TryGetValue(cat, out categoryBankStates))
@@ -1081,7 +1081,7 @@ namespace Pelnerix.OMG.Audio
             this.m_audioTimelineControllers.Remove(instance);
         }
 
-        public EventInstance PlayAsset(string assetId, Transform origin = null, bool oneShot = true)
+        public EventInstance PlayAsset(string assetId, Transform origin = null, bool isOneShot = true)
         {
             if (!string.IsNullOrEmpty(assetId))
             {
@@ -1089,7 +1089,7 @@ namespace Pelnerix.OMG.Audio
                 EventInstance instance = system.GetEvent(assetId);
                 if (!object.ReferenceEquals(null, instance))
                 {
-                    this.PlayEvent(system, instance, origin, oneShot);
+                    this.PlayEvent(system, instance, origin, isOneShot);
                 }
                 else
                 {
@@ -1100,7 +1100,7 @@ namespace Pelnerix.OMG.Audio
             return null;
         }
 
-        public EventInstance PlayAsset(FMODAsset asset, Transform origin = null, bool oneShot = true)
+        public EventInstance PlayAsset(FMODAsset asset, Transform origin = null, bool isOneShot = true)
         {
             if (!object.ReferenceEquals(null, asset))
             {
@@ -1108,7 +1108,7 @@ namespace Pelnerix.OMG.Audio
                 EventInstance instance = system.GetEvent(asset);
                 if (!object.ReferenceEquals(null, instance))
                 {
-                    this.PlayEvent(system, instance, origin, oneShot);
+                    this.PlayEvent(system, instance, origin, isOneShot);
                 }
                 else
                 {

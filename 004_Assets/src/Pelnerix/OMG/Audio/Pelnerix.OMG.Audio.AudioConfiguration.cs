@@ -31,7 +31,7 @@ namespace Pelnerix.OMG.Audio
 			public Category category;
 			public bool localized;
 
-			public string localization
+			public string languageCode
 			{
 				// For a localized bank the last two characters of the name are the locale. Names
 				// shorter than two characters throw.
@@ -40,12 +40,9 @@ namespace Pelnerix.OMG.Audio
 		}
 		public BankInfo[] banks;
 
-		/// <summary>
-		/// The banks of one category, in their stored order; none when banks is not set.
-		/// </summary>
 		public BankInfo[] GetAllBankInfos(Category category)
 		{
-			return banks == null ? new BankInfo[0] : Array.FindAll(banks, bank => bank.category == category);
+			return Array.FindAll(banks, b => b.category == category);
 		}
 	}
 }
