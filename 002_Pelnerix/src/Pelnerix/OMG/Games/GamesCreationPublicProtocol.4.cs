@@ -626,6 +626,11 @@ namespace Pelnerix.OMG.Games {
             result.custom_[index] = value;
             return this;
           }
+          public Builder AddRangeCustom(scg::IEnumerable<global::Pelnerix.OMG.Games.GamesCreationPublicProtocol.SelectedCustomisationSlot> values) {
+            PrepareBuilder();
+            result.custom_.Add(values);
+            return this;
+          }
           #endregion
           
         }
