@@ -7,8 +7,6 @@ using com.pelnerix.omg.data;
 
 namespace Assets.Code.Game.Datas.Customisation
 {
-	using God = com.pelnerix.omg.data.God;
-
 	/// <summary>
 	/// Base of all cosmetic items; each item is saved as customisation/&lt;uuid&gt;.json.
 	/// </summary>
