@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using Assets.Code.Core.FSM;
+using Assets.Code.Game.Main;
 using UnityEngine;
 using Xunit;
 
@@ -40,43 +41,22 @@ namespace Tests
         {
         }
 
-        const string MainPending = "MainStateMachine and its states are not all in the build yet (004 EXCLUDED list)";
-
-        class Recorder
-        {
-            public object Last;
-
-            public void Record(object state)
-            {
-                Last = state;
-            }
-        }
-
-        /// <summary>
-        /// Reached by name, as the scene does, so this file builds while the main states are still out.
-        /// </summary>
-        [Fact(Skip = MainPending)]
+        [Fact]
         public void MainStateMachine_starts_on_IntroState_and_Goto_makes_the_new_state_current_at_once()
         {
-            var assembly = typeof(AnimatedMenu).Assembly;
-            Type machineType = assembly.GetType("Assets.Code.Game.Main.MainStateMachine", true);
-            Type introType = assembly.GetType("Assets.Code.Game.Main.IntroState", true);
-            Type menuType = assembly.GetType("Assets.Code.Game.Main.MainMenuState", true);
             var go = new GameObject("MainStateMachine");
             try
             {
-                Component machine = go.AddComponent(machineType);
+                var machine = go.AddComponent<MainStateMachine>();
                 EngineLoop.Frame();
-                Assert.IsType(introType, machineType.GetProperty("CurrentState").GetValue(machine));
+                Assert.IsType<IntroState>(machine.CurrentState);
 
-                var recorder = new Recorder();
-                var changed = machineType.GetEvent("OnStateChanged");
-                changed.AddEventHandler(machine, Delegate.CreateDelegate(changed.EventHandlerType, recorder, typeof(Recorder).GetMethod("Record")));
-                object menu = machineType.GetMethod("Goto").MakeGenericMethod(menuType).Invoke(machine, null);
+                MainStateBehaviour changed = null;
+                machine.OnStateChanged += state => changed = state;
+                MainMenuState menu = machine.Goto<MainMenuState>();
 
-                Assert.IsType(menuType, menu);
-                Assert.Same(menu, machineType.GetProperty("CurrentState").GetValue(machine));
-                Assert.Same(menu, recorder.Last);
+                Assert.Same(menu, machine.CurrentState);
+                Assert.Same(menu, changed);
             }
             finally
             {
