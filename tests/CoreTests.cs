@@ -44,6 +44,7 @@ namespace Tests
         [Fact]
         public void MainStateMachine_starts_on_IntroState_and_Goto_makes_the_new_state_current_at_once()
         {
+            PlayerPreferences.DisplayVideoOnStart = false; // no intro video, no save of the preferences
             var go = new GameObject("MainStateMachine");
             try
             {
