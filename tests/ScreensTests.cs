@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Assets.Code.Game.UI.Chat.Conversation.InputField;
+using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -14,6 +16,7 @@ namespace Tests
     /// <summary>
     /// Issue 11: widgets as the screens drive them.
     /// </summary>
+    [Collection("UnityEngineLoop")]
     public class ScreensWidgetTests : IDisposable
     {
         public ScreensWidgetTests()
@@ -76,14 +79,11 @@ namespace Tests
         }
     }
 
-// The issue's data tests go through GameSingleton, OmgMain, GameDataSerialization, DeckConfiguration,
-// Deck/DeckValidator and KamaRewardUI, which are not all in the build yet (004 EXCLUDED list); define
-// SCREENS_DATA_TESTS (or drop this #if) once they are.
-#if SCREENS_DATA_TESTS
     /// <summary>
     /// Issue 11: the data the screens read (JSON through GameDataSerialization's converters, the
     /// deck rules read from the deck configuration) and the reward panels built for a reward.
     /// </summary>
+    [Collection("UnityEngineLoop")]
     public class ScreensTests : IDisposable
     {
         private readonly GameSingleton m_singleton;
@@ -134,18 +134,45 @@ namespace Tests
         }
 
         [Fact]
-        public void The_deck_size_rule_read_from_the_configuration_refuses_short_and_long_decks()
+        public void The_shipped_card_and_deck_data_load_from_the_data_bundle_and_the_deck_size_rule_reads_it()
         {
-            DeckConfigData data = FromJson<DeckConfigData>("{\"MaxDeck\":10,\"MaxCardPerDeck\":3,\"MaxInfiniteCards\":1,\"MaxInfiniteCardVersions\":1}");
-            var configuration = ScriptableObject.CreateInstance<DeckConfiguration>();
-            typeof(SerializableData<DeckConfigData>).GetProperty("Data").SetValue(configuration, data);
-            OmgMain.DeckConfiguration = configuration;
+            var settings = StandInServer.Settings.Read(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json"));
+            // a free port (port 0) so that other runs of the stand-in servers do not collide
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            settings.HttpPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var http = new StandInServer.HttpService(settings))
+            {
+                http.Start();
+                var init = AssetBundleManager.Initialize("http://127.0.0.1:" + settings.HttpPort + "/bundles/");
+                Assert.True(EngineLoop.RunUntil(() => init.isDone, 2000) < 2000 && init.error == null, init.error);
+                var binary = AssetBundleManager.LoadAssetBundle("data/bin");
+                var cards = AssetBundleManager.LoadAssetBundle("data/cards");
+                EngineLoop.RunUntil(() => binary.isDone && cards.isDone, 2000);
+            }
+            try
+            {
+                var cardAsset = AssetBundleManager.LoadAssetImmediate<CardDataAsset>("data/cards", "CardData_3");
+                cardAsset.LoadData();
+                var card = Assert.IsType<SummonCardData>(cardAsset.Data);
+                Assert.Equal(3u, card.Id.Value);
+                Assert.Equal(4, card.Life);
 
-            Func<int, Deck> deckOf = count => Deck.Custom(God.Iop, "deck", Enumerable.Repeat(new TradingCardId(12), count));
+                var configuration = ScriptableObject.CreateInstance<DeckConfiguration>();
+                configuration.LoadData();
+                OmgMain.DeckConfiguration = configuration;
+                Assert.Equal(40, configuration.MaxCardPerDeck);
 
-            Assert.Equal(DeckValidator.DeckValidity.NotEnoughcards, DeckValidator.IsDeckValid(deckOf(2)));
-            Assert.Equal(DeckValidator.DeckValidity.Valid, DeckValidator.IsDeckValid(deckOf(3)));
-            Assert.Equal(DeckValidator.DeckValidity.ToMuchCards, DeckValidator.IsDeckValid(deckOf(4)));
+                Func<int, Deck> deckOf = count => Deck.Custom(God.Iop, "deck", Enumerable.Repeat(new TradingCardId(3), count));
+                Assert.Equal(DeckValidator.DeckValidity.NotEnoughcards, DeckValidator.IsDeckValid(deckOf(39)));
+                Assert.Equal(DeckValidator.DeckValidity.Valid, DeckValidator.IsDeckValid(deckOf(40)));
+                Assert.Equal(DeckValidator.DeckValidity.ToMuchCards, DeckValidator.IsDeckValid(deckOf(41)));
+            }
+            finally
+            {
+                AssetBundleManager.UnloadAllAssetBundles();
+            }
         }
 
         [Fact]
@@ -170,5 +197,4 @@ namespace Tests
             Assert.Equal("+150", panel.GetComponentInChildren<UnityEngine.UI.Text>(true).text);
         }
     }
-#endif
 }
