@@ -110,6 +110,21 @@ namespace Tests
             type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
         }
 
+        public class Host : MonoBehaviour
+        {
+        }
+
+        private static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action done)
+        {
+            yield return routine;
+            done();
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
         private static T FromJson<T>(string json)
         {
             return JsonConvert.DeserializeObject<T>(json, GameDataSerialization.JSON_SETTINGS);
@@ -153,11 +168,17 @@ namespace Tests
             }
             try
             {
-                var cardAsset = AssetBundleManager.LoadAssetImmediate<CardDataAsset>("data/cards", "CardData_3");
-                cardAsset.LoadData();
-                var card = Assert.IsType<SummonCardData>(cardAsset.Data);
-                Assert.Equal(3u, card.Id.Value);
-                Assert.Equal(4, card.Life);
+                // the collection as the game's initialization fills it from the card bundle
+                var collection = (TradingCardDictionary)Field(m_singleton, "m_tradingCardDictionary");
+                var host = new GameObject("Host").AddComponent<Host>();
+                bool loaded = false;
+                host.StartCoroutine(Then(collection.InitializeCardAsync("data/cards"), () => loaded = true));
+                EngineLoop.RunUntil(() => loaded, 2000);
+                Assert.True(((Assets.Code.Game.Datas.EvolutiveCard.EvolutiveCardDictionary)Field(m_singleton, "m_evolutiveCardDictionary")).Initialize("data/cards"));
+                TradingCardAsset tradingCard = GameSingleton.Instance.GetTradingCard(new TradingCardId(3));
+                Assert.Equal(3u, tradingCard.Data.DataId.Value);
+                Assert.True(tradingCard.IsVisibleInCollection);
+                Assert.Equal(4, Assert.IsType<SummonCardData>(tradingCard.CardData).Life);
 
                 var configuration = ScriptableObject.CreateInstance<DeckConfiguration>();
                 configuration.LoadData();
@@ -168,6 +189,8 @@ namespace Tests
                 Assert.Equal(DeckValidator.DeckValidity.NotEnoughcards, DeckValidator.IsDeckValid(deckOf(39)));
                 Assert.Equal(DeckValidator.DeckValidity.Valid, DeckValidator.IsDeckValid(deckOf(40)));
                 Assert.Equal(DeckValidator.DeckValidity.ToMuchCards, DeckValidator.IsDeckValid(deckOf(41)));
+                Assert.Equal(DeckValidator.CardValidity.InvalidGod, DeckValidator.CanAddCard(new TradingCardId(4), deckOf(0)));
+                Assert.Equal(DeckValidator.CardValidity.CardUnknown, DeckValidator.CanAddCard(new TradingCardId(99), deckOf(0)));
             }
             finally
             {
