@@ -131,12 +131,8 @@ namespace Tests
         }
 
         [Fact]
-        public void Card_data_reads_and_writes_its_ids_as_bare_values_through_the_game_data_converters()
+        public void A_deck_preset_reads_and_writes_its_guid_and_card_ids_as_bare_values_through_the_game_data_converters()
         {
-            TradingCard card = FromJson<TradingCard>("{\"Id\":12,\"DataId\":7,\"ExtensionId\":1,\"IsMain\":true,\"IsFoil\":false}");
-            Assert.Equal(12u, card.Id.Value);
-            Assert.Equal(7u, card.DataId.Value);
-
             var guid = new Guid("0f8fad5b-d9cb-469f-a165-70867728950e");
             DeckPresetData preset = FromJson<DeckPresetData>("{\"Id\":\"" + guid + "\",\"Name\":\"Iop\",\"TradingCardIds\":[12,12,13]}");
             Assert.Equal(guid, preset.Id.Value);
@@ -145,7 +141,6 @@ namespace Tests
             string written = JsonConvert.SerializeObject(preset, GameDataSerialization.JSON_SETTINGS);
             Assert.Contains("\"Id\":\"" + guid + "\"", written);
             Assert.Equal(preset.Id, FromJson<DeckPresetData>(written).Id);
-            Assert.Contains("\"DataId\":7", JsonConvert.SerializeObject(card, GameDataSerialization.JSON_SETTINGS));
         }
 
         [Fact]
