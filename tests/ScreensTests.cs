@@ -169,6 +169,7 @@ namespace Tests
                 bool loaded = false;
                 host.StartCoroutine(Then(collection.InitializeCardAsync("data/cards"), () => loaded = true));
                 EngineLoop.RunUntil(() => loaded, 2000);
+                Assert.True(loaded && !collection.initializationFailed);
                 Assert.True(((Assets.Code.Game.Datas.EvolutiveCard.EvolutiveCardDictionary)Field(m_singleton, "m_evolutiveCardDictionary")).Initialize("data/cards"));
                 TradingCardAsset tradingCard = GameSingleton.Instance.GetTradingCard(new TradingCardId(3));
                 Assert.Equal(3u, tradingCard.Data.DataId.Value);
