@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Assets.Code.Game.UI.Chat.Conversation.InputField;
+using com.pelnerix.omg.bundle;
 using com.pelnerix.omg.data;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -14,6 +16,7 @@ namespace Tests
     /// <summary>
     /// Issue 11: widgets as the screens drive them.
     /// </summary>
+    [Collection("UnityEngineLoop")]
     public class ScreensWidgetTests : IDisposable
     {
         public ScreensWidgetTests()
@@ -76,14 +79,11 @@ namespace Tests
         }
     }
 
-// The issue's data tests go through GameSingleton, OmgMain, GameDataSerialization, DeckConfiguration,
-// Deck/DeckValidator and KamaRewardUI, which are not all in the build yet (004 EXCLUDED list); define
-// SCREENS_DATA_TESTS (or drop this #if) once they are.
-#if SCREENS_DATA_TESTS
     /// <summary>
     /// Issue 11: the data the screens read (JSON through GameDataSerialization's converters, the
     /// deck rules read from the deck configuration) and the reward panels built for a reward.
     /// </summary>
+    [Collection("UnityEngineLoop")]
     public class ScreensTests : IDisposable
     {
         private readonly GameSingleton m_singleton;
@@ -110,18 +110,29 @@ namespace Tests
             type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
         }
 
+        public class Host : MonoBehaviour
+        {
+        }
+
+        private static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action done)
+        {
+            yield return routine;
+            done();
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
         private static T FromJson<T>(string json)
         {
             return JsonConvert.DeserializeObject<T>(json, GameDataSerialization.JSON_SETTINGS);
         }
 
         [Fact]
-        public void Card_data_reads_and_writes_its_ids_as_bare_values_through_the_game_data_converters()
+        public void A_deck_preset_reads_and_writes_its_guid_and_card_ids_as_bare_values_through_the_game_data_converters()
         {
-            TradingCard card = FromJson<TradingCard>("{\"Id\":12,\"DataId\":7,\"ExtensionId\":1,\"IsMain\":true,\"IsFoil\":false}");
-            Assert.Equal(12u, card.Id.Value);
-            Assert.Equal(7u, card.DataId.Value);
-
             var guid = new Guid("0f8fad5b-d9cb-469f-a165-70867728950e");
             DeckPresetData preset = FromJson<DeckPresetData>("{\"Id\":\"" + guid + "\",\"Name\":\"Iop\",\"TradingCardIds\":[12,12,13]}");
             Assert.Equal(guid, preset.Id.Value);
@@ -130,22 +141,57 @@ namespace Tests
             string written = JsonConvert.SerializeObject(preset, GameDataSerialization.JSON_SETTINGS);
             Assert.Contains("\"Id\":\"" + guid + "\"", written);
             Assert.Equal(preset.Id, FromJson<DeckPresetData>(written).Id);
-            Assert.Contains("\"DataId\":7", JsonConvert.SerializeObject(card, GameDataSerialization.JSON_SETTINGS));
         }
 
         [Fact]
-        public void The_deck_size_rule_read_from_the_configuration_refuses_short_and_long_decks()
+        public void The_shipped_card_and_deck_data_load_from_the_data_bundle_and_the_deck_size_rule_reads_it()
         {
-            DeckConfigData data = FromJson<DeckConfigData>("{\"MaxDeck\":10,\"MaxCardPerDeck\":3,\"MaxInfiniteCards\":1,\"MaxInfiniteCardVersions\":1}");
-            var configuration = ScriptableObject.CreateInstance<DeckConfiguration>();
-            typeof(SerializableData<DeckConfigData>).GetProperty("Data").SetValue(configuration, data);
-            OmgMain.DeckConfiguration = configuration;
+            var settings = StandInServer.Settings.Read(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json"));
+            // a free port (port 0) so that other runs of the stand-in servers do not collide
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            settings.HttpPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var http = new StandInServer.HttpService(settings))
+            {
+                http.Start();
+                var init = AssetBundleManager.Initialize("http://127.0.0.1:" + settings.HttpPort + "/bundles/");
+                Assert.True(EngineLoop.RunUntil(() => init.isDone, 2000) < 2000 && init.error == null, init.error);
+                var binary = AssetBundleManager.LoadAssetBundle("data/bin");
+                var cards = AssetBundleManager.LoadAssetBundle("data/cards");
+                EngineLoop.RunUntil(() => binary.isDone && cards.isDone, 2000);
+            }
+            try
+            {
+                // the collection as the game's initialization fills it from the card bundle
+                var collection = (TradingCardDictionary)Field(m_singleton, "m_tradingCardDictionary");
+                var host = new GameObject("Host").AddComponent<Host>();
+                bool loaded = false;
+                host.StartCoroutine(Then(collection.InitializeCardAsync("data/cards"), () => loaded = true));
+                EngineLoop.RunUntil(() => loaded, 2000);
+                Assert.True(loaded && !collection.initializationFailed);
+                Assert.True(((Assets.Code.Game.Datas.EvolutiveCard.EvolutiveCardDictionary)Field(m_singleton, "m_evolutiveCardDictionary")).Initialize("data/cards"));
+                TradingCardAsset tradingCard = GameSingleton.Instance.GetTradingCard(new TradingCardId(3));
+                Assert.Equal(3u, tradingCard.Data.DataId.Value);
+                Assert.True(tradingCard.IsVisibleInCollection);
+                Assert.Equal(4, Assert.IsType<SummonCardData>(tradingCard.CardData).Life);
 
-            Func<int, Deck> deckOf = count => Deck.Custom(God.Iop, "deck", Enumerable.Repeat(new TradingCardId(12), count));
+                var configuration = ScriptableObject.CreateInstance<DeckConfiguration>();
+                configuration.LoadData();
+                OmgMain.DeckConfiguration = configuration;
+                Assert.Equal(40, configuration.MaxCardPerDeck);
 
-            Assert.Equal(DeckValidator.DeckValidity.NotEnoughcards, DeckValidator.IsDeckValid(deckOf(2)));
-            Assert.Equal(DeckValidator.DeckValidity.Valid, DeckValidator.IsDeckValid(deckOf(3)));
-            Assert.Equal(DeckValidator.DeckValidity.ToMuchCards, DeckValidator.IsDeckValid(deckOf(4)));
+                Func<int, Deck> deckOf = count => Deck.Custom(God.Iop, "deck", Enumerable.Repeat(new TradingCardId(3), count));
+                Assert.Equal(DeckValidator.DeckValidity.NotEnoughcards, DeckValidator.IsDeckValid(deckOf(39)));
+                Assert.Equal(DeckValidator.DeckValidity.Valid, DeckValidator.IsDeckValid(deckOf(40)));
+                Assert.Equal(DeckValidator.DeckValidity.ToMuchCards, DeckValidator.IsDeckValid(deckOf(41)));
+                Assert.Equal(DeckValidator.CardValidity.InvalidGod, DeckValidator.CanAddCard(new TradingCardId(4), deckOf(0)));
+                Assert.Equal(DeckValidator.CardValidity.CardUnknown, DeckValidator.CanAddCard(new TradingCardId(99), deckOf(0)));
+            }
+            finally
+            {
+                AssetBundleManager.UnloadAllAssetBundles();
+            }
         }
 
         [Fact]
@@ -170,5 +216,4 @@ namespace Tests
             Assert.Equal("+150", panel.GetComponentInChildren<UnityEngine.UI.Text>(true).text);
         }
     }
-#endif
 }
