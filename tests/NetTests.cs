@@ -10,6 +10,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Google.ProtocolBuffers;
+using Pelnerix.OMG.Network;
 using Pelnerix.Spin;
 using Pelnerix.Spin.Connector.Codec;
 using UnityEngine;
@@ -188,7 +189,6 @@ namespace Tests
         }
     }
 
-#if NET_TESTS
     /// <summary>
     /// The client's connection and services against servers the tests run on 127.0.0.1: the game
     /// server's login, a refused login, a Haapi list request, an admin console command.
@@ -289,10 +289,10 @@ namespace Tests
             Assert.False(OmgMain.Connection.AllowOnlyHighPriorityMessage);
 
             m_server.Send(Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
-                .SetHash("h").SetNickName("Tester").SetAdmin(true).Build());
+                .SetHash(1).SetNickName("Tester").SetAdmin(true).Build());
             RunUntil(() => accountReady);
 
-            Assert.Equal("Tester", OmgMain.PlayerProfile.Nickname);
+            Assert.Equal("Tester", OmgMain.PlayerProfile.NickName);
             Assert.True(PlayerPreferences.AutoLogin);
         }
 
@@ -335,5 +335,4 @@ namespace Tests
         }
 
     }
-#endif
 }
