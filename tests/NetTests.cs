@@ -23,7 +23,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A Spin proxy on 127.0.0.1 (port 0) for one client: 4-byte big-endian length frames holding
+    /// A Spin proxy on 127.0.0.1 (port 0) for one client: 4-byte big-endian length frames (the length counts itself) holding
     /// ClientToProxy / ProxyToClient envelopes, read and written with 003's codec.
     /// </summary>
     internal sealed class LoopbackSpinServer : IDisposable
@@ -64,7 +64,8 @@ namespace Tests
         {
             var envelope = m_codec.Encode(message, null);
             var bytes = ProxyProtocol.ProxyToClient.CreateBuilder().SetMessageUuid(envelope.MessageUuid).SetData(envelope.Data).Build().ToByteArray();
-            var length = new[] { (byte)(bytes.Length >> 24), (byte)(bytes.Length >> 16), (byte)(bytes.Length >> 8), (byte)bytes.Length };
+            var size = bytes.Length + 4;
+            var length = new[] { (byte)(size >> 24), (byte)(size >> 16), (byte)(size >> 8), (byte)size };
             lock (this)
             {
                 m_stream.Write(length, 0, 4);
@@ -81,10 +82,18 @@ namespace Tests
                 while (true)
                 {
                     var header = ReadFully(4);
-                    var frame = ReadFully((header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3]);
+                    var frame = ReadFully(((header[0] << 24) | (header[1] << 16) | (header[2] << 8) | header[3]) - 4);
                     var envelope = ProxyProtocol.ClientToProxy.ParseFrom(frame);
-                    var message = m_codec.Decode(ProxyProtocol.ProxyToClient.CreateBuilder()
-                        .SetMessageUuid(envelope.MessageUuid).SetData(envelope.Data).Build());
+                    IMessageLite message;
+                    try
+                    {
+                        message = m_codec.Decode(ProxyProtocol.ProxyToClient.CreateBuilder()
+                            .SetMessageUuid(envelope.MessageUuid).SetData(envelope.Data).Build());
+                    }
+                    catch (UnknownMessageException)
+                    {
+                        continue; // a service this server does not play (quests, offerings...)
+                    }
                     Received.Add(Tuple.Create(message, envelope.HasServiceId ? envelope.ServiceId.Name : null));
                 }
             }
@@ -205,15 +214,13 @@ namespace Tests
         public NetTests()
         {
             EngineLoop.Reset();
-            EngineLoop.FrameTime = 0.02f;
         }
 
         public void Dispose()
         {
+            // The server closes the socket; the client's reconnection (it needs the UI) never runs, the loop being reset.
             if (m_server != null)
                 m_server.Dispose();
-            if (OmgMain.Connection != null)
-                OmgMain.Connection.Disconnect();
             EngineLoop.Reset();
         }
 
@@ -289,7 +296,10 @@ namespace Tests
             Assert.False(OmgMain.Connection.AllowOnlyHighPriorityMessage);
 
             m_server.Send(Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
-                .SetHash(1).SetNickName("Tester").SetAdmin(true).Build());
+                .SetHash(1).SetNickName("Tester").SetAdmin(true).SetAccountType("PELNERIX").SetTutorialStep(0).SetKamas(0)
+                .SetFragments(0).SetWheelTokens(0).SetClientPrefs(Pelnerix.OMG.Player.PlayerPublicProtocol.ClientPreferences.DefaultInstance)
+                .SetSeasonRank(Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerRankInfo.CreateBuilder()
+                    .SetXp(0).SetLevel(1).SetFloorXpForLevel(0).SetCeilXPForLevel(10).SetBestLevel(1)).Build());
             RunUntil(() => accountReady);
 
             Assert.Equal("Tester", OmgMain.PlayerProfile.NickName);
