@@ -200,7 +200,7 @@ namespace Tests
 
     /// <summary>
     /// The client's connection and services against servers the tests run on 127.0.0.1: the game
-    /// server's login, a refused login, a Haapi list request, an admin console command.
+    /// server's login, a refused login, an admin console command (the Haapi list request is HaapiTests).
     /// </summary>
     [Collection("UnityEngineLoop")]
     public class NetTests : IDisposable
