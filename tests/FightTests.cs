@@ -90,8 +90,10 @@ namespace Tests
             Assets.Code.Game.Events.GameEventLogicExecutor.Invalidate();
             Static(typeof(Assets.Code.Game.Events.GameEventLogicExecutor), "m_executing", false);
             OmgMain.Connection = null;
-            OmgMain.FightInfo = null;
+            OmgMain.ClearFightInfo();
             OmgMain.BoardSynchronizedState = null;
+            OmgMain.DeckConfiguration = null;
+            Static(typeof(UICreator), "m_instance", null);
             EngineLoop.Reset();
         }
 
@@ -194,11 +196,12 @@ namespace Tests
             StartMatch();
             var frame = m_machine.FightFrame;
 
-            m_wire.Receive(GameFinishedEvent.CreateBuilder().SetResult(GameFinishedEvent.Types.Result.DRAW).Build());
+            m_wire.Receive(GameFinishedEvent.CreateBuilder().SetResult(GameFinishedEvent.Types.Result.WIN).SetWinnerPlayer(ME).Build());
             EngineLoop.RunUntil(() => m_machine.CurrentState is EndFightState, 50);
 
             Assert.IsType<EndFightState>(m_machine.CurrentState);
             Assert.Equal(FightFrame.FightStep.Terminated, frame.GetStep());
+            Assert.Equal(EndFight.Win, OmgMain.EndFight.EndFightResult);
         }
     }
 }
