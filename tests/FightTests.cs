@@ -116,8 +116,8 @@ namespace Tests
                 .SetProfile(Pelnerix.OMG.OmgPublicPbo.PlayerProfile.CreateBuilder().SetNickName(nickname).SetLevel(3)).Build();
         }
 
-        /// <summary>The fight state waits for the game; the server starts it; the fight state machine it builds is returned.</summary>
-        FightState StartMatch()
+        /// <summary>The fight state waits for the game; the server starts it; the fight state machine it builds is kept.</summary>
+        void StartMatch()
         {
             var fightState = new GameObject("Fight").AddComponent<FightState>();
             var enter = fightState.Enter();
@@ -128,7 +128,6 @@ namespace Tests
                 .SetDofusBaseLife(20).SetMyCardsCount(40).SetOpponentCardsCount(38).SetBackgroundName("bg").Build());
             EngineLoop.RunUntil(() => OmgMain.FightInfo != null, 50);
             m_machine = fightState.GetComponent<FightStateMachine>();
-            return fightState;
         }
 
         [Fact]
