@@ -12,6 +12,9 @@ namespace Launcher
         /// <summary>Creates the scene's objects; their Awake run at the end (GameSingleton's first), Start on the first frame.</summary>
         public static void Load()
         {
+            // the animator controllers of the prefabs the start waits on (not shipped): IntroUI's progress bar
+            AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
+
             EngineLoop.BeginSceneLoad();
             try
             {

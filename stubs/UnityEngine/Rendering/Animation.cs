@@ -242,7 +242,7 @@ namespace UnityEngine
 
         sealed class Trigger { public bool set; }
 
-        void Set(string name, object v) { int id = StringToHash(name); m_names[id] = name; m_values[id] = v; }
+        void Set(string name, object v) { int id = StringToHash(name); m_names[id] = name; m_values[id] = v; AnimatorStateGraph.Follow(this, name, v); }
         void Set(int id, object v) { if (!m_names.ContainsKey(id)) m_names[id] = "#" + id; m_values[id] = v; }
         T Get<T>(int id, T fallback) { object v; return m_values.TryGetValue(id, out v) && v is T ? (T)v : fallback; }
 

@@ -1,0 +1,40 @@
+// Stand-in for the transitions of an Animator Controller asset (Unity engine), which the project does not ship: when a
+// bool parameter takes a value, the animator enters the named state. A graph is set as the animator's controller, or
+// registered by the name of the object (prefab) the animator is on, as the host's data. The stand-in plays no frames, so
+// a state entered this way reads as played through (normalizedTime past 1).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AnimatorStateGraph : RuntimeAnimatorController
+    {
+        const float PlayedThrough = 1.01f;
+
+        static readonly Dictionary<string, AnimatorStateGraph> s_byObjectName = new Dictionary<string, AnimatorStateGraph>(StringComparer.Ordinal);
+        readonly Dictionary<string, string> m_transitions = new Dictionary<string, string>(StringComparer.Ordinal);
+
+        /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out).</summary>
+        public static AnimatorStateGraph Register(string objectName)
+        {
+            AnimatorStateGraph g;
+            if (!s_byObjectName.TryGetValue(objectName, out g)) s_byObjectName[objectName] = g = new AnimatorStateGraph { name = objectName };
+            return g;
+        }
+
+        public AnimatorStateGraph When(string parameter, bool value, string state)
+        {
+            m_transitions[parameter + "=" + value] = state;
+            return this;
+        }
+
+        internal static void Follow(Animator animator, string parameter, object value)
+        {
+            if (!(value is bool)) return;
+            var g = animator.runtimeAnimatorController as AnimatorStateGraph;
+            if (g == null && !s_byObjectName.TryGetValue(animator.gameObject.name.Replace("(Clone)", string.Empty).Trim(), out g)) return;
+            string state;
+            if (g.m_transitions.TryGetValue(parameter + "=" + value, out state)) animator.Play(state, 0, PlayedThrough);
+        }
+    }
+}
