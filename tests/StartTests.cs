@@ -15,7 +15,7 @@ namespace Tests
     {
         // The scene's scripts on the way to the main menu (GameSingleton, MainStateMachine and its states, the connections,
         // UICreator and the screens, LoginUI) are not all in the build yet; the end-to-end tests wait for them.
-        const string Pending = "the start path's scripts do not all build yet (004 EXCLUDED list)";
+        const string Pending = "the start path's scripts build, but the committed 004 EXCLUDED list still keeps them out (regenerate it)";
 
         const string LoginField = "LoginUI/m_loginInput";
         const string PasswordField = "LoginUI/m_passwordInput";
@@ -29,6 +29,7 @@ namespace Tests
         static StandInServer.Servers StartServers()
         {
             EngineLoop.Reset();
+            PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
             var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");
@@ -51,7 +52,12 @@ namespace Tests
 
         static void LogIn(string password)
         {
-            Assert.True(RunUntil(() => TypedInput.Find(ConnectButton) != null), "no login screen");
+            // as a person would: the form takes input once the login screen has opened
+            Assert.True(RunUntil(() =>
+            {
+                var button = TypedInput.Find(ConnectButton);
+                return button != null && button.GetComponent<UnityEngine.UI.Selectable>().interactable;
+            }), "no login screen");
             Assert.True(TypedInput.Type(LoginField, "player"));
             Assert.True(TypedInput.Type(PasswordField, password));
             Assert.True(TypedInput.Click(ConnectButton));

@@ -164,6 +164,8 @@ namespace StandInServer
             {
                 result.SetError(AuthProtocol.AuthenticationError.CREDENTIALS_MISMATCH);
                 session.Peer.Send(result.Build());
+                // the proxy then cancels the connection; the client explains it by the refusal above
+                session.Peer.Send(ProxyProtocol.Disconnection.CreateBuilder().SetReason(ProxyProtocol.DisconnectionReason.CONNECTION_CANCELLED).Build());
                 return;
             }
             session.Account = account;
