@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Pelnerix.OMG.Network;
 using UnityEngine;
 using Xunit;
@@ -13,10 +14,6 @@ namespace Tests
     [Collection("UnityEngineLoop")]
     public class StartTests
     {
-        // The scene's scripts on the way to the main menu (GameSingleton, MainStateMachine and its states, the connections,
-        // UICreator and the screens, LoginUI) are not all in the build yet; the end-to-end tests wait for them.
-        const string Pending = "the start path's scripts build, but the committed 004 EXCLUDED list still keeps them out (regenerate it)";
-
         const string LoginField = "LoginUI/m_loginInput";
         const string PasswordField = "LoginUI/m_passwordInput";
         const string ConnectButton = "LoginUI/m_connectButton";
@@ -28,7 +25,10 @@ namespace Tests
 
         static StandInServer.Servers StartServers()
         {
+            EngineLoop.Shutdown(); // the previous start quits as the program would, its objects unregistering themselves
             EngineLoop.Reset();
+            // a new process would start without the previous start's screens
+            typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
@@ -91,7 +91,7 @@ namespace Tests
             done();
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void A_login_with_the_stand_in_account_reaches_the_main_menu()
         {
             using (StartServers())
@@ -102,7 +102,7 @@ namespace Tests
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void A_wrong_password_stays_on_the_login_with_the_refusal_shown()
         {
             using (StartServers())
