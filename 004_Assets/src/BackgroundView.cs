@@ -1,3 +1,4 @@
+using UnityEngine.Rendering;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,3 +1,4 @@
+using UnityEngine.Rendering;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,3 +1,4 @@
+using UnityEngine.Assertions;
 using System.Collections;
 using JetBrains.Annotations;
 using UnityEngine;

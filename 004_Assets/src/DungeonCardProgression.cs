@@ -1,3 +1,4 @@
+using UnityEngine.Assertions;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,3 +1,4 @@
+using UnityEngine.UI.Extensions;
 using System.Collections.Generic;
 using Pelnerix.Framework.Helpers.Extensions;
 using UnityEngine;

@@ -1,3 +1,5 @@
+using UnityEngine.Video;
+using UnityEngine.SceneManagement;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Pelnerix.Launcher.Messages;
 using System;
 using System.Collections;
 using Pelnerix.Framework.Helpers.Extensions;

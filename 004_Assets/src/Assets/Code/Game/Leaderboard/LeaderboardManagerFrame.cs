@@ -1,3 +1,4 @@
+using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
 using static Pelnerix.OMG.Leaderboard.LeaderboardPublicProtocol;

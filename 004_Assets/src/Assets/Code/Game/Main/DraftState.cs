@@ -1,3 +1,4 @@
+using Pelnerix.OMG.Protocol;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Pelnerix.Launcher;
 using Pelnerix.Core;
 using Pelnerix.Framework;
 using Pelnerix.Framework.i18n;

@@ -1,3 +1,4 @@
+using Pelnerix.OMG.Protocol;
 using Pelnerix.Framework.Helpers.Extensions;
 using static Pelnerix.OMG.Games.RewardPublicProtocol;
 using static Pelnerix.OMG.Games.ShopPublicProtocol;

@@ -1,3 +1,4 @@
+using Google.ProtocolBuffersLite.Collections;
 using Assets.Code.Core.Haapi.model.shop;
 using com.pelnerix.omg.data;
 

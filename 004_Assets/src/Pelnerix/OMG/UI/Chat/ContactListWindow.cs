@@ -1,3 +1,4 @@
+using UnityEngine.Assertions;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
