@@ -23,7 +23,7 @@ namespace Tests
         {
         }
 
-        static StandInServer.Servers StartServers()
+        internal static StandInServer.Servers StartServers()
         {
             EngineLoop.Shutdown(); // the previous start quits as the program would, its objects unregistering themselves
             EngineLoop.Reset();
@@ -36,21 +36,21 @@ namespace Tests
             return new StandInServer.Servers(StandInServer.Settings.Read(settings));
         }
 
-        static bool RunUntil(Func<bool> condition, int seconds = 30)
+        internal static bool RunUntil(Func<bool> condition, int seconds = 30)
         {
             var clock = Stopwatch.StartNew();
             EngineLoop.RunUntil(() => condition() || clock.Elapsed.TotalSeconds > seconds);
             return condition();
         }
 
-        static string CurrentState()
+        internal static string CurrentState()
         {
             var machine = UnityEngine.Object.FindObjectOfType(Launcher.Scene.Script("Assets.Code.Game.Main.MainStateMachine"));
             var state = machine == null ? null : machine.GetType().GetProperty("CurrentState").GetValue(machine);
             return state == null ? null : state.GetType().Name;
         }
 
-        static void LogIn(string password)
+        internal static void LogIn(string password)
         {
             // as a person would: the form takes input once the login screen has opened
             Assert.True(RunUntil(() =>
@@ -61,6 +61,16 @@ namespace Tests
             Assert.True(TypedInput.Type(LoginField, "player"));
             Assert.True(TypedInput.Type(PasswordField, password));
             Assert.True(TypedInput.Click(ConnectButton));
+        }
+
+        /// <summary>Logs in with the stand-in account and waits until the main menu's Enter has opened the menu.</summary>
+        internal static MainMenuUI LogInToMainMenu()
+        {
+            LogIn("secret");
+            MainMenuUI menu = null;
+            Assert.True(RunUntil(() => CurrentState() == "MainMenuState" && (menu = UnityEngine.Object.FindObjectOfType<MainMenuUI>()) != null
+                && menu.hasFinishedOpening), "state: " + CurrentState());
+            return menu;
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 // Stand-in server (not the game's server): the game connection's session messages, answered plainly from
-// the command and the stored account.
+// the command and the stored account by the game features (GameFeature classes, a file each).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,9 +10,17 @@ namespace StandInServer
 {
     public sealed class GameService : SpinService
     {
+        private readonly List<GameFeature> m_features;
+
         public GameService(Settings settings, int port, IEnumerable<Type> protocolClasses)
             : base(settings, port, protocolClasses)
         {
+            m_features = StandInServer.Feature.All<GameFeature>(this, settings);
+        }
+
+        public T Feature<T>() where T : GameFeature
+        {
+            return m_features.OfType<T>().First();
         }
 
         protected override bool HandleInSession(Session session, IMessageLite message, string service)
@@ -20,13 +28,18 @@ namespace StandInServer
             var account = session.Account;
             if (message is PlayerPublicProtocol.GetPlayerInitialDataCmd)
             {
-                session.Peer.Send(PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
+                var loaded = PlayerPublicProtocol.PlayerAccountLoadedEvent.CreateBuilder()
                     .SetHash(account.Login.Aggregate(17, (h, c) => h * 31 + c)).SetNickName(account.NickName)
-                    .SetAccountType("PELNERIX").SetAdmin(false)
+                    .SetAccountType(account.AccountType ?? "PELNERIX").SetAdmin(false)
                     .SetKamas(account.Kamas).SetFragments(0).SetWheelTokens(0).SetTutorialStep(account.TutorialStep)
                     .SetSeasonRank(PlayerPublicProtocol.PlayerRankInfo.CreateBuilder()
                         .SetXp(0).SetLevel(1).SetFloorXpForLevel(0).SetCeilXPForLevel(100).SetBestLevel(1))
-                    .SetClientPrefs(account.ClientPrefs ?? PlayerPublicProtocol.ClientPreferences.DefaultInstance).Build());
+                    .SetClientPrefs(account.ClientPrefs ?? PlayerPublicProtocol.ClientPreferences.DefaultInstance);
+                foreach (var feature in m_features)
+                    feature.FillAccount(session, loaded);
+                session.Peer.Send(loaded.Build());
+                foreach (var feature in m_features)
+                    feature.AccountLoaded(session);
                 return true;
             }
             if (message is PlayerPublicProtocol.UpdateClientPrefsCmd)
@@ -36,15 +49,24 @@ namespace StandInServer
                     : PlayerPublicProtocol.ClientPreferences.CreateBuilder(account.ClientPrefs).MergeFrom(changes).Build();
                 return true;
             }
-            return false;
+            return m_features.Any(f => f.Handle(session, message));
+        }
+
+        protected override void Closed(Session session)
+        {
+            foreach (var feature in m_features)
+                feature.Closed(session);
         }
     }
 
     public sealed class ChatService : SpinService
     {
+        private readonly List<ChatFeature> m_features;
+
         public ChatService(Settings settings, int port, IEnumerable<Type> protocolClasses)
             : base(settings, port, protocolClasses)
         {
+            m_features = Feature.All<ChatFeature>(this, settings);
         }
 
         protected override bool HandleInSession(Session session, IMessageLite message, string service)
@@ -54,7 +76,13 @@ namespace StandInServer
                 session.Peer.Send(com.pelnerix.chat.Protocol.Connected.DefaultInstance);
                 return true;
             }
-            return false;
+            return m_features.Any(f => f.Handle(session, message));
+        }
+
+        protected override void Closed(Session session)
+        {
+            foreach (var feature in m_features)
+                feature.Closed(session);
         }
     }
 }

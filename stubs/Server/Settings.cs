@@ -1,4 +1,5 @@
-// Stand-in server (not the game's server): its settings, read from server.json beside the program.
+// Stand-in server (not the game's server): its settings, read from server.json beside the program. A feature
+// keeps its part of an account (and of the settings) in a partial class of its own file.
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
@@ -6,11 +7,13 @@ using Pelnerix.OMG.Player;
 
 namespace StandInServer
 {
-    public sealed class Account
+    public sealed partial class Account
     {
         public string Login { get; set; }
         public string Password { get; set; }
         public string NickName { get; set; }
+        /// <summary>PELNERIX, or GUEST / an external platform's name.</summary>
+        public string AccountType { get; set; }
         public int Kamas { get; set; }
         public int TutorialStep { get; set; }
         /// <summary>What the client saved with UpdateClientPrefsCmd, kept while the server runs.</summary>
@@ -18,7 +21,7 @@ namespace StandInServer
         public PlayerPublicProtocol.ClientPreferences ClientPrefs { get; set; }
     }
 
-    public sealed class Settings
+    public sealed partial class Settings
     {
         public string Host { get; set; }
         public int HttpPort { get; set; }

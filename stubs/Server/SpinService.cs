@@ -22,6 +22,8 @@ namespace StandInServer
         public SpinPeer Peer;
         public string Salt;
         public Account Account;
+        /// <summary>The service this session is connected to.</summary>
+        public SpinService Service;
     }
 
     public abstract class SpinService : IDisposable
@@ -32,7 +34,9 @@ namespace StandInServer
         private readonly TcpListener m_listener;
         private readonly MessageTypes m_types;
         private readonly RSA m_key = RSA.Create(2048);
-        private readonly List<SpinPeer> m_peers = new List<SpinPeer>();
+        private readonly List<Session> m_sessions = new List<Session>();
+        /// <summary>The accounts' state is shared by the game and chat sessions: one message is handled at a time.</summary>
+        private static readonly object s_stateLock = new object();
 
         protected SpinService(Settings settings, int port, IEnumerable<Type> protocolClasses)
         {
@@ -56,10 +60,10 @@ namespace StandInServer
             {
                 while (true)
                 {
-                    var peer = new SpinPeer(m_listener.AcceptTcpClient(), m_types);
-                    lock (m_peers)
-                        m_peers.Add(peer);
-                    new Thread(() => Serve(peer)) { IsBackground = true }.Start();
+                    var session = new Session { Peer = new SpinPeer(m_listener.AcceptTcpClient(), m_types), Service = this };
+                    lock (m_sessions)
+                        m_sessions.Add(session);
+                    new Thread(() => Serve(session)) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException)
@@ -71,9 +75,15 @@ namespace StandInServer
             }
         }
 
-        private void Serve(SpinPeer peer)
+        /// <summary>The sessions connected now.</summary>
+        public List<Session> Sessions
         {
-            var session = new Session { Peer = peer };
+            get { lock (m_sessions) return m_sessions.ToList(); }
+        }
+
+        private void Serve(Session session)
+        {
+            var peer = session.Peer;
             try
             {
                 IMessageLite message;
@@ -83,7 +93,8 @@ namespace StandInServer
                     if (message == null)
                         Console.WriteLine("[{0}] unknown message for service {1}", GetType().Name, service);
                     else
-                        Handle(session, message, service);
+                        lock (s_stateLock)
+                            Handle(session, message, service);
                 }
             }
             catch (Exception e)
@@ -92,9 +103,12 @@ namespace StandInServer
             }
             finally
             {
-                lock (m_peers)
-                    m_peers.Remove(peer);
+                lock (m_sessions)
+                    m_sessions.Remove(session);
                 peer.Dispose();
+                if (session.Account != null)
+                    lock (s_stateLock)
+                        Closed(session);
             }
         }
 
@@ -176,12 +190,16 @@ namespace StandInServer
         /// <summary>A message of a logged-in session; false when this service has no answer to it.</summary>
         protected abstract bool HandleInSession(Session session, IMessageLite message, string service);
 
+        /// <summary>A logged-in session's connection has ended.</summary>
+        protected virtual void Closed(Session session)
+        {
+        }
+
         public void Dispose()
         {
             m_listener.Stop();
-            lock (m_peers)
-                foreach (var peer in m_peers.ToList())
-                    peer.Dispose();
+            foreach (var session in Sessions)
+                session.Peer.Dispose();
         }
     }
 }

@@ -547,6 +547,10 @@ namespace UnityEngine
                 o = type == typeof(Sprite) ? (Object)Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f)) : tex;
             }
             else if (type == typeof(AssetBundleManifest)) o = AssetFiles.Manifest(shortName, entry == null ? null : m_files[entry]);
+            else if (entry != null && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+                && (o = AssetFiles.LoadPrefab(shortName, m_files[entry], type)) != null)
+            {
+            }
             else if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
             {
                 var go = GameObject.CreateAsset(shortName);

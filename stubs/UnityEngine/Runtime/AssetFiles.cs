@@ -1,7 +1,7 @@
 // Stand-in for Unity's serialized asset files (Unity engine). A data asset ships as `<name>.asset`, a JSON object whose
 // "m_Script" is the full name of its ScriptableObject class and whose other keys are its serialized fields (see
 // SerializedJson; a field referring to another asset holds that asset's name, looked up beside it: same bundle or
-// same Resources folder). A bundle's manifest (entry "AssetBundleManifest" of the platform bundle) lists one bundle
+// same Resources folder). A prefab (`<name>.prefab`) is written the same way for its root component. A bundle's manifest (entry "AssetBundleManifest" of the platform bundle) lists one bundle
 // name per line.
 using System;
 using System.Collections.Generic;
@@ -53,6 +53,16 @@ namespace UnityEngine
             var type = ScriptType(data);
             if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || !asked.IsAssignableFrom(type)) return null;
             return SerializedJson.LoadScriptableObject(type, name, Encoding.UTF8.GetString(data), neighbour);
+        }
+
+        /// <summary>A prefab file written as the JSON of its root component's fields ("m_Script": that component's class):
+        /// the prefab's root object, or its component of the asked type; null for a blank prefab file.</summary>
+        internal static Object LoadPrefab(string name, byte[] data, Type asked)
+        {
+            var type = data == null || data.Length == 0 ? null : ScriptType(data);
+            if (type == null || !typeof(Component).IsAssignableFrom(type)) return null;
+            var go = SerializedJson.LoadPrefab(name, type, Encoding.UTF8.GetString(data));
+            return asked == typeof(GameObject) || asked == typeof(Object) ? (Object)go : go.GetComponent(asked);
         }
 
         internal static AssetBundleManifest Manifest(string name, byte[] data)

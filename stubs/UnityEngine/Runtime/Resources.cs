@@ -141,6 +141,10 @@ namespace UnityEngine
                 return AssetFiles.Load(shortName, File.ReadAllBytes(file + ".asset"), t, (n, nt) => Load(AssetFiles.Beside(name, n), nt));
             if (typeof(ScriptableObject).IsAssignableFrom(t) && !t.IsAbstract && File.Exists(file + ".json"))
                 return SerializedJson.LoadScriptableObject(t, shortName, File.ReadAllText(file + ".json"));
+            Object prefab;
+            if ((t == typeof(GameObject) || t == typeof(Object) || typeof(Component).IsAssignableFrom(t)) && File.Exists(file + ".prefab")
+                && (prefab = AssetFiles.LoadPrefab(shortName, File.ReadAllBytes(file + ".prefab"), t)) != null)
+                return prefab;
             if (t == typeof(GameObject) || t == typeof(Object) || typeof(Component).IsAssignableFrom(t))
             {
                 if (t.IsAbstract && t != typeof(Object) && typeof(Component).IsAssignableFrom(t)) return null;

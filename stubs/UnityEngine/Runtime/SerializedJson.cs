@@ -1,7 +1,8 @@
 // Stand-in for Unity's asset deserialization (Unity engine): a data asset the project loads (a ScriptableObject from
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
-// References to other Unity objects cannot be written this way: they stay unset and get placeholders.
+// A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
+// object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,14 +43,24 @@ namespace UnityEngine
             return so;
         }
 
-        static void Populate(object target, JsonElement json, int depth)
+        /// <summary>A prefab's root object: its component of the JSON's "m_Script" class with the JSON's fields (see above).</summary>
+        internal static GameObject LoadPrefab(string name, Type script, string json)
+        {
+            var go = GameObject.CreateAsset(name);
+            using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+                Populate(go.AddComponent(script), doc.RootElement, 0);
+            return go;
+        }
+
+        static void Populate(object target, JsonElement json, int depth, Component owner = null)
         {
             if (json.ValueKind != JsonValueKind.Object) return;
-            foreach (var f in Placeholders.SerializedFields(target.GetType(), typeof(ScriptableObject)))
+            owner = target as Component ?? owner;
+            foreach (var f in Placeholders.SerializedFields(target.GetType(), target is Component ? typeof(Component) : typeof(ScriptableObject)))
             {
                 JsonElement value;
                 if (!Find(json, f, out value)) continue;
-                var v = Convert(value, f.FieldType, f.GetValue(target), depth + 1);
+                var v = Convert(value, f.FieldType, f.GetValue(target), depth + 1, owner, f.Name);
                 if (v != null || !f.FieldType.IsValueType) f.SetValue(target, v);
             }
         }
@@ -62,9 +73,16 @@ namespace UnityEngine
             return false;
         }
 
-        static object Convert(JsonElement v, Type type, object current, int depth)
+        static object Convert(JsonElement v, Type type, object current, int depth, Component owner = null, string name = null)
         {
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
+            if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
+            {
+                // a prefab's child: the placeholder the reference points at, with these fields
+                var child = current as Component ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner) as Component;
+                if (child != null) Populate(child, v, depth);
+                return child;
+            }
             if (typeof(Object).IsAssignableFrom(type))
                 return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;
             if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
@@ -86,7 +104,7 @@ namespace UnityEngine
                 var elem = type.GetElementType();
                 var arr = Array.CreateInstance(elem, v.GetArrayLength());
                 int i = 0;
-                foreach (var e in v.EnumerateArray()) arr.SetValue(Convert(e, elem, null, depth + 1), i++);
+                foreach (var e in v.EnumerateArray()) arr.SetValue(Convert(e, elem, null, depth + 1, owner, name + i), i++);
                 return arr;
             }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
@@ -94,7 +112,7 @@ namespace UnityEngine
                 if (v.ValueKind != JsonValueKind.Array) return null;
                 var elem = type.GetGenericArguments()[0];
                 var list = (IList)Activator.CreateInstance(type);
-                foreach (var e in v.EnumerateArray()) list.Add(Convert(e, elem, null, depth + 1));
+                foreach (var e in v.EnumerateArray()) list.Add(Convert(e, elem, null, depth + 1, owner, name + list.Count));
                 return list;
             }
             if (v.ValueKind != JsonValueKind.Object) return current;
@@ -111,7 +129,7 @@ namespace UnityEngine
                 }
                 return obj;
             }
-            Populate(obj, v, depth);
+            Populate(obj, v, depth, owner);
             var receiver = obj as ISerializationCallbackReceiver;
             if (receiver != null) receiver.OnAfterDeserialize();
             return obj;

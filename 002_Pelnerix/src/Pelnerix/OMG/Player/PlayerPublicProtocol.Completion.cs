@@ -889,6 +889,20 @@ namespace Pelnerix.OMG.Player {
       private int newCardsMemoizedSerializedSize;
       private pbc::PopsicleList<uint> newCards_ = new pbc::PopsicleList<uint>();
       
+      public sealed partial class Builder : pb::GeneratedBuilderLite<ListCollectionCardsEvent, Builder> {
+        [global::System.CLSCompliant(false)]
+        public Builder AddNewCards(uint value) {
+          PrepareBuilder();
+          result.newCards_.Add(value);
+          return this;
+        }
+        [global::System.CLSCompliant(false)]
+        public Builder AddRangeNewCards(scg::IEnumerable<uint> values) {
+          PrepareBuilder();
+          result.newCards_.Add(values);
+          return this;
+        }
+      }
     }
 
     public sealed partial class ListShopPurchasesCmd : pb::GeneratedMessageLite<ListShopPurchasesCmd, ListShopPurchasesCmd.Builder> {
