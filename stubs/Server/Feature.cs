@@ -55,5 +55,9 @@ namespace StandInServer
     /// <summary>A feature of the chat connection.</summary>
     public abstract class ChatFeature : Feature
     {
+        /// <summary>The session's chat connection is made (Connect answered): the client's login has ended.</summary>
+        public virtual void Connected(Session session)
+        {
+        }
     }
 }

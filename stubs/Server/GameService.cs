@@ -74,6 +74,8 @@ namespace StandInServer
             if (message is com.pelnerix.chat.Protocol.Connect)
             {
                 session.Peer.Send(com.pelnerix.chat.Protocol.Connected.DefaultInstance);
+                foreach (var feature in m_features)
+                    feature.Connected(session);
                 return true;
             }
             return m_features.Any(f => f.Handle(session, message));

@@ -21,6 +21,7 @@ namespace StandInServer
             Http = new HttpService(settings);
             Game = new GameService(settings, settings.GamePort, protocols);
             Chat = new ChatService(settings, settings.ChatPort, protocols);
+            Game.Servers = Chat.Servers = this;
             Http.Start();
             Game.Start();
             Chat.Start();

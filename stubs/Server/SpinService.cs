@@ -48,6 +48,9 @@ namespace StandInServer
 
         public int Port { get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; } }
 
+        /// <summary>The stand-in servers this service is one of.</summary>
+        public Servers Servers { get; internal set; }
+
         public void Start()
         {
             m_listener.Start();

@@ -115,10 +115,12 @@ namespace Pelnerix.OMG.Network
         }
 
         /// <summary>
-        /// Closes the connection and forgets what was waiting to be handed on or sent.
+        /// Closes the connection and forgets what was waiting to be handed on or sent. The
+        /// connection goes with its object, so its listeners are not told of that last change.
         /// </summary>
         protected virtual void Terminate()
         {
+            OnConnectionStateChange = null;
             Disconnect();
             lock (m_lock)
             {

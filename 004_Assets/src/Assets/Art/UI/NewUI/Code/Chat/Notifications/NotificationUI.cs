@@ -232,9 +232,6 @@ namespace Assets.Art.UI.NewUI.Code.Chat.Notifications
 
                 // we try to create another notif
                 var notif = AddNotification(prefab, onClick);
-                // An empty typeToReplace still creates the notice but returns null, because
-                // previousNotif is only set inside this branch; callers then dereference the
-                // result.
                 if (!string.IsNullOrEmpty(typeToReplace))
                 {
                     // and add to the registry
@@ -249,10 +246,10 @@ namespace Assets.Art.UI.NewUI.Code.Chat.Notifications
                     // Closing the notice removes its registry entry so the next message of that
                     // type creates a fresh notice.
                     notif.onClickClose.AddListener(() => _replacableNotification.Remove(typeToReplace));
-
-                    // so that it is returned eventually
-                    previousNotif = notif;
                 }
+
+                // so that it is returned eventually
+                previousNotif = notif;
             }
 
             // Cast is safe here: a reused entry passed the "is T" check and a new one was created
