@@ -200,7 +200,7 @@ namespace Tests
 
     /// <summary>
     /// The client's connection and services against servers the tests run on 127.0.0.1: the game
-    /// server's login, a refused login, an admin console command (the Haapi list request is HaapiTests).
+    /// server's login, a refused login (the Haapi list request is HaapiTests; the admin console, ConsoleTests).
     /// </summary>
     [Collection("UnityEngineLoop")]
     public class NetTests : IDisposable
@@ -260,7 +260,7 @@ namespace Tests
         private void Authenticate(LoginFrame frame)
         {
             m_server = new LoopbackSpinServer(typeof(AuthProtocol), typeof(Pelnerix.Spin.Sessions.PelnerixAuthProtocol),
-                typeof(Pelnerix.OMG.Player.PlayerPublicProtocol), typeof(Pelnerix.OMG.Games.AdminPublicProtocol));
+                typeof(Pelnerix.OMG.Player.PlayerPublicProtocol));
             frame.ConnectWithCredentials(new UrlsConf.ServerData { Host = "127.0.0.1", Port = m_server.Port });
 
             RunUntil(() => m_server.Received.Count > 0);
@@ -321,27 +321,6 @@ namespace Tests
 
             Assert.Equal(AuthProtocol.AuthenticationError.CREDENTIALS_MISMATCH, refused.Error);
             Assert.True(OmgMain.Connection.AllowOnlyHighPriorityMessage);
-        }
-
-        [Fact]
-        public void ConsoleCommand_ReachesTheServerAsAdminExecuteCmd()
-        {
-            StartClient();
-            var frame = new LoginFrame(OmgMain.Connection, false);
-            Authenticate(frame);
-            m_server.Send(ProxyProtocol.SessionCreationResult.CreateBuilder().SetSuccess(true).SetReconnection(false).Build());
-            RunUntil(() => !OmgMain.Connection.AllowOnlyHighPriorityMessage);
-
-            var shell = new Pelnerix.GameConsole.Shell();
-            Pelnerix.GameConsole.OmgAdminCommands.RegisterCommands(shell);
-            shell.Input = "player/addKama 500";
-            shell.Execute();
-
-            RunUntil(() => m_server.Received.Count > 0);
-            var command = m_server.Expect<Pelnerix.OMG.Games.AdminPublicProtocol.AdminExecuteCmd>();
-            Assert.Equal("omg-admin", command.Item2);
-            Assert.Equal("player/addKama", command.Item1.Command);
-            Assert.Equal(new[] { "500" }, command.Item1.ArgsList);
         }
 
     }

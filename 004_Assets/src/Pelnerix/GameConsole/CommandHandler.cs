@@ -34,6 +34,12 @@ namespace Pelnerix.GameConsole
 
         public CompletionHandler Completion { get; private set; }
 
+        /// <summary>The arguments a line must give for the command to run.</summary>
+        public int ArgumentCount
+        {
+            get { return m_descr.Arguments.Length; }
+        }
+
         /// <summary>
         /// Usage line, description, then one line per argument.
         /// </summary>

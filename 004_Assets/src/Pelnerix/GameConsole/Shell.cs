@@ -23,8 +23,9 @@ namespace Pelnerix.GameConsole
             m_history = new ConsoleHistory();
             m_commandManager = new CommandManager();
             m_input = string.Empty;
-            RegisterGlobalCommand(new CommandDescr("help", "List the commands, or show the help of one", new ArgsDescr("command", "The command to describe.")), help, ListAllCommands);
-            RegisterGlobalCommand(new CommandDescr("cd", "Change the current path", new ArgsDescr("path", "The new path, from the root when it starts with '/'.")), cd, ListAllDirectories);
+            // Their argument may be left out, so it is told in the description instead of an ArgsDescr (those are required).
+            RegisterGlobalCommand(new CommandDescr("help", "List the commands, or show the help of one: help <command>"), help, ListAllCommands);
+            RegisterGlobalCommand(new CommandDescr("cd", "Change the current path: cd <path>, from the root when it starts with '/'"), cd, ListAllDirectories);
         }
 
         public string Input
@@ -194,10 +195,12 @@ namespace Pelnerix.GameConsole
             }
 
             CommandHandler command = m_commandManager.GetCommand(cmd.Name);
-            if (command != null)
-                command.DoAction(cmd);
-            else
+            if (command == null)
                 WriteError("'" + cmd.Name + "' is not a valid command.");
+            else if (cmd.Arguments.Count() < command.ArgumentCount)
+                WriteError("'" + cmd.Name + "' is missing arguments:\n" + command.FullHelp);
+            else
+                command.DoAction(cmd);
         }
 
         public void UpdateInputFromHistory(int delta)
