@@ -23,17 +23,23 @@ namespace Tests
         {
         }
 
-        internal static StandInServer.Servers StartServers()
+        internal static StandInServer.Servers StartServers(Action<StandInServer.Settings> change = null)
         {
             EngineLoop.Shutdown(); // the previous start quits as the program would, its objects unregistering themselves
             EngineLoop.Reset();
             // a new process would start without the previous start's screens
             typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // nor with its game data loaded: work waiting for the data waits again
+            typeof(Assets.Code.Core.ActionsDelaying).GetField("m_delaying", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Assets.Code.Core.ActionsDelaying.WhenDataLoaded, true);
             PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
             var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");
-            return new StandInServer.Servers(StandInServer.Settings.Read(settings));
+            var read = StandInServer.Settings.Read(settings);
+            if (change != null)
+                change(read);
+            return new StandInServer.Servers(read);
         }
 
         internal static bool RunUntil(Func<bool> condition, int seconds = 30)
@@ -50,7 +56,7 @@ namespace Tests
             return state == null ? null : state.GetType().Name;
         }
 
-        internal static void LogIn(string password)
+        internal static void LogIn(string password, string login = "player")
         {
             // as a person would: the form takes input once the login screen has opened
             Assert.True(RunUntil(() =>
@@ -58,15 +64,15 @@ namespace Tests
                 var button = TypedInput.Find(ConnectButton);
                 return button != null && button.GetComponent<UnityEngine.UI.Selectable>().interactable;
             }), "no login screen");
-            Assert.True(TypedInput.Type(LoginField, "player"));
+            Assert.True(TypedInput.Type(LoginField, login));
             Assert.True(TypedInput.Type(PasswordField, password));
             Assert.True(TypedInput.Click(ConnectButton));
         }
 
         /// <summary>Logs in with the stand-in account and waits until the main menu's Enter has opened the menu.</summary>
-        internal static MainMenuUI LogInToMainMenu()
+        internal static MainMenuUI LogInToMainMenu(string login = "player")
         {
-            LogIn("secret");
+            LogIn("secret", login);
             MainMenuUI menu = null;
             Assert.True(RunUntil(() => CurrentState() == "MainMenuState" && (menu = UnityEngine.Object.FindObjectOfType<MainMenuUI>()) != null
                 && menu.hasFinishedOpening), "state: " + CurrentState());

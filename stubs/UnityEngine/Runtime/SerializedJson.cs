@@ -48,8 +48,30 @@ namespace UnityEngine
         {
             var go = GameObject.CreateAsset(name);
             using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+            {
                 Populate(go.AddComponent(script), doc.RootElement, 0);
+                AddChildren(go, doc.RootElement, 0);
+            }
             return go;
+        }
+
+        /// <summary>A prefab object's "m_Children": child objects in order, each written as {"m_Script": its component's
+        /// class, its fields..., "m_Children": [...]}; "m_Name" names the child (else the class).</summary>
+        static void AddChildren(GameObject parent, JsonElement json, int depth)
+        {
+            JsonElement children;
+            if (!json.TryGetProperty("m_Children", out children) || children.ValueKind != JsonValueKind.Array) return;
+            foreach (var e in children.EnumerateArray())
+            {
+                JsonElement script, name;
+                var type = e.TryGetProperty("m_Script", out script) ? AssetFiles.FindType(script.GetString()) : null;
+                var child = parent.IsAsset ? GameObject.CreateAsset(null) : new GameObject();
+                child.name = e.TryGetProperty("m_Name", out name) ? name.GetString() : type != null ? type.Name : "GameObject";
+                child.m_isPlaceholder = true;
+                child.transform.SetParent(parent.transform, false);
+                if (type != null && typeof(Component).IsAssignableFrom(type)) Populate(child.AddComponent(type), e, depth + 1);
+                AddChildren(child, e, depth + 1);
+            }
         }
 
         static void Populate(object target, JsonElement json, int depth, Component owner = null)
@@ -78,9 +100,11 @@ namespace UnityEngine
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
             if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
             {
-                // a prefab's child: the placeholder the reference points at, with these fields
-                var child = current as Component ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner) as Component;
-                if (child != null) Populate(child, v, depth);
+                // a prefab's child: the placeholder the reference points at, with these fields (and children)
+                var child = current as Object ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
+                if (child is Component) Populate(child, v, depth);
+                var go = child as GameObject ?? (child is Component ? ((Component)child).gameObject : null);
+                if (go != null) AddChildren(go, v, depth);
                 return child;
             }
             if (typeof(Object).IsAssignableFrom(type))
