@@ -1,6 +1,6 @@
 // Stand-in server (not the game's servers): the HTTP side on 127.0.0.1 — the service-address JSON the
 // client's servers.conf names (UrlsConf), the current version text, the asset bundles of a folder, the
-// Haapi CMS news list, and a plain page for every web address.
+// Haapi CMS news lists, and a plain page for every web address.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -64,9 +64,16 @@ namespace StandInServer
                 Write(context, "text/plain", m_settings.Version);
             else if (path.StartsWith("/haapi/", StringComparison.Ordinal))
             {
-                var news = File.Exists(m_settings.NewsFile) ? File.ReadAllText(m_settings.NewsFile) : "[]";
-                context.Response.AddHeader("X-Total", JArray.Parse(news).Count.ToString());
-                Write(context, "application/json", news);
+                // the asked template's items (the news file lists them by template key), one page of them, their count in X-Total
+                var news = File.Exists(m_settings.NewsFile) ? JObject.Parse(File.ReadAllText(m_settings.NewsFile)) : new JObject();
+                var items = news[context.Request.QueryString["template_key"] ?? string.Empty] as JArray ?? new JArray();
+                int page, count;
+                if (!int.TryParse(context.Request.QueryString["page"], out page) || page < 1)
+                    page = 1;
+                if (!int.TryParse(context.Request.QueryString["count"], out count) || count < 1)
+                    count = items.Count;
+                context.Response.AddHeader("X-Total", items.Count.ToString());
+                Write(context, "application/json", new JArray(items.Skip((page - 1) * count).Take(count)).ToString());
             }
             else if (path.StartsWith("/bundles/", StringComparison.Ordinal))
             {

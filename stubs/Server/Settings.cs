@@ -31,7 +31,7 @@ namespace StandInServer
         public string Version { get; set; }
         /// <summary>Folder of the asset bundles served under /bundles/, relative to the settings file.</summary>
         public string BundlesFolder { get; set; }
-        /// <summary>JSON list answered to the Haapi CMS items request, relative to the settings file.</summary>
+        /// <summary>JSON of the Haapi CMS items by template key (NEWS, CHANGELOG...), relative to the settings file.</summary>
         public string NewsFile { get; set; }
         public List<Account> Accounts { get; set; }
 
