@@ -30,6 +30,10 @@ namespace Tests
             // a new process would start without the previous start's screens
             typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
+            // nor game data loaded yet, nor the previous start's listeners of the quests
+            typeof(Assets.Code.Core.ActionsDelaying).GetField("m_delaying", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Assets.Code.Core.ActionsDelaying.WhenDataLoaded, true);
+            typeof(Assets.Code.Game.Quests.QuestManager).GetField("OnUpdateQuests", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(OmgMain.QuestManager, null);
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
             var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");
@@ -50,7 +54,7 @@ namespace Tests
             return state == null ? null : state.GetType().Name;
         }
 
-        internal static void LogIn(string password)
+        internal static void LogIn(string password, string login = "player")
         {
             // as a person would: the form takes input once the login screen has opened
             Assert.True(RunUntil(() =>
@@ -58,15 +62,15 @@ namespace Tests
                 var button = TypedInput.Find(ConnectButton);
                 return button != null && button.GetComponent<UnityEngine.UI.Selectable>().interactable;
             }), "no login screen");
-            Assert.True(TypedInput.Type(LoginField, "player"));
+            Assert.True(TypedInput.Type(LoginField, login));
             Assert.True(TypedInput.Type(PasswordField, password));
             Assert.True(TypedInput.Click(ConnectButton));
         }
 
-        /// <summary>Logs in with the stand-in account and waits until the main menu's Enter has opened the menu.</summary>
-        internal static MainMenuUI LogInToMainMenu()
+        /// <summary>Logs in with a stand-in account (player unless told) and waits until the main menu's Enter has opened the menu.</summary>
+        internal static MainMenuUI LogInToMainMenu(string login = "player")
         {
-            LogIn("secret");
+            LogIn("secret", login);
             MainMenuUI menu = null;
             Assert.True(RunUntil(() => CurrentState() == "MainMenuState" && (menu = UnityEngine.Object.FindObjectOfType<MainMenuUI>()) != null
                 && menu.hasFinishedOpening), "state: " + CurrentState());
