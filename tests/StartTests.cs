@@ -29,10 +29,11 @@ namespace Tests
             EngineLoop.Reset();
             // a new process would start without the previous start's screens
             typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            // nor with its game data loaded: work waiting for the data waits again
+            PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
+            // nor game data loaded yet, nor the previous start's listeners of the quests
             typeof(Assets.Code.Core.ActionsDelaying).GetField("m_delaying", BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(Assets.Code.Core.ActionsDelaying.WhenDataLoaded, true);
-            PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
+            typeof(Assets.Code.Game.Quests.QuestManager).GetField("OnUpdateQuests", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(OmgMain.QuestManager, null);
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
             var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");
@@ -69,7 +70,7 @@ namespace Tests
             Assert.True(TypedInput.Click(ConnectButton));
         }
 
-        /// <summary>Logs in with the stand-in account and waits until the main menu's Enter has opened the menu.</summary>
+        /// <summary>Logs in with a stand-in account (player unless told) and waits until the main menu's Enter has opened the menu.</summary>
         internal static MainMenuUI LogInToMainMenu(string login = "player")
         {
             LogIn("secret", login);

@@ -42,7 +42,9 @@ public static partial class PlayerPreferences
     public static bool DisplayVideoOnStart { get; set; }
     public static bool IsLoadingBundle { get; set; }
     public static bool HasVoted { get; set; }
+    /// <summary>The date of the newest news seen, as the news list writes it; on a first start, the earliest date.</summary>
     public static string LastSeenNewsDate { get; set; }
+    private const string NoNewsSeen = "0001-01-01T00:00:00+00:00";
     public static float MasterVolume { get; set; }
     public static float MusicVolume { get; set; }
     public static float SoundVolume { get; set; }
@@ -190,7 +192,7 @@ public static partial class PlayerPreferences
     public static void LoadPlayerPrefs()
     {
         HasVoted = GetBool("HasVoted", false);
-        LastSeenNewsDate = PlayerPrefs.GetString("LastSeenNewsDate", string.Empty);
+        LastSeenNewsDate = PlayerPrefs.GetString("LastSeenNewsDate", NoNewsSeen);
         PlaygroundTooltipsEnabled = GetBool("PlaygroundTooltipsEnabled", true);
         CardTooltipsEnabled = GetBool("CardTooltipsEnabled", true);
         ShowHelpTooltip = GetBool("ShowHelpTooltip", true);
