@@ -1,18 +1,36 @@
 using System;
 using Assets.Code.Core.Haapi.model.shop;
+using Assets.Code.Core.Steam;
+using Assets.Code.Game.UI.Shop.OneClick;
 using Pelnerix.Framework.i18n;
 using UnityEngine;
 
 /// <summary>
-/// Base of the shop screens that sell web shop articles (real money, through IAPManager) besides
-/// kama entries. A guest account must validate its account first: BuyArticle then only raises
+/// Base of the shop screens that sell web shop articles (real money) besides kama entries. An
+/// article is paid through the store where it is set up (IAPManager: GameSingleton sets it up on
+/// mobile platforms), else through Steam when it runs (SteamShop), else by the web shop's one-click
+/// payment, which needs a saved card: none is known to the client (HaapiShopManager
+/// .DefaultOneClickToken), so the panel sending the player to the article's web shop page shows.
+/// A guest account must validate its account first: BuyArticle then only raises
 /// onValidateGuestRequest. The screen is blocked from the purchase request until its end.
 /// </summary>
 public abstract class AbstractShopUI : AnimatedMenu
 {
     public event Action onValidateGuestRequest;
 
+    [SerializeField]
+    private OneClickNoTokenAvailableUI m_oneClickNoTokenAvailableUI;
+
+    private static SteamShop s_steamShop;
+
     protected abstract void BlockUI(bool block);
+
+    protected override void Awake()
+    {
+        base.Awake();
+        m_oneClickNoTokenAvailableUI.onRedirect += OnOneClickRedirect;
+        m_oneClickNoTokenAvailableUI.gameObject.SetActive(false);
+    }
 
     protected void BuyArticle(Article article, int quantity)
     {
@@ -23,7 +41,25 @@ public abstract class AbstractShopUI : AnimatedMenu
         }
 
         BlockUI(true);
-        IAPManager.Instance.Buy(article, OnHaapiBuyResult, OnHaapiBuyError, (orderId, purchased) => OnHaapiPurchaseSuccess(purchased));
+        Action<long, Article> purchased = (orderId, done) => OnHaapiPurchaseSuccess(done);
+        if (IAPManager.Instance.IsInitialized())
+            IAPManager.Instance.Buy(article, OnHaapiBuyResult, OnHaapiBuyError, purchased);
+        else if (SteamManager.Initialized)
+            (s_steamShop ?? (s_steamShop = new SteamShop())).Buy(article, OnHaapiBuyResult, OnHaapiBuyError, purchased);
+        else
+        {
+            m_oneClickNoTokenAvailableUI.SetInfo(article);
+            m_oneClickNoTokenAvailableUI.gameObject.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// The article's web shop page was opened: the purchase goes on there.
+    /// </summary>
+    private void OnOneClickRedirect()
+    {
+        m_oneClickNoTokenAvailableUI.gameObject.SetActive(false);
+        BlockUI(false);
     }
 
     /// <summary>

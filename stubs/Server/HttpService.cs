@@ -62,6 +62,8 @@ namespace StandInServer
                 Write(context, "application/json", Urls().ToString());
             else if (path == "/version")
                 Write(context, "text/plain", m_settings.Version);
+            else if (WebShop.Serves(path))
+                WebShop.Answer(context, m_settings);
             else if (path.StartsWith("/haapi/", StringComparison.Ordinal))
             {
                 var news = File.Exists(m_settings.NewsFile) ? File.ReadAllText(m_settings.NewsFile) : "[]";
@@ -96,6 +98,7 @@ namespace StandInServer
             foreach (var property in typeof(UrlsConf).GetProperties().Where(p => p.PropertyType == typeof(string)))
                 urls[property.Name] = root + "web/" + property.Name + "/{0}";
             urls["HaapiUrl"] = root + "haapi/";
+            urls["ShopArticleUrl"] = root + "web/ShopArticleUrl/{0}/{1}?nickname={2}"; // language, article id, nickname
             urls["BundlesUrl"] = root + "bundles/";
             urls["CurrentVersionUrl"] = root + "version";
             urls["ServerProfile"] = BuildProfile.dev.ToString();

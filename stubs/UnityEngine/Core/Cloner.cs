@@ -92,7 +92,12 @@ namespace UnityEngine
             if (receiver != null && depth == 0) receiver.OnBeforeSerialize();
             foreach (var f in Placeholders.SerializedFields(src.GetType(), typeof(Component)))
             {
-                if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
+                if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType))
+                {
+                    // a fresh event, there before any Awake of the copy reads it (Unity copies only persistent listeners: none here)
+                    if (f.GetValue(dst) == null && f.GetValue(src) != null) f.SetValue(dst, Activator.CreateInstance(f.GetValue(src).GetType(), true));
+                    continue;
+                }
                 f.SetValue(dst, CopyValue(f.GetValue(src), f.GetValue(dst), map, depth));
             }
             var after = dst as ISerializationCallbackReceiver;
