@@ -145,6 +145,13 @@ namespace Assets.Code.Game.UI.Shop
             m_title.text = i18n.DisplayedTitle(id);
 
             RefreshEntries();
+
+            // The web shop's articles may still be loading (the main menu asks for them): the
+            // back-office entries are listed again once they are loaded.
+            if (m_haapiShopLoader != null)
+                m_haapiShopLoader.Cancel();
+            m_haapiShopLoader = new HaapiShopLoader(RefreshEntries, null);
+            m_haapiShopLoader.Run();
         }
 
         private void UpdateEntries()
