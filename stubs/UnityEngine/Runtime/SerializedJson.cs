@@ -2,8 +2,7 @@
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
-// object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders. A
-// referred GameObject may list its children, {"m_Children": [{"m_Script": "<component class>", fields...}, ...]}.
+// object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -74,25 +73,9 @@ namespace UnityEngine
             return false;
         }
 
-        /// <summary>A prefab's object written as {"m_Children": [...]}: a child object for each, with the component its
-        /// "m_Script" names and that component's fields.</summary>
-        static GameObject Children(GameObject go, JsonElement children, int depth)
-        {
-            foreach (var c in children.EnumerateArray())
-            {
-                var script = AssetFiles.ScriptType(System.Text.Encoding.UTF8.GetBytes(c.GetRawText()));
-                var child = script == null ? null : Placeholders.CreateObject(script, script.Name + go.transform.childCount, go.transform) as Component;
-                if (child != null) Populate(child, c, depth);
-            }
-            return go;
-        }
-
         static object Convert(JsonElement v, Type type, object current, int depth, Component owner = null, string name = null)
         {
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
-            JsonElement children;
-            if (type == typeof(GameObject) && owner != null && v.ValueKind == JsonValueKind.Object && v.TryGetProperty("m_Children", out children))
-                return Children(current as GameObject ?? (GameObject)Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner), children, depth);
             if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
             {
                 // a prefab's child: the placeholder the reference points at, with these fields
