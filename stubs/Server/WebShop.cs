@@ -32,8 +32,8 @@ namespace StandInServer
     {
         private const string ROOT = "/haapi/json/Pelnerix/v2/";
 
-        /// <summary>The keys handed out and their accounts; the HTTP side runs on its own thread.</summary>
-        private static readonly Dictionary<string, Account> s_keys = new Dictionary<string, Account>();
+        /// <summary>The keys handed out to logged-in sessions; the HTTP side runs on its own thread.</summary>
+        private static readonly HashSet<string> s_keys = new HashSet<string>();
         /// <summary>Order id -> its status (PENDING until refused or canceled).</summary>
         private static readonly Dictionary<long, string> s_orders = new Dictionary<long, string>();
         private readonly Dictionary<Session, string> m_sessionKeys = new Dictionary<Session, string>();
@@ -42,7 +42,7 @@ namespace StandInServer
         {
             var key = Guid.NewGuid().ToString("N");
             lock (s_keys)
-                s_keys[key] = session.Account;
+                s_keys.Add(key);
             m_sessionKeys[session] = key;
             session.Peer.Send(ShopPublicProtocol.ShopApiKeyEvent.CreateBuilder().SetApikey(key).Build());
             session.Peer.Send(ShopPublicProtocol.ItemListEvent.CreateBuilder().AddItems(Category(Settings)).Build());
@@ -79,7 +79,7 @@ namespace StandInServer
             var form = Form(context.Request);
             bool known;
             lock (s_keys)
-                known = context.Request.Headers["APIKEY"] != null && s_keys.ContainsKey(context.Request.Headers["APIKEY"]);
+                known = context.Request.Headers["APIKEY"] != null && s_keys.Contains(context.Request.Headers["APIKEY"]);
             if (!known)
             {
                 Write(context, 403, new JObject { { "status", 403 }, { "message", "HAAPI_ERROR_500" } });
