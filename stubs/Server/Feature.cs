@@ -24,6 +24,12 @@ namespace StandInServer
         {
         }
 
+        /// <summary>The session on this service of the account with that nickname (in any case), if it is connected.</summary>
+        protected Session Online(string nickName)
+        {
+            return Service.Sessions.FirstOrDefault(s => s.Account != null && s.Account.IsNamed(nickName));
+        }
+
         /// <summary>One instance of each feature class of that kind, in the order of their names.</summary>
         internal static List<T> All<T>(SpinService service, Settings settings) where T : Feature
         {

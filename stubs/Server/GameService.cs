@@ -71,11 +71,6 @@ namespace StandInServer
 
         protected override bool HandleInSession(Session session, IMessageLite message, string service)
         {
-            if (message is com.pelnerix.chat.Protocol.Connect)
-            {
-                session.Peer.Send(com.pelnerix.chat.Protocol.Connected.DefaultInstance);
-                return true;
-            }
             return m_features.Any(f => f.Handle(session, message));
         }
 

@@ -101,8 +101,15 @@ namespace StandInServer
             frame[2] = (byte)(length >> 8);
             frame[3] = (byte)length;
             Array.Copy(payload, 0, frame, 4, payload.Length);
-            lock (m_writeLock)
-                m_stream.Write(frame, 0, frame.Length);
+            try
+            {
+                lock (m_writeLock)
+                    m_stream.Write(frame, 0, frame.Length);
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            {
+                // the connection has ended: a message relayed to it from another session is lost
+            }
         }
 
         private byte[] ReadExactly(int count)

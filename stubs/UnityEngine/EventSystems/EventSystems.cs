@@ -411,8 +411,12 @@ namespace UnityEngine.EventSystems
         public string submitButton { get { return m_SubmitButton; } set { m_SubmitButton = value; } }
         public string cancelButton { get { return m_CancelButton; } set { m_CancelButton = value; } }
 
-        /// <summary>No input device: nothing to process.</summary>
-        public override void Process() { }
+        /// <summary>No input device (typed lines stand for it): the selected object gets its UpdateSelected each frame, as in Unity.</summary>
+        public override void Process()
+        {
+            if (eventSystem != null && eventSystem.currentSelectedGameObject != null)
+                ExecuteEvents.Execute(eventSystem.currentSelectedGameObject, GetBaseEventData(), ExecuteEvents.updateSelectedHandler);
+        }
     }
 
     public abstract class BaseRaycaster : UIBehaviour

@@ -2,7 +2,9 @@
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
-// object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
+// object of the referred component's own fields (the child the reference points at; with "@parent": "name" it hangs
+// under the referring object's child of that name, made if missing, instead of under that object); unwritten ones get
+// placeholders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -80,6 +82,10 @@ namespace UnityEngine
             {
                 // a prefab's child: the placeholder the reference points at, with these fields
                 var child = current as Component ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner) as Component;
+                JsonElement parent;
+                if (child != null && v.TryGetProperty("@parent", out parent))
+                    child.transform.SetParent(owner.transform.Find(parent.GetString())
+                        ?? ((GameObject)Placeholders.CreateObject(typeof(GameObject), parent.GetString(), owner)).transform, false);
                 if (child != null) Populate(child, v, depth);
                 return child;
             }

@@ -4,7 +4,9 @@
 // field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
 // instantiated object may be named without its "(Clone)".
 //   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
-//   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
+//   rightclick <path>     a right click on the object
+//   type <path> <text>    selects the InputField, sets its text, then ends the edit (onValueChanged, onEndEdit); a key
+//                         pressed next goes to the selected field
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
 //   screens               prints the active objects with their texts and controls
 //   quit                  Application.Quit()
@@ -61,6 +63,9 @@ namespace UnityEngine
                 case "click":
                     Click(rest);
                     return KeyCode.None;
+                case "rightclick":
+                    Click(rest, PointerEventData.InputButton.Right);
+                    return KeyCode.None;
                 case "type":
                     var parts = rest.Split(new[] { ' ' }, 2);
                     Type(parts[0], parts.Length > 1 ? parts[1] : string.Empty);
@@ -77,16 +82,16 @@ namespace UnityEngine
                     Application.Quit();
                     return KeyCode.None;
                 default:
-                    s_out.WriteLine("commands: click <path> | type <path> <text> | key <KeyCode> | screens | quit");
+                    s_out.WriteLine("commands: click <path> | rightclick <path> | type <path> <text> | key <KeyCode> | screens | quit");
                     return KeyCode.None;
             }
         }
 
-        public static bool Click(string path)
+        public static bool Click(string path, PointerEventData.InputButton button = PointerEventData.InputButton.Left)
         {
             var go = Find(path);
             if (go == null) { s_out.WriteLine("no active object at '{0}'", path); return false; }
-            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+            var data = new PointerEventData(EventSystem.current) { button = button };
             if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler))
                 s_out.WriteLine("'{0}' takes no click", path);
             return true;
@@ -97,6 +102,7 @@ namespace UnityEngine
             var go = Find(path);
             var field = go == null ? null : go.GetComponent<InputField>();
             if (field == null) { s_out.WriteLine("no active input field at '{0}'", path); return false; }
+            if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(go);
             field.text = text;
             field.onEndEdit.Invoke(field.text);
             return true;

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using Assets.Art.UI.NewUI.Code.Chat.ContactList;
 using Assets.Art.UI.NewUI.Code.Chat.Notifications;
 using Assets.Code.Chat;
 using Assets.Code.Game.UI.Chat.ContactList;
+using Pelnerix.Framework.i18n;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -13,7 +15,8 @@ namespace Pelnerix.OMG.UI.Chat
     /// The chat screen: the contact list and the conversation window, fed by the Chat service
     /// (IChatUI). A right click on a contact opens its menu; challenge, watch, kick and invite to
     /// watch are raised as events for the Chat to send. Invitations also go to the notification
-    /// window.
+    /// window, challenges only there. The header's status dropdown sets the player's status and the
+    /// add-friend field invites a player by name.
     /// </summary>
     public class ChatUI : AnimatedMenu, IChatUI
     {
@@ -74,6 +77,18 @@ namespace Pelnerix.OMG.UI.Chat
         [SerializeField]
         private StatusInfo m_statusInfo = new StatusInfo();
 
+        [SerializeField]
+        private StatusDropdown m_statusDropdown;
+
+        [SerializeField]
+        private InputField m_addFriendInput;
+
+        [SerializeField]
+        private Button m_addFriendButton;
+
+        [SerializeField]
+        private Text m_addFriendResult;
+
         private NotificationUI m_notificationWindow;
         private bool m_chatActive;
         private int m_editDepth;
@@ -96,6 +111,43 @@ namespace Pelnerix.OMG.UI.Chat
             base.Awake();
             m_contactList.OnContactClick += OnContactClick;
             m_contactList.OnContactRightClick += OnContactRightClick;
+            m_addFriendButton.onClick.AddListener(SendInvitation);
+        }
+
+        /// <summary>
+        /// After the children's Awake: the chat feeds this screen from now on.
+        /// </summary>
+        private void Start()
+        {
+            m_statusDropdown.Initialize(m_statusInfo, status => Chat.ChangeStatus(status, true));
+            if (OmgMain.Chat != null)
+            {
+                OmgMain.Chat.AddUI(this);
+            }
+        }
+
+        private void OnDestroy()
+        {
+            if (OmgMain.Chat != null)
+            {
+                OmgMain.Chat.RemoveUI(this);
+            }
+        }
+
+        /// <summary>
+        /// Invites the name typed in the add-friend field; the answer (sent, or no such player) is
+        /// shown below it.
+        /// </summary>
+        private void SendInvitation()
+        {
+            string userName = m_addFriendInput.text.Trim();
+            if (userName.Length == 0 || Chat == null)
+            {
+                return;
+            }
+            m_addFriendResult.text = string.Empty;
+            Chat.SendInviteTo(userName, sent => m_addFriendResult.text = GameSingleton.GetText(
+                sent ? i18nTextKey.UI_CHAT_INVITE_SENT : i18nTextKey.UI_CHAT_INVITE_USER_NOT_FOUND, userName));
         }
 
         public void SetNotificationWindow(NotificationUI notificationWindow)
@@ -127,10 +179,18 @@ namespace Pelnerix.OMG.UI.Chat
             }
         }
 
+        /// <summary>
+        /// Once connected (the chat cleared everything before), the conversation sends through the
+        /// chat again.
+        /// </summary>
         public void ChatIsActive(bool active)
         {
             m_chatActive = active;
             m_conversation.SetInteractable(active);
+            if (active)
+            {
+                m_conversation.Initialize(new List<ChatMessage>(), Chat);
+            }
         }
 
         public void AddInvitation(ChatUser user)
@@ -176,9 +236,29 @@ namespace Pelnerix.OMG.UI.Chat
             m_conversation.SetContactStatus(userName, status, m_statusInfo);
         }
 
+        /// <summary>
+        /// A challenge is answered (or cancelled) in the notification window; the conversation shows
+        /// the other messages.
+        /// </summary>
         public void AddMessage(string userName, ChatMessage message)
         {
-            m_conversation.AddMessage(message);
+            var received = message as ChatMessageChallengeReceived;
+            var sent = message as ChatMessageChallengeSent;
+            if (received != null || sent != null)
+            {
+                if (m_notificationWindow != null && received != null)
+                {
+                    m_notificationWindow.AddReceiveDefy(received.Sender, () => received.onAccept(), () => received.onReject());
+                }
+                else if (m_notificationWindow != null)
+                {
+                    m_notificationWindow.AddSendDefy(sent.Target, () => sent.onCancel());
+                }
+            }
+            else
+            {
+                m_conversation.AddMessage(message);
+            }
             if (!HasConversationOpen)
             {
                 m_contactList.GetContact(userName).Foreach(
@@ -188,7 +268,21 @@ namespace Pelnerix.OMG.UI.Chat
 
         public void RemoveMessage(string userName, ChatMessage.Direction type)
         {
-            m_conversation.RemoveMessage(type);
+            if (type == ChatMessage.Direction.ChallengeReceived || type == ChatMessage.Direction.ChallengeSent)
+            {
+                if (m_notificationWindow != null && type == ChatMessage.Direction.ChallengeReceived)
+                {
+                    m_notificationWindow.RemoveChallengedBy(userName);
+                }
+                else if (m_notificationWindow != null)
+                {
+                    m_notificationWindow.RemoveChallenged(userName);
+                }
+            }
+            else
+            {
+                m_conversation.RemoveMessage(type);
+            }
         }
 
         public void RemoveFriendMark(string userName, params ChatMessage.Direction[] types)
@@ -207,6 +301,7 @@ namespace Pelnerix.OMG.UI.Chat
         {
             m_contactList.SetUserName(nickName);
             m_conversation.SetStatus(status, m_statusInfo);
+            m_statusDropdown.SetStatus(status, m_statusInfo);
         }
 
         public void Clear()
