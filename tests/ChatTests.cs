@@ -5,11 +5,13 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Google.ProtocolBuffers;
+using Pelnerix.OMG.Games;
 using Pelnerix.Spin;
 using Pelnerix.Spin.Connector;
 using Pelnerix.Spin.Connector.Network;
 using Pelnerix.Spin.Sessions;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using static com.pelnerix.chat.Protocol;
 using static Tests.StartTests;
@@ -55,14 +57,20 @@ namespace Tests
                 m_connector.Write(message, Service);
             }
 
-            /// <summary>The next message of that type (others are skipped).</summary>
+            /// <summary>The next message of that type (others are skipped), the client's frames running meanwhile.</summary>
             public T Expect<T>(Func<T, bool> matches = null) where T : class
             {
+                T found = null;
                 object next;
-                while (m_received.TryTake(out next, TimeSpan.FromSeconds(10)))
-                    if (next is T && (matches == null || matches((T)next)))
-                        return (T)next;
-                throw new TimeoutException("no " + typeof(T).Name);
+                RunUntil(() =>
+                {
+                    while (found == null && m_received.TryTake(out next))
+                        found = next is T && (matches == null || matches((T)next)) ? (T)next : null;
+                    return found != null;
+                }, 10);
+                if (found == null)
+                    throw new TimeoutException("no " + typeof(T).Name);
+                return found;
             }
 
             public void Dispose()
@@ -80,6 +88,23 @@ namespace Tests
             Input.SetKey(pressed, false);
         }
 
+        const string FriendContact = "contact:Friend/background";
+
+        /// <summary>The friend's chat connected, as any client connects (its menus' occupation announced).</summary>
+        static Peer ConnectFriend(StandInServer.Servers servers)
+        {
+            var chat = new Peer(servers.Chat.Port, typeof(com.pelnerix.chat.Protocol));
+            chat.Send(Connect.DefaultInstance);
+            chat.Send(SetEndpointOccupation.CreateBuilder().SetOccupation(EndpointOccupation.CreateBuilder().SetAppId(17).SetOccupation("Idle")).Build());
+            Assert.True(RunUntil(() => TypedInput.Screens().Contains("contact:Friend/text: Available")), TypedInput.Screens());
+            return chat;
+        }
+
+        static bool Shows(string text)
+        {
+            return TypedInput.Screens().Contains(text);
+        }
+
         [Fact]
         public void Messages_go_both_ways_and_show_in_the_conversation()
         {
@@ -87,19 +112,140 @@ namespace Tests
             {
                 Launcher.Scene.Load();
                 LogInToMainMenu();
-                using (var friend = new Peer(servers.Chat.Port, typeof(com.pelnerix.chat.Protocol)))
+                using (var friend = ConnectFriend(servers))
                 {
-                    friend.Send(Connect.DefaultInstance);
-                    Assert.True(RunUntil(() => TypedInput.Screens().Contains("contact:Friend/text: Available")), TypedInput.Screens());
-
-                    Assert.True(TypedInput.Click("contact:Friend/background"));
+                    Assert.True(TypedInput.Click(FriendContact));
                     Assert.True(TypedInput.Type("chatUserSelector/inputField", "@Friend:hello"));
                     Press("Return");
                     Assert.Equal("hello", friend.Expect<UserMessage>().Message);
 
                     friend.Send(TellUser.CreateBuilder().SetTargetUser("Player").SetMessage("hi back").Build());
-                    Assert.True(RunUntil(() => TypedInput.Screens().Contains("hi back")), TypedInput.Screens());
-                    Assert.Contains("Friend", TypedInput.Screens().Split('\n').First(l => l.Contains("hi back")));
+                    Assert.True(RunUntil(() => Shows("Friend[UI_CHAT_SEPARATOR]</b></color>hi back")), TypedInput.Screens());
+                    Assert.Contains("[UI_CHAT_TO] Friend[UI_CHAT_SEPARATOR]</b></color>hello", TypedInput.Screens());
+                }
+            }
+        }
+
+        [Fact]
+        public void An_invitation_accepted_makes_each_the_others_contact()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                using (var friend = ConnectFriend(servers))
+                {
+                    friend.Send(RemoveFriend.CreateBuilder().SetFriend("Player").Build());
+                    Assert.Equal("Player", friend.Expect<FriendRemoved>().Friend);
+                    Assert.True(RunUntil(() => !Shows(FriendContact)), TypedInput.Screens());
+
+                    friend.Send(SendInvite.CreateBuilder().SetToUser("Player").Build());
+                    Assert.True(RunUntil(() => Shows("invitPrefab(Clone)/buttonAccept")), TypedInput.Screens());
+                    Assert.True(TypedInput.Click("NotificationUI/content/invitPrefab(Clone)/buttonAccept"));
+
+                    var accepted = friend.Expect<InviteAccepted>();
+                    Assert.Equal("Friend", accepted.FromUser);
+                    Assert.Equal("Player", accepted.ToUser);
+                    Assert.Equal("Player", friend.Expect<UserPresence>().User);
+                    Assert.True(RunUntil(() => Shows("contact:Friend/text: Available")), TypedInput.Screens());
+                }
+            }
+        }
+
+        [Fact]
+        public void An_invitation_to_a_name_nobody_has_shows_the_refusal()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Assert.True(RunUntil(() => OmgMain.Chat.IsConnected));
+                Assert.True(TypedInput.Type("ChatUI/addFriendInput", "Nobody"));
+                Assert.True(TypedInput.Click("ChatUI/addFriendButton"));
+
+                Assert.True(RunUntil(() => Shows("addFriendResult: [UI_CHAT_INVITE_USER_NOT_FOUND]"), 10), TypedInput.Screens());
+            }
+        }
+
+        [Fact]
+        public void A_status_change_shows_on_the_other_side()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                using (var friend = ConnectFriend(servers))
+                {
+                    Assert.True(TypedInput.Click("ChatUI/statusDropdown/statusGroup/Busy"));
+                    friend.Expect<UserPresence>(p => p.User == "Player" && p.Occupation == UserOccupation.BS_BUSY);
+
+                    friend.Send(SetUserOccupation.CreateBuilder().SetOccupation(UserOccupation.BS_AWAY).Build());
+                    Assert.True(RunUntil(() => Shows("contact:Friend/text: Away")), TypedInput.Screens());
+                }
+            }
+        }
+
+        [Fact]
+        public void A_challenge_reaches_the_friend_as_a_friendly_game_request()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                using (var chat = ConnectFriend(servers))
+                using (var game = new Peer(servers.Game.Port, typeof(GamesCreationPublicProtocol)))
+                {
+                    // the friend's occupation follows its presence: challenged once it is known to be in its menus
+                    Assert.True(RunUntil(() => OmgMain.Chat.IsDefiable("Friend")));
+                    Assert.True(TypedInput.Click(FriendContact, PointerEventData.InputButton.Right));
+                    Assert.True(TypedInput.Click("ChatUI/contextMenuPrefab(Clone)/defyButton"));
+                    Assert.Equal("Player", game.Expect<GamesCreationPublicProtocol.FriendlyGameRequestEvent>().FriendNickname);
+                    Assert.True(Shows("sentDefyPrefab(Clone)/buttonCancel"));
+
+                    // declined: the challenge sent is gone
+                    game.Send(GamesCreationPublicProtocol.FriendlyDeclineRequestCmd.CreateBuilder().SetFriendNickname("Player").Build());
+                    Assert.True(RunUntil(() => !Shows("sentDefyPrefab(Clone)")), TypedInput.Screens());
+                }
+            }
+        }
+
+        [Fact]
+        public void A_challenge_accepted_asks_both_players_for_their_deck()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                using (var chat = ConnectFriend(servers))
+                using (var game = new Peer(servers.Game.Port, typeof(GamesCreationPublicProtocol)))
+                {
+                    game.Send(GamesCreationPublicProtocol.CreateFriendlyGameCmd.CreateBuilder().SetFriendName("Player").Build());
+                    Assert.True(RunUntil(() => Shows("defyPrefab(Clone)/buttonAccept")), TypedInput.Screens());
+                    Assert.True(TypedInput.Click("NotificationUI/content/defyPrefab(Clone)/buttonAccept"));
+
+                    Assert.Equal("Player", game.Expect<GamesCreationPublicProtocol.GetFriendlyDeckEvent>().FriendNickname);
+                    Assert.True(RunUntil(() => CurrentState() == "DefyMatchMakingState"), "state: " + CurrentState());
+                }
+            }
+        }
+
+        [Fact]
+        public void A_watch_asked_reaches_the_friend_in_game()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                using (var chat = ConnectFriend(servers))
+                using (var game = new Peer(servers.Game.Port, typeof(GamesSpectatorPublicProtocol)))
+                {
+                    chat.Send(SetEndpointOccupation.CreateBuilder().SetOccupation(EndpointOccupation.CreateBuilder().SetAppId(17).SetOccupation("InGame")).Build());
+                    Assert.True(RunUntil(() => OmgMain.Chat.IsWatchable("Friend")));
+                    Assert.True(TypedInput.Click(FriendContact, PointerEventData.InputButton.Right));
+                    Assert.True(TypedInput.Click("ChatUI/contextMenuPrefab(Clone)/watchButton"));
+
+                    Assert.Equal("Player", game.Expect<GamesSpectatorPublicProtocol.WatchGameRequestCmd>().Nickname);
+                    Console.WriteLine("STATE " + CurrentState());
                 }
             }
         }

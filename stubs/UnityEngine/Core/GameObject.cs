@@ -101,8 +101,18 @@ namespace UnityEngine
         {
             foreach (var c in m_components)
                 if (!c.m_destroyed && type.IsInstanceOfType(c)) return c;
-            if (m_isPlaceholder && CanCreate(type)) return AddComponent(Placeholders.Concrete(type));
+            if (m_isPlaceholder && CanCreate(type) && !HasSiblingOf(type)) return AddComponent(Placeholders.Concrete(type));
             return null;
+        }
+
+        /// <summary>A component here of another class under one of the project's classes that `type` derives too: the
+        /// placeholder stands for that one (e.g. a notification of one kind is not also one of another kind).</summary>
+        bool HasSiblingOf(Type type)
+        {
+            foreach (var c in m_components)
+                for (var t = c.GetType().BaseType; t != null && t != typeof(object) && !Placeholders.IsStandIn(t.Assembly); t = t.BaseType)
+                    if (t.IsAssignableFrom(type)) return true;
+            return false;
         }
 
         internal static bool CanCreate(Type type)
@@ -188,7 +198,7 @@ namespace UnityEngine
                 var c = t.m_gameObject.GetOwnComponent(type);
                 if (c != null) return c;
             }
-            if (m_isPlaceholder && CanCreate(type)) return AddComponent(Placeholders.Concrete(type));
+            if (m_isPlaceholder && CanCreate(type) && !HasSiblingOf(type)) return AddComponent(Placeholders.Concrete(type));
             return null;
         }
 

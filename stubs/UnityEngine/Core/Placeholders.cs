@@ -38,7 +38,7 @@ namespace UnityEngine
         }
 
         /// <summary>The engine and plug-in stand-ins: their interfaces (e.g. GAF's IGAFMovieClip) map to their own component.</summary>
-        static bool IsStandIn(Assembly a) { return a == typeof(Object).Assembly || a.GetName().Name == "Plugins"; }
+        internal static bool IsStandIn(Assembly a) { return a == typeof(Object).Assembly || a.GetName().Name == "Plugins"; }
 
         internal static bool IsSerialized(FieldInfo f)
         {

@@ -2,7 +2,7 @@
 // so typed lines (standard input, or any TextReader) act on the scene in the frame loop, and "screens" prints what would be
 // seen - the active objects with a text or a control, by path. A placeholder made for a serialized field is named after the
 // field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
-// instantiated object may be named without its "(Clone)".
+// instantiated object may be named without its "(Clone)" (named with it, only an instance matches).
 //   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
 //   rightclick <path>     a right click on the object
 //   type <path> <text>    selects the InputField, sets its text, then ends the edit (onValueChanged, onEndEdit); a key
@@ -135,8 +135,9 @@ namespace UnityEngine
 
         static bool Matches(string name, string typed)
         {
+            if (typed.EndsWith("(Clone)")) return name == typed; // an instance, not the template it was made from
             if (name.EndsWith("(Clone)")) name = name.Substring(0, name.Length - "(Clone)".Length);
-            return name == typed || name + "(Clone)" == typed || typed.StartsWith("m_") && name == typed.Substring(2);
+            return name == typed || typed.StartsWith("m_") && name == typed.Substring(2);
         }
 
         /// <summary>Every active object that shows a text or takes input, by path: "path [Button]", "path: text".</summary>

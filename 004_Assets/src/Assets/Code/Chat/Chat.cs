@@ -440,6 +440,7 @@ namespace Assets.Code.Chat
 
         IEnumerator OnFriendRemoved(FriendRemoved msg)
         {
+            m_users.RemoveAll(u => u.NameUID == msg.Friend);
             CleanChallengeInvitation(msg.Friend);
             m_usersStatus.Remove(msg.Friend);
             m_uis.ForEach(ui => ui.RemoveFriend(msg.Friend));
