@@ -91,8 +91,9 @@ namespace StandInServer
 
         /// <summary>
         /// THE FRIENDLY GAME STARTS HERE: both players accepted and chose their decks. This is the one call point where
-        /// the fight's stand-in game is to be started for the two sessions (each a real client, in the deck-choice
-        /// state, waiting as after a matchmade game's creation), with the deck id and customs of each player's command.
+        /// the fight's stand-in game is to be started (game type FRIENDLY) for the two sessions - each a real client in
+        /// the challenge's deck-choice state, waiting as after a matchmade game's creation - with the deck of the id in
+        /// each player's command (challenger first).
         /// </summary>
         void Start(Session challenger, FriendlyDeckUsedCmd challengerDeck, Session challenged, FriendlyDeckUsedCmd challengedDeck)
         {
