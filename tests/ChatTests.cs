@@ -245,7 +245,6 @@ namespace Tests
                     Assert.True(TypedInput.Click("ChatUI/contextMenuPrefab(Clone)/watchButton"));
 
                     Assert.Equal("Player", game.Expect<GamesSpectatorPublicProtocol.WatchGameRequestCmd>().Nickname);
-                    Console.WriteLine("STATE " + CurrentState());
                 }
             }
         }
