@@ -71,14 +71,11 @@ namespace StandInServer
 
         protected override bool HandleInSession(Session session, IMessageLite message, string service)
         {
+            var handled = m_features.Any(f => f.Handle(session, message));
             if (message is com.pelnerix.chat.Protocol.Connect)
-            {
-                session.Peer.Send(com.pelnerix.chat.Protocol.Connected.DefaultInstance);
                 foreach (var feature in m_features)
-                    feature.Connected(session);
-                return true;
-            }
-            return m_features.Any(f => f.Handle(session, message));
+                    feature.ChatConnected(session);
+            return handled;
         }
 
         protected override void Closed(Session session)

@@ -21,7 +21,7 @@ namespace StandInServer
 
     public sealed class Notices : ChatFeature
     {
-        public override void Connected(Session session)
+        public override void ChatConnected(Session session)
         {
             foreach (var game in Service.Servers.Game.Sessions.Where(s => s.Account == session.Account))
                 Send(game);

@@ -76,6 +76,10 @@ namespace StandInServer
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // stopped before this accept began
+            }
         }
 
         /// <summary>The sessions connected now.</summary>

@@ -2,7 +2,9 @@
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
-// object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
+// object of the referred component's own fields (the child the reference points at; with "@parent": "name" it hangs
+// under the referring object's child of that name, made if missing, instead of under that object); unwritten ones get
+// placeholders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,8 +104,12 @@ namespace UnityEngine
             {
                 // a prefab's child: the placeholder the reference points at, with these fields (and children)
                 var child = current as Object ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
-                if (child is Component) Populate(child, v, depth);
                 var go = child as GameObject ?? (child is Component ? ((Component)child).gameObject : null);
+                JsonElement parent;
+                if (go != null && v.TryGetProperty("@parent", out parent))
+                    go.transform.SetParent(owner.transform.Find(parent.GetString())
+                        ?? ((GameObject)Placeholders.CreateObject(typeof(GameObject), parent.GetString(), owner)).transform, false);
+                if (child is Component) Populate(child, v, depth);
                 if (go != null) AddChildren(go, v, depth);
                 return child;
             }
