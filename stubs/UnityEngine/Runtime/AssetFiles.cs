@@ -32,6 +32,9 @@ namespace UnityEngine
             catch (JsonException) { return null; }
         }
 
+        /// <summary>The class of that name ("m_Script" of a prefab's child), or null.</summary>
+        internal static Type ScriptType(string name) { return string.IsNullOrEmpty(name) ? null : FindType(name); }
+
         static Type FindType(string name)
         {
             Type t;

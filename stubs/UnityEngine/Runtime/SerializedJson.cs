@@ -78,10 +78,16 @@ namespace UnityEngine
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
             if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
             {
-                // a prefab's child: the placeholder the reference points at, with these fields
-                var child = current as Component ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner) as Component;
+                // a prefab's child: the placeholder the reference points at, with these fields ("m_Script": its
+                // class, when the field's type is a base class)
+                JsonElement script;
+                var scriptType = v.TryGetProperty("m_Script", out script) ? AssetFiles.ScriptType(script.GetString()) : null;
+                if (scriptType != null && type.IsAssignableFrom(scriptType) && !(current is Component && scriptType.IsInstanceOfType(current)))
+                    current = null;
+                var made = current as Object ?? Placeholders.CreateObject(scriptType ?? type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
+                var child = made as Component;
                 if (child != null) Populate(child, v, depth);
-                return child;
+                return made is GameObject ? made : child;
             }
             if (typeof(Object).IsAssignableFrom(type))
                 return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;

@@ -3,7 +3,7 @@
 // seen - the active objects with a text or a control, by path. A placeholder made for a serialized field is named after the
 // field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
 // instantiated object may be named without its "(Clone)".
-//   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
+//   click <path>          a left click on the object (pointer down, up, then click: e.g. Button.onClick)
 //   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
 //   screens               prints the active objects with their texts and controls
@@ -87,7 +87,10 @@ namespace UnityEngine
             var go = Find(path);
             if (go == null) { s_out.WriteLine("no active object at '{0}'", path); return false; }
             var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-            if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler))
+            // as a mouse click: pressed, released, then clicked
+            var pressed = ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
+            pressed |= ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
+            if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler) && !pressed)
                 s_out.WriteLine("'{0}' takes no click", path);
             return true;
         }
