@@ -40,7 +40,24 @@ namespace Tests
                 Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
                 RunUntil(() => false, 2);
                 m_out.WriteLine("fragments " + OmgMain.PlayerProfile.Fragments);
-                m_out.WriteLine(string.Join("\n", TypedInput.Screens().Split('\n').Where(l => l.Contains("Popup") || l.Contains("cardZoom") || l.Contains("countText") || l.Contains("fragment"))));
+                Assert.True(TypedInput.Click("CardCollectionUI/cardZoomPopup/recyclableButton"));
+                RunUntil(() => false, 2);
+                m_out.WriteLine(string.Join("\n", TypedInput.Screens().Split('\n').Where(l => l.Contains("recycleConfirm"))));
+                Assert.True(TypedInput.Click("CardCollectionUI/recycleConfirmUI/confirm"));
+                RunUntil(() => false, 2);
+                m_out.WriteLine("fragments " + OmgMain.PlayerProfile.Fragments);
+                m_out.WriteLine(string.Join("\n", TypedInput.Screens().Split('\n').Where(l => l.Contains("recycleConfirm") || l.Contains("countText") || l.Contains("fragment"))));
+                Assert.True(TypedInput.Click("CardCollectionUI/cardZoomPopup/closeButton"));
+                RunUntil(() => false, 2);
+                Assert.True(TypedInput.Click("CardCollectionUI/craftUI/autoRecycleButton"));
+                RunUntil(() => false, 2);
+                m_out.WriteLine(string.Join("\n", TypedInput.Screens().Split('\n').Where(l => l.Contains("craftUI") || l.Contains("ecycle"))));
+                Assert.True(TypedInput.Click("CardCollectionUI/craftUI/autoRecycleWindow/recycleButton"));
+                RunUntil(() => false, 1);
+                Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
+                RunUntil(() => false, 4);
+                m_out.WriteLine("fragments " + OmgMain.PlayerProfile.Fragments);
+                m_out.WriteLine(string.Join("\n", TypedInput.Screens().Split('\n').Where(l => l.Contains("craftUI") || l.Contains("ecycle") || l.Contains("countText") || l.Contains("fragment"))));
             }
         }
     }

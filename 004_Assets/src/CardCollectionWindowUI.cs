@@ -474,18 +474,20 @@ public abstract class CardCollectionWindowUI : AnimatedMenu
     }
 
     /// <summary>
-    /// Entry point for server data. It clears the wait flag, sorts and filters the cards, and
+    /// Entry point for server data. It sorts and filters the cards, clears the wait flag, and
     /// pushes counts to every view.
     /// </summary>
     public void SetCards(List<TradingCardAsset> cards, IDictionary<TradingCardId, int> cardsCount, HashSet<TradingCardId> newCards)
     {
-        m_waitingForCardList = false;
-        updateWaitInfoVisibility();
 		m_allCardsSorted = CardCollectionFiltering.Ordering(cards).ToList();
 		m_newCards = newCards;
         m_cardsCount = cardsCount;
         m_cardTypeDropDown.UpdateCounters(m_cardsCount, m_newCards);
         m_filteredCards = GetFilteredCards(m_allCardsSorted).ToList();
+        // Cleared once filtered: in deck building the filtering itself switches the card type to
+        // owned cards, and that filter change must not refresh the list before it has its counts.
+        m_waitingForCardList = false;
+        updateWaitInfoVisibility();
 
         m_cardList.SetNewCards(m_newCards);
         // In deck building the list shows the copies not yet in the deck. For example, owning 3
