@@ -29,6 +29,11 @@ namespace Tests
             EngineLoop.Reset();
             // a new process would start without the previous start's screens
             typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // nor with its screens' handlers of a new player profile (the game's own, static, stay)
+            var profileLoaded = typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static);
+            var handlers = (Action)profileLoaded.GetValue(null);
+            if (handlers != null)
+                profileLoaded.SetValue(null, Delegate.Combine(handlers.GetInvocationList().Where(h => h.Target == null).ToArray()));
             PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
