@@ -102,8 +102,13 @@ namespace UnityEngine
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
             if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
             {
-                // a prefab's child: the placeholder the reference points at, with these fields (and children)
-                var child = current as Object ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
+                // a prefab's child: the placeholder the reference points at, with these fields and children ("m_Script":
+                // its class, when the field's type is a base class)
+                JsonElement script;
+                var scriptType = v.TryGetProperty("m_Script", out script) && !string.IsNullOrEmpty(script.GetString()) ? AssetFiles.FindType(script.GetString()) : null;
+                if (scriptType != null && type.IsAssignableFrom(scriptType) && !(current is Component && scriptType.IsInstanceOfType(current)))
+                    current = null;
+                var child = current as Object ?? Placeholders.CreateObject(scriptType ?? type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
                 var go = child as GameObject ?? (child is Component ? ((Component)child).gameObject : null);
                 JsonElement parent;
                 if (go != null && v.TryGetProperty("@parent", out parent))
