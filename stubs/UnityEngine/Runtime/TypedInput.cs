@@ -4,9 +4,10 @@
 // field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
 // instantiated object may be named without its "(Clone)".
 //   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
+//   drag <path>           drags the object and drops it (its IBeginDragHandler, IDragHandler, IEndDragHandler components)
 //   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
-//   screens               prints the active objects with their texts and controls
+//   screens               prints the active objects with their texts and controls (greyed-out ones marked "disabled")
 //   quit                  Application.Quit()
 using System;
 using System.Collections.Generic;
@@ -61,6 +62,9 @@ namespace UnityEngine
                 case "click":
                     Click(rest);
                     return KeyCode.None;
+                case "drag":
+                    Drag(rest);
+                    return KeyCode.None;
                 case "type":
                     var parts = rest.Split(new[] { ' ' }, 2);
                     Type(parts[0], parts.Length > 1 ? parts[1] : string.Empty);
@@ -77,7 +81,7 @@ namespace UnityEngine
                     Application.Quit();
                     return KeyCode.None;
                 default:
-                    s_out.WriteLine("commands: click <path> | type <path> <text> | key <KeyCode> | screens | quit");
+                    s_out.WriteLine("commands: click <path> | drag <path> | type <path> <text> | key <KeyCode> | screens | quit");
                     return KeyCode.None;
             }
         }
@@ -89,6 +93,19 @@ namespace UnityEngine
             var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
             if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler))
                 s_out.WriteLine("'{0}' takes no click", path);
+            return true;
+        }
+
+        public static bool Drag(string path)
+        {
+            var go = Find(path);
+            if (go == null) { s_out.WriteLine("no active object at '{0}'", path); return false; }
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, dragging = true };
+            var dragged = ExecuteEvents.Execute(go, data, ExecuteEvents.beginDragHandler);
+            dragged |= ExecuteEvents.Execute(go, data, ExecuteEvents.dragHandler);
+            data.dragging = false;
+            dragged |= ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
+            if (!dragged) s_out.WriteLine("'{0}' takes no drag", path);
             return true;
         }
 
@@ -153,7 +170,7 @@ namespace UnityEngine
                 if (b != null && !b.isActiveAndEnabled) continue;
                 if (c is InputField) text = ((InputField)c).text;
                 else if (c is Text && text == null) text = ((Text)c).text;
-                if (c is Selectable) controls.Add(c.GetType().Name);
+                if (c is Selectable) controls.Add(((Selectable)c).IsInteractable() ? c.GetType().Name : c.GetType().Name + " disabled");
             }
             if (controls.Count > 0 || !string.IsNullOrEmpty(text))
             {
