@@ -14,6 +14,8 @@ namespace Launcher
         {
             // the animator controllers of the prefabs the start waits on (not shipped): IntroUI's progress bar
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
+            // the wheel's spin: its clip turns the wheel to the reward, then shows it
+            AnimatorStateGraph.Register("KrosmicWheelUI").WhenTriggered("Spin", "Spin", "AdjustWheel", "DisplayRewards");
 
             EngineLoop.BeginSceneLoad();
             try

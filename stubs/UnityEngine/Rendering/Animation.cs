@@ -240,7 +240,7 @@ namespace UnityEngine
         public int parameterCount { get { return m_values.Count; } }
         public AnimatorControllerParameter GetParameter(int index) { return parameters[index]; }
 
-        sealed class Trigger { public bool set; }
+        internal sealed class Trigger { public bool set; }
 
         void Set(string name, object v) { int id = StringToHash(name); m_names[id] = name; m_values[id] = v; AnimatorStateGraph.Follow(this, name, v); }
         void Set(int id, object v) { if (!m_names.ContainsKey(id)) m_names[id] = "#" + id; m_values[id] = v; }

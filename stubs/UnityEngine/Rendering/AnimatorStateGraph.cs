@@ -1,7 +1,8 @@
 // Stand-in for the transitions of an Animator Controller asset (Unity engine), which the project does not ship: when a
 // bool parameter takes a value, the animator enters the named state. A graph is set as the animator's controller, or
 // registered by the name of the object (prefab) the animator is on, as the host's data. The stand-in plays no frames, so
-// a state entered this way reads as played through (normalizedTime past 1).
+// a state entered this way reads as played through (normalizedTime past 1). A trigger may enter a state too, whose clip's
+// animation events (methods of the animator's object) then run on the next frame.
 using System;
 using System.Collections.Generic;
 
@@ -13,6 +14,7 @@ namespace UnityEngine
 
         static readonly Dictionary<string, AnimatorStateGraph> s_byObjectName = new Dictionary<string, AnimatorStateGraph>(StringComparer.Ordinal);
         readonly Dictionary<string, string> m_transitions = new Dictionary<string, string>(StringComparer.Ordinal);
+        readonly Dictionary<string, string[]> m_events = new Dictionary<string, string[]>(StringComparer.Ordinal);
 
         /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out).</summary>
         public static AnimatorStateGraph Register(string objectName)
@@ -28,13 +30,27 @@ namespace UnityEngine
             return this;
         }
 
+        /// <summary>The trigger enters the state, whose clip calls these methods (its animation events) on the animator's object.</summary>
+        public AnimatorStateGraph WhenTriggered(string trigger, string state, params string[] events)
+        {
+            m_transitions[trigger + "=trigger"] = state;
+            m_events[state] = events;
+            return this;
+        }
+
         internal static void Follow(Animator animator, string parameter, object value)
         {
-            if (!(value is bool)) return;
+            var trigger = value as Animator.Trigger;
+            if (!(value is bool) && (trigger == null || !trigger.set)) return;
             var g = animator.runtimeAnimatorController as AnimatorStateGraph;
             if (g == null && !s_byObjectName.TryGetValue(animator.gameObject.name.Replace("(Clone)", string.Empty).Trim(), out g)) return;
             string state;
-            if (g.m_transitions.TryGetValue(parameter + "=" + value, out state)) animator.Play(state, 0, PlayedThrough);
+            string[] events;
+            if (!g.m_transitions.TryGetValue(parameter + "=" + (trigger != null ? "trigger" : value), out state)) return;
+            animator.Play(state, 0, PlayedThrough);
+            if (trigger != null) trigger.set = false;
+            if (g.m_events.TryGetValue(state, out events))
+                EngineLoop.Post(() => { foreach (var e in events) if (animator) animator.SendMessage(e, SendMessageOptions.DontRequireReceiver); });
         }
     }
 }
