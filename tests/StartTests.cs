@@ -30,6 +30,12 @@ namespace Tests
             // a new process would start without the previous start's screens
             typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
+            // nor the previous start's (destroyed) objects listening for the next player profile
+            var loaded = typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static);
+            var listeners = (Delegate)loaded.GetValue(null);
+            if (listeners != null)
+                loaded.SetValue(null, Delegate.Combine(listeners.GetInvocationList()
+                    .Where(d => !(d.Target is UnityEngine.Object) || (UnityEngine.Object)d.Target).ToArray()));
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
             var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");

@@ -74,9 +74,10 @@ namespace StandInServer
                     account.Kamas -= (int)(sale.Price * buy.Quantity);
                     AddBoosters(account, sale.Booster, (int)buy.Quantity);
                     result.SetSuccess(true);
-                    session.Peer.Send(Balance(account));
                 }
                 session.Peer.Send(result.Build());
+                if (result.Success)
+                    session.Peer.Send(Balance(account));
                 return true;
             }
             var open = message as ShopPublicProtocol.OpenBoosterCmd;
