@@ -27,15 +27,19 @@ namespace Tests
         {
             EngineLoop.Shutdown(); // the previous start quits as the program would, its objects unregistering themselves
             EngineLoop.Reset();
-            // a new process would start without the previous start's screens
-            typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
-            // nor the previous start's (destroyed) objects listening for the next player profile
+            // a new process would not have the previous start's (destroyed) objects listening for the next player profile
             var loaded = typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static);
             var listeners = (Delegate)loaded.GetValue(null);
             if (listeners != null)
                 loaded.SetValue(null, Delegate.Combine(listeners.GetInvocationList()
                     .Where(d => !(d.Target is UnityEngine.Object) || (UnityEngine.Object)d.Target).ToArray()));
+            // a new process would start without the previous start's screens
+            typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            PlayerPrefs.DeleteAll(); // a fresh install: no login remembered from another test
+            // nor game data loaded yet, nor the previous start's listeners of the quests
+            typeof(Assets.Code.Core.ActionsDelaying).GetField("m_delaying", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Assets.Code.Core.ActionsDelaying.WhenDataLoaded, true);
+            typeof(Assets.Code.Game.Quests.QuestManager).GetField("OnUpdateQuests", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(OmgMain.QuestManager, null);
             Application.targetFrameRate = 200;
             // the settings beside the server's sources: their bundle folder is relative to them
             var settings = Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "stubs", "Server", "server.json");

@@ -73,6 +73,10 @@ namespace StandInServer
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // stopped before the loop began to listen
+            }
         }
 
         /// <summary>The sessions connected now.</summary>

@@ -3,7 +3,6 @@
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
 // object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
-// A prefab object may list child objects under "m_Children" (each {"m_Name", "m_Script": its component's class, fields}).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,24 +55,22 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>A prefab object's "m_Children": child objects (named "m_Name"), each with its component of their
-        /// "m_Script" class (if any) holding their other fields, and their own "m_Children".</summary>
-        static void AddChildren(GameObject go, JsonElement json, int depth)
+        /// <summary>A prefab object's "m_Children": child objects in order, each written as {"m_Script": its component's
+        /// class, its fields..., "m_Children": [...]}; "m_Name" names the child (else the class).</summary>
+        static void AddChildren(GameObject parent, JsonElement json, int depth)
         {
             JsonElement children;
             if (!json.TryGetProperty("m_Children", out children) || children.ValueKind != JsonValueKind.Array) return;
-            int i = 0;
-            foreach (var c in children.EnumerateArray())
+            foreach (var e in children.EnumerateArray())
             {
-                JsonElement script, childName;
-                var type = c.TryGetProperty("m_Script", out script) ? AssetFiles.FindType(script.GetString()) : null;
-                var child = Placeholders.CreateObject(type ?? typeof(GameObject),
-                    c.TryGetProperty("m_Name", out childName) ? childName.GetString() : go.name + "_" + i, go.transform);
-                i++;
-                if (child == null) continue;
-                var component = child as Component;
-                if (component != null) Populate(component, c, depth + 1);
-                AddChildren(component != null ? component.m_gameObject : (GameObject)child, c, depth + 1);
+                JsonElement script, name;
+                var type = e.TryGetProperty("m_Script", out script) ? AssetFiles.FindType(script.GetString()) : null;
+                var child = parent.IsAsset ? GameObject.CreateAsset(null) : new GameObject();
+                child.name = e.TryGetProperty("m_Name", out name) ? name.GetString() : type != null ? type.Name : "GameObject";
+                child.m_isPlaceholder = true;
+                child.transform.SetParent(parent.transform, false);
+                if (type != null && typeof(Component).IsAssignableFrom(type)) Populate(child.AddComponent(type), e, depth + 1);
+                AddChildren(child, e, depth + 1);
             }
         }
 
@@ -104,12 +101,11 @@ namespace UnityEngine
             if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
             {
                 // a prefab's child: the placeholder the reference points at, with these fields (and children)
-                var made = current as Object ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
-                var child = made as Component;
-                if (child != null) Populate(child, v, depth);
-                var go = child != null ? child.m_gameObject : made as GameObject;
+                var child = current as Object ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner);
+                if (child is Component) Populate(child, v, depth);
+                var go = child as GameObject ?? (child is Component ? ((Component)child).gameObject : null);
                 if (go != null) AddChildren(go, v, depth);
-                return made;
+                return child;
             }
             if (typeof(Object).IsAssignableFrom(type))
                 return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;
