@@ -27,6 +27,12 @@ namespace Tests
         {
             EngineLoop.Shutdown(); // the previous start quits as the program would, its objects unregistering themselves
             EngineLoop.Reset();
+            // a new process would not have the previous start's (destroyed) objects listening for the next player profile
+            var loaded = typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static);
+            var listeners = (Delegate)loaded.GetValue(null);
+            if (listeners != null)
+                loaded.SetValue(null, Delegate.Combine(listeners.GetInvocationList()
+                    .Where(d => !(d.Target is UnityEngine.Object) || (UnityEngine.Object)d.Target).ToArray()));
             // a new process would start without the previous start's screens
             typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             // nor with its screens' handlers of a new player profile (the game's own, static, stay)

@@ -51,12 +51,12 @@ namespace StandInServer
                 case "player/addKama":
                 case "player/setKama":
                     account.Kamas = Math.Max(0, (add ? account.Kamas : 0) + value);
-                    Send(session, Balance(account));
+                    Send(session, Shop.Balance(account));
                     return received + ": kamas " + account.Kamas;
                 case "player/addFragment":
                 case "player/setFragment":
                     account.Fragments = Math.Max(0, (add ? account.Fragments : 0) + value);
-                    Send(session, Balance(account));
+                    Send(session, Shop.Balance(account));
                     return received + ": fragments " + account.Fragments;
                 case "player/addWheelToken":
                 case "player/setWheelToken":
@@ -86,10 +86,6 @@ namespace StandInServer
                 || name == "player/tutoStep" || name == "player/tutoBlock";
         }
 
-        private static ShopPublicProtocol.BalanceEvent Balance(Account account)
-        {
-            return ShopPublicProtocol.BalanceEvent.CreateBuilder().SetKama((uint)account.Kamas).SetFragment((uint)account.Fragments).Build();
-        }
 
         /// <summary>To every game session of the account (the one that sent the command among them).</summary>
         private void Send(Session session, IMessageLite update)

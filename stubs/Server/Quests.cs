@@ -103,7 +103,7 @@ namespace StandInServer
                 answer.AddQuestInfos(Info(quest).SetReward(RewardPublicProtocol.Reward.CreateBuilder().SetKamas(kamas)));
             }
             if (claimed.Count > 0)
-                session.Peer.Send(Rank.Balance(account));
+                session.Peer.Send(Shop.Balance(account));
             session.Peer.Send(answer.Build());
         }
 

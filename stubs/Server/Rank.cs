@@ -77,7 +77,7 @@ namespace StandInServer
             }
             account.SeasonsToReward.Remove(season);
             account.Kamas += reward.Kamas;
-            session.Peer.Send(Balance(account));
+            session.Peer.Send(Shop.Balance(account));
             session.Peer.Send(PlayerPublicProtocol.RewardsForSeasonEvent.CreateBuilder().SetSeasonId(season).SetLevel((uint)reward.Level)
                 .SetReward(RewardPublicProtocol.Reward.CreateBuilder().SetKamas(reward.Kamas)).Build());
             return true;
@@ -137,12 +137,6 @@ namespace StandInServer
         private static PlayerPublicProtocol.PlayerGodStatistics GodStat(int god, GodStatistics stats)
         {
             return PlayerPublicProtocol.PlayerGodStatistics.CreateBuilder().SetGod(god).SetVictories(stats.Victories).SetGamesCount(stats.GamesCount).Build();
-        }
-
-        /// <summary>The account's currencies, as the client shows them.</summary>
-        public static ShopPublicProtocol.BalanceEvent Balance(Account account)
-        {
-            return ShopPublicProtocol.BalanceEvent.CreateBuilder().SetKama((uint)account.Kamas).SetFragment(0).Build();
         }
     }
 }

@@ -45,7 +45,6 @@ namespace StandInServer
                 s_keys.Add(key);
             m_sessionKeys[session] = key;
             session.Peer.Send(ShopPublicProtocol.ShopApiKeyEvent.CreateBuilder().SetApikey(key).Build());
-            session.Peer.Send(ShopPublicProtocol.ItemListEvent.CreateBuilder().AddItems(Category(Settings)).Build());
         }
 
         public override void Closed(Session session)

@@ -5,10 +5,11 @@
 // instantiated object may be named without its "(Clone)" (named with it, only an instance matches).
 //   click <path>          a left click on the object (pointer down, up, then click: e.g. Button.onClick)
 //   rightclick <path>     a right click on the object
+//   drag <path>           drags the object and drops it (its IBeginDragHandler, IDragHandler, IEndDragHandler components)
 //   type <path> <text>    selects the InputField, sets its text, then ends the edit (onValueChanged, onEndEdit); a key
 //                         pressed next goes to the selected field
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
-//   screens               prints the active objects with their texts and controls
+//   screens               prints the active objects with their texts and controls (greyed-out ones marked "disabled")
 //   quit                  Application.Quit()
 using System;
 using System.Collections.Generic;
@@ -66,6 +67,9 @@ namespace UnityEngine
                 case "rightclick":
                     Click(rest, PointerEventData.InputButton.Right);
                     return KeyCode.None;
+                case "drag":
+                    Drag(rest);
+                    return KeyCode.None;
                 case "type":
                     var parts = rest.Split(new[] { ' ' }, 2);
                     Type(parts[0], parts.Length > 1 ? parts[1] : string.Empty);
@@ -82,7 +86,7 @@ namespace UnityEngine
                     Application.Quit();
                     return KeyCode.None;
                 default:
-                    s_out.WriteLine("commands: click <path> | rightclick <path> | type <path> <text> | key <KeyCode> | screens | quit");
+                    s_out.WriteLine("commands: click <path> | rightclick <path> | drag <path> | type <path> <text> | key <KeyCode> | screens | quit");
                     return KeyCode.None;
             }
         }
@@ -97,6 +101,19 @@ namespace UnityEngine
             pressed |= ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
             if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler) && !pressed)
                 s_out.WriteLine("'{0}' takes no click", path);
+            return true;
+        }
+
+        public static bool Drag(string path)
+        {
+            var go = Find(path);
+            if (go == null) { s_out.WriteLine("no active object at '{0}'", path); return false; }
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, dragging = true };
+            var dragged = ExecuteEvents.Execute(go, data, ExecuteEvents.beginDragHandler);
+            dragged |= ExecuteEvents.Execute(go, data, ExecuteEvents.dragHandler);
+            data.dragging = false;
+            dragged |= ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
+            if (!dragged) s_out.WriteLine("'{0}' takes no drag", path);
             return true;
         }
 
@@ -163,7 +180,7 @@ namespace UnityEngine
                 if (b != null && !b.isActiveAndEnabled) continue;
                 if (c is InputField) text = ((InputField)c).text;
                 else if (c is Text && text == null) text = ((Text)c).text;
-                if (c is Selectable) controls.Add(c.GetType().Name);
+                if (c is Selectable) controls.Add(((Selectable)c).IsInteractable() ? c.GetType().Name : c.GetType().Name + " disabled");
             }
             if (controls.Count > 0 || !string.IsNullOrEmpty(text))
             {
