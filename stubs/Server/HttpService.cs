@@ -62,6 +62,8 @@ namespace StandInServer
                 Write(context, "application/json", Urls().ToString());
             else if (path == "/version")
                 Write(context, "text/plain", m_settings.Version);
+            else if (path.EndsWith("/Account/CreateGuest", StringComparison.Ordinal))
+                Write(context, "application/json", Guests.Create(m_settings));
             else if (path.StartsWith("/haapi/", StringComparison.Ordinal))
             {
                 var news = File.Exists(m_settings.NewsFile) ? File.ReadAllText(m_settings.NewsFile) : "[]";

@@ -36,7 +36,7 @@ namespace StandInServer
         private readonly RSA m_key = RSA.Create(2048);
         private readonly List<Session> m_sessions = new List<Session>();
         /// <summary>The accounts' state is shared by the game and chat sessions: one message is handled at a time.</summary>
-        private static readonly object s_stateLock = new object();
+        internal static readonly object s_stateLock = new object();
 
         protected SpinService(Settings settings, int port, IEnumerable<Type> protocolClasses)
         {
@@ -144,6 +144,13 @@ namespace StandInServer
                 var account = m_settings.Accounts.FirstOrDefault(a => a.Login == login && a.Password == password);
                 EndAuthentication(session, account);
             }
+            else if (message is PelnerixAuthProtocol.NicknameResponse)
+            {
+                // the login waits for the account's nickname (Guests.cs)
+                var account = Guests.NicknameChosen(m_settings, session, (PelnerixAuthProtocol.NicknameResponse)message);
+                if (account != null)
+                    EndAuthentication(session, account);
+            }
             else if (message is PelnerixAuthProtocol.Token || message is SimpleAuthProtocol.Credentials)
             {
                 // this stand-in hands out no tokens and knows accounts by login only
@@ -185,6 +192,8 @@ namespace StandInServer
                 session.Peer.Send(ProxyProtocol.Disconnection.CreateBuilder().SetReason(ProxyProtocol.DisconnectionReason.CONNECTION_CANCELLED).Build());
                 return;
             }
+            if (Guests.AskNickname(session, account))
+                return;
             session.Account = account;
             session.Peer.Send(PelnerixAuthProtocol.AuthSuccess.CreateBuilder().SetNickName(account.NickName).Build());
             session.Peer.Send(result.SetSession(MessageTypes.UuidOf(Guid.NewGuid())).SetReconnection(false).Build());

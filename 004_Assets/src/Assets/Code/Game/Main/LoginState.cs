@@ -192,6 +192,9 @@ namespace Assets.Code.Game.Main
         }
 
         private void Connect() {
+            // the guest account's login and password (UserPasswordCredentials reads them when UseGuest is set)
+            PlayerPreferences.UseGuest = true;
+            PlayerPreferences.Save();
             StartCoroutine(ConnectCoroutine());
         }
 
@@ -248,6 +251,7 @@ namespace Assets.Code.Game.Main
             PlayerPreferences.LastLogin = m_loginUI.Username;
             PlayerPreferences.LastPassword = m_loginUI.Password;
             PlayerPreferences.RememberPassword = Application.isMobilePlatform || m_loginUI.SavePassword;
+            PlayerPreferences.UseGuest = false;
             PlayerPreferences.Save();
             Network.ConnectionMethod.CredentialProvider.ResetGameCredentialProvider();
             m_loginUI.SetLoginFormInteractable(false);
