@@ -58,6 +58,17 @@ namespace Tests
             return target == null ? null : target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
+        /// <summary>Opens the options from the game menu, on the tab of that category (0 display, 1 audio, 2 game, 3 misc).</summary>
+        static void Options(int category)
+        {
+            Assert.True(TypedInput.Click("TopUI/gameMenuButton"));
+            Assert.True(TypedInput.Click("TopUI/gameMenu/optionButton"));
+            Opened<OptionUI>();
+            var tab = "OptionUI/categoryButtons" + category;
+            Assert.True(TypedInput.Click(tab));
+            Assert.True(RunUntil(() => TypedInput.Find(tab + "/category") != null), "no tab " + category);
+        }
+
         static bool Shows(string text)
         {
             return TypedInput.Screens().Contains(text);
@@ -96,7 +107,8 @@ namespace Tests
                 Launcher.Scene.Load();
                 LoginForm();
                 TypedInput.Click("LoginUI/m_guestModeButton");
-                Assert.True(RunUntil(() => TypedInput.Click("SelectLoginUI/createGuestButton")));
+                Assert.True(RunUntil(() => TypedInput.Find("SelectLoginUI/createGuestButton") != null));
+                TypedInput.Click("SelectLoginUI/createGuestButton");
                 Opened<NicknameUI>();
                 TypedInput.Type("NicknameUI/nicknameInput", "Guesty");
                 TypedInput.Click("NicknameUI/sendButton");
@@ -136,6 +148,99 @@ namespace Tests
 
                 Restart();
                 MainMenu();
+            }
+        }
+
+        [Fact]
+        public void A_remembered_login_the_server_no_longer_accepts_leads_back_to_the_login_form()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LoginForm();
+                TypedInput.Click("LoginUI/m_savePassword");
+                LogInToMainMenu();
+                servers.Game.Feature<StandInServer.Guests>().Settings.Accounts.Single(a => a.Login == "player").Password = "changed";
+
+                Restart();
+                Assert.True(RunUntil(() => Shows("Wrong account or password.")), "state: " + CurrentState());
+                Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
+                LoginForm();
+                Assert.Equal("", TypedInput.Find("LoginUI/m_passwordInput").GetComponent<UnityEngine.UI.InputField>().text);
+                Assert.False(PlayerPreferences.AutoLogin);
+            }
+        }
+
+        [Fact]
+        public void A_connection_the_server_drops_is_reconnected()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                var dropped = servers.Game.Sessions.Single(s => s.Account != null);
+                dropped.Peer.Dispose();
+
+                Assert.True(RunUntil(() => servers.Game.Sessions.Any(s => s.Account != null && s != dropped)), "not reconnected");
+                MainMenu();
+            }
+        }
+
+        [Fact]
+        public void A_language_switch_on_the_login_screen_changes_the_texts_shown()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LoginForm();
+                Options(1);
+                Assert.True(Shows("muteWhenInactiveDropdown/CaptionText: No\n"));
+
+                Options(3);
+                Assert.True(TypedInput.Click("OptionUI/categoryButtons3/category/languageDropdown"));
+                Assert.True(TypedInput.Click("OptionUI/categoryButtons3/category/languageDropdown/Dropdown List/Item 1: FRANÇAIS/Toggle"));
+                Assert.True(TypedInput.Click("OptionUI/categoryButtons1"));
+                Assert.True(RunUntil(() => Shows("muteWhenInactiveDropdown/CaptionText: Non")), TypedInput.Screens());
+                Assert.Equal("FR", PlayerPreferences.LastLangCode);
+            }
+        }
+
+        [Fact]
+        public void A_volume_changed_in_the_options_holds_at_the_next_start()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LoginForm();
+                Options(1);
+                Assert.True(TypedInput.Type("OptionUI/categoryButtons1/category/generalSlider", "0.25"));
+                Assert.True(TypedInput.Click("OptionUI/closeButton"));
+
+                Restart();
+                LoginForm();
+                Options(1);
+                Assert.True(Shows("generalSlider [Slider]: 0.25"), TypedInput.Screens());
+            }
+        }
+
+        [Fact]
+        public void Clear_cache_empties_the_cache_folder_forgets_the_preferences_and_quits()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LoginForm();
+                TypedInput.Click("LoginUI/m_savePassword");
+                LogInToMainMenu();
+                Assert.NotEmpty(System.IO.Directory.GetFiles(Caching.folder));
+
+                Options(3);
+                Assert.True(TypedInput.Click("OptionUI/categoryButtons3/category/cleanCacheButton"));
+                Assert.True(RunUntil(() => TypedInput.Find("PopupInfoUI/buttonYes") != null));
+                Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
+                Assert.True(RunUntil(() => EngineLoop.QuitRequested), "state: " + CurrentState());
+                Assert.Empty(System.IO.Directory.GetFiles(Caching.folder));
+                Assert.False(PlayerPreferences.RememberPassword);
             }
         }
     }

@@ -153,9 +153,9 @@ public class OptionCategoryMisc : OptionCategory
         SupportedLanguageList.Entry langEntry = langData[value];
 
         MainStateBehaviour currentState = MainStateMachine.Instance.CurrentState;
-        // On the login screen the language switches at once; elsewhere it is only saved and the
-        // info text tells the player it applies later.
-        if (currentState is LoginState)
+        // On the login screen (run inside IntroState) the language switches at once; elsewhere it
+        // is only saved and the info text tells the player it applies later.
+        if (currentState is LoginState || currentState is IntroState)
         {
             GameSingleton.Instance.ChangeLanguage(langEntry.code);
         }

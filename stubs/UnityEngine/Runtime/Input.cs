@@ -177,8 +177,9 @@ namespace UnityEngine
 
     public sealed class QualitySettings
     {
-        static int s_level = 2;
-        public static string[] names { get; } = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
+        static int s_level = 1;
+        /// <summary>The project's quality levels (its option texts OPTION_QUALITY_0 and _1).</summary>
+        public static string[] names { get; } = { "Low", "High" };
         public static int GetQualityLevel() { return s_level; }
         public static void SetQualityLevel(int index) { s_level = Mathf.Clamp(index, 0, names.Length - 1); }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { SetQualityLevel(index); }

@@ -1,5 +1,5 @@
 // Stand-in for assorted Unity engine APIs: RectTransformUtility (real rect math), Social/ILocalUser (never authenticated),
-// AndroidJavaClass/Object (no Java VM: calls answer defaults), Caching (in-memory), Hash128, SceneManagement (one scene),
+// AndroidJavaClass/Object (no Java VM: calls answer defaults), Caching (a folder of marks), Hash128, SceneManagement (one scene),
 // UnityEngine.Assertions (log failures), UnityEngine.Video.VideoPlayer (inert).
 using System;
 using System.Collections.Generic;
@@ -171,10 +171,23 @@ namespace UnityEngine
         public static bool operator !=(Hash128 a, Hash128 b) { return !a.Equals(b); }
     }
 
-    /// <summary>The asset-bundle cache, kept in memory for the run (versions by URL).</summary>
+    /// <summary>The asset-bundle cache: a cached version (by URL) is an empty file in the cache folder, kept between runs.</summary>
     public sealed class Caching
     {
-        static readonly HashSet<string> s_cached = new HashSet<string>();
+        /// <summary>The cache folder (Application.persistentDataPath/UnityCache).</summary>
+        public static string folder { get { return System.IO.Path.Combine(Application.persistentDataPath, "UnityCache"); } }
+
+        static string Entry(string key)
+        {
+            var hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(key));
+            return System.IO.Path.Combine(folder, BitConverter.ToString(hash).Replace("-", string.Empty));
+        }
+
+        static void Mark(string key)
+        {
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllBytes(Entry(key), new byte[0]);
+        }
 
         public static bool enabled { get; set; } = true;
         public static bool ready { get { return true; } }
@@ -184,12 +197,20 @@ namespace UnityEngine
         public static long spaceOccupied { get; internal set; }
         public static bool compressionEnabled { get; set; } = true;
 
-        internal static void MarkCached(string url, Hash128 hash) { lock (s_cached) s_cached.Add(url + "#" + hash); }
-        internal static void MarkCached(string url, uint version) { lock (s_cached) s_cached.Add(url + "#v" + version); }
+        internal static void MarkCached(string url, Hash128 hash) { Mark(url + "#" + hash); }
+        internal static void MarkCached(string url, uint version) { Mark(url + "#v" + version); }
 
-        public static bool IsVersionCached(string url, Hash128 hash) { lock (s_cached) return s_cached.Contains(url + "#" + hash); }
-        public static bool IsVersionCached(string url, int version) { lock (s_cached) return s_cached.Contains(url + "#v" + version); }
-        public static bool CleanCache() { lock (s_cached) s_cached.Clear(); spaceOccupied = 0; return true; }
+        public static bool IsVersionCached(string url, Hash128 hash) { return System.IO.File.Exists(Entry(url + "#" + hash)); }
+        public static bool IsVersionCached(string url, int version) { return System.IO.File.Exists(Entry(url + "#v" + version)); }
+
+        /// <summary>Empties the cache folder.</summary>
+        public static bool CleanCache()
+        {
+            if (System.IO.Directory.Exists(folder))
+                foreach (var file in System.IO.Directory.GetFiles(folder)) System.IO.File.Delete(file);
+            spaceOccupied = 0;
+            return true;
+        }
         public static bool MarkAsUsed(string url, Hash128 hash) { return IsVersionCached(url, hash); }
     }
 }

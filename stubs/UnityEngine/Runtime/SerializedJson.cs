@@ -2,7 +2,8 @@
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
-// object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
+// object of the referred component's own fields (the child the reference points at, "m_Script" naming its class when it
+// is not the field's) or as the path of one of the prefab's objects from its root ("" the root); unwritten ones get placeholders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -78,10 +79,28 @@ namespace UnityEngine
             if (v.ValueKind == JsonValueKind.Null || depth > 10) return null;
             if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.Object && owner != null)
             {
-                // a prefab's child: the placeholder the reference points at, with these fields
-                var child = current as Component ?? Placeholders.CreateObject(type, name.StartsWith("m_") ? name.Substring(2) : name, owner) as Component;
+                // a prefab's child: the placeholder the reference points at (of its own "m_Script" class, if named), with these fields
+                JsonElement script;
+                var childType = v.TryGetProperty("m_Script", out script) ? AssetFiles.FindType(script.GetString()) ?? type : type;
+                var child = current as Component ?? Placeholders.CreateObject(childType, name.StartsWith("m_") ? name.Substring(2) : name, owner) as Component;
                 if (child != null) Populate(child, v, depth);
                 return child;
+            }
+            if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.String && owner != null && s_neighbour == null)
+            {
+                // a prefab's reference to one of its objects: the path of child names from its root ("" the root),
+                // instead of the placeholder child made for it
+                var placeholder = current as Component;
+                if (placeholder != null && placeholder.m_gameObject.m_isPlaceholder && placeholder.transform.m_parent == owner.transform)
+                {
+                    owner.transform.m_children.Remove(placeholder.transform);
+                    placeholder.transform.m_parent = null;
+                }
+                var t = owner.transform;
+                while (t.parent != null) t = t.parent;
+                foreach (var part in v.GetString().Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    if (t != null) t = t.Find(part);
+                return t == null ? null : type == typeof(GameObject) ? t.gameObject : (object)t.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type))
                 return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;

@@ -4,9 +4,9 @@
 // field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
 // instantiated object may be named without its "(Clone)".
 //   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
-//   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
+//   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit); a Slider's value
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
-//   screens               prints the active objects with their texts and controls
+//   screens               prints the active objects with their texts and controls (a slider with its value)
 //   quit                  Application.Quit()
 using System;
 using System.Collections.Generic;
@@ -95,6 +95,13 @@ namespace UnityEngine
         public static bool Type(string path, string text)
         {
             var go = Find(path);
+            var slider = go == null ? null : go.GetComponent<Slider>();
+            float number;
+            if (slider != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
+            {
+                slider.value = number; // as dragging its handle there
+                return true;
+            }
             var field = go == null ? null : go.GetComponent<InputField>();
             if (field == null) { s_out.WriteLine("no active input field at '{0}'", path); return false; }
             field.text = text;
@@ -153,6 +160,7 @@ namespace UnityEngine
                 if (b != null && !b.isActiveAndEnabled) continue;
                 if (c is InputField) text = ((InputField)c).text;
                 else if (c is Text && text == null) text = ((Text)c).text;
+                else if (c is Slider) text = ((Slider)c).value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 if (c is Selectable) controls.Add(c.GetType().Name);
             }
             if (controls.Count > 0 || !string.IsNullOrEmpty(text))

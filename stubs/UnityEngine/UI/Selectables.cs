@@ -756,7 +756,12 @@ namespace UnityEngine.UI
             m_Dropdown.name = "Dropdown List";
             m_Dropdown.SetActive(true);
             m_Dropdown.transform.SetParent(transform, false);
+            // a placeholder template has no item of its own: a placeholder item inside the list stands for it
+            var placeholderList = m_Dropdown.m_isPlaceholder;
+            m_Dropdown.m_isPlaceholder = false;
             var itemTemplate = m_Dropdown.GetComponentInChildren<DropdownItem>(true);
+            m_Dropdown.m_isPlaceholder = placeholderList;
+            if (itemTemplate == null && placeholderList) itemTemplate = (DropdownItem)Placeholders.CreateObject(typeof(DropdownItem), "Item", m_Dropdown.transform);
             m_Items.Clear();
             for (int i = 0; i < options.Count; i++)
             {
