@@ -57,6 +57,11 @@ namespace Launcher
                 Add(chat, "Assets.Code.Chat.Chat");
                 Add(chat, "Assets.Code.Chat.OmgChatConnector");
                 Add(new GameObject("Audio"), "Pelnerix.OMG.Audio.AudioManager");
+                // the analytics and push services' objects (stand-ins: nothing is sent)
+                var adjust = new GameObject("Adjust");
+                adjust.AddComponent<com.adjust.sdk.Adjust>();
+                Add(adjust, "Assets.Code.Core.AdjustStarter");
+                Add(new GameObject("PushNotifications"), "PushNotificationsWindows");
                 Add(new GameObject("MainStateMachine"), "Assets.Code.Game.Main.MainStateMachine");
             }
             finally

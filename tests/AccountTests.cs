@@ -58,12 +58,17 @@ namespace Tests
             return target == null ? null : target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
-        /// <summary>Opens the options from the game menu, on the tab of that category (0 display, 1 audio, 2 game, 3 misc).</summary>
-        static void Options(int category)
+        /// <summary>Opens the options from the game menu.</summary>
+        static void Options()
         {
             Assert.True(TypedInput.Click("TopUI/gameMenuButton"));
             Assert.True(TypedInput.Click("TopUI/gameMenu/optionButton"));
             Opened<OptionUI>();
+        }
+
+        /// <summary>Shows the options' tab of that category (0 display, 1 audio, 2 game, 3 misc).</summary>
+        static void Tab(int category)
+        {
             var tab = "OptionUI/categoryButtons" + category;
             Assert.True(TypedInput.Click(tab));
             Assert.True(RunUntil(() => TypedInput.Find(tab + "/category") != null), "no tab " + category);
@@ -131,7 +136,7 @@ namespace Tests
 
                 Restart();
                 MainMenu();
-                var account = servers.Game.Sessions.Single(s => s.Account != null).Account;
+                var account = servers.Game.Sessions.Last(s => s.Account != null).Account; // the new start's
                 Assert.Equal(new[] { "guest@example.org", "Guesty", "PELNERIX" }, new[] { account.Login, account.NickName, account.AccountType });
             }
         }
@@ -193,14 +198,15 @@ namespace Tests
             {
                 Launcher.Scene.Load();
                 LoginForm();
-                Options(1);
+                Options();
+                Tab(1);
                 Assert.True(Shows("muteWhenInactiveDropdown/CaptionText: No\n"));
 
-                Options(3);
+                Tab(3);
                 Assert.True(TypedInput.Click("OptionUI/categoryButtons3/category/languageDropdown"));
                 Assert.True(TypedInput.Click("OptionUI/categoryButtons3/category/languageDropdown/Dropdown List/Item 1: FRANÇAIS/Toggle"));
-                Assert.True(TypedInput.Click("OptionUI/categoryButtons1"));
-                Assert.True(RunUntil(() => Shows("muteWhenInactiveDropdown/CaptionText: Non")), TypedInput.Screens());
+                Tab(1);
+                Assert.True(Shows("muteWhenInactiveDropdown/CaptionText: Non"), TypedInput.Screens());
                 Assert.Equal("FR", PlayerPreferences.LastLangCode);
             }
         }
@@ -212,13 +218,15 @@ namespace Tests
             {
                 Launcher.Scene.Load();
                 LoginForm();
-                Options(1);
+                Options();
+                Tab(1);
                 Assert.True(TypedInput.Type("OptionUI/categoryButtons1/category/generalSlider", "0.25"));
                 Assert.True(TypedInput.Click("OptionUI/closeButton"));
 
                 Restart();
                 LoginForm();
-                Options(1);
+                Options();
+                Tab(1);
                 Assert.True(Shows("generalSlider [Slider]: 0.25"), TypedInput.Screens());
             }
         }
@@ -234,7 +242,8 @@ namespace Tests
                 LogInToMainMenu();
                 Assert.NotEmpty(System.IO.Directory.GetFiles(Caching.folder));
 
-                Options(3);
+                Options();
+                Tab(3);
                 Assert.True(TypedInput.Click("OptionUI/categoryButtons3/category/cleanCacheButton"));
                 Assert.True(RunUntil(() => TypedInput.Find("PopupInfoUI/buttonYes") != null));
                 Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));

@@ -148,6 +148,7 @@ public class Pushwoosh : MonoBehaviour
     public virtual void SetStringTag(string tagName, string tagValue) { }
     public virtual void SetIntTag(string tagName, int tagValue) { }
 
+    void Awake() { if (s_instance == null) s_instance = this; } // the scene's push object (a platform's subclass)
     void OnDestroy() { if (s_instance == this) s_instance = null; }
 }
 

@@ -95,7 +95,7 @@ namespace UnityEngine
         public static bool Type(string path, string text)
         {
             var go = Find(path);
-            var slider = go == null ? null : go.GetComponent<Slider>();
+            var slider = go == null ? null : go.GetOwnComponent(typeof(Slider)) as Slider;
             float number;
             if (slider != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
             {
