@@ -64,6 +64,8 @@ namespace StandInServer
                 Write(context, "text/plain", m_settings.Version);
             else if (WebShop.Serves(path))
                 WebShop.Answer(context, m_settings);
+            else if (path.EndsWith("/Account/CreateGuest", StringComparison.Ordinal))
+                Write(context, "application/json", Guests.Create(m_settings));
             else if (path.StartsWith("/haapi/", StringComparison.Ordinal))
             {
                 // the asked template's items (the news file lists them by template key), one page of them, their count in X-Total

@@ -2,9 +2,10 @@
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
-// object of the referred component's own fields (the child the reference points at; with "@parent": "name" it hangs
-// under the referring object's child of that name, made if missing, instead of under that object); unwritten ones get
-// placeholders.
+// object of the referred component's own fields (the child the reference points at, "m_Script" naming its class when it
+// is not the field's; with "@parent": "name" it hangs under the referring object's child of that name, made if missing,
+// instead of under that object) or as the path of one of the prefab's objects from its root ("" the root); unwritten
+// ones get placeholders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,6 +118,22 @@ namespace UnityEngine
                 if (child is Component) Populate(child, v, depth);
                 if (go != null) AddChildren(go, v, depth);
                 return child;
+            }
+            if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.String && owner != null && s_neighbour == null)
+            {
+                // a prefab's reference to one of its objects: the path of child names from its root ("" the root),
+                // instead of the placeholder child made for it
+                var placeholder = current as Component;
+                if (placeholder != null && placeholder.m_gameObject.m_isPlaceholder && placeholder.transform.m_parent == owner.transform)
+                {
+                    owner.transform.m_children.Remove(placeholder.transform);
+                    placeholder.transform.m_parent = null;
+                }
+                var t = owner.transform;
+                while (t.parent != null) t = t.parent;
+                foreach (var part in v.GetString().Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    if (t != null) t = t.Find(part);
+                return t == null ? null : type == typeof(GameObject) ? t.gameObject : (object)t.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type))
                 return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;

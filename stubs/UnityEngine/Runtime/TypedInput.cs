@@ -7,9 +7,10 @@
 //   rightclick <path>     a right click on the object
 //   drag <path>           drags the object and drops it (its IBeginDragHandler, IDragHandler, IEndDragHandler components)
 //   type <path> <text>    selects the InputField, sets its text, then ends the edit (onValueChanged, onEndEdit); a key
-//                         pressed next goes to the selected field
+//                         pressed next goes to the selected field; a Slider's value
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
-//   screens               prints the active objects with their texts and controls (greyed-out ones marked "disabled")
+//   screens               prints the active objects with their texts and controls (greyed-out ones marked "disabled", a
+//                         slider with its value)
 //   quit                  Application.Quit()
 using System;
 using System.Collections.Generic;
@@ -120,6 +121,13 @@ namespace UnityEngine
         public static bool Type(string path, string text)
         {
             var go = Find(path);
+            var slider = go == null ? null : go.GetOwnComponent(typeof(Slider)) as Slider;
+            float number;
+            if (slider != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
+            {
+                slider.value = number; // as dragging its handle there
+                return true;
+            }
             var field = go == null ? null : go.GetComponent<InputField>();
             if (field == null) { s_out.WriteLine("no active input field at '{0}'", path); return false; }
             if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(go);
@@ -180,6 +188,7 @@ namespace UnityEngine
                 if (b != null && !b.isActiveAndEnabled) continue;
                 if (c is InputField) text = ((InputField)c).text;
                 else if (c is Text && text == null) text = ((Text)c).text;
+                else if (c is Slider) text = ((Slider)c).value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 if (c is Selectable) controls.Add(((Selectable)c).IsInteractable() ? c.GetType().Name : c.GetType().Name + " disabled");
             }
             if (controls.Count > 0 || !string.IsNullOrEmpty(text))
