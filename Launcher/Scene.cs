@@ -14,6 +14,8 @@ namespace Launcher
         {
             // the animator controllers of the prefabs the start waits on (not shipped): IntroUI's progress bar
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
+            // and the fight's: the versus screen before the fight
+            AnimatorStateGraph.Register("WaitOpponentVersusUI").Entry("WaitIdle").When("IsVersus", true, "VersusIdle");
 
             EngineLoop.BeginSceneLoad();
             try

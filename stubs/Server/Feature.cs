@@ -50,6 +50,12 @@ namespace StandInServer
         public virtual void AccountLoaded(Session session)
         {
         }
+
+        /// <summary>At login: the tags of what this feature keeps running for the account (see SessionCreationResult).</summary>
+        public virtual IEnumerable<string> ReconnectionTags(Account account)
+        {
+            return Enumerable.Empty<string>();
+        }
     }
 
     /// <summary>A feature of the chat connection.</summary>

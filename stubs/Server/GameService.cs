@@ -52,6 +52,11 @@ namespace StandInServer
             return m_features.Any(f => f.Handle(session, message));
         }
 
+        protected override IEnumerable<string> ReconnectionTags(Account account)
+        {
+            return m_features.SelectMany(f => f.ReconnectionTags(account));
+        }
+
         protected override void Closed(Session session)
         {
             foreach (var feature in m_features)

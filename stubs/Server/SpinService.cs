@@ -112,6 +112,13 @@ namespace StandInServer
             }
         }
 
+        /// <summary>Runs the action as a message is handled (one at a time): for work a service starts on its own, e.g. a timer.</summary>
+        public static void Locked(Action action)
+        {
+            lock (s_stateLock)
+                action();
+        }
+
         private void Handle(Session session, IMessageLite message, string service)
         {
             var peer = session.Peer;
@@ -184,11 +191,19 @@ namespace StandInServer
             }
             session.Account = account;
             session.Peer.Send(PelnerixAuthProtocol.AuthSuccess.CreateBuilder().SetNickName(account.NickName).Build());
-            session.Peer.Send(result.SetSession(MessageTypes.UuidOf(Guid.NewGuid())).SetReconnection(false).Build());
+            // a game running for the account is offered back
+            var tags = ReconnectionTags(account).ToList();
+            session.Peer.Send(result.SetSession(MessageTypes.UuidOf(Guid.NewGuid())).SetReconnection(tags.Count > 0).AddRangeReconnectionTags(tags).Build());
         }
 
         /// <summary>A message of a logged-in session; false when this service has no answer to it.</summary>
         protected abstract bool HandleInSession(Session session, IMessageLite message, string service);
+
+        /// <summary>The tags of what the account left running (a game: "Match"), given with its new session.</summary>
+        protected virtual IEnumerable<string> ReconnectionTags(Account account)
+        {
+            return Enumerable.Empty<string>();
+        }
 
         /// <summary>A logged-in session's connection has ended.</summary>
         protected virtual void Closed(Session session)

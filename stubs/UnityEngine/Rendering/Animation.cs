@@ -291,7 +291,8 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             AnimatorStateInfo s;
-            return m_states.TryGetValue(layerIndex, out s) ? s : new AnimatorStateInfo { length = 1f, speed = 1f, speedMultiplier = 1f };
+            if (m_states.TryGetValue(layerIndex, out s) || layerIndex == 0 && AnimatorStateGraph.EntryState(this, out s)) return s;
+            return new AnimatorStateInfo { length = 1f, speed = 1f, speedMultiplier = 1f };
         }
 
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }

@@ -1,5 +1,5 @@
 // Stand-in for the transitions of an Animator Controller asset (Unity engine), which the project does not ship: when a
-// bool parameter takes a value, the animator enters the named state. A graph is set as the animator's controller, or
+// bool parameter takes a value, the animator enters the named state (before that, the graph's entry state). A graph is set as the animator's controller, or
 // registered by the name of the object (prefab) the animator is on, as the host's data. The stand-in plays no frames, so
 // a state entered this way reads as played through (normalizedTime past 1).
 using System;
@@ -13,6 +13,7 @@ namespace UnityEngine
 
         static readonly Dictionary<string, AnimatorStateGraph> s_byObjectName = new Dictionary<string, AnimatorStateGraph>(StringComparer.Ordinal);
         readonly Dictionary<string, string> m_transitions = new Dictionary<string, string>(StringComparer.Ordinal);
+        string m_entry;
 
         /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out).</summary>
         public static AnimatorStateGraph Register(string objectName)
@@ -28,11 +29,36 @@ namespace UnityEngine
             return this;
         }
 
+        /// <summary>The state the animator is in before any parameter has led elsewhere (the controller's entry).</summary>
+        public AnimatorStateGraph Entry(string state)
+        {
+            m_entry = state;
+            return this;
+        }
+
+        static AnimatorStateGraph Of(Animator animator)
+        {
+            var g = animator.runtimeAnimatorController as AnimatorStateGraph;
+            if (g == null) s_byObjectName.TryGetValue(animator.gameObject.name.Replace("(Clone)", string.Empty).Trim(), out g);
+            return g;
+        }
+
+        /// <summary>The entry state of the animator's graph, played through; false without one.</summary>
+        internal static bool EntryState(Animator animator, out AnimatorStateInfo info)
+        {
+            var g = Of(animator);
+            info = new AnimatorStateInfo();
+            if (g == null || g.m_entry == null) return false;
+            int hash = Animator.StringToHash(g.m_entry);
+            info = new AnimatorStateInfo { shortNameHash = hash, fullPathHash = hash, normalizedTime = PlayedThrough, length = 1f, speed = 1f, speedMultiplier = 1f };
+            return true;
+        }
+
         internal static void Follow(Animator animator, string parameter, object value)
         {
             if (!(value is bool)) return;
-            var g = animator.runtimeAnimatorController as AnimatorStateGraph;
-            if (g == null && !s_byObjectName.TryGetValue(animator.gameObject.name.Replace("(Clone)", string.Empty).Trim(), out g)) return;
+            var g = Of(animator);
+            if (g == null) return;
             string state;
             if (g.m_transitions.TryGetValue(parameter + "=" + value, out state)) animator.Play(state, 0, PlayedThrough);
         }

@@ -32,7 +32,7 @@ namespace UnityEngine
             catch (JsonException) { return null; }
         }
 
-        static Type FindType(string name)
+        internal static Type FindType(string name)
         {
             Type t;
             lock (s_types)

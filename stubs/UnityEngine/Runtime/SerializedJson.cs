@@ -3,6 +3,7 @@
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
 // object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
+// In a prefab, "m_Component" lists the object's other components ({"m_Script": class, fields...}), as its GameObject would.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,6 +57,16 @@ namespace UnityEngine
         {
             if (json.ValueKind != JsonValueKind.Object) return;
             owner = target as Component ?? owner;
+            JsonElement others;
+            if (target is Component && json.TryGetProperty("m_Component", out others) && others.ValueKind == JsonValueKind.Array)
+                foreach (var other in others.EnumerateArray())
+                {
+                    // the object's other components (as a prefab's GameObject lists them), each with its fields
+                    JsonElement script;
+                    var type = other.ValueKind == JsonValueKind.Object && other.TryGetProperty("m_Script", out script) ? AssetFiles.FindType(script.GetString()) : null;
+                    if (type != null && typeof(Component).IsAssignableFrom(type))
+                        Populate(owner.gameObject.GetComponent(type) ?? owner.gameObject.AddComponent(type), other, depth + 1);
+                }
             foreach (var f in Placeholders.SerializedFields(target.GetType(), target is Component ? typeof(Component) : typeof(ScriptableObject)))
             {
                 JsonElement value;

@@ -1,0 +1,504 @@
+// Stand-in server (not the game's server): the creation of games (versus the AI at once; a ranked or unranked search
+// meets another session searching the same type, or the stand-in side after a while) and the game itself, played
+// plainly from the commands and the state it keeps for it (both decks, the hands drawn from them, whose turn it is).
+// The stand-in side has no AI: it keeps its hand, places its dofus, ends its turns at once and answers emotes with
+// the same emote. No game rules beyond what the answers need: a card in its player's hand is played where it is sent.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Google.ProtocolBuffers;
+using Newtonsoft.Json.Linq;
+using Pelnerix.Framework.Helpers.Extensions;
+using Pelnerix.OMG.Games;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
+using static Pelnerix.OMG.Games.GamesInitPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
+using static Pelnerix.OMG.Games.GamesPublicProtocol;
+using GameEventData = Pelnerix.OMG.Games.Events.GameEventData;
+using EventType = Pelnerix.OMG.Games.Events.GameEventData.Types.EventType;
+using GameType = Pelnerix.OMG.Games.Common.GameType;
+using ResultHandlerType = Pelnerix.OMG.Games.GamesPublicProtocol.GameFinishedEvent.Types.ResultHandlerType;
+
+namespace StandInServer
+{
+    public sealed partial class Account
+    {
+        /// <summary>The gods (numbers of the God enum) whose preset deck the account plays.</summary>
+        public List<int> GodDecksUnlocked { get; set; } = new List<int>();
+    }
+
+    public sealed partial class Settings
+    {
+        public FightSettings Fight { get; set; } = new FightSettings();
+    }
+
+    public sealed class FightSettings
+    {
+        /// <summary>The god preset decks the client offers (their ids), and any other deck a game may be given.</summary>
+        public List<DeckSettings> Decks { get; set; } = new List<DeckSettings>();
+        /// <summary>Id of the deck the stand-in side plays (one of Decks or a god preset deck).</summary>
+        public string OpponentDeck { get; set; }
+        public string OpponentNickName { get; set; } = "Stand-in";
+        public int HandSize { get; set; } = 5;
+        public int ActionPoints { get; set; } = 6;
+        public int DofusLife { get; set; } = 20;
+        public int Columns { get; set; } = 10;
+        public int Rows { get; set; } = 5;
+        public string BoardName { get; set; } = "board";
+        public string BackgroundName { get; set; } = "background";
+        /// <summary>How long a ranked or unranked search waits for another session before the stand-in side takes it.</summary>
+        public double SearchSeconds { get; set; } = 5;
+    }
+
+    public sealed class DeckSettings
+    {
+        public string Id { get; set; }
+        /// <summary>Number of the God enum.</summary>
+        public int God { get; set; }
+        /// <summary>Trading card ids, one a copy.</summary>
+        public List<uint> Cards { get; set; } = new List<uint>();
+    }
+
+    public sealed class GameCard
+    {
+        public int Id;
+        public uint TradingCardId;
+    }
+
+    /// <summary>One player of a game: an account's session, or the stand-in side (no account).</summary>
+    public sealed class GameSide
+    {
+        public int Index;
+        public Account Account;
+        /// <summary>Null for the stand-in side, and while the account is away (the game waits for its resume).</summary>
+        public Session Session;
+        public string NickName;
+        public int God;
+        public int DeckSize;
+        public readonly List<GameCard> Pile = new List<GameCard>();
+        public readonly List<GameCard> Hand = new List<GameCard>();
+        public readonly List<GameCard> Graveyard = new List<GameCard>();
+        public readonly List<int> DofusIds = new List<int>();
+        public bool MulliganSent;
+        public bool Mulliganed;
+        public bool DofusDone;
+        public int ActionPoints;
+
+        public bool IsStandIn { get { return Account == null; } }
+    }
+
+    public sealed class Game
+    {
+        public GameType Type;
+        public readonly GameSide[] Sides = new GameSide[2];
+        public ReconnectionEvent.Types.PhaseState Phase = ReconnectionEvent.Types.PhaseState.MULLIGAN;
+        public int Turn;
+        public int TurnIndex;
+        /// <summary>The NEW_SUMMON events of the summons on the board (sent again on a resume).</summary>
+        public readonly List<GameEventData> Summons = new List<GameEventData>();
+        /// <summary>The game events sent, by their root id (sent again after a soft resume).</summary>
+        public readonly List<GameEventData> Events = new List<GameEventData>();
+        internal int NextId;
+        internal int NextEventId;
+
+        public GameSide Other(GameSide side)
+        {
+            return Sides[1 - side.Index];
+        }
+    }
+
+    public sealed class Fight : GameFeature
+    {
+        // AppErrors ids (001's AppError.cs) the client knows
+        private static readonly Guid CardNotInHand = new Guid("6bf14e7e-7e2e-484c-9169-4ec4f4f36e32");
+        private static readonly Guid GameAlreadyCreated = new Guid("387df2f7-cd74-4354-89aa-46d7e12e5526");
+        private static readonly Guid DeckNotValid = new Guid("95bb25a3-035c-4f84-9d9d-083f73b5906b");
+
+        /// <summary>The message types sent after GameFinishedEvent that the end screen waits for, as the event lists them.</summary>
+        private static readonly Dictionary<Type, ResultHandlerType> ResultHandlers = new Dictionary<Type, ResultHandlerType>
+        {
+            { typeof(Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerSeasonalRankUpdateEvent), ResultHandlerType.PLAYER_SEASONAL_RANK_UPDATE },
+            { typeof(Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerGodStatisticsUpdateEvent), ResultHandlerType.PLAYER_GOD_STATISTICS_UPDATE },
+            { typeof(Pelnerix.OMG.Games.TutorialPublicProtocol.TutorialStateEvent), ResultHandlerType.TUTORIAL },
+            { typeof(Pelnerix.OMG.Quests.QuestsPublicProtocol.UpdatePlayerQuestEvent), ResultHandlerType.WORLD },
+            { typeof(Pelnerix.OMG.Player.PlayerPublicProtocol.WinningUpdateEvent), ResultHandlerType.DAILY_WIN_UPDATE },
+            { typeof(Pelnerix.OMG.Player.PlayerPublicProtocol.WinningStreakUpdateEvent), ResultHandlerType.WINNING_STREAK_UPDATE },
+            { typeof(DungeonRewardsEvent), ResultHandlerType.DUNGEON_REWARDS },
+        };
+
+        private readonly Dictionary<Account, Game> m_games = new Dictionary<Account, Game>();
+        /// <summary>Searching sessions: the game type and deck they asked for.</summary>
+        private readonly Dictionary<Session, KeyValuePair<GameType, DeckSettings>> m_searching = new Dictionary<Session, KeyValuePair<GameType, DeckSettings>>();
+        private readonly Random m_random = new Random();
+
+        /// <summary>
+        /// A game has ended for an account's side (won or not, and its type): a handler may add messages to send after the
+        /// GameFinishedEvent (rank, quests...); the event lists those the client waits for.
+        /// </summary>
+        public event Action<Session, bool, GameType, List<IMessageLite>> GameEnded;
+
+        /// <summary>The game the account plays now, or null.</summary>
+        public Game GameOf(Account account)
+        {
+            Game game;
+            return account != null && m_games.TryGetValue(account, out game) ? game : null;
+        }
+
+        /// <summary>The deck of that id: one of the settings' decks, or a god preset deck the client offers (shipped data).</summary>
+        public DeckSettings Deck(Session session, Guid id)
+        {
+            var deck = Settings.Fight.Decks.FirstOrDefault(d => Guid.Parse(d.Id) == id);
+            var preset = Path.Combine(ShippedData, "deckPresets", id + ".json");
+            if (deck != null || !File.Exists(preset))
+                return deck;
+            var data = JObject.Parse(File.ReadAllText(preset));
+            return new DeckSettings { Id = id.ToString(), God = (int)data["God"], Cards = data["TradingCardIds"].Select(c => (uint)c).ToList() };
+        }
+
+        /// <summary>The game data the client is shipped (data/bin bundle of the served bundles).</summary>
+        private string ShippedData
+        {
+            get { return Path.Combine(Settings.BundlesFolder, "Linux", "data", "bin", "Assets", "Data", "bindata"); }
+        }
+
+        public override void FillAccount(Session session, Pelnerix.OMG.Player.PlayerPublicProtocol.PlayerAccountLoadedEvent.Builder account)
+        {
+            account.AddRangeGodDecksUnlocked(session.Account.GodDecksUnlocked);
+        }
+
+        public override IEnumerable<string> ReconnectionTags(Account account)
+        {
+            return GameOf(account) != null ? new[] { "Match" } : Enumerable.Empty<string>();
+        }
+
+        public override bool Handle(Session session, IMessageLite message)
+        {
+            Console.WriteLine("DEBUG fight <- " + message.GetType().Name);
+            if (message is CreateGameCmd)
+                CreateGame(session, (CreateGameCmd)message);
+            else if (message is CancelGameCreationCmd)
+            {
+                if (m_searching.Remove(session))
+                    session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.CANCELLED));
+            }
+            else if (message is RecoInMatchCmd)
+                Resume(session, -1);
+            else if (message is RecoInMatchSoftCmd)
+                Resume(session, ((RecoInMatchSoftCmd)message).LastEventRecieved);
+            else
+            {
+                var game = GameOf(session.Account);
+                if (game == null)
+                    return message is PlayerReadyCmd || message is ResignCmd || message is EndOfTurnCmd || message is FastChatCmd;
+                var side = game.Sides.First(s => s.Account == session.Account);
+                if (message is PlayerReadyCmd)
+                    Ready(game, side, ((PlayerReadyCmd)message).Phase);
+                else if (message is MulliganChoiceCmd)
+                    Mulligan(game, side, ((MulliganChoiceCmd)message).CardIdsList);
+                else if (message is PlayCardCmd)
+                    PlayCard(game, side, (PlayCardCmd)message);
+                else if (message is EndOfTurnCmd)
+                {
+                    if (game.Phase == ReconnectionEvent.Types.PhaseState.PLAYING && game.TurnIndex == side.Index)
+                        EndTurn(game, side);
+                }
+                else if (message is ResignCmd)
+                    Finish(game, game.Other(side));
+                else if (message is FastChatCmd)
+                {
+                    var entry = ((FastChatCmd)message).Entry;
+                    var other = game.Other(side);
+                    // the stand-in side answers with the same emote
+                    Send(other.IsStandIn ? side : other, FastChatEvent.CreateBuilder().SetEntry(entry).Build());
+                }
+                else
+                    return false;
+            }
+            return true;
+        }
+
+        public override void Closed(Session session)
+        {
+            m_searching.Remove(session);
+            var game = GameOf(session.Account);
+            if (game != null)
+                foreach (var side in game.Sides.Where(s => s.Session == session))
+                    side.Session = null;
+        }
+
+        private static GameCreationStatusEvent Status(GameCreationStatusEvent.Types.CreationStatus status, Guid? error = null)
+        {
+            var builder = GameCreationStatusEvent.CreateBuilder().SetStatus(status);
+            if (error != null)
+                builder.SetErrorId(error.Value.ToUuid());
+            return builder.Build();
+        }
+
+        private void CreateGame(Session session, CreateGameCmd command)
+        {
+            var deck = Deck(session, command.DeckId.ToGuid());
+            if (GameOf(session.Account) != null || m_searching.ContainsKey(session) || deck == null)
+            {
+                session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.ERROR, deck == null ? DeckNotValid : GameAlreadyCreated));
+                return;
+            }
+            if (command.Type != GameType.RANDOM_RANKED && command.Type != GameType.RANDOM_UNRANKED)
+            {
+                session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.CREATED));
+                Start(command.Type, session, deck, null, null);
+                return;
+            }
+            var opponent = m_searching.FirstOrDefault(s => s.Value.Key == command.Type && s.Key.Account != session.Account);
+            if (opponent.Key != null)
+            {
+                m_searching.Remove(opponent.Key);
+                session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.CREATED));
+                opponent.Key.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.CREATED));
+                Start(command.Type, opponent.Key, opponent.Value.Value, session, deck);
+                return;
+            }
+            m_searching[session] = new KeyValuePair<GameType, DeckSettings>(command.Type, deck);
+            session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.SEARCHING_OPPONENT));
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(Settings.Fight.SearchSeconds)).ContinueWith(_ => SpinService.Locked(() =>
+            {
+                KeyValuePair<GameType, DeckSettings> search;
+                if (!m_searching.TryGetValue(session, out search) || search.Value != deck)
+                    return;
+                m_searching.Remove(session);
+                session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.CREATED));
+                Start(command.Type, session, deck, null, null);
+            }));
+        }
+
+        /// <summary>
+        /// Starts a game of that type between the session (first to play) and the other session, or the stand-in side
+        /// when it is null; a deck left null is the settings' opponent deck. Each session gets its GameStartedEvent.
+        /// </summary>
+        public Game Start(GameType type, Session session, DeckSettings deck, Session other, DeckSettings otherDeck)
+        {
+            var game = new Game { Type = type, NextId = 1, NextEventId = 1 };
+            game.Sides[0] = NewSide(game, 0, session, deck);
+            game.Sides[1] = NewSide(game, 1, other, otherDeck ?? Deck(null, Guid.Parse(Settings.Fight.OpponentDeck)));
+            foreach (var side in game.Sides.Where(s => !s.IsStandIn))
+            {
+                m_games[side.Account] = game;
+                Send(side, Started(game, side));
+            }
+            var standIn = game.Sides.FirstOrDefault(s => s.IsStandIn);
+            if (standIn != null)
+                standIn.Mulliganed = standIn.DofusDone = true;
+            return game;
+        }
+
+        private GameSide NewSide(Game game, int index, Session session, DeckSettings deck)
+        {
+            var side = new GameSide
+            {
+                Index = index, Session = session, Account = session == null ? null : session.Account, God = deck.God,
+                NickName = session == null ? Settings.Fight.OpponentNickName : session.Account.NickName, DeckSize = deck.Cards.Count,
+            };
+            side.Pile.AddRange(deck.Cards.Select(c => new GameCard { Id = game.NextId++, TradingCardId = c }).OrderBy(c => m_random.Next()));
+            side.Hand.AddRange(Draw(side, Settings.Fight.HandSize));
+            for (int row = 0; row < 3; row++)
+                side.DofusIds.Add(game.NextId++);
+            return side;
+        }
+
+        private static List<GameCard> Draw(GameSide side, int count)
+        {
+            var cards = side.Pile.Take(count).ToList();
+            side.Pile.RemoveRange(0, cards.Count);
+            return cards;
+        }
+
+        private static void Send(GameSide side, IMessageLite message)
+        {
+            Console.WriteLine("DEBUG fight -> " + side.Index + " " + message.GetType().Name + (side.Session == null ? " (none)" : ""));
+            if (side.Session != null)
+                side.Session.Peer.Send(message);
+        }
+
+        private static void SendAll(Game game, IMessageLite message)
+        {
+            foreach (var side in game.Sides)
+                Send(side, message);
+        }
+
+        private GameStartedEvent Started(Game game, GameSide side)
+        {
+            var builder = GameStartedEvent.CreateBuilder().SetMyIndex(side.Index).SetGameType(game.Type)
+                .SetBoardColumnsCount(Settings.Fight.Columns).SetBoardRowsCount(Settings.Fight.Rows).SetDofusBaseLife((uint)Settings.Fight.DofusLife)
+                .SetMyCardsCount(side.DeckSize).SetOpponentCardsCount((uint)game.Other(side).DeckSize).SetBackgroundName(Settings.Fight.BackgroundName);
+            foreach (var s in game.Sides)
+                builder.AddPlayers(GameStartedEvent.Types.Player.CreateBuilder().SetIndex(s.Index).SetGodId(s.God).SetBoardName(Settings.Fight.BoardName)
+                    .SetProfile(Pelnerix.OMG.OmgPublicPbo.PlayerProfile.CreateBuilder().SetNickName(s.NickName).SetLevel(1)));
+            return builder.Build();
+        }
+
+        private static CardInfo Info(GameCard card)
+        {
+            return CardInfo.CreateBuilder().SetCardInstanceId(card.Id).SetTradingCardId(card.TradingCardId).Build();
+        }
+
+        private void Ready(Game game, GameSide side, PlayerReadyCmd.Types.PhaseDone phase)
+        {
+            if ((phase == PlayerReadyCmd.Types.PhaseDone.LOADING || phase == PlayerReadyCmd.Types.PhaseDone.MULLIGAN) && !side.Mulliganed && !side.MulliganSent)
+            {
+                // the hand to keep or replace (again after a resume during the mulligan)
+                side.MulliganSent = true;
+                Send(side, MulliganStartEvent.CreateBuilder().AddRangeCardInfos(side.Hand.Select(Info)).Build());
+                var other = game.Other(side);
+                if (other.IsStandIn)
+                    Send(side, OpponentMulliganDone(other, 0));
+            }
+            else if (phase == PlayerReadyCmd.Types.PhaseDone.DOFUS_COMPLETE && game.Phase == ReconnectionEvent.Types.PhaseState.DOFUS_PLACEMENT)
+            {
+                side.DofusDone = true;
+                if (game.Sides.All(s => s.DofusDone))
+                {
+                    game.Phase = ReconnectionEvent.Types.PhaseState.PLAYING;
+                    StartTurn(game, game.Sides[0]);
+                }
+            }
+        }
+
+        private static MulliganDoneByOpponentEvent OpponentMulliganDone(GameSide side, int changed)
+        {
+            return MulliganDoneByOpponentEvent.CreateBuilder().SetPlayerIndex(side.Index).SetCardsChangedCount(changed)
+                .AddRangeFinalCardsIds(side.Hand.Select(c => c.Id)).Build();
+        }
+
+        private void Mulligan(Game game, GameSide side, IList<int> replaced)
+        {
+            if (side.Mulliganed)
+                return;
+            var removed = side.Hand.Where(c => replaced.Contains(c.Id)).ToList();
+            var added = Draw(side, removed.Count);
+            // the replaced cards go under the pile
+            foreach (var card in removed.Take(added.Count))
+            {
+                side.Hand[side.Hand.IndexOf(card)] = added[removed.IndexOf(card)];
+                side.Pile.Add(card);
+            }
+            side.Mulliganed = true;
+            Send(side, MulliganDoneEvent.CreateBuilder().AddRangeCardRemovedIds(removed.Take(added.Count).Select(c => c.Id))
+                .AddRangeCardAdded(added.Select(Info)).Build());
+            Send(game.Other(side), OpponentMulliganDone(side, added.Count));
+            if (!game.Sides.All(s => s.Mulliganed))
+                return;
+            game.Phase = ReconnectionEvent.Types.PhaseState.DOFUS_PLACEMENT;
+            foreach (var s in game.Sides)
+                Send(s, Dofus(game, s));
+        }
+
+        private static DofusPlacementEvent Dofus(Game game, GameSide side)
+        {
+            return DofusPlacementEvent.CreateBuilder().AddRangeMyDofusesIds(side.DofusIds)
+                .AddRangeOpponentDofusesIds(game.Other(side).DofusIds).Build();
+        }
+
+        private void StartTurn(Game game, GameSide side)
+        {
+            game.Turn++;
+            game.TurnIndex = side.Index;
+            side.ActionPoints = Settings.Fight.ActionPoints;
+            SendAll(game, StartOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).SetTurn(game.Turn)
+                .SetRealActionPoints(side.ActionPoints).SetMaxActionPointsForTurn(side.ActionPoints).Build());
+            if (side.IsStandIn)
+                EndTurn(game, side);
+        }
+
+        private void EndTurn(Game game, GameSide side)
+        {
+            SendAll(game, EndOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).Build());
+            StartTurn(game, game.Other(side));
+        }
+
+        private void PlayCard(Game game, GameSide side, PlayCardCmd command)
+        {
+            var card = side.Hand.FirstOrDefault(c => c.Id == command.CardId);
+            if (card == null || game.Phase != ReconnectionEvent.Types.PhaseState.PLAYING || game.TurnIndex != side.Index)
+            {
+                Send(side, CommandErrorEvent.CreateBuilder().SetError(CardNotInHand.ToUuid()).Build());
+                return;
+            }
+            side.Hand.Remove(card);
+            Send(side, PlayCardSuccessEvent.DefaultInstance);
+            var played = GameEventData.CreateBuilder().SetEventType(EventType.CARD_PLAYED).SetInt1(side.Index).SetInt2(card.Id);
+            var location = command.Location;
+            if (location.LocType == Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL && IsSummon(card.TradingCardId))
+            {
+                var summon = GameEventData.CreateBuilder().SetEventType(EventType.NEW_SUMMON).SetInt1(game.NextId++).SetInt2(side.Index)
+                    .SetInt3(card.Id).SetCellCoord1(location.Cell).SetUint1(card.TradingCardId).SetBool1(true).SetBool2(false).Build();
+                game.Summons.Add(summon);
+                played.AddTriggeredEvents(summon);
+            }
+            else
+                side.Graveyard.Add(card);
+            var toBePlayed = GameEventData.CreateBuilder().SetEventType(EventType.CARD_TO_BE_PLAYED).SetInt1(game.NextEventId++)
+                .SetInt2(side.Index).SetInt3(card.Id).SetUint1(card.TradingCardId).SetLocation1(location).AddTriggeredEvents(played).Build();
+            game.Events.Add(toBePlayed);
+            SendAll(game, GameEventsEvent.CreateBuilder().AddEvents(toBePlayed).Build());
+        }
+
+        /// <summary>The card's type in the shipped card data (data/bin of the bundles).</summary>
+        private bool IsSummon(uint tradingCardId)
+        {
+            var tradingCard = JObject.Parse(File.ReadAllText(Path.Combine(ShippedData, "tradingCards", tradingCardId + ".json")));
+            var card = JObject.Parse(File.ReadAllText(Path.Combine(ShippedData, "cards", (int)tradingCard["DataId"] + ".json")));
+            return (int)card["CardType"] == (int)com.pelnerix.omg.data.CardType.Summon;
+        }
+
+        /// <summary>Ends the game with that side's win: GameFinishedEvent, then what the GameEnded handlers add.</summary>
+        public void Finish(Game game, GameSide winner)
+        {
+            foreach (var side in game.Sides.Where(s => !s.IsStandIn))
+            {
+                m_games.Remove(side.Account);
+                if (side.Session == null)
+                    continue;
+                var after = new List<IMessageLite>();
+                if (GameEnded != null)
+                    GameEnded(side.Session, side == winner, game.Type, after);
+                Send(side, GameFinishedEvent.CreateBuilder().SetResult(GameFinishedEvent.Types.Result.WIN).SetWinnerPlayer(winner.Index)
+                    .AddRangeResultHandlers(after.Select(m => m.GetType()).Where(ResultHandlers.ContainsKey).Select(t => ResultHandlers[t])).Build());
+                foreach (var message in after)
+                    Send(side, message);
+            }
+        }
+
+        /// <summary>The account's running game again: its state (RecoInMatchCmd), or the events after the last one received.</summary>
+        private void Resume(Session session, int lastEvent)
+        {
+            var game = GameOf(session.Account);
+            if (game == null)
+                return;
+            var side = game.Sides.First(s => s.Account == session.Account);
+            side.Session = session;
+            if (lastEvent >= 0)
+            {
+                var missed = game.Events.Where(e => e.Int1 > lastEvent).ToList();
+                if (missed.Count > 0)
+                    Send(side, GameEventsEvent.CreateBuilder().AddRangeEvents(missed).Build());
+                return;
+            }
+            side.MulliganSent = false;
+            var other = game.Other(side);
+            var state = !side.Mulliganed ? ReconnectionEvent.Types.PhaseState.MULLIGAN : game.Phase;
+            var reco = ReconnectionEvent.CreateBuilder().SetInitialInfo(Started(game, side)).SetState(state)
+                .SetPlayerTurnIndex(game.TurnIndex).SetDofusPlacementEvent(Dofus(game, side))
+                .AddRangeOwnHand(side.Hand.Select(c => Card.CreateBuilder().SetId(c.Id).SetTradingCardId(c.TradingCardId).Build()))
+                .AddRangeOpponentHand(other.Hand.Select(c => c.Id))
+                .AddRangeOwnGraveyard(side.Graveyard.Select(c => Card.CreateBuilder().SetId(c.Id).SetTradingCardId(c.TradingCardId).Build()))
+                .AddRangeOpponentGraveyard(other.Graveyard.Select(c => Card.CreateBuilder().SetId(c.Id).SetTradingCardId(c.TradingCardId).Build()))
+                .AddRangeCurrentSummonAndAoe(game.Summons);
+            foreach (var s in game.Sides)
+            {
+                reco.AddPiles(s.Pile.Count);
+                reco.AddActionPoints(ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder().SetCurrent(s.ActionPoints).SetMaxAp(s.ActionPoints));
+            }
+            Send(side, reco.Build());
+        }
+    }
+}
