@@ -16,6 +16,7 @@ namespace Launcher
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
             // and the fight's: the versus screen before the fight
             AnimatorStateGraph.Register("WaitOpponentVersusUI").Entry("WaitIdle").When("IsVersus", true, "VersusIdle");
+            AnimatorStateGraph.Register("PlaygroundView/animator").Then("Intro", "Static");
 
             EngineLoop.BeginSceneLoad();
             try
@@ -27,6 +28,10 @@ namespace Launcher
 
                 var cameraUI = new GameObject("CameraUI").AddComponent<Camera>();
                 var cameraBoard = new GameObject("CameraBoard").AddComponent<Camera>();
+                // the main camera, looking at the board (its world: 10 columns and 5 lines from the origin)
+                cameraBoard.gameObject.tag = "MainCamera";
+                cameraBoard.orthographic = true;
+                cameraBoard.transform.position = new Vector3(5f, 2.5f, -10f);
                 cameraBoard.gameObject.AddComponent<UnityStandardAssets.ImageEffects.BlurOptimized>();
 
                 var canvasUITop = Canvas("CanvasUITop");

@@ -42,6 +42,7 @@ namespace StandInServer
         public string OpponentNickName { get; set; } = "Stand-in";
         public int HandSize { get; set; } = 5;
         public int ActionPoints { get; set; } = 6;
+        public int TurnSeconds { get; set; } = 60;
         public int DofusLife { get; set; } = 20;
         public int Columns { get; set; } = 10;
         public int Rows { get; set; } = 5;
@@ -174,7 +175,6 @@ namespace StandInServer
 
         public override bool Handle(Session session, IMessageLite message)
         {
-            Console.WriteLine("DEBUG fight <- " + message.GetType().Name);
             if (message is CreateGameCmd)
                 CreateGame(session, (CreateGameCmd)message);
             else if (message is CancelGameCreationCmd)
@@ -314,7 +314,6 @@ namespace StandInServer
 
         private static void Send(GameSide side, IMessageLite message)
         {
-            Console.WriteLine("DEBUG fight -> " + side.Index + " " + message.GetType().Name + (side.Session == null ? " (none)" : ""));
             if (side.Session != null)
                 side.Session.Peer.Send(message);
         }
@@ -365,7 +364,7 @@ namespace StandInServer
 
         private static MulliganDoneByOpponentEvent OpponentMulliganDone(GameSide side, int changed)
         {
-            return MulliganDoneByOpponentEvent.CreateBuilder().SetPlayerIndex(side.Index).SetCardsChangedCount(changed)
+            return MulliganDoneByOpponentEvent.CreateBuilder().SetPlayerIndex(side.Index).SetCardsChangedCount(changed).SetAdditionalCardsCount(0)
                 .AddRangeFinalCardsIds(side.Hand.Select(c => c.Id)).Build();
         }
 
@@ -405,12 +404,15 @@ namespace StandInServer
             side.ActionPoints = Settings.Fight.ActionPoints;
             SendAll(game, StartOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).SetTurn(game.Turn)
                 .SetRealActionPoints(side.ActionPoints).SetMaxActionPointsForTurn(side.ActionPoints).Build());
+            SendEvents(game, GameEventData.CreateBuilder().SetEventType(EventType.TURN_STARTED).SetInt1(game.NextEventId++)
+                .SetInt2(side.Index).SetInt3(Settings.Fight.TurnSeconds * 1000).Build());
             if (side.IsStandIn)
                 EndTurn(game, side);
         }
 
         private void EndTurn(Game game, GameSide side)
         {
+            SendEvents(game, GameEventData.CreateBuilder().SetEventType(EventType.TURN_ENDED).SetInt1(game.NextEventId++).SetInt2(side.Index).Build());
             SendAll(game, EndOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).Build());
             StartTurn(game, game.Other(side));
         }
@@ -438,8 +440,14 @@ namespace StandInServer
                 side.Graveyard.Add(card);
             var toBePlayed = GameEventData.CreateBuilder().SetEventType(EventType.CARD_TO_BE_PLAYED).SetInt1(game.NextEventId++)
                 .SetInt2(side.Index).SetInt3(card.Id).SetUint1(card.TradingCardId).SetLocation1(location).AddTriggeredEvents(played).Build();
-            game.Events.Add(toBePlayed);
-            SendAll(game, GameEventsEvent.CreateBuilder().AddEvents(toBePlayed).Build());
+            SendEvents(game, toBePlayed);
+        }
+
+        /// <summary>Game events to both sides (kept for a soft resume).</summary>
+        private static void SendEvents(Game game, GameEventData events)
+        {
+            game.Events.Add(events);
+            SendAll(game, GameEventsEvent.CreateBuilder().AddEvents(events).Build());
         }
 
         /// <summary>The card's type in the shipped card data (data/bin of the bundles).</summary>

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Object.Instantiate (Unity engine): copies a GameObject hierarchy (or an asset) the way Unity does -
-// serialized fields are copied, references inside the copied hierarchy point at the copies, runtime state is fresh; the
-// copies' Awake/OnEnable run once the whole hierarchy is built.
+// serialized fields (an engine component's values) are copied, references inside the copied hierarchy point at the copies,
+// runtime state is fresh; the copies' Awake/OnEnable run once the whole hierarchy is built.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,6 +63,7 @@ namespace UnityEngine
                 var copy = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.m_gameObject = dst;
                 dst.m_components.Add(copy);
+                if (c.GetType().Assembly == typeof(Object).Assembly && !(c is MonoBehaviour)) CopyProperties(c, copy);
                 map[c] = copy;
                 EngineLoop.ComponentAdded(copy);
             }
@@ -86,10 +87,23 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>An engine component's values (a collider's size...), which it keeps in properties.</summary>
+        static void CopyProperties(Component src, Component dst)
+        {
+            foreach (var p in src.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+                if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && (p.PropertyType.IsValueType || p.PropertyType == typeof(string))
+                    && p.DeclaringType != typeof(Object) && p.DeclaringType != typeof(Component))
+                {
+                    try { p.SetValue(dst, p.GetValue(src)); }
+                    catch (Exception) { }
+                }
+        }
+
         static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth)
         {
             var receiver = src as ISerializationCallbackReceiver;
             if (receiver != null && depth == 0) receiver.OnBeforeSerialize();
+            Placeholders.CopyKeptNull(src, dst);
             foreach (var f in Placeholders.SerializedFields(src.GetType(), typeof(Component)))
             {
                 if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;

@@ -1,6 +1,7 @@
 // Stand-in for what a Unity scene or prefab file would hold (Unity engine): before a component's Awake, its serialized fields
 // that are still unset get what deserialization would give them - blank placeholder objects for Unity-object references
-// (a child GameObject carrying the component), empty arrays/lists, "" for strings, new instances of serializable classes.
+// (a child GameObject carrying the component; none for a reference a prefab file writes as null), empty arrays/lists,
+// "" for strings, new instances of serializable classes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,6 +55,18 @@ namespace UnityEngine
                     if (IsSerialized(f)) yield return f;
         }
 
+        /// <summary>Fields a prefab file writes as null (a "None" reference): they get no placeholder, in its copies either.</summary>
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, HashSet<string>> s_keptNull
+            = new System.Runtime.CompilerServices.ConditionalWeakTable<object, HashSet<string>>();
+
+        internal static void KeepNull(object target, string field) { s_keptNull.GetOrCreateValue(target).Add(field); }
+
+        internal static void CopyKeptNull(object src, object dst)
+        {
+            HashSet<string> fields;
+            if (s_keptNull.TryGetValue(src, out fields)) s_keptNull.GetOrCreateValue(dst).UnionWith(fields);
+        }
+
         internal static void Fill(object target) { Fill(target, target as Component); }
 
         static void Fill(object target, Component owner)
@@ -62,9 +75,11 @@ namespace UnityEngine
             s_depth++;
             try
             {
+                HashSet<string> keptNull;
+                s_keptNull.TryGetValue(target, out keptNull);
                 foreach (var f in SerializedFields(target.GetType(), typeof(Component)))
                 {
-                    if (f.GetValue(target) != null) continue;
+                    if (f.GetValue(target) != null || keptNull != null && keptNull.Contains(f.Name)) continue;
                     object v;
                     try { v = Create(f.FieldType, f.Name, owner); }
                     catch (Exception) { v = null; }

@@ -1,5 +1,6 @@
 // Stand-in for the transitions of an Animator Controller asset (Unity engine), which the project does not ship: when a
-// bool parameter takes a value, the animator enters the named state (before that, the graph's entry state). A graph is set as the animator's controller, or
+// bool parameter takes a value, the animator enters the named state (before that, the graph's entry state; a state played
+// through goes on to the one its exit transition names). A graph is set as the animator's controller, or
 // registered by the name of the object (prefab) the animator is on, as the host's data. The stand-in plays no frames, so
 // a state entered this way reads as played through (normalizedTime past 1).
 using System;
@@ -13,9 +14,11 @@ namespace UnityEngine
 
         static readonly Dictionary<string, AnimatorStateGraph> s_byObjectName = new Dictionary<string, AnimatorStateGraph>(StringComparer.Ordinal);
         readonly Dictionary<string, string> m_transitions = new Dictionary<string, string>(StringComparer.Ordinal);
+        readonly Dictionary<int, string> m_next = new Dictionary<int, string>();
         string m_entry;
 
-        /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out).</summary>
+        /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out), or of this
+        /// "parent/name" (a placeholder child, named after its field).</summary>
         public static AnimatorStateGraph Register(string objectName)
         {
             AnimatorStateGraph g;
@@ -36,11 +39,33 @@ namespace UnityEngine
             return this;
         }
 
+        /// <summary>The state that follows a state once it has played through (its exit transition).</summary>
+        public AnimatorStateGraph Then(string state, string next)
+        {
+            m_next[Animator.StringToHash(state)] = next;
+            return this;
+        }
+
+        static string Name(Transform t)
+        {
+            return t.gameObject.name.Replace("(Clone)", string.Empty).Trim();
+        }
+
         static AnimatorStateGraph Of(Animator animator)
         {
             var g = animator.runtimeAnimatorController as AnimatorStateGraph;
-            if (g == null) s_byObjectName.TryGetValue(animator.gameObject.name.Replace("(Clone)", string.Empty).Trim(), out g);
+            var t = animator.transform;
+            if (g == null && !s_byObjectName.TryGetValue(Name(t), out g) && t.parent != null)
+                s_byObjectName.TryGetValue(Name(t.parent) + "/" + Name(t), out g);
             return g;
+        }
+
+        /// <summary>The state the animator goes on to after that one (played through), or null.</summary>
+        internal static string Next(Animator animator, int state)
+        {
+            var g = Of(animator);
+            string next;
+            return g != null && g.m_next.TryGetValue(state, out next) ? next : null;
         }
 
         /// <summary>The entry state of the animator's graph, played through; false without one.</summary>

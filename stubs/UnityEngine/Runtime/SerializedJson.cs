@@ -3,7 +3,10 @@
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
 // object of the referred component's own fields (the child the reference points at); unwritten ones get placeholders.
-// In a prefab, "m_Component" lists the object's other components ({"m_Script": class, fields...}), as its GameObject would.
+// In a prefab, "m_Component" lists the object's other components ({"m_Script": class, fields...}), as its GameObject would;
+// an engine component (Transform, BoxCollider...) is written by its properties ("localPosition", "size"...); a reference
+// to another object of the prefab is written as its path of names from the root ("hud/hand", made when missing), and one written as null
+// stays null (no placeholder).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -48,9 +51,43 @@ namespace UnityEngine
         internal static GameObject LoadPrefab(string name, Type script, string json)
         {
             var go = GameObject.CreateAsset(name);
-            using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
-                Populate(go.AddComponent(script), doc.RootElement, 0);
+            var outer = s_prefabReferences;
+            s_prefabReferences = new List<Action<GameObject>>();
+            try
+            {
+                using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+                    Populate(go.AddComponent(script), doc.RootElement, 0);
+                foreach (var resolve in s_prefabReferences) resolve(go);
+            }
+            finally { s_prefabReferences = outer; }
             return go;
+        }
+
+        [ThreadStatic] static List<Action<GameObject>> s_prefabReferences;
+
+        /// <summary>The object at that path of children's names from the prefab's root (its component of the field's type);
+        /// objects missing on the path are made.</summary>
+        static void ReferTo(object target, FieldInfo f, string path)
+        {
+            s_prefabReferences.Add(root =>
+            {
+                var t = root.transform;
+                foreach (var name in path.Split('/'))
+                {
+                    Transform found = null;
+                    foreach (Transform child in t) if (child.gameObject.name == name) { found = child; break; }
+                    if (found == null)
+                    {
+                        // an object the file does not write otherwise: a blank child
+                        var go = GameObject.CreateAsset(name);
+                        go.transform.m_parent = t;
+                        t.m_children.Add(go.transform);
+                        found = go.transform;
+                    }
+                    t = found;
+                }
+                f.SetValue(target, f.FieldType == typeof(GameObject) ? (object)t.gameObject : t.gameObject.GetComponent(f.FieldType));
+            });
         }
 
         static void Populate(object target, JsonElement json, int depth, Component owner = null)
@@ -71,9 +108,23 @@ namespace UnityEngine
             {
                 JsonElement value;
                 if (!Find(json, f, out value)) continue;
+                if (value.ValueKind == JsonValueKind.String && s_prefabReferences != null && typeof(Object).IsAssignableFrom(f.FieldType))
+                {
+                    ReferTo(target, f, value.GetString());
+                    continue;
+                }
                 var v = Convert(value, f.FieldType, f.GetValue(target), depth + 1, owner, f.Name);
                 if (v != null || !f.FieldType.IsValueType) f.SetValue(target, v);
+                if (value.ValueKind == JsonValueKind.Null && typeof(Object).IsAssignableFrom(f.FieldType)) Placeholders.KeepNull(target, f.Name);
             }
+            if (target is Component && target.GetType().Assembly == typeof(Object).Assembly)
+                foreach (var p in json.EnumerateObject())
+                {
+                    // an engine component's serialized values (a collider's size...) by their property's name
+                    var property = target.GetType().GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
+                    if (property != null && property.CanWrite && !typeof(Object).IsAssignableFrom(property.PropertyType))
+                        property.SetValue(target, Convert(p.Value, property.PropertyType, property.GetValue(target), depth + 1));
+                }
         }
 
         static bool Find(JsonElement json, FieldInfo f, out JsonElement value)

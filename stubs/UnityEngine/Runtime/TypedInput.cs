@@ -6,6 +6,8 @@
 //   click <path>          a left click on the object (its IPointerClickHandler components, e.g. Button.onClick)
 //   type <path> <text>    sets the InputField's text, then ends the edit (onValueChanged, onEndEdit)
 //   key <KeyCode>         presses and releases a key (Return, Escape, Tab...)
+//   drag <path> <path>    drags the first object with the mouse and drops it on the second half a second later (the mouse
+//                         is over it: a world object seen through the main camera, a UI object where it is on the screen)
 //   screens               prints the active objects with their texts and controls
 //   quit                  Application.Quit()
 using System;
@@ -44,6 +46,15 @@ namespace UnityEngine
                     finally { done.Set(); }
                 });
                 done.Wait();
+                if (s_drop != null)
+                {
+                    // the drop, once the frames have seen the mouse over the target for as long as a person's drag takes
+                    int dragged = Time.frameCount;
+                    while (Time.frameCount < dragged + 2 || !DropDue) Thread.Sleep(5);
+                    var drop = new ManualResetEventSlim();
+                    EngineLoop.Post(() => { try { Drop(); } finally { drop.Set(); } });
+                    drop.Wait();
+                }
                 if (released == KeyCode.None) continue;
                 int frame = Time.frameCount;
                 while (Time.frameCount == frame) Thread.Sleep(5);
@@ -70,6 +81,10 @@ namespace UnityEngine
                     if (!Enum.TryParse(rest, true, out key)) { s_out.WriteLine("no key named '{0}'", rest); return KeyCode.None; }
                     Input.SetKey(key, true);
                     return key;
+                case "drag":
+                    var paths = rest.Split(new[] { ' ' }, 2);
+                    Drag(paths[0], paths.Length > 1 ? paths[1].Trim() : string.Empty);
+                    return KeyCode.None;
                 case "screens":
                     s_out.Write(Screens());
                     return KeyCode.None;
@@ -77,7 +92,7 @@ namespace UnityEngine
                     Application.Quit();
                     return KeyCode.None;
                 default:
-                    s_out.WriteLine("commands: click <path> | type <path> <text> | key <KeyCode> | screens | quit");
+                    s_out.WriteLine("commands: click <path> | type <path> <text> | key <KeyCode> | drag <path> <path> | screens | quit");
                     return KeyCode.None;
             }
         }
@@ -90,6 +105,58 @@ namespace UnityEngine
             if (!ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler))
                 s_out.WriteLine("'{0}' takes no click", path);
             return true;
+        }
+
+        static GameObject s_dragged, s_target;
+        static Action s_drop;
+        static float s_dragTime;
+
+        /// <summary>How long a drag holds the mouse over its target before the drop (game time).</summary>
+        public const float DragSeconds = 0.5f;
+
+        /// <summary>True once the drag begun has held long enough to be dropped.</summary>
+        public static bool DropDue { get { return Time.time >= s_dragTime + DragSeconds; } }
+
+        /// <summary>Begins dragging the object at the first path and moves the mouse over the one at the second; Drop ends it.</summary>
+        public static bool Drag(string from, string to)
+        {
+            var dragged = Find(from);
+            var target = Find(to);
+            if (dragged == null || target == null) { s_out.WriteLine("no active object at '{0}'", dragged == null ? from : to); return false; }
+            s_dragged = dragged;
+            s_target = target;
+            s_dragTime = Time.time;
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, position = ScreenPoint(dragged) };
+            ExecuteEvents.Execute(dragged, data, ExecuteEvents.beginDragHandler);
+            Input.mousePosition = ScreenPoint(target);
+            foreach (var c in target.GetComponents<MonoBehaviour>()) Messages.Call(c, "OnMouseEnter", null);
+            data.position = Input.mousePosition;
+            ExecuteEvents.Execute(dragged, data, ExecuteEvents.dragHandler);
+            s_drop = Drop;
+            return true;
+        }
+
+        /// <summary>Drops what Drag took where the mouse is.</summary>
+        public static void Drop()
+        {
+            s_drop = null;
+            if (s_dragged == null) return;
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, position = Input.mousePosition };
+            ExecuteEvents.Execute(s_dragged, data, ExecuteEvents.dragHandler);
+            ExecuteEvents.Execute(s_dragged, data, ExecuteEvents.endDragHandler);
+            if (s_target != null)
+                foreach (var c in s_target.GetComponents<MonoBehaviour>()) Messages.Call(c, "OnMouseExit", null);
+            s_dragged = s_target = null;
+        }
+
+        /// <summary>Where the object is on the screen: a UI object's position, a world object through the main camera.</summary>
+        static Vector3 ScreenPoint(GameObject go)
+        {
+            var camera = Camera.main;
+            for (var t = go.transform; t != null; t = t.parent)
+                if (t.gameObject.m_components.Exists(c => c is Canvas)) camera = null;
+            if (camera == null) return go.transform.position;
+            return camera.WorldToScreenPoint(go.transform.position);
         }
 
         public static bool Type(string path, string text)

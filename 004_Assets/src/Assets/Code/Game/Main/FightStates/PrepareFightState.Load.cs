@@ -113,6 +113,8 @@ public partial class PrepareFightState {
         yield return uiCreator.CreateUIAsync<FrontGameUI>(ResourcesLoader.UIMenu.FrontGameUI, UICreator.CanvasLevel.Standard);
         m_frontGameUI = uiCreator.GetUI<FrontGameUI>(ResourcesLoader.UIMenu.FrontGameUI);
         OmgMain.FrontGameUI = m_frontGameUI;
+        // the screen picks its player HUDs in its Start, which runs on the next frame
+        yield return null;
         m_frontGameUI.setInfo(fightInfo, loadParameters);
         SetLoadingProgress(1f);
     }
