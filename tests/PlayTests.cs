@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Assets.Code.Game.Main;
 using Assets.Code.Game.Main.FightStates;
+using com.pelnerix.omg.data;
+using StandInServer;
 using UnityEngine;
 using Xunit;
 using static Tests.StartTests;
@@ -10,9 +14,21 @@ namespace Tests
 {
     /// <summary>Play (issue 19): matchmaking and a whole fight against the stand-in server, resume, forfeit, emotes.</summary>
     [Collection("UnityEngineLoop")]
-    public class PlayTests
+    public class PlayTests : IDisposable
     {
+        public void Dispose()
+        {
+            // a game's events left playing when a test ends stopped with the frame loop: the next start is a new process
+            Assets.Code.Game.Events.GameEventLogicExecutor.Invalidate();
+            typeof(Assets.Code.Game.Events.GameEventLogicExecutor).GetField("m_executing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            // and the screens left open listen to the profile no more
+            typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
         const string Hand = "FrontGameUI/playerHud/handDummy/cardsHandView/CardSummon";
+        /// <summary>A cell of the player's first column (x 1, y 2).</summary>
+        const string EndOfTurn = "FrontGameUI/playerHud/EndOfTurnButton/button";
+        const string AlliedCell = "PlaygroundView/board/cellCollection/cells7/isoObject";
 
         static FightStateMachine Machine()
         {
@@ -25,13 +41,6 @@ namespace Tests
             return machine == null || machine.CurrentState == null ? null : machine.CurrentState.GetType().Name;
         }
 
-        static void Dump(Transform t, string indent)
-        {
-            if (indent.Length > 8) return;
-            Console.WriteLine("DUMP " + indent + t.name + " " + t.gameObject.activeInHierarchy + " " + t.position);
-            foreach (Transform c in t) Dump(c, indent + "  ");
-        }
-
         /// <summary>The screen has opened (as a person sees it, ready for clicks).</summary>
         static bool Opened<T>() where T : AnimatedMenu
         {
@@ -39,9 +48,51 @@ namespace Tests
             return ui != null && ui.hasFinishedOpening;
         }
 
+        static int HandCount()
+        {
+            return OmgMain.FrontGameUI.PlayerHandView.CardCount;
+        }
+
+        static Game GameOfPlayer(Servers servers)
+        {
+            return servers.Game.Feature<Fight>().GameOf(servers.Game.Feature<Fight>().Settings.Accounts.First(a => a.Login == "player"));
+        }
+
+        /// <summary>From the main menu: the deck choice, a game of that type (its game type button) with the Iop preset deck.</summary>
+        static void Play(string gameTypeButton)
+        {
+            Assert.True(TypedInput.Click("MainMenuUI/playButton"));
+            Assert.True(RunUntil(() => Opened<MatchmakingUI>() && TypedInput.Find("MatchmakingUI/playButton").GetComponent<UnityEngine.UI.Button>().interactable),
+                "state: " + CurrentState());
+            Assert.True(TypedInput.Click("MatchmakingUI/gameTypeSelection/" + gameTypeButton));
+            Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
+        }
+
+        /// <summary>The mulligan replacing one card, up to the player's first turn.</summary>
+        static void MulliganToFirstTurn()
+        {
+            // the hand is dealt and the choice is taken once the mulligan's frame listens
+            Assert.True(RunUntil(() => Machine() != null && Machine().CurrentState is MulliganState
+                && Field(Machine().CurrentState, "m_frame") != null), "state: " + CurrentState() + " / " + FightStateName());
+            Assert.True(TypedInput.Click("MulliganUI/CardSummon"));
+            Assert.True(TypedInput.Click("MulliganUI/confirmButton"));
+            // the turn has started on the screen: the end of turn can be clicked
+            Assert.True(RunUntil(() => FightStateName() == "MyTurnFightState" && HandCount() == 5 && TypedInput.Find(EndOfTurn) != null
+                && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState() + " / " + FightStateName());
+        }
+
+        /// <summary>Drags a card of the hand onto the target and drops it as a person does.</summary>
+        static void DragFromHand(string target)
+        {
+            Assert.True(RunUntil(() => TypedInput.Find(Hand) != null));
+            Assert.True(TypedInput.Drag(Hand, target));
+            Assert.True(RunUntil(() => TypedInput.DropDue));
+            TypedInput.Drop();
+        }
+
         static object Field(object target, string name)
         {
-            return target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         [Fact]
@@ -51,40 +102,148 @@ namespace Tests
             {
                 Launcher.Scene.Load();
                 LogInToMainMenu();
-                Assert.True(TypedInput.Click("MainMenuUI/playButton"));
-                Assert.True(RunUntil(() => TypedInput.Find("MatchmakingUI/playButton") != null
-                    && TypedInput.Find("MatchmakingUI/playButton").GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState());
-                Assert.True(TypedInput.Click("MatchmakingUI/gameTypeSelection/leftTopButton"));
-                Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
+                Play("leftTopButton");
+                MulliganToFirstTurn();
 
-                // the hand is dealt and the choice is taken once the mulligan's frame listens
-                Assert.True(RunUntil(() => Machine() != null && Machine().CurrentState is MulliganState
-                    && Field(Machine().CurrentState, "m_frame") != null), "state: " + CurrentState() + " / " + FightStateName());
-                Assert.True(TypedInput.Click("MulliganUI/CardSummon"));
-                Assert.True(TypedInput.Click("MulliganUI/confirmButton"));
-                RunUntil(() => FightStateName() == "MyTurnFightState", 40);
-                Assert.True(FightStateName() == "MyTurnFightState", "state: " + CurrentState() + " / " + FightStateName());
-
-                // a card of the hand dragged onto a cell of the player's first column
-                Assert.True(RunUntil(() => TypedInput.Find(Hand) != null), TypedInput.Screens());
-                Assert.True(TypedInput.Drag(Hand, "PlaygroundView/board/cellCollection/cells7/isoObject"));
-                Assert.True(RunUntil(() => TypedInput.DropDue));
-                TypedInput.Drop();
-                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any(), 10), TypedInput.Screens());
+                DragFromHand(AlliedCell);
+                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 4, 10), TypedInput.Screens());
+                Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
 
                 // the forfeit, from the game menu
                 Assert.True(TypedInput.Click("TopUI/gameMenuButton"));
                 Assert.True(TypedInput.Click("TopUI/gameMenu/giveUpButton"));
                 Assert.True(RunUntil(() => TypedInput.Find("PopupInfoUI/buttonYes") != null));
                 Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
-                RunUntil(() => FightStateName() == "EndFightState", 10);
-                Assert.True(FightStateName() == "EndFightState", "state: " + CurrentState() + " / " + FightStateName());
+                Assert.True(RunUntil(() => FightStateName() == "EndFightState", 10), "state: " + CurrentState() + " / " + FightStateName());
                 Assert.True(RunUntil(Opened<VictoryDefeatUI>), TypedInput.Screens());
                 Assert.True(TypedInput.Click("EndOfFight_DefeatUI/continueButton"));
                 // back to the deck choice the game was made from, and from there to the main menu
                 Assert.True(RunUntil(() => CurrentState() == "MatchMakingState" && Opened<MatchmakingUI>()), "state: " + CurrentState());
                 Assert.True(TypedInput.Click("MatchmakingUI/returnButton"));
                 Assert.True(RunUntil(() => CurrentState() == "MainMenuState"), "state: " + CurrentState());
+            }
+        }
+
+        [Fact]
+        public void Ending_the_turn_passes_it_to_the_stand_in_side_which_ends_it_at_once()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Play("leftTopButton");
+                MulliganToFirstTurn();
+
+                Assert.True(TypedInput.Click(EndOfTurn));
+                Assert.False(TypedInput.Find(EndOfTurn) != null && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable);
+                // the stand-in's turn (2) has passed: the player's turn again, the end of turn clickable again
+                Assert.True(RunUntil(() => GameOfPlayer(servers).Turn == 3 && FightStateName() == "MyTurnFightState"
+                    && TypedInput.Find(EndOfTurn) != null && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable),
+                    "state: " + FightStateName());
+                Assert.Equal(0, GameOfPlayer(servers).TurnIndex);
+            }
+        }
+
+        [Fact]
+        public void A_card_the_client_or_the_stand_in_refuses_goes_back_to_the_hand()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Play("leftTopButton");
+                MulliganToFirstTurn();
+
+                // a pile is no place to play a card: MyTurnFrame.IsPlayable refuses it, nothing is sent
+                DragFromHand("PlaygroundView/board/allyDrawingPile");
+                Assert.Contains(Pelnerix.Framework.i18n.i18nTextKey.INVALID_CARD_MOVE.ToString(), TypedInput.Screens());
+                Assert.True(RunUntil(() => HandCount() == 5));
+                Assert.Equal(5, GameOfPlayer(servers).Sides[0].Hand.Count);
+
+                // a card the stand-in does not have in the player's hand: its CommandErrorEvent puts it back
+                GameOfPlayer(servers).Sides[0].Hand.Clear();
+                DragFromHand(AlliedCell);
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("This card is not in the player hand")), TypedInput.Screens());
+                Assert.True(RunUntil(() => HandCount() == 5 && !OmgMain.FrontGameUI.PlayerHandView.AnyCardInteraction));
+                Assert.Empty(OmgMain.BoardSynchronizedState.GetSummonLocations());
+            }
+        }
+
+        [Fact]
+        public void A_search_cancelled_in_time_leads_back_to_the_deck_choice_and_starts_no_game()
+        {
+            using (var servers = StartServers())
+            {
+                servers.Game.Feature<Fight>().Settings.Fight.SearchSeconds = 1;
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Play("leftButton");
+                // the waiting screen has started (it keeps the cancel button of its UI mode)
+                Assert.True(RunUntil(() => Opened<WaitOpponentVersusUI>() && TypedInput.Find("WaitOpponentVersusUI/cancelButtonMobile") == null));
+                Assert.True(TypedInput.Click("WaitOpponentVersusUI/cancelButton"));
+
+                Assert.True(RunUntil(() => Opened<MatchmakingUI>()), TypedInput.Screens());
+                var waited = Time.realtimeSinceStartup;
+                RunUntil(() => Time.realtimeSinceStartup > waited + 2, 5);
+                Assert.Null(GameOfPlayer(servers));
+                Assert.Equal("MatchMakingState", CurrentState());
+            }
+        }
+
+        [Fact]
+        public void An_unranked_search_no_one_else_makes_is_played_against_the_stand_in_side_which_answers_emotes()
+        {
+            using (var servers = StartServers())
+            {
+                servers.Game.Feature<Fight>().Settings.Fight.SearchSeconds = 1;
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Play("leftButton");
+                MulliganToFirstTurn();
+                Assert.Equal(Pelnerix.OMG.Games.Common.GameType.RANDOM_UNRANKED, OmgMain.FightInfo.FightConfig.GameType);
+
+                // against a player (not the AI) the quick chat opens
+                Assert.True(RunUntil(() => TypedInput.Find("FastChatUI/openButton") != null), TypedInput.Screens());
+                Assert.True(TypedInput.Click("FastChatUI/openButton"));
+                var answers = new List<FastChatEntry>();
+                var frame = new FastChatFrame(OmgMain.Connection);
+                frame.WhenReceiveEnqueue<Pelnerix.OMG.Games.GamesPlayingPublicProtocol.FastChatEvent>(e =>
+                {
+                    answers.Add((FastChatEntry)e.Entry);
+                    return Enumerable.Empty<object>().GetEnumerator();
+                });
+                // its choices take clicks once it has set them up
+                Assert.True(RunUntil(() => TypedInput.Find("FastChatUI/choices/emote2").GetComponent<FastChatMessageBtn>().OnMouseClick != null));
+                Assert.True(TypedInput.Click("FastChatUI/choices/emote2"));
+                Assert.True(RunUntil(() => answers.Count == 1));
+                Assert.Equal(FastChatEntry.EMOTE_2, answers.Single());
+                frame.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Logging_in_while_a_game_runs_resumes_it_where_it_was()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Play("leftTopButton");
+                MulliganToFirstTurn();
+                DragFromHand(AlliedCell);
+                Assert.True(RunUntil(() => GameOfPlayer(servers).Summons.Count == 1 && HandCount() == 4));
+
+                // the program quits during the game and starts again
+                EngineLoop.Shutdown();
+                EngineLoop.Reset();
+                typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Launcher.Scene.Load();
+                LogIn("secret");
+
+                Assert.True(RunUntil(() => CurrentState() == "FightState" && FightStateName() == "MyTurnFightState"),
+                    "state: " + CurrentState() + " / " + FightStateName());
+                Assert.True(RunUntil(() => HandCount() == 4), TypedInput.Screens());
+                Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
             }
         }
     }

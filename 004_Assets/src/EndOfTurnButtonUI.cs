@@ -58,9 +58,14 @@ public class EndOfTurnButtonUI : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Shown for the player's turn, it can be clicked; hidden at its end (it starts the game not
+    /// clickable).
+    /// </summary>
     public void SetActive(bool active)
     {
         gameObject.SetActive(active);
+        Interactable = active;
     }
 
     public void AddListener(UnityAction call)

@@ -147,7 +147,7 @@ namespace StandInServer
         }
 
         /// <summary>The deck of that id: one of the settings' decks, or a god preset deck the client offers (shipped data).</summary>
-        public DeckSettings Deck(Session session, Guid id)
+        public DeckSettings Deck(Guid id)
         {
             var deck = Settings.Fight.Decks.FirstOrDefault(d => Guid.Parse(d.Id) == id);
             var preset = Path.Combine(ShippedData, "deckPresets", id + ".json");
@@ -190,7 +190,9 @@ namespace StandInServer
             {
                 var game = GameOf(session.Account);
                 if (game == null)
-                    return message is PlayerReadyCmd || message is ResignCmd || message is EndOfTurnCmd || message is FastChatCmd;
+                    // a game's command after its end
+                    return message is PlayerReadyCmd || message is MulliganChoiceCmd || message is PlayCardCmd || message is EndOfTurnCmd
+                        || message is ResignCmd || message is FastChatCmd;
                 var side = game.Sides.First(s => s.Account == session.Account);
                 if (message is PlayerReadyCmd)
                     Ready(game, side, ((PlayerReadyCmd)message).Phase);
@@ -237,7 +239,7 @@ namespace StandInServer
 
         private void CreateGame(Session session, CreateGameCmd command)
         {
-            var deck = Deck(session, command.DeckId.ToGuid());
+            var deck = Deck(command.DeckId.ToGuid());
             if (GameOf(session.Account) != null || m_searching.ContainsKey(session) || deck == null)
             {
                 session.Peer.Send(Status(GameCreationStatusEvent.Types.CreationStatus.ERROR, deck == null ? DeckNotValid : GameAlreadyCreated));
@@ -279,7 +281,7 @@ namespace StandInServer
         {
             var game = new Game { Type = type, NextId = 1, NextEventId = 1 };
             game.Sides[0] = NewSide(game, 0, session, deck);
-            game.Sides[1] = NewSide(game, 1, other, otherDeck ?? Deck(null, Guid.Parse(Settings.Fight.OpponentDeck)));
+            game.Sides[1] = NewSide(game, 1, other, otherDeck ?? Deck(Guid.Parse(Settings.Fight.OpponentDeck)));
             foreach (var side in game.Sides.Where(s => !s.IsStandIn))
             {
                 m_games[side.Account] = game;
@@ -427,9 +429,15 @@ namespace StandInServer
             }
             side.Hand.Remove(card);
             Send(side, PlayCardSuccessEvent.DefaultInstance);
-            var played = GameEventData.CreateBuilder().SetEventType(EventType.CARD_PLAYED).SetInt1(side.Index).SetInt2(card.Id);
+            // the card leaves the hand for the board (a summon on a cell) or the graveyard; its locations are its player's
             var location = command.Location;
-            if (location.LocType == Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL && IsSummon(card.TradingCardId))
+            bool summoned = location.LocType == Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL && IsSummon(card.TradingCardId);
+            var moved = GameEventData.CreateBuilder().SetEventType(EventType.CARD_MOVED).SetInt1(side.Index).SetInt2(card.Id)
+                .SetInt3((int)com.pelnerix.omg.data.CardLocation.OwnHand)
+                .SetInt4((int)(summoned ? com.pelnerix.omg.data.CardLocation.Playground : com.pelnerix.omg.data.CardLocation.OwnGraveyard))
+                .SetInt5(0).SetUint1(card.TradingCardId);
+            var played = GameEventData.CreateBuilder().SetEventType(EventType.CARD_PLAYED).SetInt1(side.Index).SetInt2(card.Id);
+            if (summoned)
             {
                 var summon = GameEventData.CreateBuilder().SetEventType(EventType.NEW_SUMMON).SetInt1(game.NextId++).SetInt2(side.Index)
                     .SetInt3(card.Id).SetCellCoord1(location.Cell).SetUint1(card.TradingCardId).SetBool1(true).SetBool2(false).Build();
@@ -439,7 +447,8 @@ namespace StandInServer
             else
                 side.Graveyard.Add(card);
             var toBePlayed = GameEventData.CreateBuilder().SetEventType(EventType.CARD_TO_BE_PLAYED).SetInt1(game.NextEventId++)
-                .SetInt2(side.Index).SetInt3(card.Id).SetUint1(card.TradingCardId).SetLocation1(location).AddTriggeredEvents(played).Build();
+                .SetInt2(side.Index).SetInt3(card.Id).SetUint1(card.TradingCardId).SetLocation1(location)
+                .AddTriggeredEvents(moved).AddTriggeredEvents(played).Build();
             SendEvents(game, toBePlayed);
         }
 
