@@ -21,6 +21,8 @@ namespace Tests
             // a game's events left playing when a test ends stopped with the frame loop: the next start is a new process
             Assets.Code.Game.Events.GameEventLogicExecutor.Invalidate();
             typeof(Assets.Code.Game.Events.GameEventLogicExecutor).GetField("m_executing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            OmgMain.ClearFightInfo();
+            OmgMain.BoardSynchronizedState = null;
             // and the screens left open listen to the profile no more
             typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
