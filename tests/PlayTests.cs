@@ -83,6 +83,28 @@ namespace Tests
                 && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState() + " / " + FightStateName());
         }
 
+        /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>
+        static Servers FirstTurnVersusAI()
+        {
+            var servers = StartServers();
+            Launcher.Scene.Load();
+            LogInToMainMenu();
+            Play("leftTopButton");
+            MulliganToFirstTurn();
+            return servers;
+        }
+
+        /// <summary>The servers started (a search waiting a second for another session) and logged in, an unranked search.</summary>
+        static Servers SearchingUnranked()
+        {
+            var servers = StartServers();
+            servers.Game.Feature<Fight>().Settings.Fight.SearchSeconds = 1;
+            Launcher.Scene.Load();
+            LogInToMainMenu();
+            Play("leftButton");
+            return servers;
+        }
+
         /// <summary>Drags a card of the hand onto the target and drops it as a person does.</summary>
         static void DragFromHand(string target)
         {
@@ -100,12 +122,8 @@ namespace Tests
         [Fact]
         public void A_game_versus_the_AI_reaches_the_first_turn_a_played_card_reaches_the_board_and_a_forfeit_leads_back()
         {
-            using (StartServers())
+            using (FirstTurnVersusAI())
             {
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                Play("leftTopButton");
-                MulliganToFirstTurn();
 
                 DragFromHand(AlliedCell);
                 Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 4, 10), TypedInput.Screens());
@@ -129,12 +147,8 @@ namespace Tests
         [Fact]
         public void Ending_the_turn_passes_it_to_the_stand_in_side_which_ends_it_at_once()
         {
-            using (var servers = StartServers())
+            using (var servers = FirstTurnVersusAI())
             {
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                Play("leftTopButton");
-                MulliganToFirstTurn();
 
                 Assert.True(TypedInput.Click(EndOfTurn));
                 Assert.False(TypedInput.Find(EndOfTurn) != null && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable);
@@ -149,12 +163,8 @@ namespace Tests
         [Fact]
         public void A_card_the_client_or_the_stand_in_refuses_goes_back_to_the_hand()
         {
-            using (var servers = StartServers())
+            using (var servers = FirstTurnVersusAI())
             {
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                Play("leftTopButton");
-                MulliganToFirstTurn();
 
                 // a pile is no place to play a card: MyTurnFrame.IsPlayable refuses it, nothing is sent
                 DragFromHand("PlaygroundView/board/allyDrawingPile");
@@ -174,12 +184,8 @@ namespace Tests
         [Fact]
         public void A_search_cancelled_in_time_leads_back_to_the_deck_choice_and_starts_no_game()
         {
-            using (var servers = StartServers())
+            using (var servers = SearchingUnranked())
             {
-                servers.Game.Feature<Fight>().Settings.Fight.SearchSeconds = 1;
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                Play("leftButton");
                 // the waiting screen has started (it keeps the cancel button of its UI mode)
                 Assert.True(RunUntil(() => Opened<WaitOpponentVersusUI>() && TypedInput.Find("WaitOpponentVersusUI/cancelButtonMobile") == null));
                 Assert.True(TypedInput.Click("WaitOpponentVersusUI/cancelButton"));
@@ -195,12 +201,8 @@ namespace Tests
         [Fact]
         public void An_unranked_search_no_one_else_makes_is_played_against_the_stand_in_side_which_answers_emotes()
         {
-            using (var servers = StartServers())
+            using (var servers = SearchingUnranked())
             {
-                servers.Game.Feature<Fight>().Settings.Fight.SearchSeconds = 1;
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                Play("leftButton");
                 MulliganToFirstTurn();
                 Assert.Equal(Pelnerix.OMG.Games.Common.GameType.RANDOM_UNRANKED, OmgMain.FightInfo.FightConfig.GameType);
 
@@ -226,12 +228,8 @@ namespace Tests
         [Fact]
         public void Logging_in_while_a_game_runs_resumes_it_where_it_was()
         {
-            using (var servers = StartServers())
+            using (var servers = FirstTurnVersusAI())
             {
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                Play("leftTopButton");
-                MulliganToFirstTurn();
                 DragFromHand(AlliedCell);
                 Assert.True(RunUntil(() => GameOfPlayer(servers).Summons.Count == 1 && HandCount() == 4));
 
