@@ -58,6 +58,7 @@ namespace Launcher
                 }
 
                 Add(new GameObject("Shortcuts"), "ShortcutManager");
+                Add(new GameObject("TutoManager"), "TutoManager");
                 Add(new GameObject("OmgServerConnection"), "Pelnerix.OMG.Network.OmgServerConnection");
                 var chat = new GameObject("Chat");
                 Add(chat, "ChatConnection");

@@ -81,6 +81,8 @@ namespace Tests
             // the turn has started on the screen: the end of turn can be clicked
             Assert.True(RunUntil(() => FightStateName() == "MyTurnFightState" && HandCount() == 5 && TypedInput.Find(EndOfTurn) != null
                 && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState() + " / " + FightStateName());
+            // both sides' dofus, one a row
+            Assert.Equal(10, OmgMain.BoardSynchronizedState.GetDofusLocations().Count());
         }
 
         /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>

@@ -2,8 +2,8 @@ using com.pelnerix.omg.data;
 using UnityEngine;
 
 /// <summary>
-/// The running tutorial fight, whose hooks the tutorial executors fill (TutoManager.Hooks.cs);
-/// Instance is null outside a tutorial. Step and Block read the tutorial values the server sends.
+/// The scene's tutorial manager, whose hooks the tutorial executors fill (TutoManager.Hooks.cs);
+/// they stay empty in other fights. Step and Block read the tutorial values the server sends.
 /// </summary>
 public partial class TutoManager : MonoBehaviour
 {

@@ -35,7 +35,7 @@ namespace StandInServer
 
     public sealed class FightSettings
     {
-        /// <summary>The god preset decks the client offers (their ids), and any other deck a game may be given.</summary>
+        /// <summary>Decks a game may be given besides the god preset decks the client offers (read from its shipped data).</summary>
         public List<DeckSettings> Decks { get; set; } = new List<DeckSettings>();
         /// <summary>Id of the deck the stand-in side plays (one of Decks or a god preset deck).</summary>
         public string OpponentDeck { get; set; }
@@ -100,8 +100,9 @@ namespace StandInServer
         public readonly List<GameEventData> Summons = new List<GameEventData>();
         /// <summary>The game events sent, by their root id (sent again after a soft resume).</summary>
         public readonly List<GameEventData> Events = new List<GameEventData>();
-        internal int NextId;
-        internal int NextEventId;
+        /// <summary>Ids of cards and fight objects, and root ids of game events.</summary>
+        internal int NextId = 1;
+        internal int NextEventId = 1;
 
         public GameSide Other(GameSide side)
         {
@@ -279,7 +280,7 @@ namespace StandInServer
         /// </summary>
         public Game Start(GameType type, Session session, DeckSettings deck, Session other, DeckSettings otherDeck)
         {
-            var game = new Game { Type = type, NextId = 1, NextEventId = 1 };
+            var game = new Game { Type = type };
             game.Sides[0] = NewSide(game, 0, session, deck);
             game.Sides[1] = NewSide(game, 1, other, otherDeck ?? Deck(Guid.Parse(Settings.Fight.OpponentDeck)));
             foreach (var side in game.Sides.Where(s => !s.IsStandIn))
@@ -302,7 +303,8 @@ namespace StandInServer
             };
             side.Pile.AddRange(deck.Cards.Select(c => new GameCard { Id = game.NextId++, TradingCardId = c }).OrderBy(c => m_random.Next()));
             side.Hand.AddRange(Draw(side, Settings.Fight.HandSize));
-            for (int row = 0; row < 3; row++)
+            // a dofus a row
+            for (int row = 0; row < Settings.Fight.Rows; row++)
                 side.DofusIds.Add(game.NextId++);
             return side;
         }
