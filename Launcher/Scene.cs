@@ -16,6 +16,9 @@ namespace Launcher
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
             // the wheel's spin: its clip turns the wheel to the reward, then shows it
             AnimatorStateGraph.Register("KrosmicWheelUI").WhenTriggered("Spin", "Spin", "AdjustWheel", "DisplayRewards");
+            // and the fight's: the versus screen before the fight
+            AnimatorStateGraph.Register("WaitOpponentVersusUI").Entry("WaitIdle").When("IsVersus", true, "VersusIdle");
+            AnimatorStateGraph.Register("PlaygroundView/animator").Then("Intro", "Static");
 
             EngineLoop.BeginSceneLoad();
             try
@@ -27,6 +30,10 @@ namespace Launcher
 
                 var cameraUI = new GameObject("CameraUI").AddComponent<Camera>();
                 var cameraBoard = new GameObject("CameraBoard").AddComponent<Camera>();
+                // the main camera, looking at the board (its world: 10 columns and 5 lines from the origin)
+                cameraBoard.gameObject.tag = "MainCamera";
+                cameraBoard.orthographic = true;
+                cameraBoard.transform.position = new Vector3(5f, 2.5f, -10f);
                 cameraBoard.gameObject.AddComponent<UnityStandardAssets.ImageEffects.BlurOptimized>();
 
                 var canvasUITop = Canvas("CanvasUITop");
@@ -53,6 +60,13 @@ namespace Launcher
                 }
 
                 Add(new GameObject("Shortcuts"), "ShortcutManager");
+                var tutoManager = Add(new GameObject("TutoManager"), "TutoManager");
+                if (tutoManager != null)
+                {
+                    // its screens, hidden until a tutorial fight shows them
+                    Set(tutoManager, "m_ui", Hidden(tutoManager, "TutoUI"));
+                    Set(tutoManager, "m_dialogUi", Hidden(tutoManager, "DialogUI"));
+                }
                 Add(new GameObject("OmgServerConnection"), "Pelnerix.OMG.Network.OmgServerConnection");
                 var chat = new GameObject("Chat");
                 Add(chat, "ChatConnection");
@@ -85,6 +99,15 @@ namespace Launcher
         {
             var type = Script(script);
             return type == null ? null : go.AddComponent(type);
+        }
+
+        /// <summary>An inactive child object carrying the script.</summary>
+        static Component Hidden(Component parent, string script)
+        {
+            var go = new GameObject(script);
+            go.SetActive(false);
+            go.transform.SetParent(parent.transform, false);
+            return Add(go, script);
         }
 
         static Canvas Canvas(string name)

@@ -280,6 +280,8 @@ namespace UnityEngine
                 shortNameHash = stateNameHash, fullPathHash = stateNameHash, normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime,
                 length = 1f, speed = speed, speedMultiplier = 1f
             };
+            var next = AnimatorStateGraph.Next(this, stateNameHash);
+            if (next != null) Play(next, layer, 1.01f);
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
@@ -291,7 +293,8 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             AnimatorStateInfo s;
-            return m_states.TryGetValue(layerIndex, out s) ? s : new AnimatorStateInfo { length = 1f, speed = 1f, speedMultiplier = 1f };
+            if (m_states.TryGetValue(layerIndex, out s) || layerIndex == 0 && AnimatorStateGraph.EntryState(this, out s)) return s;
+            return new AnimatorStateInfo { length = 1f, speed = 1f, speedMultiplier = 1f };
         }
 
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }

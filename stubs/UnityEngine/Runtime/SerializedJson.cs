@@ -4,8 +4,11 @@
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
 // object of the referred component's own fields (the child the reference points at, "m_Script" naming its class when it
 // is not the field's; with "@parent": "name" it hangs under the referring object's child of that name, made if missing,
-// instead of under that object) or as the path of one of the prefab's objects from its root ("" the root); unwritten
-// ones get placeholders.
+// instead of under that object); unwritten ones get placeholders. In a prefab, "m_Children" lists an object's child
+// objects and "m_Component" its other components ({"m_Script": class, fields...}), as its GameObject would; an engine
+// component (Transform, BoxCollider...) is written by its properties ("localPosition", "size"...); a reference to another
+// object of the prefab is written as its path of names from the root ("hud/hand", made when missing; "" the root), and
+// one written as null stays null (no placeholder).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,11 +53,18 @@ namespace UnityEngine
         internal static GameObject LoadPrefab(string name, Type script, string json)
         {
             var go = GameObject.CreateAsset(name);
-            using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+            var outer = s_prefabReferences;
+            s_prefabReferences = new List<Action<GameObject>>();
+            try
             {
-                Populate(go.AddComponent(script), doc.RootElement, 0);
-                AddChildren(go, doc.RootElement, 0);
+                using (var doc = JsonDocument.Parse(json, new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
+                {
+                    Populate(go.AddComponent(script), doc.RootElement, 0);
+                    AddChildren(go, doc.RootElement, 0);
+                }
+                foreach (var resolve in s_prefabReferences) resolve(go);
             }
+            finally { s_prefabReferences = outer; }
             return go;
         }
 
@@ -77,17 +87,74 @@ namespace UnityEngine
             }
         }
 
+        [ThreadStatic] static List<Action<GameObject>> s_prefabReferences;
+
+        /// <summary>The object at that path of children's names from the prefab's root (its component of the field's type),
+        /// in place of the placeholder made for the field; objects missing on the path are made.</summary>
+        static void ReferTo(object target, FieldInfo f, string path, Component owner)
+        {
+            s_prefabReferences.Add(root =>
+            {
+                var placeholder = f.GetValue(target) as Component;
+                if (placeholder != null && placeholder.m_gameObject.m_isPlaceholder && owner != null && placeholder.transform.m_parent == owner.transform)
+                {
+                    owner.transform.m_children.Remove(placeholder.transform);
+                    placeholder.transform.m_parent = null;
+                }
+                var t = root.transform;
+                foreach (var name in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    Transform found = null;
+                    foreach (Transform child in t) if (child.gameObject.name == name) { found = child; break; }
+                    if (found == null)
+                    {
+                        // an object the file does not write otherwise: a blank child
+                        var go = GameObject.CreateAsset(name);
+                        go.transform.m_parent = t;
+                        t.m_children.Add(go.transform);
+                        found = go.transform;
+                    }
+                    t = found;
+                }
+                f.SetValue(target, f.FieldType == typeof(GameObject) ? (object)t.gameObject : t.gameObject.GetComponent(f.FieldType));
+            });
+        }
+
         static void Populate(object target, JsonElement json, int depth, Component owner = null)
         {
             if (json.ValueKind != JsonValueKind.Object) return;
             owner = target as Component ?? owner;
+            JsonElement others;
+            if (target is Component && json.TryGetProperty("m_Component", out others) && others.ValueKind == JsonValueKind.Array)
+                foreach (var other in others.EnumerateArray())
+                {
+                    // the object's other components (as a prefab's GameObject lists them), each with its fields
+                    JsonElement script;
+                    var type = other.ValueKind == JsonValueKind.Object && other.TryGetProperty("m_Script", out script) ? AssetFiles.FindType(script.GetString()) : null;
+                    if (type != null && typeof(Component).IsAssignableFrom(type))
+                        Populate(owner.gameObject.GetComponent(type) ?? owner.gameObject.AddComponent(type), other, depth + 1);
+                }
             foreach (var f in Placeholders.SerializedFields(target.GetType(), target is Component ? typeof(Component) : typeof(ScriptableObject)))
             {
                 JsonElement value;
                 if (!Find(json, f, out value)) continue;
+                if (value.ValueKind == JsonValueKind.String && s_prefabReferences != null && typeof(Object).IsAssignableFrom(f.FieldType))
+                {
+                    ReferTo(target, f, value.GetString(), owner);
+                    continue;
+                }
                 var v = Convert(value, f.FieldType, f.GetValue(target), depth + 1, owner, f.Name);
                 if (v != null || !f.FieldType.IsValueType) f.SetValue(target, v);
+                if (value.ValueKind == JsonValueKind.Null && typeof(Object).IsAssignableFrom(f.FieldType)) Placeholders.KeepNull(target, f.Name);
             }
+            if (target is Component && target.GetType().Assembly == typeof(Object).Assembly)
+                foreach (var p in json.EnumerateObject())
+                {
+                    // an engine component's serialized values (a collider's size...) by their property's name
+                    var property = target.GetType().GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
+                    if (property != null && property.CanWrite && !typeof(Object).IsAssignableFrom(property.PropertyType))
+                        property.SetValue(target, Convert(p.Value, property.PropertyType, property.GetValue(target), depth + 1));
+                }
         }
 
         static bool Find(JsonElement json, FieldInfo f, out JsonElement value)
@@ -118,22 +185,6 @@ namespace UnityEngine
                 if (child is Component) Populate(child, v, depth);
                 if (go != null) AddChildren(go, v, depth);
                 return child;
-            }
-            if (typeof(Object).IsAssignableFrom(type) && v.ValueKind == JsonValueKind.String && owner != null && s_neighbour == null)
-            {
-                // a prefab's reference to one of its objects: the path of child names from its root ("" the root),
-                // instead of the placeholder child made for it
-                var placeholder = current as Component;
-                if (placeholder != null && placeholder.m_gameObject.m_isPlaceholder && placeholder.transform.m_parent == owner.transform)
-                {
-                    owner.transform.m_children.Remove(placeholder.transform);
-                    placeholder.transform.m_parent = null;
-                }
-                var t = owner.transform;
-                while (t.parent != null) t = t.parent;
-                foreach (var part in v.GetString().Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
-                    if (t != null) t = t.Find(part);
-                return t == null ? null : type == typeof(GameObject) ? t.gameObject : (object)t.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type))
                 return v.ValueKind == JsonValueKind.String && s_neighbour != null && v.GetString().Length > 0 ? s_neighbour(v.GetString(), type) : null;
