@@ -55,7 +55,7 @@ namespace Tests
             return OmgMain.FrontGameUI.PlayerHandView.CardCount;
         }
 
-        static Game GameOfPlayer(Servers servers)
+        internal static Game GameOfPlayer(Servers servers)
         {
             return servers.Game.Feature<Fight>().GameOf(servers.Game.Feature<Fight>().Settings.Accounts.First(a => a.Login == "player"));
         }
@@ -86,7 +86,7 @@ namespace Tests
         }
 
         /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>
-        static Servers FirstTurnVersusAI()
+        internal static Servers FirstTurnVersusAI()
         {
             var servers = StartServers();
             Launcher.Scene.Load();
@@ -139,8 +139,14 @@ namespace Tests
                 Assert.True(RunUntil(() => FightStateName() == "EndFightState", 10), "state: " + CurrentState() + " / " + FightStateName());
                 Assert.True(RunUntil(Opened<VictoryDefeatUI>), TypedInput.Screens());
                 Assert.True(TypedInput.Click("EndOfFight_DefeatUI/continueButton"));
-                // back to the deck choice the game was made from, and from there to the main menu
-                Assert.True(RunUntil(() => CurrentState() == "MatchMakingState" && Opened<MatchmakingUI>()), "state: " + CurrentState());
+                // the rank lost, then back to the deck choice the game was made from, and from there to the main menu
+                Assert.True(RunUntil(() => TypedInput.Find("RewardUI/continueButton") != null));
+                Assert.True(RunUntil(() =>
+                {
+                    if (TypedInput.Find("RewardUI/continueButton") != null)
+                        TypedInput.Click("RewardUI/continueButton");
+                    return CurrentState() == "MatchMakingState" && Opened<MatchmakingUI>();
+                }), "state: " + CurrentState());
                 Assert.True(TypedInput.Click("MatchmakingUI/returnButton"));
                 Assert.True(RunUntil(() => CurrentState() == "MainMenuState"), "state: " + CurrentState());
             }

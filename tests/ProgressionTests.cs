@@ -169,15 +169,14 @@ namespace Tests
         [Fact]
         public void After_a_game_the_rank_statistics_and_quest_progress_change()
         {
-            using (var servers = StartServers())
+            using (var servers = PlayTests.FirstTurnVersusAI())
             {
-                Launcher.Scene.Load();
-                LogInToMainMenu();
-                var session = servers.Game.Sessions.Single(s => s.Account != null && s.Account.Login == "player");
                 var xp = OmgMain.PlayerProfile.PlayerRank.m_xp;
+                var fight = servers.Game.Feature<StandInServer.Fight>();
+                var game = PlayTests.GameOfPlayer(servers);
 
-                // what the fight's end hands on for a won ranked game with Iop
-                servers.Game.Feature<StandInServer.Rank>().GameEnded(session, true, Common.GameType.RANDOM_RANKED, God.Iop);
+                // the game ends won by the player's (Iop) side
+                StandInServer.SpinService.Locked(() => fight.Finish(game, game.Sides.First(s => !s.IsStandIn)));
 
                 Assert.True(RunUntil(() => OmgMain.PlayerProfile.PlayerRank.m_xp == xp + 30), "rank points: " + OmgMain.PlayerProfile.PlayerRank.m_xp);
                 Assert.True(RunUntil(() => OmgMain.PlayerProfile.GetGodStats(God.Iop).Victory == 5));

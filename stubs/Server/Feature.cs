@@ -24,6 +24,11 @@ namespace StandInServer
         {
         }
 
+        /// <summary>All the service's features exist: one may join another's events.</summary>
+        public virtual void Ready()
+        {
+        }
+
         /// <summary>The session on this service of the account with that nickname (in any case), if it is connected.</summary>
         protected Session Online(string nickName)
         {
@@ -33,7 +38,7 @@ namespace StandInServer
         /// <summary>One instance of each feature class of that kind, in the order of their names.</summary>
         internal static List<T> All<T>(SpinService service, Settings settings) where T : Feature
         {
-            return typeof(T).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(T)) && !t.IsAbstract).OrderBy(t => t.Name)
+            var features = typeof(T).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(T)) && !t.IsAbstract).OrderBy(t => t.Name)
                 .Select(t =>
                 {
                     var feature = (T)Activator.CreateInstance(t);
@@ -41,6 +46,7 @@ namespace StandInServer
                     feature.Settings = settings;
                     return feature;
                 }).ToList();
+            return features;
         }
     }
 

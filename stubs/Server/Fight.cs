@@ -467,12 +467,12 @@ namespace StandInServer
         {
             foreach (var side in game.Sides.Where(s => !s.IsStandIn))
             {
+                var after = new List<IMessageLite>();
+                if (side.Session != null && GameEnded != null)
+                    GameEnded(side.Session, side == winner, game.Type, after);
                 m_games.Remove(side.Account);
                 if (side.Session == null)
                     continue;
-                var after = new List<IMessageLite>();
-                if (GameEnded != null)
-                    GameEnded(side.Session, side == winner, game.Type, after);
                 Send(side, GameFinishedEvent.CreateBuilder().SetResult(GameFinishedEvent.Types.Result.WIN).SetWinnerPlayer(winner.Index)
                     .AddRangeResultHandlers(after.Select(m => m.GetType()).Where(ResultHandlers.ContainsKey).Select(t => ResultHandlers[t])).Build());
                 foreach (var message in after)

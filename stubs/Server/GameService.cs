@@ -16,6 +16,7 @@ namespace StandInServer
             : base(settings, port, protocolClasses)
         {
             m_features = StandInServer.Feature.All<GameFeature>(this, settings);
+            m_features.ForEach(f => f.Ready());
         }
 
         public T Feature<T>() where T : GameFeature
@@ -72,6 +73,7 @@ namespace StandInServer
             : base(settings, port, protocolClasses)
         {
             m_features = Feature.All<ChatFeature>(this, settings);
+            m_features.ForEach(f => f.Ready());
         }
 
         protected override bool HandleInSession(Session session, IMessageLite message, string service)

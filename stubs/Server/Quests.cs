@@ -109,7 +109,7 @@ namespace StandInServer
 
         /// <summary>A finished game moves on the account's running quests whose trigger it meets; the quest event
         /// lists them.</summary>
-        public void GameEnded(Session session, bool won, Common.GameType gameType)
+        public IMessageLite GameEnded(Session session, bool won, Common.GameType gameType)
         {
             var moved = session.Account.Quests.Where(q => !q.Rewarded && !Done(q)).Where(q =>
             {
@@ -118,7 +118,7 @@ namespace StandInServer
                     && trigger.Conditions.OfType<GameTypeCondition>().All(c => c.GameTypes.Contains(gameType));
             }).ToList();
             moved.ForEach(q => q.Value++);
-            session.Peer.Send(Event(session.Account, UpdateReason.UPDATE, moved));
+            return Event(session.Account, UpdateReason.UPDATE, moved);
         }
 
         private static IEnumerable<AccountQuest> Held(Account account, IEnumerable<uint> ids)

@@ -83,12 +83,20 @@ namespace StandInServer
             return true;
         }
 
+        /// <summary>A game of the fight ends: the rank, statistics and quests of each player's side move on.</summary>
+        public override void Ready()
+        {
+            var fight = ((GameService)Service).Feature<Fight>();
+            fight.GameEnded += (session, won, gameType, after) =>
+                GameEnded(session, won, gameType, (God)fight.GameOf(session.Account).Sides.First(s => s.Account == session.Account).God, after);
+        }
+
         /// <summary>
         /// A finished game of this session: the rank points won or lost, the god's statistics, the winning streak
-        /// and the quests it moves on, each sent as its event (PlayerSeasonalRankUpdateEvent,
+        /// and the quests it moves on, each added as its event to what follows the game's end (PlayerSeasonalRankUpdateEvent,
         /// PlayerGodStatisticsUpdateEvent, WinningStreakUpdateEvent, UpdatePlayerQuestEvent).
         /// </summary>
-        public void GameEnded(Session session, bool won, Common.GameType gameType, God god)
+        public void GameEnded(Session session, bool won, Common.GameType gameType, God god, ICollection<IMessageLite> after)
         {
             var account = session.Account;
             var previous = RankInfo(account);
@@ -106,15 +114,15 @@ namespace StandInServer
             var streak = account.WinStreak;
             account.WinStreak = won ? streak + 1 : 0;
 
-            session.Peer.Send(PlayerPublicProtocol.PlayerSeasonalRankUpdateEvent.CreateBuilder()
+            after.Add(PlayerPublicProtocol.PlayerSeasonalRankUpdateEvent.CreateBuilder()
                 .SetPreviousRank(previous).SetNewRank(RankInfo(account)).SetNewBestRank(newBest)
                 .SetModifications(PlayerPublicProtocol.XpModification.CreateBuilder().SetMatchResultXp(gained)
                     .SetDofusDestroyed(0).SetDofusDestroyedXp(0).SetFakeDofusDestroyed(0).SetFakeDofusDestroyedXp(0)
                     .SetOwnDofusDestroyed(0).SetOwnDofusDestroyedXp(0).SetNewRankBonusXp(0).SetRatio(1f).SetWinningStreak(account.WinStreak))
                 .Build());
-            session.Peer.Send(PlayerPublicProtocol.PlayerGodStatisticsUpdateEvent.CreateBuilder().SetGodStat(GodStat((int)god, stats)).Build());
-            session.Peer.Send(PlayerPublicProtocol.WinningStreakUpdateEvent.CreateBuilder().SetOldStreak(streak).SetNewStreak(account.WinStreak).Build());
-            ((GameService)Service).Feature<Quests>().GameEnded(session, won, gameType);
+            after.Add(PlayerPublicProtocol.PlayerGodStatisticsUpdateEvent.CreateBuilder().SetGodStat(GodStat((int)god, stats)).Build());
+            after.Add(PlayerPublicProtocol.WinningStreakUpdateEvent.CreateBuilder().SetOldStreak(streak).SetNewStreak(account.WinStreak).Build());
+            after.Add(((GameService)Service).Feature<Quests>().GameEnded(session, won, gameType));
         }
 
         public int Level(Account account)

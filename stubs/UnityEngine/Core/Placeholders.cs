@@ -79,6 +79,14 @@ namespace UnityEngine
                 s_keptNull.TryGetValue(target, out keptNull);
                 foreach (var f in SerializedFields(target.GetType(), typeof(Component)))
                 {
+                    if (IsSerializedStruct(f.FieldType) && s_depth <= MaxDepth + 3)
+                    {
+                        // a serializable struct of the project's: its own fields filled, in a copy set back
+                        var boxed = f.GetValue(target);
+                        Fill(boxed, owner);
+                        f.SetValue(target, boxed);
+                        continue;
+                    }
                     if (f.GetValue(target) != null || keptNull != null && keptNull.Contains(f.Name)) continue;
                     object v;
                     try { v = Create(f.FieldType, f.Name, owner); }
@@ -87,6 +95,12 @@ namespace UnityEngine
                 }
             }
             finally { s_depth--; }
+        }
+
+        static bool IsSerializedStruct(Type type)
+        {
+            return type.IsValueType && !type.IsPrimitive && !type.IsEnum && type.IsSerializable && !IsStandIn(type.Assembly)
+                && type.Assembly != typeof(object).Assembly;
         }
 
         static string Clean(string fieldName)
