@@ -98,7 +98,7 @@ namespace Tests
 
         static void WaitOpened<T>() where T : AnimatedMenu
         {
-            Assert.True(RunUntil(() => Opened<T>()), typeof(T).Name + " does not open");
+            Assert.True(RunUntil(() => Opened<T>()), typeof(T).Name + " does not open\n" + TypedInput.Screens());
         }
 
         [Fact]
