@@ -5,6 +5,8 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Google.ProtocolBuffers;
+using com.pelnerix.omg.data;
+using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Games;
 using Pelnerix.Spin;
 using Pelnerix.Spin.Connector;
@@ -210,21 +212,29 @@ namespace Tests
         }
 
         [Fact]
-        public void A_challenge_accepted_asks_both_players_for_their_deck()
+        public void A_challenge_accepted_asks_both_players_for_their_deck_then_starts_their_game()
         {
             using (var servers = StartServers())
             {
                 Launcher.Scene.Load();
                 LogInToMainMenu();
                 using (var chat = ConnectFriend(servers))
-                using (var game = new Peer(servers.Game.Port, typeof(GamesCreationPublicProtocol)))
+                using (var game = new Peer(servers.Game.Port, typeof(GamesCreationPublicProtocol), typeof(GamesPublicProtocol)))
                 {
                     game.Send(GamesCreationPublicProtocol.CreateFriendlyGameCmd.CreateBuilder().SetFriendName("Player").Build());
                     Assert.True(RunUntil(() => Shows("defyPrefab(Clone)/buttonAccept")), TypedInput.Screens());
                     Assert.True(TypedInput.Click("NotificationUI/content/defyPrefab(Clone)/buttonAccept"));
 
                     Assert.Equal("Player", game.Expect<GamesCreationPublicProtocol.GetFriendlyDeckEvent>().FriendNickname);
-                    Assert.True(RunUntil(() => CurrentState() == "DefyMatchMakingState"), "state: " + CurrentState());
+                    Assert.True(RunUntil(() => CurrentState() == "DefyMatchMakingState" && TypedInput.Find("MatchmakingUI/playButton") != null
+                        && TypedInput.Find("MatchmakingUI/playButton").GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState());
+
+                    // each plays the Iop preset deck: the game starts on both sides
+                    var iop = OmgMain.DeckConfiguration.DeckPresets.First(d => d.God == God.Iop).Id.Value;
+                    game.Send(GamesCreationPublicProtocol.FriendlyDeckUsedCmd.CreateBuilder().SetFriendNickname("Player").SetDeckId(iop.ToUuid()).Build());
+                    Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
+                    Assert.True(RunUntil(() => CurrentState() == "FightState"), "state: " + CurrentState());
+                    Assert.Equal(2, game.Expect<GamesPublicProtocol.GameStartedEvent>().PlayersCount);
                 }
             }
         }

@@ -1,11 +1,13 @@
 // Stand-in server (not the game's server): a friendly game between two friends - the challenge, its answer, each
-// player's deck - relayed between their game sessions, up to the game's start.
+// player's deck - relayed between their game sessions, then the fight's game between them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Google.ProtocolBuffers;
+using Pelnerix.Framework.Helpers.Extensions;
 using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 using Reason = Pelnerix.OMG.Games.GamesCreationPublicProtocol.FriendlyGameCreationAbortedEvent.Types.Reason;
+using GameType = Pelnerix.OMG.Games.Common.GameType;
 
 namespace StandInServer
 {
@@ -89,16 +91,21 @@ namespace StandInServer
             return true;
         }
 
-        /// <summary>
-        /// THE FRIENDLY GAME STARTS HERE: both players accepted and chose their decks. This is the one call point where
-        /// the fight's stand-in game is to be started (game type FRIENDLY) for the two sessions - each a real client in
-        /// the challenge's deck-choice state, waiting as after a matchmade game's creation - with the deck of the id in
-        /// each player's command (challenger first).
-        /// </summary>
+        /// <summary>Both players accepted and chose their decks: the fight's game (FRIENDLY) between the two sessions, with
+        /// the deck of the id in each player's command (the challenger plays first).</summary>
         void Start(Session challenger, FriendlyDeckUsedCmd challengerDeck, Session challenged, FriendlyDeckUsedCmd challengedDeck)
         {
-            Console.WriteLine("[FriendlyGames] {0} and {1} chose their decks: the friendly game starts",
-                challenger.Account.NickName, challenged.Account.NickName);
+            var fight = ((GameService)Service).Feature<Fight>();
+            var decks = new[] { fight.Deck(challengerDeck.DeckId.ToGuid(), challenger.Account), fight.Deck(challengedDeck.DeckId.ToGuid(), challenged.Account) };
+            if (decks.Contains(null))
+            {
+                challenger.Peer.Send(Aborted(challenged.Account.NickName, Reason.CANCEL));
+                challenged.Peer.Send(Aborted(challenger.Account.NickName, Reason.CANCEL));
+                return;
+            }
+            foreach (var session in new[] { challenger, challenged })
+                session.Peer.Send(GameCreationStatusEvent.CreateBuilder().SetStatus(GameCreationStatusEvent.Types.CreationStatus.CREATED).Build());
+            fight.Start(GameType.FRIENDLY, challenger, decks[0], challenged, decks[1]);
         }
 
         public override void Closed(Session session)
