@@ -16,6 +16,23 @@ namespace Launcher
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
             // the wheel's spin: its clip turns the wheel to the reward, then shows it
             AnimatorStateGraph.Register("KrosmicWheelUI").WhenTriggered("Spin", "Spin", "AdjustWheel", "DisplayRewards");
+            // the draft's god slots (no scrolling: a drawn god is shown at once), closed, discarded, or in a jackpot
+            foreach (var slot in new[] { "GodSlot1", "GodSlot2", "GodSlot3" })
+                AnimatorStateGraph.Register(slot).WhenTriggered("ClosedToSelected", "Selected", "OnSelected", "OnTransitionToSelectedFinished")
+                    .WhenTriggered("SelectedToClosed", "Closed", "OnSelectedToClosedFinished").WhenTriggered("SelectedToDiscarded", "Discarded", "OnDiscarding")
+                    .WhenTriggered("DiscardedToClosed", "Closed", "OnDiscardedToClosedFinished").WhenTriggered("JackpotToClosed", "Closed", "OnSelectedToClosedFinished")
+                    .WhenPlayed("Jackpot", "OnJackpotFinished");
+            // the draft's progression after a fight (the fight's result, its phase's mark, the reward slots and chests)
+            AnimatorStateGraph.Register("fightResultPrefab").Then("Victory", "HideSelection").Then("VictoryAllIn", "HideSelection").Then("Defeat", "HideSelection");
+            AnimatorStateGraph.Register("nextFightPrefab").Then("Show", "Shown");
+            for (int i = 0; i < 5; i++)
+            {
+                AnimatorStateGraph.Register("phases" + i).WhenTriggered("Unlock", "Interactable");
+                AnimatorStateGraph.Register("fightResults" + i).Then("Victory", "Shown").Then("Defeat", "Shown");
+                AnimatorStateGraph.Register("rewardDefeatSlots" + i).Then("Show", "Shown");
+                AnimatorStateGraph.Register("rewardChestPrefabs" + i).Then("Show", "Idle").WhenTriggered("Morph", "Closed").WhenTriggered("Open", "Open");
+            }
+            AnimatorStateGraph.Register("rewardVictoriesSlot").Then("Show", "Shown");
 
             EngineLoop.BeginSceneLoad();
             try

@@ -2,6 +2,7 @@
 // their card data and the deck configuration (rules and prices), read from the data bundle of the bundles folder.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using com.pelnerix.omg.data;
 using Newtonsoft.Json;
 
@@ -54,6 +55,12 @@ namespace StandInServer
         {
             TradingCard card;
             return m_tradingCards.TryGetValue(id, out card) && m_cardData.ContainsKey(card.DataId.Value) ? card : null;
+        }
+
+        /// <summary>Every trading card with its card data.</summary>
+        public IEnumerable<TradingCard> All
+        {
+            get { return m_tradingCards.Values.Where(c => m_cardData.ContainsKey(c.DataId.Value)); }
         }
 
         public CardData Data(TradingCard card)

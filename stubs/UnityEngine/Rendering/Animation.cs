@@ -280,6 +280,8 @@ namespace UnityEngine
                 shortNameHash = stateNameHash, fullPathHash = stateNameHash, normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime,
                 length = 1f, speed = speed, speedMultiplier = 1f
             };
+            var next = AnimatorStateGraph.Played(this, stateNameHash);
+            if (next != null) Play(next, layer, 1.01f);
         }
 
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }

@@ -2,7 +2,8 @@
 // bool parameter takes a value, the animator enters the named state. A graph is set as the animator's controller, or
 // registered by the name of the object (prefab) the animator is on, as the host's data. The stand-in plays no frames, so
 // a state entered this way reads as played through (normalizedTime past 1). A trigger may enter a state too, whose clip's
-// animation events (methods of the animator's object) then run on the next frame.
+// animation events (methods of the animator's object) then run on the next frame, as do those of a state played directly;
+// a state played through goes on to the one its exit transition names.
 using System;
 using System.Collections.Generic;
 
@@ -15,6 +16,8 @@ namespace UnityEngine
         static readonly Dictionary<string, AnimatorStateGraph> s_byObjectName = new Dictionary<string, AnimatorStateGraph>(StringComparer.Ordinal);
         readonly Dictionary<string, string> m_transitions = new Dictionary<string, string>(StringComparer.Ordinal);
         readonly Dictionary<string, string[]> m_events = new Dictionary<string, string[]>(StringComparer.Ordinal);
+        readonly Dictionary<int, string[]> m_played = new Dictionary<int, string[]>();
+        readonly Dictionary<int, string> m_next = new Dictionary<int, string>();
 
         /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out).</summary>
         public static AnimatorStateGraph Register(string objectName)
@@ -36,6 +39,32 @@ namespace UnityEngine
             m_transitions[trigger + "=trigger"] = state;
             m_events[state] = events;
             return this;
+        }
+
+        /// <summary>The state, played directly (Animator.Play), has a clip calling these methods on the animator's object.</summary>
+        public AnimatorStateGraph WhenPlayed(string state, params string[] events)
+        {
+            m_played[Animator.StringToHash(state)] = events;
+            return this;
+        }
+
+        /// <summary>The state that follows a state once it has played through (its exit transition).</summary>
+        public AnimatorStateGraph Then(string state, string next)
+        {
+            m_next[Animator.StringToHash(state)] = next;
+            return this;
+        }
+
+        /// <summary>The state is played: its clip's events run on the next frame; the state it goes on to, or null.</summary>
+        internal static string Played(Animator animator, int state)
+        {
+            var g = animator.runtimeAnimatorController as AnimatorStateGraph;
+            string[] events;
+            string next;
+            if (g == null && !s_byObjectName.TryGetValue(animator.gameObject.name.Replace("(Clone)", string.Empty).Trim(), out g)) return null;
+            if (g.m_played.TryGetValue(state, out events))
+                EngineLoop.Post(() => { foreach (var e in events) if (animator) animator.SendMessage(e, SendMessageOptions.DontRequireReceiver); });
+            return g.m_next.TryGetValue(state, out next) ? next : null;
         }
 
         internal static void Follow(Animator animator, string parameter, object value)

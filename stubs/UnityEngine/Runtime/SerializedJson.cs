@@ -2,7 +2,7 @@
 // Resources or an asset bundle) is read from a JSON file of its serialized fields - the shape Unity's JsonUtility gives
 // ({"m_field": value, ...}; nested serializable classes as objects, arrays/lists as arrays, enums as numbers or names).
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
-// object of the referred component's own fields (the child the reference points at, "m_Script" naming its class when it
+// object of the referred component's (or data asset's) own fields (the child the reference points at, "m_Script" naming its class when it
 // is not the field's; with "@parent": "name" it hangs under the referring object's child of that name, made if missing,
 // instead of under that object) or as the path of one of the prefab's objects from its root ("" the root); unwritten
 // ones get placeholders.
@@ -115,7 +115,7 @@ namespace UnityEngine
                 if (go != null && v.TryGetProperty("@parent", out parent))
                     go.transform.SetParent(owner.transform.Find(parent.GetString())
                         ?? ((GameObject)Placeholders.CreateObject(typeof(GameObject), parent.GetString(), owner)).transform, false);
-                if (child is Component) Populate(child, v, depth);
+                if (child is Component || child is ScriptableObject) Populate(child, v, depth);
                 if (go != null) AddChildren(go, v, depth);
                 return child;
             }

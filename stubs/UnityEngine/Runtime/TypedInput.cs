@@ -2,7 +2,8 @@
 // so typed lines (standard input, or any TextReader) act on the scene in the frame loop, and "screens" prints what would be
 // seen - the active objects with a text or a control, by path. A placeholder made for a serialized field is named after the
 // field without its "m_", and a path may name it either way ("LoginUI/m_loginButton" or "LoginUI/loginButton"); an
-// instantiated object may be named without its "(Clone)" (named with it, only an instance matches).
+// instantiated object may be named without its "(Clone)" (named with it, only an instance matches); "name#2" names the
+// second active child of that name.
 //   click <path>          a left click on the object (pointer down, up, then click: e.g. Button.onClick)
 //   rightclick <path>     a right click on the object
 //   drag <path>           drags the object and drops it (its IBeginDragHandler, IDragHandler, IEndDragHandler components)
@@ -152,11 +153,15 @@ namespace UnityEngine
         static GameObject Descend(Transform t, string[] names, int index)
         {
             if (index == names.Length) return t.gameObject;
+            // "name#3": the third active child of that name (objects made from one template are named alike)
+            int nth = 0, hash = names[index].LastIndexOf('#');
+            var name = hash > 0 && int.TryParse(names[index].Substring(hash + 1), out nth) ? names[index].Substring(0, hash) : names[index];
+            var numbered = nth > 0;
             foreach (Transform child in t)
-                if (child.gameObject.activeInHierarchy && Matches(child.name, names[index]))
+                if (child.gameObject.activeInHierarchy && Matches(child.name, name) && (!numbered || --nth == 0))
                 {
                     var found = Descend(child, names, index + 1);
-                    if (found != null) return found;
+                    if (found != null || numbered) return found;
                 }
             return null;
         }

@@ -117,6 +117,25 @@ namespace Pelnerix.OMG.Games {
       public override void PrintTo(global::System.IO.TextWriter writer) {
       }
       
+      public static GetRandomDraftGodCmd ParseFrom(pb::ByteString data) {
+        return ((Builder) CreateBuilder()).MergeFrom(data).BuildParsed();
+      }
+      public static GetRandomDraftGodCmd ParseFrom(pb::ByteString data, pb::ExtensionRegistry extensionRegistry) {
+        return ((Builder) CreateBuilder()).MergeFrom(data, extensionRegistry).BuildParsed();
+      }
+      public static GetRandomDraftGodCmd ParseFrom(byte[] data) {
+        return ((Builder) CreateBuilder()).MergeFrom(data).BuildParsed();
+      }
+      public static GetRandomDraftGodCmd ParseFrom(byte[] data, pb::ExtensionRegistry extensionRegistry) {
+        return ((Builder) CreateBuilder()).MergeFrom(data, extensionRegistry).BuildParsed();
+      }
+      public static GetRandomDraftGodCmd ParseFrom(global::System.IO.Stream input) {
+        return ((Builder) CreateBuilder()).MergeFrom(input).BuildParsed();
+      }
+      public static GetRandomDraftGodCmd ParseFrom(global::System.IO.Stream input, pb::ExtensionRegistry extensionRegistry) {
+        return ((Builder) CreateBuilder()).MergeFrom(input, extensionRegistry).BuildParsed();
+      }
+      
     }
 
     public sealed partial class MarkDraftVideoSeenCmd : pb::GeneratedMessageLite<MarkDraftVideoSeenCmd, MarkDraftVideoSeenCmd.Builder> {
