@@ -33,6 +33,15 @@ namespace Launcher
                 AnimatorStateGraph.Register("rewardChestPrefabs" + i).Then("Show", "Idle").WhenTriggered("Morph", "Closed").WhenTriggered("Open", "Open");
             }
             AnimatorStateGraph.Register("rewardVictoriesSlot").Then("Show", "Shown");
+            // the draft's result: its scenario (no tokens to convert: it jumps to the rewards), cups and chests
+            AnimatorStateGraph.Register("Draft_ResultUI").WhenTriggered("Start", "ConvertTokens").When("Jump", true, "Jump")
+                .WhenTriggered("ShowRewards", "ShowRewards").WhenTriggered("ShowRewardedKamas", "ShowRewardedKamas")
+                .WhenTriggered("CenterRewards", "CenterRewards").WhenTriggered("ShowExitButton", "ShowExitButton");
+            for (int i = 0; i < 7; i++)
+            {
+                AnimatorStateGraph.Register("cupPrefabs" + i).Then("Open", "Idle").WhenTriggered("Close", "Close");
+                AnimatorStateGraph.Register("chestPrefabs" + i).WhenTriggered("Open", "Open");
+            }
 
             EngineLoop.BeginSceneLoad();
             try

@@ -46,10 +46,6 @@ namespace Assets.Code.Game.Main
             m_frame.WhenReceiveEnqueue<Pelnerix.OMG.Games.GamesDungeonPublicProtocol.DungeonStatesEvent>(OnDungeonStatesEvent);
             m_frame.WhenReceiveEnqueue<Pelnerix.OMG.Games.GamesDungeonPublicProtocol.DungeonRoomCardsBuyEvent>(OnDungeonRoomCardsBuyEvent);
 
-            // The reply drives the first sub-state through OnDungeonStatesEvent, which ignores it
-            // until m_ui is set.
-            m_frame.GetDungeonStatesCmd();
-
             var uiCreator = UICreator.Instance;
             uiCreator.TopUI.GameMenu.setState(GameMenuUI.State.Menu);
 
@@ -69,6 +65,10 @@ namespace Assets.Code.Game.Main
             // A reloaded profile is a new event source, so the collection handler is attached
             // again each time it loads.
             OmgMain.OnPlayerProfileLoaded += RegisterGlobalEvents;
+
+            // Asked once m_ui is set: the reply drives the first sub-state through
+            // OnDungeonStatesEvent, which ignores a reply that comes before.
+            m_frame.GetDungeonStatesCmd();
 
             yield return m_ui.OpenCoroutine();
         }
