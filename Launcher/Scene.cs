@@ -17,7 +17,7 @@ namespace Launcher
             // the wheel's spin: its clip turns the wheel to the reward, then shows it
             AnimatorStateGraph.Register("KrosmicWheelUI").WhenTriggered("Spin", "Spin", "AdjustWheel", "DisplayRewards");
             // the draft's god slots (no scrolling: a drawn god is shown at once), closed, discarded, or in a jackpot
-            foreach (var slot in new[] { "GodSlot1", "GodSlot2", "GodSlot3" })
+            foreach (var slot in new[] { "godSlots0", "godSlots1", "godSlots2" })
                 AnimatorStateGraph.Register(slot).WhenTriggered("ClosedToSelected", "Selected", "OnSelected", "OnTransitionToSelectedFinished")
                     .WhenTriggered("SelectedToClosed", "Closed", "OnSelectedToClosedFinished").WhenTriggered("SelectedToDiscarded", "Discarded", "OnDiscarding")
                     .WhenTriggered("DiscardedToClosed", "Closed", "OnDiscardedToClosedFinished").WhenTriggered("JackpotToClosed", "Closed", "OnSelectedToClosedFinished")
