@@ -249,7 +249,7 @@ namespace Tests
                 ClickWhenReady(Rooms + "1/buyButton");
 
                 Opened<MatchmakingUI>();
-                Assert.True(RunUntil(() => Text(Kamas) == "300"), TypedInput.Screens());
+                Assert.True(RunUntil(() => Text(Kamas) == "350"), TypedInput.Screens());
                 Assert.Equal(1u, player.DungeonBoughtRoom);
                 Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
                 Assert.True(RunUntil(() => CurrentState() == "FightState"), "state: " + CurrentState());
@@ -257,7 +257,7 @@ namespace Tests
         }
 
         [Fact]
-        public void A_room_won_or_its_cards_bought_gives_its_cards_and_opens_the_next_room()
+        public void A_room_lost_gives_kamas_and_a_room_won_or_its_cards_bought_its_cards_and_the_next_room()
         {
             Settings settings = null;
             using (var servers = StartServers(s =>
@@ -273,8 +273,18 @@ namespace Tests
                 LogInToMainMenu();
                 var player = settings.Accounts.Single(a => a.Login == "player");
 
-                // the fight's hook, as when the room's game ends won: a chest a card lacking (up to a deck's 3 of each)
+                // the fight's hook, as when the room's game ends lost (a silver chest of kamas), then as when it ends won
+                // (a gold chest a card lacking, up to a deck's 3 of each)
                 var after = new List<IMessageLite>();
+                servers.Game.Feature<Dungeons>().GameEnded(Player(servers), false, GameType.DUNGEON_ROOM, after);
+                var lost = after.OfType<DungeonRewardsEvent>().Single();
+                Assert.False(lost.Victory);
+                Assert.Equal(50, lost.ChestsList.Single().Reward.Kamas);
+                Assert.Equal(1050, player.Kamas);
+                Assert.Empty(player.DungeonRoomsDone);
+                Assert.Equal(0u, player.DungeonBoughtRoom);
+                player.DungeonBoughtRoom = 1; // bought again
+                after.Clear();
                 servers.Game.Feature<Dungeons>().GameEnded(Player(servers), true, GameType.DUNGEON_ROOM, after);
                 var rewards = after.OfType<DungeonRewardsEvent>().Single();
                 Assert.True(rewards.Victory);
@@ -289,7 +299,7 @@ namespace Tests
                 Assert.True(TypedInput.Click(Rooms + "2/dummyTransform/DungeonRoomItem/progressionButton"));
                 Opened<Assets.Code.Game.UI.Dungeon.DungeonCardsPreviewUI>();
                 ClickWhenReady("Dungeon_DungeonCardsPreviewUI/dungeonRooms1/buyInfoDummy/buyButton");
-                Assert.True(RunUntil(() => Text(Kamas) == "300"), TypedInput.Screens());
+                Assert.True(RunUntil(() => Text(Kamas) == "350"), TypedInput.Screens());
                 Assert.Equal(new[] { 3, 3, 3 }, new uint[] { 1, 2, 3 }.Select(c => player.Cards[c]));
                 Assert.Equal(new uint[] { 1, 2 }, player.DungeonRoomsDone);
                 Assert.True(RunUntil(() => Text("Dungeon_DungeonCardsPreviewUI/dungeonRooms1/buyInfoDummy/buyInfoText") == "[DUNGEON_CARD_PREVIEW_ALREADY_OWN_CARDS]"), TypedInput.Screens());

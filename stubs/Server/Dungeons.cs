@@ -1,6 +1,6 @@
 // Stand-in server (not the game's server): the account's dungeon rooms - the rooms of the shipped dungeon data with their
 // prices, the room whose entry is bought, the rooms done, the intro video seen - the entry and the room's cards bought
-// with kamas, a room's game (CreateGameCmd DUNGEON_ROOM) and the rewards event at its end.
+// with kamas, a room's game (CreateGameCmd DUNGEON_ROOM) and the rewards event at its end (its chests).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +23,17 @@ namespace StandInServer
         /// <summary>The room whose entry is bought and not yet played (0: none).</summary>
         public uint DungeonBoughtRoom { get; set; }
         public List<uint> DungeonRoomsDone { get; set; } = new List<uint>();
+    }
+
+    public sealed partial class Settings
+    {
+        public DungeonSettings Dungeon { get; set; } = new DungeonSettings();
+    }
+
+    public sealed class DungeonSettings
+    {
+        /// <summary>Kamas of the silver chest a lost room's game gives.</summary>
+        public int DefeatKamas { get; set; } = 50;
     }
 
     public sealed class Dungeons : GameFeature
@@ -174,9 +185,10 @@ namespace StandInServer
 
         /// <summary>
         /// A FINISHED GAME'S REWARDS ARE GIVEN HERE: a game of the account's side has ended, won or not; a DUNGEON_ROOM game
-        /// uses the room's entry, and a won one makes the room done and gives the room's cards the account lacks, a chest
-        /// each. The dungeon's rewards event is added to the messages sent after the GameFinishedEvent (the signature is
-        /// that of the fight's game-ended hook; the GameFinishedEvent lists it as its DUNGEON_REWARDS result).
+        /// uses the room's entry, and a won one makes the room done and gives the room's cards the account lacks, a gold
+        /// chest each; a lost one, a silver chest of the settings' kamas. The dungeon's rewards event is added to the
+        /// messages sent after the GameFinishedEvent (the signature is that of the fight's game-ended hook; the
+        /// GameFinishedEvent lists it as its DUNGEON_REWARDS result).
         /// </summary>
         public void GameEnded(Session session, bool won, GameType type, List<IMessageLite> after)
         {
@@ -197,6 +209,13 @@ namespace StandInServer
                         .SetReward(RewardPublicProtocol.Reward.CreateBuilder().AddTradingCardIds(card)));
                 if (missing.Count > 0)
                     after.Add(Collection.Cards(missing.Keys.ToDictionary(c => c, c => account.Cards[c]), account.NewCards, true));
+            }
+            else if (Settings.Dungeon.DefeatKamas > 0)
+            {
+                account.Kamas += Settings.Dungeon.DefeatKamas;
+                rewards.AddChests(DungeonRewardsEvent.Types.Chest.CreateBuilder().SetChestType(DungeonRewardsEvent.Types.ChestType.SILVER)
+                    .SetReward(RewardPublicProtocol.Reward.CreateBuilder().SetKamas(Settings.Dungeon.DefeatKamas)));
+                after.Add(Shop.Balance(account));
             }
             after.Add(rewards.Build());
         }
