@@ -249,7 +249,7 @@ namespace Tests
                 ClickWhenReady(Rooms + "1/buyButton");
 
                 Opened<MatchmakingUI>();
-                Assert.True(RunUntil(() => Text(Kamas) == "350"), TypedInput.Screens());
+                Assert.True(RunUntil(() => Text(Kamas) == "300"), TypedInput.Screens());
                 Assert.Equal(1u, player.DungeonBoughtRoom);
                 Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
                 Assert.True(RunUntil(() => CurrentState() == "FightState"), "state: " + CurrentState());
