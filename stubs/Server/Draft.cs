@@ -175,7 +175,9 @@ namespace StandInServer
         /// game is created and goes to its fight state, waiting for the game's start. This is the one call point where the
         /// fight's stand-in game is to be started (game type DRAFT) for this session versus the stand-in side, with the
         /// draft's deck: its god (run.CurrentGod, a number of the God enum) and its cards (run.Deck, trading card ids, one a
-        /// copy). Its end is to be counted with GameEnded below.
+        /// copy), e.g. Feature&lt;Fight&gt;().Start(GameType.DRAFT, session, new DeckSettings { Id = Guid.NewGuid().ToString(),
+        /// God = (int)run.CurrentGod, Cards = run.Deck.ToList() }, null, null). Its end is to be counted with GameEnded below
+        /// (joined to the fight's GameEnded event once the features exist).
         /// </summary>
         private void CreateGame(Session session, CreateGameCmd command)
         {

@@ -168,8 +168,9 @@ namespace StandInServer
         /// A DUNGEON ROOM'S GAME STARTS HERE (CreateGameCmd DUNGEON_ROOM, its SubType the room whose entry is bought): the
         /// client is answered that the game is created and goes to its fight state, waiting for the game's start. This is
         /// the one call point where the fight's stand-in game is to be started (game type DUNGEON_ROOM) for this session
-        /// versus the stand-in side (the room's side), with the deck of the command's DeckId (one of the account's decks).
-        /// Its end is to be given its rewards with GameEnded below.
+        /// versus the stand-in side (the room's side), with the deck of the command's DeckId (one of the account's decks),
+        /// e.g. fight.Start(GameType.DUNGEON_ROOM, session, fight.Deck(command.DeckId.ToGuid(), account), null, null). Its
+        /// end is to be given its rewards with GameEnded below (joined to the fight's GameEnded event once the features exist).
         /// </summary>
         private void CreateGame(Session session, CreateGameCmd command)
         {
