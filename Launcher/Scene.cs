@@ -19,6 +19,32 @@ namespace Launcher
             // and the fight's: the versus screen before the fight
             AnimatorStateGraph.Register("WaitOpponentVersusUI").Entry("WaitIdle").When("IsVersus", true, "VersusIdle");
             AnimatorStateGraph.Register("PlaygroundView/animator").Then("Intro", "Static");
+            // the draft's god slots (no scrolling: a drawn god is shown at once), closed, discarded, or in a jackpot
+            foreach (var slot in new[] { "godSlots0", "godSlots1", "godSlots2" })
+                AnimatorStateGraph.Register(slot).WhenTriggered("ClosedToSelected", "Selected", "OnSelected", "OnTransitionToSelectedFinished")
+                    .WhenTriggered("SelectedToClosed", "Closed", "OnSelectedToClosedFinished").WhenTriggered("SelectedToDiscarded", "Discarded", "OnDiscarding")
+                    .WhenTriggered("DiscardedToClosed", "Closed", "OnDiscardedToClosedFinished").WhenTriggered("JackpotToClosed", "Closed", "OnSelectedToClosedFinished")
+                    .WhenPlayed("Jackpot", "OnJackpotFinished");
+            // the draft's progression after a fight (the fight's result, its phase's mark, the reward slots and chests)
+            AnimatorStateGraph.Register("fightResultPrefab").Then("Victory", "HideSelection").Then("VictoryAllIn", "HideSelection").Then("Defeat", "HideSelection");
+            AnimatorStateGraph.Register("nextFightPrefab").Then("Show", "Shown");
+            for (int i = 0; i < 5; i++)
+            {
+                AnimatorStateGraph.Register("phases" + i).WhenTriggered("Unlock", "Interactable");
+                AnimatorStateGraph.Register("fightResults" + i).Then("Victory", "Shown").Then("Defeat", "Shown");
+                AnimatorStateGraph.Register("rewardDefeatSlots" + i).Then("Show", "Shown");
+                AnimatorStateGraph.Register("rewardChestPrefabs" + i).Then("Show", "Idle").WhenTriggered("Morph", "Closed").WhenTriggered("Open", "Open");
+            }
+            AnimatorStateGraph.Register("rewardVictoriesSlot").Then("Show", "Shown");
+            // the draft's result: its scenario (no tokens to convert: it jumps to the rewards), cups and chests
+            AnimatorStateGraph.Register("Draft_ResultUI").WhenTriggered("Start", "ConvertTokens").When("Jump", true, "Jump")
+                .WhenTriggered("ShowRewards", "ShowRewards").WhenTriggered("ShowRewardedKamas", "ShowRewardedKamas")
+                .WhenTriggered("CenterRewards", "CenterRewards").WhenTriggered("ShowExitButton", "ShowExitButton");
+            for (int i = 0; i < 7; i++)
+            {
+                AnimatorStateGraph.Register("cupPrefabs" + i).Then("Open", "Idle").WhenTriggered("Close", "Close");
+                AnimatorStateGraph.Register("chestPrefabs" + i).WhenTriggered("Open", "Open");
+            }
 
             EngineLoop.BeginSceneLoad();
             try

@@ -107,13 +107,21 @@ namespace Tests
             return servers;
         }
 
-        /// <summary>Drags a card of the hand onto the target and drops it as a person does.</summary>
+        /// <summary>Drags a card of the hand that the action points pay for (the deck is shuffled) onto the target and drops
+        /// it as a person does.</summary>
         static void DragFromHand(string target)
         {
             Assert.True(RunUntil(() => TypedInput.Find(Hand) != null));
-            Assert.True(TypedInput.Drag(Hand, target));
+            var points = int.Parse(Text("FrontGameUI/playerHud/paCount/currentActionPointText"));
+            var card = Enumerable.Range(1, HandCount()).Select(n => Hand + "#" + n).First(c => int.Parse(Text(c + "/rttableDisplay/actionPoint")) <= points);
+            Assert.True(TypedInput.Drag(card, target));
             Assert.True(RunUntil(() => TypedInput.DropDue));
             TypedInput.Drop();
+        }
+
+        static string Text(string path)
+        {
+            return TypedInput.Find(path).GetComponent<UnityEngine.UI.Text>().text;
         }
 
         static object Field(object target, string name)

@@ -3,7 +3,7 @@
 // through goes on to the one its exit transition names). A graph is set as the animator's controller, or
 // registered by the name of the object (prefab) the animator is on, as the host's data. The stand-in plays no frames, so
 // a state entered this way reads as played through (normalizedTime past 1). A trigger may enter a state too, whose clip's
-// animation events (methods of the animator's object) then run on the next frame.
+// animation events (methods of the animator's object) then run on the next frame, as do those of a state played directly.
 using System;
 using System.Collections.Generic;
 
@@ -16,6 +16,7 @@ namespace UnityEngine
         static readonly Dictionary<string, AnimatorStateGraph> s_byObjectName = new Dictionary<string, AnimatorStateGraph>(StringComparer.Ordinal);
         readonly Dictionary<string, string> m_transitions = new Dictionary<string, string>(StringComparer.Ordinal);
         readonly Dictionary<string, string[]> m_events = new Dictionary<string, string[]>(StringComparer.Ordinal);
+        readonly Dictionary<int, string[]> m_played = new Dictionary<int, string[]>();
         readonly Dictionary<int, string> m_next = new Dictionary<int, string>();
         string m_entry;
 
@@ -49,6 +50,13 @@ namespace UnityEngine
             return this;
         }
 
+        /// <summary>The state, played directly (Animator.Play), has a clip calling these methods on the animator's object.</summary>
+        public AnimatorStateGraph WhenPlayed(string state, params string[] events)
+        {
+            m_played[Animator.StringToHash(state)] = events;
+            return this;
+        }
+
         /// <summary>The state that follows a state once it has played through (its exit transition).</summary>
         public AnimatorStateGraph Then(string state, string next)
         {
@@ -70,12 +78,16 @@ namespace UnityEngine
             return g;
         }
 
-        /// <summary>The state the animator goes on to after that one (played through), or null.</summary>
-        internal static string Next(Animator animator, int state)
+        /// <summary>The state is played: its clip's events run on the next frame; the state it goes on to, or null.</summary>
+        internal static string Played(Animator animator, int state)
         {
             var g = Of(animator);
+            string[] events;
             string next;
-            return g != null && g.m_next.TryGetValue(state, out next) ? next : null;
+            if (g == null) return null;
+            if (g.m_played.TryGetValue(state, out events))
+                EngineLoop.Post(() => { foreach (var e in events) if (animator) animator.SendMessage(e, SendMessageOptions.DontRequireReceiver); });
+            return g.m_next.TryGetValue(state, out next) ? next : null;
         }
 
         /// <summary>The entry state of the animator's graph, played through; false without one.</summary>
