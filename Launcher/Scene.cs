@@ -60,13 +60,8 @@ namespace Launcher
                 }
 
                 Add(new GameObject("Shortcuts"), "ShortcutManager");
-                var tutoManager = Add(new GameObject("TutoManager"), "TutoManager");
-                if (tutoManager != null)
-                {
-                    // its screens, hidden until a tutorial fight shows them
-                    Set(tutoManager, "m_ui", Hidden(tutoManager, "TutoUI"));
-                    Set(tutoManager, "m_dialogUi", Hidden(tutoManager, "DialogUI"));
-                }
+                // the tutorial fight loads its screens itself (TutoPrepareFightState)
+                Add(new GameObject("TutoManager"), "TutoManager");
                 Add(new GameObject("OmgServerConnection"), "Pelnerix.OMG.Network.OmgServerConnection");
                 var chat = new GameObject("Chat");
                 Add(chat, "ChatConnection");
@@ -99,15 +94,6 @@ namespace Launcher
         {
             var type = Script(script);
             return type == null ? null : go.AddComponent(type);
-        }
-
-        /// <summary>An inactive child object carrying the script.</summary>
-        static Component Hidden(Component parent, string script)
-        {
-            var go = new GameObject(script);
-            go.SetActive(false);
-            go.transform.SetParent(parent.transform, false);
-            return Add(go, script);
         }
 
         static Canvas Canvas(string name)

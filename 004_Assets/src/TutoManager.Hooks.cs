@@ -9,9 +9,6 @@ using static Pelnerix.OMG.Games.GamesPlayingPublicProtocol;
 /// </summary>
 public partial class TutoManager
 {
-    [SerializeField] protected TutoUI m_ui;
-    [SerializeField] protected DialogUI m_dialogUi;
-
     public Func<StartOfTurnEvent, IEnumerator> OnBeforeStartOfTurn;
     public Func<StartOfTurnEvent, IEnumerator> OnAfterStartOfTurn;
     public Func<IEnumerator> OnAfterPreparePlayground;
@@ -30,13 +27,16 @@ public partial class TutoManager
 
     public Action<List<ICardInstance>, List<UnknownCardInstance>> OnMulliganTerminated;
 
+    /// <summary>
+    /// The tutorial screens a tutorial fight loads (TutoPrepareFightState) and unloads (TutoEndFightState).
+    /// </summary>
     public TutoUI Ui
     {
-        get { return m_ui; }
+        get { return UICreator.Instance.GetUI<TutoUI>(ResourcesLoader.UIMenu.TutoUI); }
     }
 
     public DialogUI DialogUi
     {
-        get { return m_dialogUi; }
+        get { return UICreator.Instance.GetUI<DialogUI>(ResourcesLoader.UIMenu.TutoDialogUI); }
     }
 }

@@ -44,6 +44,20 @@ namespace StandInServer
         public string BackgroundName { get; set; } = "background";
         /// <summary>How long a ranked or unranked search waits for another session before the stand-in side takes it.</summary>
         public double SearchSeconds { get; set; } = 5;
+        /// <summary>How the games of some types (the tutorial's) are played otherwise, by game type.</summary>
+        public Dictionary<GameType, GameTypeSettings> Types { get; set; } = new Dictionary<GameType, GameTypeSettings>();
+    }
+
+    public sealed class GameTypeSettings
+    {
+        /// <summary>Id of the deck the stand-in side plays in these games, instead of FightSettings.OpponentDeck.</summary>
+        public string OpponentDeck { get; set; }
+        /// <summary>The cards a side draws at the start of each of its turns.</summary>
+        public int TurnDraws { get; set; }
+        /// <summary>The turn (counting both sides' turns) at whose start the stand-in side gives up; 0: never.</summary>
+        public int GiveUpTurn { get; set; }
+        /// <summary>Trading card ids of the true Dofus each side places, a row each from the first (the others are fake).</summary>
+        public List<uint> Dofus { get; set; } = new List<uint>();
     }
 
     public sealed class DeckSettings
@@ -223,6 +237,12 @@ namespace StandInServer
                     side.Session = null;
         }
 
+        private GameTypeSettings TypeSettings(GameType type)
+        {
+            GameTypeSettings settings;
+            return Settings.Fight.Types.TryGetValue(type, out settings) ? settings : new GameTypeSettings();
+        }
+
         private static GameCreationStatusEvent Status(GameCreationStatusEvent.Types.CreationStatus status, Guid? error = null)
         {
             var builder = GameCreationStatusEvent.CreateBuilder().SetStatus(status);
@@ -275,7 +295,7 @@ namespace StandInServer
         {
             var game = new Game { Type = type };
             game.Sides[0] = NewSide(game, 0, session, deck);
-            game.Sides[1] = NewSide(game, 1, other, otherDeck ?? Deck(Guid.Parse(Settings.Fight.OpponentDeck)));
+            game.Sides[1] = NewSide(game, 1, other, otherDeck ?? Deck(Guid.Parse(TypeSettings(type).OpponentDeck ?? Settings.Fight.OpponentDeck)));
             foreach (var side in game.Sides.Where(s => !s.IsStandIn))
             {
                 m_games[side.Account] = game;
@@ -388,23 +408,52 @@ namespace StandInServer
                 Send(s, Dofus(game, s));
         }
 
-        private static DofusPlacementEvent Dofus(Game game, GameSide side)
+        private DofusPlacementEvent Dofus(Game game, GameSide side)
         {
             return DofusPlacementEvent.CreateBuilder().AddRangeMyDofusesIds(side.DofusIds)
+                .AddRangeMyDofuses(TypeSettings(game.Type).Dofus.Select((card, row) => DofusPosition.CreateBuilder().SetDofusTradingCard(card).SetRowIndex(row).Build()))
                 .AddRangeOpponentDofusesIds(game.Other(side).DofusIds).Build();
         }
 
         private void StartTurn(Game game, GameSide side)
         {
             game.Turn++;
+            var type = TypeSettings(game.Type);
+            if (side.IsStandIn && type.GiveUpTurn > 0 && game.Turn >= type.GiveUpTurn)
+            {
+                Finish(game, game.Other(side));
+                return;
+            }
             game.TurnIndex = side.Index;
             side.ActionPoints = Settings.Fight.ActionPoints;
             SendAll(game, StartOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).SetTurn(game.Turn)
                 .SetRealActionPoints(side.ActionPoints).SetMaxActionPointsForTurn(side.ActionPoints).Build());
-            SendEvents(game, GameEventData.CreateBuilder().SetEventType(EventType.TURN_STARTED).SetInt1(game.NextEventId++)
-                .SetInt2(side.Index).SetInt3(Settings.Fight.TurnSeconds * 1000).Build());
+            // the cards drawn move from the pile to the hand (their faces shown to their player only)
+            var drawn = Draw(side, type.TurnDraws);
+            side.Hand.AddRange(drawn);
+            var started = GameEventData.CreateBuilder().SetEventType(EventType.TURN_STARTED).SetInt1(game.NextEventId++)
+                .SetInt2(side.Index).SetInt3(Settings.Fight.TurnSeconds * 1000);
+            var hidden = started.Clone().AddRangeTriggeredEvents(drawn.Select(c => Drawn(side, c, 0)));
+            SendEvents(game, started.AddRangeTriggeredEvents(drawn.Select(c => Drawn(side, c, c.TradingCardId))).Build(), side, hidden.Build());
             if (side.IsStandIn)
+            {
                 EndTurn(game, side);
+                return;
+            }
+            // a turn not ended in its time is ended by the server
+            var turn = game.Turn;
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(Settings.Fight.TurnSeconds)).ContinueWith(_ => SpinService.Locked(() =>
+            {
+                if (GameOf(side.Account) == game && game.Turn == turn)
+                    EndTurn(game, side);
+            }));
+        }
+
+        private static GameEventData Drawn(GameSide side, GameCard card, uint tradingCardId)
+        {
+            return GameEventData.CreateBuilder().SetEventType(EventType.CARD_MOVED).SetInt1(side.Index).SetInt2(card.Id)
+                .SetInt3((int)com.pelnerix.omg.data.CardLocation.OwnPile).SetInt4((int)com.pelnerix.omg.data.CardLocation.OwnHand)
+                .SetInt5(0).SetUint1(tradingCardId).Build();
         }
 
         private void EndTurn(Game game, GameSide side)
@@ -447,11 +496,12 @@ namespace StandInServer
             SendEvents(game, toBePlayed);
         }
 
-        /// <summary>Game events to both sides (kept for a soft resume).</summary>
-        private static void SendEvents(Game game, GameEventData events)
+        /// <summary>Game events to both sides (kept for a soft resume); the side other than the owner gets the hidden ones when given.</summary>
+        private static void SendEvents(Game game, GameEventData events, GameSide owner = null, GameEventData hidden = null)
         {
             game.Events.Add(events);
-            SendAll(game, GameEventsEvent.CreateBuilder().AddEvents(events).Build());
+            foreach (var side in game.Sides)
+                Send(side, GameEventsEvent.CreateBuilder().AddEvents(hidden != null && side != owner ? hidden : events).Build());
         }
 
         /// <summary>The card's type in the shipped card data (data/bin of the bundles).</summary>

@@ -37,6 +37,11 @@ namespace Assets.Code.Game.Main
 
         protected override IEnumerator Terminate(bool transition, Option<MainStateBehaviour> nextState)
         {
+            // a login left for another state (its forced intro) is ended with this state
+            if (m_loginState != null)
+            {
+                yield return m_loginState.Exit();
+            }
             yield return CloseUI(m_introUI, transition);
         }
 
@@ -47,6 +52,8 @@ namespace Assets.Code.Game.Main
             m_loginState = go.AddComponent<LoginState>();
 
             m_loginState.IntroMode = true;
+            // the login's own changes of state (its forced intro) are this machine's
+            m_loginState.StateMachine = StateMachine;
             yield return m_loginState.Enter();
             // LoginState is driven by hand as a child object and polled until it reports it is
             // finished.
