@@ -98,7 +98,13 @@ namespace Tests
                 Assert.True(RunThroughTutorialUntil(() => Opened<VictoryDefeatUI>()), TypedInput.Screens());
                 Assert.Equal((int)TutorialStep.Tuto2, Newcomer(servers).TutorialStep);
                 Assert.True(TypedInput.Click("EndOfFight_VictoryUI/continueButton"));
-                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>()), "state: " + CurrentState());
+                // the rewards' rank page of the game's end, then the tutorial menu again
+                Assert.True(RunUntil(() =>
+                {
+                    if (TypedInput.Find("RewardUI/continueButton") != null)
+                        TypedInput.Click("RewardUI/continueButton");
+                    return CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>();
+                }), "state: " + CurrentState());
 
                 // the next start: the tutorial menu at the second step
                 EngineLoop.Shutdown();

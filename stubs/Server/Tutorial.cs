@@ -16,14 +16,8 @@ namespace StandInServer
 
     public sealed class Tutorial : GameFeature
     {
-        private bool m_listening;
-
-        public override void AccountLoaded(Session session)
+        public override void Ready()
         {
-            // a game is played by a logged-in account: the fight's ends are listened to from the first login
-            if (m_listening)
-                return;
-            m_listening = true;
             ((GameService)Service).Feature<Fight>().GameEnded += GameEnded;
         }
 
