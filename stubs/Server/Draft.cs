@@ -260,12 +260,13 @@ namespace StandInServer
                 .Select(f => (uint)JObject.Parse(File.ReadAllText(f))["m_type"]).OrderBy(g => g).ToList();
         }
 
-        /// <summary>Cards to pick from: shipped trading cards of the god or of no god, drawn at random.</summary>
+        /// <summary>Cards to pick from: shipped trading cards a deck holds (summons, spells, area spells) of the god or of no
+        /// god, drawn at random.</summary>
         private List<uint> Offer(uint god)
         {
             var cards = ShippedCards.Of(Settings);
             var pool = cards.All.Where(c => (uint)cards.Data(c).GodType == god || cards.Data(c).GodType == com.pelnerix.omg.data.God.None)
-                .Select(c => c.Id.Value).ToList();
+                .Where(c => cards.Data(c).CardType <= com.pelnerix.omg.data.CardType.Aoe).Select(c => c.Id.Value).ToList();
             return Enumerable.Range(0, Settings.Draft.Offered).Select(i => pool[m_random.Next(pool.Count)]).ToList();
         }
     }

@@ -49,7 +49,15 @@ namespace StandInServer
                 catch (Exception e)
                 {
                     Console.WriteLine("[HttpService] {0}: {1}", context.Request.Url, e.Message);
-                    context.Response.StatusCode = 500;
+                    try
+                    {
+                        context.Response.StatusCode = 500;
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        // the client went away during the answer (a download cut short): nothing more to send
+                        continue;
+                    }
                 }
                 context.Response.Close();
             }
