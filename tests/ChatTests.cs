@@ -23,8 +23,13 @@ namespace Tests
     /// <summary>Chat and friends between two players (issue 22): the client logged in as "player" and, as the second
     /// player "friend", a plain Spin client on the stand-in's chat or game service.</summary>
     [Collection("UnityEngineLoop")]
-    public class ChatTests
+    public class ChatTests : IDisposable
     {
+        public void Dispose()
+        {
+            PlayTests.EndFight();
+        }
+
         /// <summary>The second player: a Spin connection logged in with the stand-in's encrypted credentials.</summary>
         sealed class Peer : IDisposable
         {

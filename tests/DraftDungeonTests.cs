@@ -18,8 +18,13 @@ namespace Tests
     /// games' results, resignation and rewards; the dungeon's rooms, their entry and cards bought, a room's game and
     /// its rewards.</summary>
     [Collection("UnityEngineLoop")]
-    public class DraftDungeonTests
+    public class DraftDungeonTests : System.IDisposable
     {
+        public void Dispose()
+        {
+            PlayTests.EndFight();
+        }
+
         const string Kamas = "TopUI/currencyCount/kamas";
         const string Entrance = "Draft_EntranceUI/";
         const string Cards = "Draft_DeckBuildingUI/cardContainer/cardTemplate(Clone)#";

@@ -18,6 +18,12 @@ namespace Tests
     {
         public void Dispose()
         {
+            EndFight();
+        }
+
+        /// <summary>A test's game leaves nothing behind for the next start.</summary>
+        internal static void EndFight()
+        {
             // a game's events left playing when a test ends stopped with the frame loop: the next start is a new process
             Assets.Code.Game.Events.GameEventLogicExecutor.Invalidate();
             typeof(Assets.Code.Game.Events.GameEventLogicExecutor).GetField("m_executing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
@@ -37,14 +43,14 @@ namespace Tests
             return UnityEngine.Object.FindObjectOfType<FightStateMachine>();
         }
 
-        static string FightStateName()
+        internal static string FightStateName()
         {
             var machine = Machine();
             return machine == null || machine.CurrentState == null ? null : machine.CurrentState.GetType().Name;
         }
 
         /// <summary>The screen has opened (as a person sees it, ready for clicks).</summary>
-        static bool Opened<T>() where T : AnimatedMenu
+        internal static bool Opened<T>() where T : AnimatedMenu
         {
             var ui = UnityEngine.Object.FindObjectOfType<T>();
             return ui != null && ui.hasFinishedOpening;

@@ -18,8 +18,13 @@ namespace Tests
     /// stand-in accounts of server.json: player (quests 1 at 0/1 and 3 at 1/2), veteran (quest 2 completed, 1200 kamas),
     /// rookie (season 1's reward of 100 kamas to claim, 50 kamas).</summary>
     [Collection("UnityEngineLoop")]
-    public class ProgressionTests
+    public class ProgressionTests : System.IDisposable
     {
+        public void Dispose()
+        {
+            PlayTests.EndFight();
+        }
+
         /// <summary>The digits of the top bar's kamas, as shown.</summary>
         static string ShownKamas()
         {

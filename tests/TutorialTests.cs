@@ -16,35 +16,18 @@ namespace Tests
     {
         public void Dispose()
         {
-            // as PlayTests: the next start is a new process, without this one's game events, fight or profile listeners
-            Assets.Code.Game.Events.GameEventLogicExecutor.Invalidate();
-            typeof(Assets.Code.Game.Events.GameEventLogicExecutor).GetField("m_executing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            OmgMain.ClearFightInfo();
-            OmgMain.BoardSynchronizedState = null;
-            typeof(OmgMain).GetField("OnPlayerProfileLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            PlayTests.EndFight();
         }
 
         const string Hand = "FrontGameUI/playerHud/handDummy/cardsHandView/CardSummon";
         const string EndOfTurn = "FrontGameUI/playerHud/EndOfTurnButton/button";
-
-        static string FightStateName()
-        {
-            var machine = UnityEngine.Object.FindObjectOfType<FightStateMachine>();
-            return machine == null || machine.CurrentState == null ? null : machine.CurrentState.GetType().Name;
-        }
-
-        static bool Opened<T>() where T : AnimatedMenu
-        {
-            var ui = UnityEngine.Object.FindObjectOfType<T>();
-            return ui != null && ui.hasFinishedOpening;
-        }
 
         /// <summary>The tutorial menu has opened and its state listens for the game's creation (its Enter has ended).</summary>
         static bool MenuReady()
         {
             var machine = UnityEngine.Object.FindObjectOfType<Assets.Code.Game.Main.MainStateMachine>();
             var state = machine == null ? null : machine.CurrentState as Assets.Code.Game.Main.TutoMenuState;
-            return state != null && Opened<TutoMenuUI>()
+            return state != null && PlayTests.Opened<TutoMenuUI>()
                 && typeof(Assets.Code.Game.Main.TutoMenuState).GetField("m_frame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(state) != null;
         }
 
@@ -75,7 +58,7 @@ namespace Tests
             {
                 Launcher.Scene.Load();
                 LogIn("secret", "newcomer");
-                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && Opened<TutoIntroUI>()), "state: " + CurrentState());
+                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && PlayTests.Opened<TutoIntroUI>()), "state: " + CurrentState());
                 // the story, a page a click, then the menu
                 for (int page = 0; page < 6; page++)
                     Assert.True(TypedInput.Click("TutoIntroUI/nextButton"));
@@ -83,9 +66,9 @@ namespace Tests
                 Assert.True(TypedInput.Click("TutoMenuUI/playButton"));
 
                 // the first step's game: the player's turn, the card drawn in the hand
-                Assert.True(RunThroughTutorialUntil(() => CurrentState() == "TutoFightState" && FightStateName() == "MyTurnFightState"
+                Assert.True(RunThroughTutorialUntil(() => CurrentState() == "TutoFightState" && PlayTests.FightStateName() == "MyTurnFightState"
                     && TypedInput.Find(Hand) != null && !TutoManager.Instance.IsInDialog && OmgMain.FrontGameUI.PlayerHandView.IsDragEnabled),
-                    "state: " + CurrentState() + " / " + FightStateName());
+                    "state: " + CurrentState() + " / " + PlayTests.FightStateName());
                 var game = servers.Game.Feature<Fight>().GameOf(Newcomer(servers));
                 Assert.Equal(Pelnerix.OMG.Games.Common.GameType.TUTORIAL_STEP_1, game.Type);
 
@@ -95,7 +78,7 @@ namespace Tests
                 TypedInput.Drop();
                 Assert.True(RunThroughTutorialUntil(() => TypedInput.Find(EndOfTurn) != null), TypedInput.Screens());
                 Assert.True(TypedInput.Click(EndOfTurn));
-                Assert.True(RunThroughTutorialUntil(() => Opened<VictoryDefeatUI>()), TypedInput.Screens());
+                Assert.True(RunThroughTutorialUntil(() => PlayTests.Opened<VictoryDefeatUI>()), TypedInput.Screens());
                 Assert.Equal((int)TutorialStep.Tuto2, Newcomer(servers).TutorialStep);
                 Assert.True(TypedInput.Click("EndOfFight_VictoryUI/continueButton"));
                 // the rewards' rank page of the game's end, then the tutorial menu again
@@ -103,7 +86,7 @@ namespace Tests
                 {
                     if (TypedInput.Find("RewardUI/continueButton") != null)
                         TypedInput.Click("RewardUI/continueButton");
-                    return CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>();
+                    return CurrentState() == "TutoMenuState" && PlayTests.Opened<TutoMenuUI>();
                 }), "state: " + CurrentState());
 
                 // the next start: the tutorial menu at the second step
@@ -112,7 +95,7 @@ namespace Tests
                 typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 Launcher.Scene.Load();
                 LogIn("secret", "newcomer");
-                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>()), "state: " + CurrentState());
+                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && PlayTests.Opened<TutoMenuUI>()), "state: " + CurrentState());
                 Assert.Equal(TutorialStep.Tuto2, OmgMain.PlayerProfile.TutoStep);
             }
         }
