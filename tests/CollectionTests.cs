@@ -59,12 +59,6 @@ namespace Tests
             Assert.True(RunUntil(() => CurrentState() == "CardCollectionState" && Opened<CollectionMenuUI>() && Opened<CardCollectionWindowUI>()), "state: " + CurrentState());
         }
 
-        static bool Opened<T>() where T : AnimatedMenu
-        {
-            var menu = UnityEngine.Object.FindObjectOfType<T>();
-            return menu != null && menu.hasFinishedOpening;
-        }
-
         /// <summary>From the main menu.</summary>
         static void OpenDeckList()
         {

@@ -30,12 +30,6 @@ namespace Tests
         const string Cards = "Draft_DeckBuildingUI/cardContainer/cardTemplate(Clone)#";
         const string Rooms = "Dungeon_DungeonUI/roomSelection/grid/itemTemplate(Clone)#";
 
-        static string Text(string path)
-        {
-            var go = TypedInput.Find(path);
-            return go == null ? null : go.GetComponent<Text>().text;
-        }
-
         static bool Interactable(string path)
         {
             var go = TypedInput.Find(path);

@@ -49,13 +49,6 @@ namespace Tests
             return machine == null || machine.CurrentState == null ? null : machine.CurrentState.GetType().Name;
         }
 
-        /// <summary>The screen has opened (as a person sees it, ready for clicks).</summary>
-        internal static bool Opened<T>() where T : AnimatedMenu
-        {
-            var ui = UnityEngine.Object.FindObjectOfType<T>();
-            return ui != null && ui.hasFinishedOpening;
-        }
-
         static int HandCount()
         {
             return OmgMain.FrontGameUI.PlayerHandView.CardCount;
@@ -123,11 +116,6 @@ namespace Tests
             Assert.True(TypedInput.Drag(card, target));
             Assert.True(RunUntil(() => TypedInput.DropDue));
             TypedInput.Drop();
-        }
-
-        static string Text(string path)
-        {
-            return TypedInput.Find(path).GetComponent<UnityEngine.UI.Text>().text;
         }
 
         static object Field(object target, string name)

@@ -57,11 +57,6 @@ namespace Tests
             RunUntil(() => false, 1);
         }
 
-        static string Text(string path)
-        {
-            return TypedInput.Find(path).GetComponent<UnityEngine.UI.Text>().text;
-        }
-
         static bool Popup(string description)
         {
             var popup = TypedInput.Find("PopupInfoUI/descriptionText");

@@ -16,12 +16,6 @@ namespace Tests
         const string Kamas = "TopUI/currencyCount/kamas";
         const string Pile = "Shop_ShopOpenBoostersUI/openBoosteranimationController";
 
-        static string Text(string path)
-        {
-            var go = TypedInput.Find(path);
-            return go == null ? null : go.GetComponent<Text>().text;
-        }
-
         /// <summary>From the main menu to the shop's booster tab, open.</summary>
         static BoosterUI OpenShop()
         {

@@ -61,6 +61,20 @@ namespace Tests
             return condition();
         }
 
+        /// <summary>The screen has opened (as a person sees it, ready for clicks).</summary>
+        internal static bool Opened<T>() where T : AnimatedMenu
+        {
+            var ui = UnityEngine.Object.FindObjectOfType<T>();
+            return ui != null && ui.hasFinishedOpening;
+        }
+
+        /// <summary>The text shown by the active object at the path, or null without one.</summary>
+        internal static string Text(string path)
+        {
+            var go = TypedInput.Find(path);
+            return go == null ? null : go.GetComponent<UnityEngine.UI.Text>().text;
+        }
+
         internal static string CurrentState()
         {
             var machine = UnityEngine.Object.FindObjectOfType(Launcher.Scene.Script("Assets.Code.Game.Main.MainStateMachine"));

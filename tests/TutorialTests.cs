@@ -27,7 +27,7 @@ namespace Tests
         {
             var machine = UnityEngine.Object.FindObjectOfType<Assets.Code.Game.Main.MainStateMachine>();
             var state = machine == null ? null : machine.CurrentState as Assets.Code.Game.Main.TutoMenuState;
-            return state != null && PlayTests.Opened<TutoMenuUI>()
+            return state != null && Opened<TutoMenuUI>()
                 && typeof(Assets.Code.Game.Main.TutoMenuState).GetField("m_frame", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(state) != null;
         }
 
@@ -58,7 +58,7 @@ namespace Tests
             {
                 Launcher.Scene.Load();
                 LogIn("secret", "newcomer");
-                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && PlayTests.Opened<TutoIntroUI>()), "state: " + CurrentState());
+                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && Opened<TutoIntroUI>()), "state: " + CurrentState());
                 // the story, a page a click, then the menu
                 for (int page = 0; page < 6; page++)
                     Assert.True(TypedInput.Click("TutoIntroUI/nextButton"));
@@ -78,7 +78,7 @@ namespace Tests
                 TypedInput.Drop();
                 Assert.True(RunThroughTutorialUntil(() => TypedInput.Find(EndOfTurn) != null), TypedInput.Screens());
                 Assert.True(TypedInput.Click(EndOfTurn));
-                Assert.True(RunThroughTutorialUntil(() => PlayTests.Opened<VictoryDefeatUI>()), TypedInput.Screens());
+                Assert.True(RunThroughTutorialUntil(() => Opened<VictoryDefeatUI>()), TypedInput.Screens());
                 Assert.Equal((int)TutorialStep.Tuto2, Newcomer(servers).TutorialStep);
                 Assert.True(TypedInput.Click("EndOfFight_VictoryUI/continueButton"));
                 // the rewards' rank page of the game's end, then the tutorial menu again
@@ -86,7 +86,7 @@ namespace Tests
                 {
                     if (TypedInput.Find("RewardUI/continueButton") != null)
                         TypedInput.Click("RewardUI/continueButton");
-                    return CurrentState() == "TutoMenuState" && PlayTests.Opened<TutoMenuUI>();
+                    return CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>();
                 }), "state: " + CurrentState());
 
                 // the next start: the tutorial menu at the second step
@@ -95,7 +95,7 @@ namespace Tests
                 typeof(UICreator).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 Launcher.Scene.Load();
                 LogIn("secret", "newcomer");
-                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && PlayTests.Opened<TutoMenuUI>()), "state: " + CurrentState());
+                Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>()), "state: " + CurrentState());
                 Assert.Equal(TutorialStep.Tuto2, OmgMain.PlayerProfile.TutoStep);
             }
         }
