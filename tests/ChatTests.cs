@@ -224,7 +224,7 @@ namespace Tests
                 Launcher.Scene.Load();
                 LogInToMainMenu();
                 using (var chat = ConnectFriend(servers))
-                using (var game = new Peer(servers.Game.Port, typeof(GamesCreationPublicProtocol), typeof(GamesPublicProtocol)))
+                using (var game = new Peer(servers.Game.Port, typeof(GamesCreationPublicProtocol), typeof(GamesPublicProtocol), typeof(GamesPlayingPublicProtocol)))
                 {
                     game.Send(GamesCreationPublicProtocol.CreateFriendlyGameCmd.CreateBuilder().SetFriendName("Player").Build());
                     Assert.True(RunUntil(() => Shows("defyPrefab(Clone)/buttonAccept")), TypedInput.Screens());
@@ -240,26 +240,63 @@ namespace Tests
                     Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
                     Assert.True(RunUntil(() => CurrentState() == "FightState"), "state: " + CurrentState());
                     Assert.Equal(2, game.Expect<GamesPublicProtocol.GameStartedEvent>().PlayersCount);
+
+                    // the friend gives up: back in the main menu, the rematch proposal's accept challenges the friend again
+                    Assert.True(RunUntil(() => PlayTests.FightStateName() == "MulliganState"), "state: " + PlayTests.FightStateName());
+                    game.Send(GamesPlayingPublicProtocol.ResignCmd.DefaultInstance);
+                    Assert.True(RunUntil(() =>
+                    {
+                        foreach (var button in new[] { "EndOfFight_VictoryUI/continueButton", "RewardUI/continueButton" })
+                            if (TypedInput.Find(button) != null)
+                                TypedInput.Click(button);
+                        return Shows("rematchProposalPrefab(Clone)/buttonAccept");
+                    }), TypedInput.Screens());
+                    Assert.True(TypedInput.Click("NotificationUI/content/rematchProposalPrefab(Clone)/buttonAccept"));
+                    Assert.Equal("Player", game.Expect<GamesCreationPublicProtocol.FriendlyGameRequestEvent>().FriendNickname);
                 }
             }
         }
 
         [Fact]
-        public void A_watch_asked_reaches_the_friend_in_game()
+        public void A_watch_accepted_shows_the_friends_game_and_its_cards_played_until_stopped()
         {
             using (var servers = StartServers())
             {
                 Launcher.Scene.Load();
                 LogInToMainMenu();
                 using (var chat = ConnectFriend(servers))
-                using (var game = new Peer(servers.Game.Port, typeof(GamesSpectatorPublicProtocol)))
+                using (var game = new Peer(servers.Game.Port, typeof(GamesSpectatorPublicProtocol), typeof(GamesInitPublicProtocol), typeof(GamesPlayingPublicProtocol),
+                    typeof(GamesCreationPublicProtocol), typeof(GamesPublicProtocol)))
                 {
+                    // the friend's game versus the AI, up to its first turn
+                    var iop = OmgMain.DeckConfiguration.DeckPresets.First(d => d.God == God.Iop).Id.Value;
+                    game.Send(GamesCreationPublicProtocol.CreateGameCmd.CreateBuilder().SetType(Pelnerix.OMG.Games.Common.GameType.VERSUS_IA).SetDeckId(iop.ToUuid()).Build());
+                    game.Send(GamesInitPublicProtocol.PlayerReadyCmd.CreateBuilder().SetPhase(GamesInitPublicProtocol.PlayerReadyCmd.Types.PhaseDone.LOADING).Build());
+                    var hand = game.Expect<GamesInitPublicProtocol.MulliganStartEvent>().CardInfosList;
+                    game.Send(GamesInitPublicProtocol.MulliganChoiceCmd.DefaultInstance);
+                    game.Send(GamesInitPublicProtocol.PlayerReadyCmd.CreateBuilder().SetPhase(GamesInitPublicProtocol.PlayerReadyCmd.Types.PhaseDone.DOFUS_COMPLETE).Build());
+                    game.Expect<GamesPlayingPublicProtocol.GameEventsEvent>();
                     chat.Send(SetEndpointOccupation.CreateBuilder().SetOccupation(EndpointOccupation.CreateBuilder().SetAppId(17).SetOccupation("InGame")).Build());
+
                     Assert.True(RunUntil(() => OmgMain.Chat.IsWatchable("Friend")));
                     Assert.True(TypedInput.Click(FriendContact, PointerEventData.InputButton.Right));
                     Assert.True(TypedInput.Click("ChatUI/contextMenuPrefab(Clone)/watchButton"));
-
                     Assert.Equal("Player", game.Expect<GamesSpectatorPublicProtocol.WatchGameRequestCmd>().Nickname);
+                    game.Send(GamesSpectatorPublicProtocol.WatchGameAcceptRequestCmd.CreateBuilder().SetFriendNickname("Player").Build());
+
+                    // the friend's side of the board, its hand shown, at its turn
+                    Assert.True(RunUntil(() => PlayTests.FightStateName() == "MyTurnFightState" && OmgMain.FightInfo.IsSpectator
+                        && OmgMain.FrontGameUI.PlayerHandView.CardCount == 5), "state: " + CurrentState() + " / " + PlayTests.FightStateName());
+                    Assert.Equal("Friend", Text("FrontGameUI/playerHud/nickname"));
+                    Assert.Equal(5, OmgMain.FrontGameUI.OpponentHandView.CardCount);
+                    game.Send(GamesPlayingPublicProtocol.PlayCardCmd.CreateBuilder().SetCardId(hand[0].CardInstanceId).SetLocation(Pelnerix.OMG.Games.Common.Location.CreateBuilder()
+                        .SetLocType(Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL).SetCell(Pelnerix.OMG.Games.Common.CellCoord.CreateBuilder().SetX(1).SetY(2))).Build());
+                    Assert.True(RunUntil(() => OmgMain.FrontGameUI.PlayerHandView.CardCount == 4 && Shows("cardPlayedHistory/content/")), TypedInput.Screens());
+
+                    Assert.True(TypedInput.Click("TopUI/gameMenuButton"));
+                    Assert.True(TypedInput.Click("TopUI/gameMenu/quitSpectatorButton"));
+                    Assert.Equal("Player", game.Expect<GamesSpectatorPublicProtocol.WatchStopedByEvent>().FriendName);
+                    Assert.True(RunUntil(() => Opened<MainMenuUI>() && !Shows("FrontGameUI")), TypedInput.Screens());
                 }
             }
         }

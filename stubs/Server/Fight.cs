@@ -148,6 +148,10 @@ namespace StandInServer
         /// </summary>
         public event Action<Session, bool, GameType, List<IMessageLite>> GameEnded;
 
+        /// <summary>A message of a game sent to one of its sides (the stand-in side's and an away side's too): what the side's
+        /// watchers may be shown.</summary>
+        public event Action<GameSide, IMessageLite> Sent;
+
         /// <summary>The game the account plays now, or null.</summary>
         public Game GameOf(Account account)
         {
@@ -329,13 +333,15 @@ namespace StandInServer
             return cards;
         }
 
-        private static void Send(GameSide side, IMessageLite message)
+        private void Send(GameSide side, IMessageLite message)
         {
+            if (Sent != null)
+                Sent(side, message);
             if (side.Session != null)
                 side.Session.Peer.Send(message);
         }
 
-        private static void SendAll(Game game, IMessageLite message)
+        private void SendAll(Game game, IMessageLite message)
         {
             foreach (var side in game.Sides)
                 Send(side, message);
@@ -408,7 +414,7 @@ namespace StandInServer
                 Send(s, Dofus(game, s));
         }
 
-        private DofusPlacementEvent Dofus(Game game, GameSide side)
+        public DofusPlacementEvent Dofus(Game game, GameSide side)
         {
             return DofusPlacementEvent.CreateBuilder().AddRangeMyDofusesIds(side.DofusIds)
                 .AddRangeMyDofuses(TypeSettings(game.Type).Dofus.Select((card, row) => DofusPosition.CreateBuilder().SetDofusTradingCard(card).SetRowIndex(row).Build()))
@@ -497,7 +503,7 @@ namespace StandInServer
         }
 
         /// <summary>Game events to both sides (kept for a soft resume); the side other than the owner gets the hidden ones when given.</summary>
-        private static void SendEvents(Game game, GameEventData events, GameSide owner = null, GameEventData hidden = null)
+        private void SendEvents(Game game, GameEventData events, GameSide owner = null, GameEventData hidden = null)
         {
             game.Events.Add(events);
             foreach (var side in game.Sides)
@@ -546,6 +552,12 @@ namespace StandInServer
                 return;
             }
             side.MulliganSent = false;
+            Send(side, Reconnection(game, side));
+        }
+
+        /// <summary>The running game as that side sees it (a resume's, or a watcher's start).</summary>
+        public ReconnectionEvent Reconnection(Game game, GameSide side)
+        {
             var other = game.Other(side);
             var state = !side.Mulliganed ? ReconnectionEvent.Types.PhaseState.MULLIGAN : game.Phase;
             var reco = ReconnectionEvent.CreateBuilder().SetInitialInfo(Started(game, side)).SetState(state)
@@ -560,7 +572,7 @@ namespace StandInServer
                 reco.AddPiles(s.Pile.Count);
                 reco.AddActionPoints(ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder().SetCurrent(s.ActionPoints).SetMaxAp(s.ActionPoints));
             }
-            Send(side, reco.Build());
+            return reco.Build();
         }
     }
 }

@@ -1,6 +1,6 @@
-// Stand-in server (not the game's server): the player's spectator option as the options screen sends it - watchers of
-// the account's games are sent away (KickAllWatcherCmd; this stand-in keeps no watchers, so none are) and whether they
-// see everything is kept (ShowAllToWatcherCmd).
+// Stand-in server (not the game's server): the player's spectator option as the options screen sends it - whether the
+// watchers of the account's games see everything is kept (ShowAllToWatcherCmd; Spectators sends them away on
+// KickAllWatcherCmd).
 using Google.ProtocolBuffers;
 using Pelnerix.OMG.Games;
 
@@ -16,8 +16,6 @@ namespace StandInServer
     {
         public override bool Handle(Session session, IMessageLite message)
         {
-            if (message is GamesSpectatorPublicProtocol.KickAllWatcherCmd)
-                return true;
             var showAll = message as GamesSpectatorPublicProtocol.ShowAllToWatcherCmd;
             if (showAll == null)
                 return false;

@@ -65,12 +65,12 @@ namespace Assets.Code.Core.FSM
         }
 
         /// <summary>
-        /// Waits for a running change, then terminates the current state; the machine is then
-        /// empty.
+        /// Waits for a running or pending change (the state of the last Goto entered), then
+        /// terminates the current state; the machine is then empty.
         /// </summary>
         public IEnumerator Terminate(bool transition)
         {
-            while (m_busy)
+            while (m_busy || m_currentState != m_activeState)
             {
                 yield return null;
             }
