@@ -73,6 +73,8 @@ namespace StandInServer
                     watch.Game = game;
                     Send(watch.Watcher, Hide(m_fight.Reconnection(game, side), me));
                 }
+                else if (watch != null && m_watches.Remove(watch))
+                    Send(watch.Watcher, WatchGameAbortEvent.CreateBuilder().SetReason(AbortReason.TARGET_NOT_IN_MATCH).Build());
             }
             else if (message is WatchGameDeclineRequestCmd)
             {
