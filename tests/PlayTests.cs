@@ -36,7 +36,8 @@ namespace Tests
         const string Hand = "FrontGameUI/playerHud/handDummy/cardsHandView/CardSummon";
         /// <summary>A cell of the player's first column (x 1, y 2).</summary>
         const string EndOfTurn = "FrontGameUI/playerHud/EndOfTurnButton/button";
-        const string AlliedCell = "PlaygroundView/board/cellCollection/cells7/isoObject";
+        const string AlliedCellObject = "PlaygroundView/board/cellCollection/cells7";
+        const string AlliedCell = AlliedCellObject + "/isoObject";
 
         static FightStateMachine Machine()
         {
@@ -118,6 +119,17 @@ namespace Tests
             TypedInput.Drop();
         }
 
+        /// <summary>The stand-in's one summon (its NEW_SUMMON event) stands on the board at the allied cell, its view showing
+        /// its card's attack and life.</summary>
+        static void SummonOnBoard(Servers servers)
+        {
+            var summoned = GameOfPlayer(servers).Summons.Single();
+            var summon = Assert.IsType<SummonController>(OmgMain.Playground.Board.GetFightObject(summoned.Int1));
+            var card = (SummonCardData)GameSingleton.Instance.GetTradingCard(new TradingCardId(summoned.Uint1)).CardData;
+            Assert.Equal(new Coords(1, 2), summon.Coords);
+            Assert.Equal(card.Attack + "/" + card.Life, Text(AlliedCellObject + "/Summon/attackText") + "/" + Text(AlliedCellObject + "/Summon/lifeText"));
+        }
+
         static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
@@ -126,12 +138,14 @@ namespace Tests
         [Fact]
         public void A_game_versus_the_AI_reaches_the_first_turn_a_played_card_reaches_the_board_and_a_forfeit_leads_back()
         {
-            using (FirstTurnVersusAI())
+            using (var servers = FirstTurnVersusAI())
             {
 
                 DragFromHand(AlliedCell);
-                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 4, 10), TypedInput.Screens());
+                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 4
+                    && TypedInput.Find(AlliedCellObject + "/Summon") != null, 10), TypedInput.Screens());
                 Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
+                SummonOnBoard(servers);
 
                 // the forfeit, from the game menu
                 Assert.True(TypedInput.Click("TopUI/gameMenuButton"));
@@ -252,8 +266,9 @@ namespace Tests
 
                 Assert.True(RunUntil(() => CurrentState() == "FightState" && FightStateName() == "MyTurnFightState"),
                     "state: " + CurrentState() + " / " + FightStateName());
-                Assert.True(RunUntil(() => HandCount() == 4), TypedInput.Screens());
+                Assert.True(RunUntil(() => HandCount() == 4 && TypedInput.Find(AlliedCellObject + "/Summon") != null), TypedInput.Screens());
                 Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
+                SummonOnBoard(servers);
             }
         }
     }
