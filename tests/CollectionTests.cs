@@ -172,12 +172,12 @@ namespace Tests
                 WaitFor("[DECK_WARNING_SAVING_VALIDATION]");
                 Click(Yes);
                 Assert.True(RunUntil(() => CurrentState() == "DeckSelectionState"), "state: " + CurrentState());
-                WaitFor("deckCustomSlots0/name: My Iop");
+                WaitFor("deckCustomSlots0/toggleAnimated/name: My Iop");
 
                 LogOut();
                 LogInToMainMenu();
                 OpenDeckList();
-                WaitFor("deckCustomSlots0/name: My Iop");
+                WaitFor("deckCustomSlots0/toggleAnimated/name: My Iop");
                 Assert.Equal(40, OmgMain.PlayerProfile.GetCustomDecks().Single().CardGuids.Count());
             }
         }
@@ -198,7 +198,7 @@ namespace Tests
 
                 WaitFor("[DECK_ERROR_ON_SAVING]");
                 Assert.Equal("DeckSelectionState", CurrentState());
-                Assert.False(Shows("deckCustomSlots0/name: "));
+                Assert.False(Shows("deckCustomSlots0/toggleAnimated/name: "));
                 Assert.Empty(OmgMain.PlayerProfile.GetCustomDecks());
             }
         }
@@ -214,7 +214,7 @@ namespace Tests
                 var preset = OmgMain.DeckConfiguration.GetDeckPreset(God.Iop);
                 OmgMain.PlayerProfileSynchroFrame.saveDeckCmd(Deck.Custom(God.Iop, "Old Iop", preset.CardGuids));
                 OpenDeckList();
-                WaitFor("deckCustomSlots0/name: Old Iop");
+                WaitFor("deckCustomSlots0/toggleAnimated/name: Old Iop");
 
                 Click("MatchmakingUI/deckSelection/deckCustomSlots0/toggleAnimated");
                 Click("MatchmakingUI/deckSelection/deleteButton");
@@ -222,6 +222,7 @@ namespace Tests
                 Click(Yes);
 
                 WaitFor("deckCustomSlots0/createButton");
+                Assert.False(Shows("Old Iop"));
                 Assert.Empty(OmgMain.PlayerProfile.GetCustomDecks());
             }
         }

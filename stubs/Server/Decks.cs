@@ -1,11 +1,14 @@
 // Stand-in server (not the game's server): the account's decks (sent in the login's account event, saved and removed
-// while the server runs), the gods whose decks it has unlocked, its card backs and customisations.
+// while the server runs), the gods whose decks it has unlocked, its card backs and customisations (those selected: the
+// settings' Customs until the client saves its own preferences; in a game, those its creation command sent).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Google.ProtocolBuffers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Player;
+using com.pelnerix.omg.data;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 
 namespace StandInServer
 {
@@ -29,6 +32,16 @@ namespace StandInServer
         /// <summary>Customisations owned; those among them not seen yet.</summary>
         public List<uint> Customisations { get; set; } = new List<uint>();
         public List<uint> NewCustomisations { get; set; } = new List<uint>();
+        /// <summary>The customisation slots sent with the account's last game creation (shown to both sides in its game).</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<SelectedCustomisationSlot> GameCustoms { get; set; } = new List<SelectedCustomisationSlot>();
+    }
+
+    public sealed partial class Settings
+    {
+        /// <summary>The customisation selected in each slot (slot type -> id) for every god of an account whose client
+        /// has saved none.</summary>
+        public Dictionary<int, uint> Customs { get; set; } = new Dictionary<int, uint>();
     }
 
     public sealed class Decks : GameFeature
@@ -38,6 +51,16 @@ namespace StandInServer
             account.AddRangeDecks(session.Account.Decks.Select(Info)).AddRangeGodDecksUnlocked(session.Account.GodDecksUnlocked);
             if (session.Account.SelectedCardBack.HasValue)
                 account.SetSelectedCardBack(session.Account.SelectedCardBack.Value);
+            if (session.Account.ClientPrefs == null && Settings.Customs.Count > 0)
+            {
+                var prefs = PlayerPublicProtocol.ClientPreferences.CreateBuilder();
+                foreach (God god in Enum.GetValues(typeof(God)))
+                    if (god != God.None)
+                        prefs.AddCustomsByGod(PlayerPublicProtocol.ClientPreferences.Types.CustomsByGod.CreateBuilder().SetGod((int)god)
+                            .AddRangeCustoms(Settings.Customs.Select(c => PlayerPublicProtocol.ClientPreferences.Types.Custom.CreateBuilder()
+                                .SetCustomSlotType(c.Key).SetCustomId(c.Value).Build())));
+                account.SetClientPrefs(session.Account.ClientPrefs = prefs.Build());
+            }
         }
 
         public override void AccountLoaded(Session session)
@@ -68,6 +91,12 @@ namespace StandInServer
                 var id = ((PlayerPublicProtocol.RemoveDeckCmd)message).Uuid;
                 var removed = account.Decks.RemoveAll(d => d.Id == id.ToGuid()) > 0;
                 session.Peer.Send(PlayerPublicProtocol.RemoveDeckEvent.CreateBuilder().SetSuccess(removed).SetDeckId(id).Build());
+            }
+            else if (message is CreateGameCmd)
+            {
+                // remembered for the game it creates (the feature of its type answers it)
+                account.GameCustoms = ((CreateGameCmd)message).CustomList;
+                return false;
             }
             else if (message is PlayerPublicProtocol.SelectCardBackCmd)
             {

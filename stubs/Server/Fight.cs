@@ -347,8 +347,16 @@ namespace StandInServer
                 .SetBoardColumnsCount(Settings.Fight.Columns).SetBoardRowsCount(Settings.Fight.Rows).SetDofusBaseLife((uint)Settings.Fight.DofusLife)
                 .SetMyCardsCount(side.DeckSize).SetOpponentCardsCount((uint)game.Other(side).DeckSize).SetBackgroundName(Settings.Fight.BackgroundName);
             foreach (var s in game.Sides)
+            {
+                // an account's side: its customisations and selected card back
+                var profile = Pelnerix.OMG.OmgPublicPbo.PlayerProfile.CreateBuilder().SetNickName(s.NickName).SetLevel(1);
+                if (s.Account != null)
+                    profile.AddRangeCustom(s.Account.GameCustoms);
+                if (s.Account != null && s.Account.SelectedCardBack.HasValue)
+                    profile.SetCardBack(s.Account.SelectedCardBack.Value);
                 builder.AddPlayers(GameStartedEvent.Types.Player.CreateBuilder().SetIndex(s.Index).SetGodId(s.God).SetBoardName(Settings.Fight.BoardName)
-                    .SetProfile(Pelnerix.OMG.OmgPublicPbo.PlayerProfile.CreateBuilder().SetNickName(s.NickName).SetLevel(1)));
+                    .SetProfile(profile));
+            }
             return builder.Build();
         }
 
