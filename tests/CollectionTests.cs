@@ -156,6 +156,44 @@ namespace Tests
         }
 
         [Fact]
+        public void Bought_experience_raises_the_evolutive_cards_xp_for_kamas_until_too_few_are_left()
+        {
+            using (StartServers(s => s.Accounts.First(a => a.Login == "player").Kamas = 40))
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                OpenCollection();
+                ShownCount("Cra Sharpshooter");
+                Click(FirstCard);
+                WaitOpened<CollectionCardZoomPopupUI>();
+                WaitFor("evolutiveCardContainer/evolutiveCardProgressText: 150/200");
+
+                const string BuyXp = "CardCollectionUI/cardZoomPopup/xpGainButtonDummy/xpGainButton";
+                Click(BuyXp);
+                WaitFor("evolutiveCardContainer/evolutiveCardProgressText: 250/500");
+                WaitFor("currencyCount/kamas: 10");
+                // 10 kamas do not pay the next 30
+                WaitFor("xpGainButtonDummy/xpGainButton [Button disabled]");
+            }
+        }
+
+        [Fact]
+        public void A_card_back_chosen_is_the_selected_one_after_a_new_login()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                OmgMain.PlayerProfileSynchroFrame.createSelectCardBackCmd((CardBackId)2);
+                Assert.True(RunUntil(() => OmgMain.PlayerProfile.SelectedCardBackId == (CardBackId)2));
+
+                LogOut();
+                LogInToMainMenu();
+                Assert.Equal((CardBackId)2, OmgMain.PlayerProfile.SelectedCardBackId);
+            }
+        }
+
+        [Fact]
         public void A_deck_built_and_saved_is_listed_again_after_a_new_login()
         {
             using (StartServers())
