@@ -1,6 +1,7 @@
 // Stand-in server (not the game's server): the account's decks (sent in the login's account event, saved and removed
 // while the server runs), the gods whose decks it has unlocked, its card backs and customisations (those selected: the
-// settings' Customs until the client saves its own preferences; in a game, those its creation command sent).
+// settings' Customs until the client saves its own preferences; in a game, those its creation command sent), and the
+// customisations the shop sells for kamas.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,7 @@ using Google.ProtocolBuffers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Player;
 using com.pelnerix.omg.data;
+using Pelnerix.OMG.Games;
 using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 
 namespace StandInServer
@@ -42,6 +44,19 @@ namespace StandInServer
         /// <summary>The customisation selected in each slot (slot type -> id) for every god of an account whose client
         /// has saved none.</summary>
         public Dictionary<int, uint> Customs { get; set; } = new Dictionary<int, uint>();
+        /// <summary>The customisations the shop sells.</summary>
+        public List<CustomisationSale> CustomisationSales { get; set; } = new List<CustomisationSale>();
+    }
+
+    public sealed class CustomisationSale
+    {
+        /// <summary>The shop entry's id.</summary>
+        public uint Id { get; set; }
+        /// <summary>The shop category listing it (the client's customisations tab: 695).</summary>
+        public uint Category { get; set; }
+        public uint Customisation { get; set; }
+        /// <summary>Kamas.</summary>
+        public uint Price { get; set; }
     }
 
     public sealed class Decks : GameFeature
@@ -98,6 +113,8 @@ namespace StandInServer
                 account.GameCustoms = ((CreateGameCmd)message).CustomList;
                 return false;
             }
+            else if (message is ShopPublicProtocol.BuyItemCmd && Settings.CustomisationSales.Any(c => c.Id == ((ShopPublicProtocol.BuyItemCmd)message).ItemId))
+                Buy(session, Settings.CustomisationSales.First(c => c.Id == ((ShopPublicProtocol.BuyItemCmd)message).ItemId));
             else if (message is PlayerPublicProtocol.SelectCardBackCmd)
             {
                 // a card back the account has; refused: the one selected before
@@ -112,6 +129,36 @@ namespace StandInServer
             else
                 return false;
             return true;
+        }
+
+        /// <summary>A customisation bought for its kamas (refused without enough): unlocked for the account.</summary>
+        private static void Buy(Session session, CustomisationSale sale)
+        {
+            var account = session.Account;
+            var result = ShopPublicProtocol.BuyItemResultEvent.CreateBuilder().SetSuccess(account.Kamas >= sale.Price);
+            if (!result.Success)
+                result.SetError(ShopPublicProtocol.BuyItemResultEvent.Types.BuyError.NOT_ENOUGH_KAMAS);
+            else
+            {
+                account.Kamas -= (int)sale.Price;
+                Shop.Bought(account, sale.Id, 1);
+                if (!account.Customisations.Contains(sale.Customisation))
+                    account.Customisations.Add(sale.Customisation);
+                session.Peer.Send(PlayerPublicProtocol.CustomisationUnlockedEvent.CreateBuilder().SetCustomisationId(sale.Customisation).Build());
+            }
+            session.Peer.Send(result.Build());
+            if (result.Success)
+                session.Peer.Send(Shop.Balance(account));
+        }
+
+        /// <summary>The shop's categories of the customisations sold (in the client's one shop list).</summary>
+        internal static IEnumerable<ShopPublicProtocol.ItemListEvent.Types.Category> ShopCategories(Settings settings)
+        {
+            return settings.CustomisationSales.GroupBy(c => c.Category).Select(category => ShopPublicProtocol.ItemListEvent.Types.Category
+                .CreateBuilder().SetId(category.Key).AddRangeItems(category.Select(c => ShopPublicProtocol.ItemListEvent.Types.ShopItem.CreateBuilder()
+                    .SetItem(ShopPublicProtocol.ItemListEvent.Types.Item.CreateBuilder().SetId(c.Id).SetPrice(c.Price)
+                        .SetCurrency(ShopPublicProtocol.ItemListEvent.Types.Currency.KAMA).SetQuantity(1).SetPurchaseLimit(0)
+                        .AddCustomisationIds(c.Customisation)).Build())).Build());
         }
 
         /// <summary>A deck is kept when its cards are shipped cards, their number is the deck size of the shipped deck

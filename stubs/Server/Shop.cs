@@ -1,5 +1,5 @@
 // Stand-in server (not the game's server): the in-game currency shop - the boosters sold for kamas (listed at login
-// with the account's balance), their purchase, and the opening of a booster into cards of its extension's shipped
+// with the account's balance and its purchases), their purchase, and the opening of a booster into cards of its extension's shipped
 // trading cards (data/bin in the bundles folder), added to the account's collection.
 using System;
 using System.Collections.Generic;
@@ -15,6 +15,8 @@ namespace StandInServer
     {
         /// <summary>Booster id -> boosters owned, not opened yet.</summary>
         public Dictionary<uint, int> Boosters { get; set; } = new Dictionary<uint, int>();
+        /// <summary>Shop entry id -> quantity bought.</summary>
+        public Dictionary<uint, int> Purchases { get; set; } = new Dictionary<uint, int>();
     }
 
     public sealed partial class Settings
@@ -55,8 +57,11 @@ namespace StandInServer
             }
             // the client takes the whole list from one event: the web shop's articles are in it
             list.AddItems(WebShop.Category(Settings));
+            list.AddRangeItems(Decks.ShopCategories(Settings));
             session.Peer.Send(list.Build());
             session.Peer.Send(Balance(session.Account));
+            session.Peer.Send(Pelnerix.OMG.Player.PlayerPublicProtocol.ListShopPurchasesEvent.CreateBuilder().AddRangePurchases(session.Account.Purchases
+                .Select(p => Pelnerix.OMG.Player.PlayerPublicProtocol.ShopPurchaseInfo.CreateBuilder().SetShopEntryId(p.Key).SetQuantity(p.Value).Build())).Build());
         }
 
         public override bool Handle(Session session, IMessageLite message)
@@ -75,6 +80,7 @@ namespace StandInServer
                 {
                     account.Kamas -= (int)(sale.Price * buy.Quantity);
                     AddBoosters(account, sale.Booster, (int)buy.Quantity);
+                    Bought(account, buy.ItemId, (int)buy.Quantity);
                     result.SetSuccess(true);
                 }
                 session.Peer.Send(result.Build());
@@ -106,6 +112,13 @@ namespace StandInServer
                 return true;
             }
             return false;
+        }
+
+        internal static void Bought(Account account, uint entry, int quantity)
+        {
+            int bought;
+            account.Purchases.TryGetValue(entry, out bought);
+            account.Purchases[entry] = bought + quantity;
         }
 
         internal static void AddBoosters(Account account, uint booster, int count)
