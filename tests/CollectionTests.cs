@@ -156,6 +156,44 @@ namespace Tests
         }
 
         [Fact]
+        public void Bought_experience_raises_the_evolutive_cards_xp_for_kamas_until_too_few_are_left()
+        {
+            using (StartServers(s => s.Accounts.First(a => a.Login == "player").Kamas = 40))
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                OpenCollection();
+                ShownCount("Cra Sharpshooter");
+                Click(FirstCard);
+                WaitOpened<CollectionCardZoomPopupUI>();
+                WaitFor("evolutiveCardContainer/evolutiveCardProgressText: 150/200");
+
+                const string BuyXp = "CardCollectionUI/cardZoomPopup/xpGainButtonDummy/xpGainButton";
+                Click(BuyXp);
+                WaitFor("evolutiveCardContainer/evolutiveCardProgressText: 250/500");
+                WaitFor("currencyCount/kamas: 10");
+                // 10 kamas do not pay the next 30
+                WaitFor("xpGainButtonDummy/xpGainButton [Button disabled]");
+            }
+        }
+
+        [Fact]
+        public void A_card_back_chosen_is_the_selected_one_after_a_new_login()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                OmgMain.PlayerProfileSynchroFrame.createSelectCardBackCmd((CardBackId)2);
+                Assert.True(RunUntil(() => OmgMain.PlayerProfile.SelectedCardBackId == (CardBackId)2));
+
+                LogOut();
+                LogInToMainMenu();
+                Assert.Equal((CardBackId)2, OmgMain.PlayerProfile.SelectedCardBackId);
+            }
+        }
+
+        [Fact]
         public void A_deck_built_and_saved_is_listed_again_after_a_new_login()
         {
             using (StartServers())
@@ -172,12 +210,12 @@ namespace Tests
                 WaitFor("[DECK_WARNING_SAVING_VALIDATION]");
                 Click(Yes);
                 Assert.True(RunUntil(() => CurrentState() == "DeckSelectionState"), "state: " + CurrentState());
-                WaitFor("deckCustomSlots0/name: My Iop");
+                WaitFor("deckCustomSlots0/toggleAnimated/name: My Iop");
 
                 LogOut();
                 LogInToMainMenu();
                 OpenDeckList();
-                WaitFor("deckCustomSlots0/name: My Iop");
+                WaitFor("deckCustomSlots0/toggleAnimated/name: My Iop");
                 Assert.Equal(40, OmgMain.PlayerProfile.GetCustomDecks().Single().CardGuids.Count());
             }
         }
@@ -198,7 +236,7 @@ namespace Tests
 
                 WaitFor("[DECK_ERROR_ON_SAVING]");
                 Assert.Equal("DeckSelectionState", CurrentState());
-                Assert.False(Shows("deckCustomSlots0/name: "));
+                Assert.False(Shows("deckCustomSlots0/toggleAnimated/name: "));
                 Assert.Empty(OmgMain.PlayerProfile.GetCustomDecks());
             }
         }
@@ -214,7 +252,7 @@ namespace Tests
                 var preset = OmgMain.DeckConfiguration.GetDeckPreset(God.Iop);
                 OmgMain.PlayerProfileSynchroFrame.saveDeckCmd(Deck.Custom(God.Iop, "Old Iop", preset.CardGuids));
                 OpenDeckList();
-                WaitFor("deckCustomSlots0/name: Old Iop");
+                WaitFor("deckCustomSlots0/toggleAnimated/name: Old Iop");
 
                 Click("MatchmakingUI/deckSelection/deckCustomSlots0/toggleAnimated");
                 Click("MatchmakingUI/deckSelection/deleteButton");
@@ -222,6 +260,7 @@ namespace Tests
                 Click(Yes);
 
                 WaitFor("deckCustomSlots0/createButton");
+                Assert.False(Shows("Old Iop"));
                 Assert.Empty(OmgMain.PlayerProfile.GetCustomDecks());
             }
         }
