@@ -14,6 +14,11 @@ namespace Launcher
         {
             // the animator controllers of the prefabs the start waits on (not shipped): IntroUI's progress bar
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
+            // the main menu's opening clip brings in its event buttons (boosters, wheel)
+            AnimatorStateGraph.Register("MainMenuUI").When("Open", true, "Open", "AnimateEventButtons");
+            // the reward screen's opening clip shows its first rewards, its closing one ends it
+            AnimatorStateGraph.Register("RewardUI").AsController().When("Open", true, "Open", "showReward", "OnOpenAnimationComplete")
+                .When("Open", false, "Closed", "OnCloseAnimationComplete");
             // the wheel's spin: its clip turns the wheel to the reward, then shows it
             AnimatorStateGraph.Register("KrosmicWheelUI").WhenTriggered("Spin", "Spin", "AdjustWheel", "DisplayRewards");
             // and the fight's: the versus screen before the fight

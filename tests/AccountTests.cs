@@ -124,14 +124,14 @@ namespace Tests
                 Assert.True(RunUntil(() => Field(Field(Field(state, "m_validateGuest"), "m_frame"), "m_cert") != null));
 
                 TypedInput.Click("ValidateGuestUI/openButton");
-                TypedInput.Type("ValidateGuestUI/emailInput", "player"); // the seeded account's login
-                TypedInput.Type("ValidateGuestUI/nicknameInput", "Guesty");
-                TypedInput.Type("ValidateGuestUI/passwordInput", "pw");
-                TypedInput.Type("ValidateGuestUI/passwordConfirmInput", "pw");
-                Assert.True(TypedInput.Click("ValidateGuestUI/sendButton"));
+                TypedInput.Type("ValidateGuestUI/formContainer/emailInput", "player"); // the seeded account's login
+                TypedInput.Type("ValidateGuestUI/formContainer/nicknameInput", "Guesty");
+                TypedInput.Type("ValidateGuestUI/formContainer/passwordInput", "pw");
+                TypedInput.Type("ValidateGuestUI/formContainer/passwordConfirmInput", "pw");
+                Assert.True(TypedInput.Click("ValidateGuestUI/formContainer/sendButton"));
                 Assert.True(RunUntil(() => Shows("This login is already used."), 10));
-                TypedInput.Type("ValidateGuestUI/emailInput", "guest@example.org");
-                Assert.True(TypedInput.Click("ValidateGuestUI/sendButton"));
+                TypedInput.Type("ValidateGuestUI/formContainer/emailInput", "guest@example.org");
+                Assert.True(TypedInput.Click("ValidateGuestUI/formContainer/sendButton"));
                 Assert.True(RunUntil(() => PlayerPreferences.LastLogin == "guest@example.org"), "not upgraded");
 
                 Restart();

@@ -95,7 +95,8 @@ namespace Tests
                 BuyOneBooster();
                 var before = OmgMain.PlayerProfile.Cards.Values.Sum();
 
-                Assert.True(TypedInput.Click("MainMenuUI/boosterButton"));
+                Assert.True(RunUntil(() => TypedInput.Find("MainMenuUI/boosterButtonAnimated/boosterButton") != null)); // brought in by the menu's opening
+                Assert.True(TypedInput.Click("MainMenuUI/boosterButtonAnimated/boosterButton"));
                 OpenBoosterUI screen = null;
                 Assert.True(RunUntil(() => (screen = Object.FindObjectOfType<OpenBoosterUI>()) != null && screen.hasFinishedOpening));
                 Assert.True(TypedInput.Drag(Pile));
@@ -121,11 +122,13 @@ namespace Tests
                 Launcher.Scene.Load();
                 LogInToMainMenu();
                 Assert.Equal(1u, OmgMain.PlayerProfile.WheelTokens);
-                Assert.True(TypedInput.Click("MainMenuUI/wheelButton"));
+                Assert.True(RunUntil(() => TypedInput.Find("MainMenuUI/wheelButtonAnimated/wheelButton") != null)); // brought in by the menu's opening
+                Assert.True(TypedInput.Click("MainMenuUI/wheelButtonAnimated/wheelButton"));
                 Assert.True(RunUntil(() => TypedInput.Find("KrosmicWheelUI/playButton") != null));
 
                 Assert.True(TypedInput.Click("KrosmicWheelUI/playButton"));
                 Assert.True(RunUntil(() => TypedInput.Find("RewardUI/continueButton") != null));
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("RewardUI(Clone)/rewardLayout/")), "no reward shown");
                 Assert.Equal(0u, OmgMain.PlayerProfile.WheelTokens);
                 Assert.True(TypedInput.Click("RewardUI/continueButton"));
                 // one reward of the wheel's: 50 kamas, or a booster

@@ -18,8 +18,6 @@ public class AnimatedMenu : MonoBehaviourUI
         CLOSING
     }
 
-    private static readonly int OpenHash = Animator.StringToHash("Open");
-
     protected Animator m_animator;
     private State m_state = State.CLOSED;
 
@@ -85,11 +83,12 @@ public class AnimatedMenu : MonoBehaviourUI
             OnOpen();
         }
 
-        if (IsAnimated)
+        // an animator without controller still takes the bool, by name (its clip's events may follow)
+        if (Animator != null)
         {
-            Animator.SetBool(OpenHash, true);
+            Animator.SetBool("Open", true);
         }
-        else
+        if (!IsAnimated)
         {
             OnOpenAnimationComplete();
         }
@@ -105,7 +104,7 @@ public class AnimatedMenu : MonoBehaviourUI
 
         if (IsAnimated && gameObject.activeInHierarchy)
         {
-            Animator.SetBool(OpenHash, false);
+            Animator.SetBool("Open", false);
         }
         else
         {

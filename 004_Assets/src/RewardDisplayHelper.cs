@@ -89,7 +89,7 @@ public class RewardDisplayHelper : UICreator.IScreenBlocker
         {
             var lUiCreator = UICreator.Instance;
             lUiCreator.BlockScreen(true, this);
-            yield return lUiCreator.CreateUIAsync<RewardUI>(ResourcesLoader.UIMenu.RewardUI, m_canvaslevel, false, false);
+            yield return lUiCreator.CreateUIAsync<RewardUI>(ResourcesLoader.UIMenu.RewardUI, m_canvaslevel, null, false);
 
             m_rewardUi = lUiCreator.GetUI<RewardUI>(ResourcesLoader.UIMenu.RewardUI);
             // On the top canvas the menu is pushed behind its siblings there.

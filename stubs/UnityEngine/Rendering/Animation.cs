@@ -207,7 +207,9 @@ namespace UnityEngine
             }
         }
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        internal RuntimeAnimatorController m_controller;
+        /// <summary>The controller set, else a graph registered as the controller of animators on objects of its name.</summary>
+        public RuntimeAnimatorController runtimeAnimatorController { get { return m_controller ?? AnimatorStateGraph.ControllerOf(this); } set { m_controller = value; } }
         public Avatar avatar { get; set; }
         public float speed { get; set; } = 1f;
         public bool applyRootMotion { get; set; }

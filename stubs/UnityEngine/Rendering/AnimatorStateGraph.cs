@@ -19,6 +19,7 @@ namespace UnityEngine
         readonly Dictionary<int, string[]> m_played = new Dictionary<int, string[]>();
         readonly Dictionary<int, string> m_next = new Dictionary<int, string>();
         string m_entry;
+        bool m_controls;
 
         /// <summary>The graph of animators on objects of this name (a prefab's name; "(Clone)" is left out), or of this
         /// "parent/name" (a placeholder child, named after its field).</summary>
@@ -29,9 +30,11 @@ namespace UnityEngine
             return g;
         }
 
-        public AnimatorStateGraph When(string parameter, bool value, string state)
+        /// <summary>The bool's value enters the state, whose clip calls these methods (its animation events) on the animator's object.</summary>
+        public AnimatorStateGraph When(string parameter, bool value, string state, params string[] events)
         {
             m_transitions[parameter + "=" + value] = state;
+            if (events.Length > 0) m_events[state] = events;
             return this;
         }
 
@@ -41,6 +44,19 @@ namespace UnityEngine
             m_transitions[trigger + "=trigger"] = state;
             m_events[state] = events;
             return this;
+        }
+
+        /// <summary>The graph is the controller of the animators it is registered for (their menus wait for its events).</summary>
+        public AnimatorStateGraph AsController()
+        {
+            m_controls = true;
+            return this;
+        }
+
+        internal static RuntimeAnimatorController ControllerOf(Animator animator)
+        {
+            var g = Of(animator);
+            return g != null && g.m_controls ? g : null;
         }
 
         /// <summary>The state the animator is in before any parameter has led elsewhere (the controller's entry).</summary>
@@ -71,7 +87,7 @@ namespace UnityEngine
 
         static AnimatorStateGraph Of(Animator animator)
         {
-            var g = animator.runtimeAnimatorController as AnimatorStateGraph;
+            var g = animator.m_controller as AnimatorStateGraph;
             var t = animator.transform;
             if (g == null && !s_byObjectName.TryGetValue(Name(t), out g) && t.parent != null)
                 s_byObjectName.TryGetValue(Name(t.parent) + "/" + Name(t), out g);

@@ -4,7 +4,7 @@
 // A reference to another Unity object is written as that object's name (an asset beside it), or, in a prefab, as an
 // object of the referred component's (or data asset's) own fields (the child the reference points at, "m_Script" naming its class when it
 // is not the field's; with "@parent": "name" it hangs under the referring object's child of that name, made if missing,
-// instead of under that object); unwritten ones get placeholders. In a prefab, "m_Children" lists an object's child
+// instead of under that object; "m_IsActive": false saves it inactive); unwritten ones get placeholders. In a prefab, "m_Children" lists an object's child
 // objects and "m_Component" its other components ({"m_Script": class, fields...}), as its GameObject would; an engine
 // component (Transform, BoxCollider...) is written by its properties ("localPosition", "size"...); a reference to another
 // object of the prefab is written as its path of names from the root ("hud/hand", made when missing; "" the root), and
@@ -184,6 +184,8 @@ namespace UnityEngine
                         ?? ((GameObject)Placeholders.CreateObject(typeof(GameObject), parent.GetString(), owner)).transform, false);
                 if (child is Component || child is ScriptableObject) Populate(child, v, depth);
                 if (go != null) AddChildren(go, v, depth);
+                JsonElement active; // "m_IsActive": false, an object saved inactive
+                if (go != null && v.TryGetProperty("m_IsActive", out active) && active.ValueKind == JsonValueKind.False) go.SetActive(false);
                 return child;
             }
             if (typeof(Object).IsAssignableFrom(type))
