@@ -74,7 +74,7 @@ namespace Tests
                 Assert.Equal("4.99€", Text(List + "gridContainer/Item0/price"));
                 Assert.Equal("2500 kamas", Text(List + "gridContainer/Item1/title"));
                 Assert.Equal("9.99€", Text(List + "gridContainer/Item1/price"));
-                Assert.Equal("", Text(List + "gridContainer/Item2/title"));
+                Assert.Equal("Starter pack", Text(List + "gridContainer/Item2/title"));
 
                 // no store set up and no Steam here, and no saved card for a one-click payment: the web shop page
                 Assert.True(TypedInput.Click(List + "gridContainer/Item1/button"));
@@ -146,9 +146,38 @@ namespace Tests
                 // the test's own call: the store reports the ordered article as paid, with a receipt the web shop must validate
                 UnityEngine.Purchasing.UnityPurchasing.CompletePurchaseForTest("com.pelnerix.krosmaga.kamas1000", "transaction-1",
                     "{\\\"json\\\":{\\\"orderId\\\":\\\"transaction-1\\\"}}");
-                Assert.True(RunUntil(() => Popup("[SHOP_ITEM_BUY_ERROR_PAIDFAILED]"), 10), "the receipt was not refused");
+                Assert.True(RunUntil(() => Popup("The payment was refused."), 10), "the receipt was not refused");
                 Assert.Equal(500u, OmgMain.PlayerProfile.Kamas);
             });
+        }
+
+        [Fact]
+        public void A_saved_card_purchase_is_confirmed_and_ends_unpaid_and_a_new_login_shows_the_shop_again()
+        {
+            const string Offer = "MainMenuUI/specialPackButtonAnimated/specialPackButton/text";
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu("friend");
+                Assert.True(RunUntil(() => Text(Offer) == "Starter pack"), "no special offer");
+                OpenShop();
+                Assert.True(TypedInput.Click("Shop_ShopUI/kamasButton"));
+                Assert.True(RunUntil(() => Text(List + "gridContainer/Item0/title") == "1000 kamas"));
+                Assert.True(TypedInput.Click(List + "details/button"));
+                Assert.True(RunUntil(() => Text(List + "oneClickConfirmPurchaseUI/cardUI/cardNumber") == "Card XXXX XXXX XXXX 4242"), "no confirmation");
+                Assert.Equal("1000 kamas", Text(List + "oneClickConfirmPurchaseUI/articleName"));
+                var kamas = OmgMain.PlayerProfile.Kamas;
+                Assert.True(TypedInput.Click(List + "oneClickConfirmPurchaseUI/purchaseButton"));
+                Assert.True(RunUntil(() => Text(List + "oneClickResultUI/errorContainer/error") == "The payment was refused."), "no refusal shown");
+                Assert.Equal(kamas, OmgMain.PlayerProfile.Kamas);
+
+                // a new login in the same run loads the web shop as the first did
+                Assert.True(TypedInput.Click("TopUI/gameMenuButton") && TypedInput.Click("TopUI/gameMenu/disconnectButton"));
+                Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
+                Assert.True(RunUntil(() => CurrentState() == "IntroState" && TypedInput.Find("LoginUI/m_connectButton") != null));
+                LogInToMainMenu("friend");
+                Assert.True(RunUntil(() => Text(Offer) == "Starter pack"), "no special offer after a new login");
+            }
         }
 
         [Fact]

@@ -4,13 +4,15 @@ using Assets.Code.Core.Steam;
 using Assets.Code.Game.UI.Shop.OneClick;
 using Pelnerix.Framework.i18n;
 using UnityEngine;
+using OrderStatus = Assets.Code.Game.Shop.OrderStatus;
 
 /// <summary>
 /// Base of the shop screens that sell web shop articles (real money) besides kama entries. An
 /// article is paid through the store where it is set up (IAPManager: GameSingleton sets it up on
 /// mobile platforms), else through Steam when it runs (SteamShop), else by the web shop's one-click
-/// payment, which needs a saved card: none is known to the client (HaapiShopManager
-/// .DefaultOneClickToken), so the panel sending the player to the article's web shop page shows.
+/// payment with the account's saved card (HaapiShopManager.DefaultOneClickToken): confirmed, the
+/// order is paid with it and its result shown. Without a saved card the panel sending the player to
+/// the article's web shop page shows.
 /// A guest account must validate its account first: BuyArticle then only raises
 /// onValidateGuestRequest. The screen is blocked from the purchase request until its end.
 /// </summary>
@@ -20,6 +22,12 @@ public abstract class AbstractShopUI : AnimatedMenu
 
     [SerializeField]
     private OneClickNoTokenAvailableUI m_oneClickNoTokenAvailableUI;
+    [SerializeField]
+    private OneClickConfirmPurchaseUI m_oneClickConfirmPurchaseUI;
+    [SerializeField]
+    private OneClickResultUI m_oneClickResultUI;
+
+    private Article m_oneClickArticle;
 
     private static SteamShop s_steamShop;
 
@@ -30,6 +38,10 @@ public abstract class AbstractShopUI : AnimatedMenu
         base.Awake();
         m_oneClickNoTokenAvailableUI.onRedirect += OnOneClickRedirect;
         m_oneClickNoTokenAvailableUI.gameObject.SetActive(false);
+        m_oneClickConfirmPurchaseUI.onPurchase += OnOneClickPurchase;
+        m_oneClickConfirmPurchaseUI.gameObject.SetActive(false);
+        m_oneClickResultUI.onContinue += OnOneClickResultContinue;
+        m_oneClickResultUI.gameObject.SetActive(false);
     }
 
     protected void BuyArticle(Article article, int quantity)
@@ -46,6 +58,12 @@ public abstract class AbstractShopUI : AnimatedMenu
             IAPManager.Instance.Buy(article, OnHaapiBuyResult, OnHaapiBuyError, purchased);
         else if (SteamManager.Initialized)
             (s_steamShop ?? (s_steamShop = new SteamShop())).Buy(article, OnHaapiBuyResult, OnHaapiBuyError, purchased);
+        else if (OmgMain.PlayerProfile.HaapiShopManager.DefaultOneClickToken != null)
+        {
+            m_oneClickArticle = article;
+            m_oneClickConfirmPurchaseUI.SetInfo(null, article);
+            m_oneClickConfirmPurchaseUI.gameObject.SetActive(true);
+        }
         else
         {
             m_oneClickNoTokenAvailableUI.SetInfo(article);
@@ -60,6 +78,38 @@ public abstract class AbstractShopUI : AnimatedMenu
     {
         m_oneClickNoTokenAvailableUI.gameObject.SetActive(false);
         BlockUI(false);
+    }
+
+    /// <summary>
+    /// The one-click purchase confirmed: the order is paid with the saved card.
+    /// </summary>
+    private void OnOneClickPurchase()
+    {
+        m_oneClickConfirmPurchaseUI.EnableButtons = false;
+        OmgMain.PlayerProfile.HaapiShopManager.ShopBuy(m_oneClickArticle,
+            result => ShowOneClickResult(result.order_id, result.order_status == Assets.Code.Core.Haapi.model.shop.OrderStatus.PROCESSED
+                ? OrderStatus.COMPLETE : OrderStatus.PROCESSING, null),
+            error => ShowOneClickResult(-1, OrderStatus.ERROR, GameSingleton.GetText("SHOP_ITEM_BUY_ERROR_" + error.reason)),
+            key => ShowOneClickResult(-1, OrderStatus.ERROR, GameSingleton.GetText(key)),
+            null, OmgMain.PlayerProfile.HaapiShopManager.DefaultOneClickToken);
+    }
+
+    private void ShowOneClickResult(long orderId, OrderStatus status, string error)
+    {
+        m_oneClickConfirmPurchaseUI.gameObject.SetActive(false);
+        // active first: its first activation (Awake) hides the error
+        m_oneClickResultUI.gameObject.SetActive(true);
+        m_oneClickResultUI.SetImageUrl(m_oneClickArticle.MediaImageUrl());
+        m_oneClickResultUI.SetInfo(null, orderId, status, error);
+    }
+
+    private void OnOneClickResultContinue(OrderStatus status)
+    {
+        m_oneClickResultUI.gameObject.SetActive(false);
+        if (status == OrderStatus.COMPLETE)
+            OnHaapiPurchaseSuccess(m_oneClickArticle);
+        else
+            BlockUI(false);
     }
 
     /// <summary>

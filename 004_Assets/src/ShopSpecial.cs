@@ -5,17 +5,22 @@ using UnityEngine;
 
 /// <summary>
 /// The special offer screen of the main menu: shows the offer's article (ShopSpecialItem) and
-/// buys it through IAPManager when the player clicks purchase; a guest is asked to validate his
-/// account instead. PurchaseSuccess tells, once closed, whether the offer was bought.
+/// buys it as the shop buys its articles (AbstractShopUI.BuyArticle) when the player clicks
+/// purchase; a guest is asked to validate his account instead. PurchaseSuccess tells, once closed,
+/// whether the offer was bought.
 /// </summary>
-public class ShopSpecial : AnimatedMenu
+public class ShopSpecial : AbstractShopUI
 {
     [SerializeField]
     private ShopSpecialItem m_item;
 
     private Article m_article;
 
-    public event Action OnValidateGuestRequest;
+    public event Action OnValidateGuestRequest
+    {
+        add { onValidateGuestRequest += value; }
+        remove { onValidateGuestRequest -= value; }
+    }
 
     public bool PurchaseSuccess { get; private set; }
 
@@ -25,6 +30,8 @@ public class ShopSpecial : AnimatedMenu
         m_item.onPurchaseClick += OnPurchaseClick;
         // The item's close button closes the whole screen.
         m_item.OnClose += () => { if (IsOpen) Close(); };
+        // closed until the screen opens it, as a closed menu is
+        m_item.gameObject.SetActive(false);
     }
 
     public void SetInfo(Article article)
@@ -55,18 +62,23 @@ public class ShopSpecial : AnimatedMenu
     private void OnPurchaseClick()
     {
         if (OmgMain.PlayerProfile.IsGuest)
-        {
             m_item.Unlock();
-            if (OnValidateGuestRequest != null) OnValidateGuestRequest();
-            return;
-        }
-        IAPManager.Instance.Buy(m_article, result => { }, error => m_item.Unlock(), OnPurchaseDone);
+        BuyArticle(m_article, 1);
     }
 
-    private void OnPurchaseDone(long orderId, Article article)
+    /// <summary>
+    /// The item locks its buttons itself when its purchase is clicked.
+    /// </summary>
+    protected override void BlockUI(bool block)
     {
+        if (!block)
+            m_item.Unlock();
+    }
+
+    protected override void OnHaapiPurchaseSuccess(Article article)
+    {
+        base.OnHaapiPurchaseSuccess(article);
         PurchaseSuccess = true;
-        m_item.Unlock();
         Close();
     }
 }

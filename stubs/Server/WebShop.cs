@@ -1,8 +1,9 @@
 // Stand-in for the maker's web shop (its billing service, not rebuilt) and for the game server's part in it: after
-// login the game connection hands the account a shop API key (ShopApiKeyEvent) and lists the web-shop articles' keys
-// in the real-money shop category (ItemListEvent). The HTTP side answers the client's web-shop calls made with a key
-// it handed out: the article list of its settings, and a buy that opens a pending order. Nothing is ever paid or
-// granted: no store receipt or partner payment is verified as paid, and no gift code exists.
+// login the game connection hands the account a shop API key (ShopApiKeyEvent) and the special offer's time left
+// (ShopSpecialOffer), and lists the web-shop articles' keys in the real-money shop category (ItemListEvent). The HTTP
+// side answers the client's web-shop calls made with a key it handed out: the article list of its settings, the
+// account's saved cards, and a buy that opens a pending order. Nothing is ever paid or granted: a buy with a saved card
+// is answered unpaid by the billing, no store receipt or partner payment is verified as paid, and no gift code exists.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,14 +27,18 @@ namespace StandInServer
         public uint Category { get; set; }
         /// <summary>The articles, as the web shop lists them (id, key, name, price, currency...).</summary>
         public List<JObject> Articles { get; set; } = new List<JObject>();
+        /// <summary>Seconds left on the special offer (the starter pack) at login.</summary>
+        public long SpecialOfferSeconds { get; set; }
+        /// <summary>Saved cards for one-click purchases, by account login (as the web shop lists them: id, pan, expiry...).</summary>
+        public Dictionary<string, List<JObject>> SavedCards { get; set; } = new Dictionary<string, List<JObject>>();
     }
 
     public sealed class WebShop : GameFeature
     {
         private const string ROOT = "/haapi/json/Pelnerix/v2/";
 
-        /// <summary>The keys handed out to logged-in sessions; the HTTP side runs on its own thread.</summary>
-        private static readonly HashSet<string> s_keys = new HashSet<string>();
+        /// <summary>The keys handed out to logged-in sessions, with their account's login; the HTTP side runs on its own thread.</summary>
+        private static readonly Dictionary<string, string> s_keys = new Dictionary<string, string>();
         /// <summary>Order id -> its status (PENDING until refused or canceled).</summary>
         private static readonly Dictionary<long, string> s_orders = new Dictionary<long, string>();
         private readonly Dictionary<Session, string> m_sessionKeys = new Dictionary<Session, string>();
@@ -42,9 +47,10 @@ namespace StandInServer
         {
             var key = Guid.NewGuid().ToString("N");
             lock (s_keys)
-                s_keys.Add(key);
+                s_keys[key] = session.Account.Login;
             m_sessionKeys[session] = key;
             session.Peer.Send(ShopPublicProtocol.ShopApiKeyEvent.CreateBuilder().SetApikey(key).Build());
+            session.Peer.Send(ShopPublicProtocol.ShopSpecialOffer.CreateBuilder().SetRemainingTime(Settings.WebShop.SpecialOfferSeconds).Build());
         }
 
         public override void Closed(Session session)
@@ -76,10 +82,11 @@ namespace StandInServer
         {
             var path = context.Request.Url.AbsolutePath.Substring(ROOT.Length);
             var form = Form(context.Request);
-            bool known;
+            string login = null;
             lock (s_keys)
-                known = context.Request.Headers["APIKEY"] != null && s_keys.Contains(context.Request.Headers["APIKEY"]);
-            if (!known)
+                if (context.Request.Headers["APIKEY"] != null)
+                    s_keys.TryGetValue(context.Request.Headers["APIKEY"], out login);
+            if (login == null)
             {
                 Write(context, 403, new JObject { { "status", 403 }, { "message", "HAAPI_ERROR_500" } });
                 return;
@@ -90,8 +97,11 @@ namespace StandInServer
                     var articles = new JArray(settings.WebShop.Articles.Select(Listed));
                     Write(context, 200, new JObject { { "articles", articles }, { "total", articles.Count } });
                     break;
+                case "Shop/OneClick/Tokens":
+                    Write(context, 200, new JArray(settings.WebShop.SavedCards.GetValueOrDefault(login) ?? new List<JObject>()));
+                    break;
                 case "Shop/Buy":
-                    Buy(context, settings, form);
+                    Buy(context, settings, form, login);
                     break;
                 case "Shop/Order/ValidateReceipt":
                     // the stand-in knows no store: a receipt is never verified as paid
@@ -110,23 +120,31 @@ namespace StandInServer
             }
         }
 
-        /// <summary>A new order for a priced article, pending until paid (which never happens here).</summary>
-        private static void Buy(HttpListenerContext context, Settings settings, Dictionary<string, string> form)
+        /// <summary>A new order for a priced article, pending until paid (which never happens here); paid with a saved card
+        /// of the account's, the billing answers unpaid and the order is canceled.</summary>
+        private static void Buy(HttpListenerContext context, Settings settings, Dictionary<string, string> form, string login)
         {
+            var token = form.GetValueOrDefault("oneclick_token");
+            var cards = settings.WebShop.SavedCards.GetValueOrDefault(login);
             var article = settings.WebShop.Articles.FirstOrDefault(a => (string)a["id"] == form.GetValueOrDefault("article_id"));
             if (article == null)
                 Write(context, 404, new JObject { { "status", 404 }, { "message", "HAAPI_ERROR_500" } });
             else if (article["price"] == null || article["price"].Type == JTokenType.Null)
                 Write(context, 400, new JObject { { "reason", "NOPRICE" } });
+            else if (token != null && (cards == null || !cards.Any(c => (string)c["id"] == token)))
+                Write(context, 400, new JObject { { "reason", "BADTOKENCODE" } });
             else
             {
                 long id;
                 lock (s_orders)
                 {
                     id = s_orders.Count + 1;
-                    s_orders[id] = "PENDING";
+                    s_orders[id] = token == null ? "PENDING" : "CANCELED";
                 }
-                Write(context, 200, new JObject { { "order_id", id }, { "order_status", "PENDING" }, { "balance", new JArray() } });
+                if (token != null)
+                    Write(context, 400, new JObject { { "reason", "PAIDFAILED" }, { "order_id", id.ToString() } });
+                else
+                    Write(context, 200, new JObject { { "order_id", id }, { "order_status", "PENDING" }, { "balance", new JArray() } });
             }
         }
 
@@ -169,7 +187,7 @@ namespace StandInServer
                 .ToDictionary(p => Uri.UnescapeDataString(p[0]), p => p.Length > 1 ? Uri.UnescapeDataString(p[1]) : string.Empty);
         }
 
-        private static void Write(HttpListenerContext context, int status, JObject answer)
+        private static void Write(HttpListenerContext context, int status, JToken answer)
         {
             var bytes = Encoding.UTF8.GetBytes(answer.ToString(Newtonsoft.Json.Formatting.None));
             context.Response.StatusCode = status;

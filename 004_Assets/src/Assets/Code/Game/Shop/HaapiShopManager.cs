@@ -17,11 +17,13 @@ namespace Assets.Code.Game.Shop
     /// gift codes. Every call needs the shop API key the game server sends after login; without it
     /// a call fails at once. The shop itself decides whether a purchase is paid: this class only
     /// relays orders, store receipts and partner authorisations, and reports what the shop says.
+    /// The article list and the saved cards, asked before the key has come, are read once it comes.
     /// </summary>
     public class HaapiShopManager
     {
         private const string ARTICLES = "json/Pelnerix/v2/Shop/Articles/List?shop_key={0}&lang={1}";
         private const string BUY = "json/Pelnerix/v2/Shop/Buy";
+        private const string ONE_CLICK_TOKENS = "json/Pelnerix/v2/Shop/OneClick/Tokens";
         private const string MOBILE_VALIDATE = "json/Pelnerix/v2/Shop/Order/ValidateReceipt";
         private const string PARTNER_FINALIZE = "json/Pelnerix/v2/Shop/Order/FinalizePartner";
 
@@ -38,6 +40,7 @@ namespace Assets.Code.Game.Shop
         private readonly Dictionary<string, Article> m_backofficeShopItem = new Dictionary<string, Article>();
         private readonly Dictionary<long, Article> m_pendingOrders = new Dictionary<long, Article>();
         private string m_apiKey;
+        private Action m_waitingForKey;
         private bool m_articlesLoaded;
         private long m_specialOfferSeconds;
         private DateTime m_specialOfferReceived;
@@ -51,7 +54,7 @@ namespace Assets.Code.Game.Shop
         }
 
         /// <summary>
-        /// The saved card for one-click purchases; none is known to the client.
+        /// The saved card for one-click purchases (the first the shop lists), null without one.
         /// </summary>
         public OneClickToken DefaultOneClickToken { get; private set; }
 
@@ -78,6 +81,10 @@ namespace Assets.Code.Game.Shop
         public void OnShopApiKey(ShopApiKeyEvent e)
         {
             m_apiKey = e.Apikey;
+            var waiting = m_waitingForKey;
+            m_waitingForKey = null;
+            if (waiting != null)
+                waiting();
         }
 
         public void OnShopApiKeyErrorEvent(ShopApiKeyErrorEvent e)
@@ -132,8 +139,11 @@ namespace Assets.Code.Game.Shop
                     onLoaded();
                 return;
             }
-            if (!HasApiKey(error => { if (onError != null) onError(); }))
+            if (m_apiKey == null)
+            {
+                m_waitingForKey += () => RequestShopArticles(onLoaded, onError, keys, forceReload);
                 return;
+            }
 
             var url = HaapiUrl + string.Format(ARTICLES, GameShop.SHOP_KEY, LangCode);
             Run(new HaapiShopRequest<HaapiShopArticlesListResult>(url, m_apiKey, null, result =>
@@ -157,11 +167,33 @@ namespace Assets.Code.Game.Shop
         }
 
         /// <summary>
+        /// Reads the account's saved cards; DefaultOneClickToken is the first (null without any).
+        /// </summary>
+        public void RequestOneClickTokens(Action onLoaded)
+        {
+            if (m_apiKey == null)
+            {
+                m_waitingForKey += () => RequestOneClickTokens(onLoaded);
+                return;
+            }
+            Run(new HaapiShopRequest<List<OneClickToken>>(HaapiUrl + ONE_CLICK_TOKENS, m_apiKey, null, tokens =>
+            {
+                DefaultOneClickToken = tokens.FirstOrDefault();
+                onLoaded();
+            }, null, error =>
+            {
+                Debug.LogError("[HaapiShopManager] saved cards not loaded: " + error.status + " " + error.message);
+                onLoaded();
+            }));
+        }
+
+        /// <summary>
         /// Orders one article. A store product (mobile) is paid through the store afterwards and
-        /// validated with MobileValidateOrder; a partner order (Steam) with PartnerFinalizeTransaction.
+        /// validated with MobileValidateOrder; a partner order (Steam) with PartnerFinalizeTransaction;
+        /// with a saved card (token), the shop charges it at once.
         /// </summary>
         public void ShopBuy(Article article, Action<BuyResult> onSuccess, Action<BuyError> onBuyError,
-            Action<i18nTextKey> onError, UnityEngine.Purchasing.Product product)
+            Action<i18nTextKey> onError, UnityEngine.Purchasing.Product product, OneClickToken token = null)
         {
             if (!HasApiKey(error => onError(error.message)))
                 return;
@@ -175,6 +207,8 @@ namespace Assets.Code.Game.Shop
             };
             if (product != null)
                 fields["store_product"] = article.key;
+            if (token != null)
+                fields["oneclick_token"] = token.id.ToString(CultureInfo.InvariantCulture);
 
             Run(new HaapiShopRequest<BuyResult>(HaapiUrl + BUY, m_apiKey, fields,
                 result => Done(result, article, onSuccess), onBuyError, error => onError(error.message)));

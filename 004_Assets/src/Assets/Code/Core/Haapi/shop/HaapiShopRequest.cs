@@ -65,17 +65,18 @@ namespace Assets.Code.Core.Haapi.shop
                 return;
             }
 
+            // a refusal of the shop's (BuyError) is the caller's to show
+            var buyError = string.IsNullOrEmpty(m_httpResponse.DataAsText) ? null : DeserializeResponse<BuyError>(m_httpResponse.DataAsText);
+            if (m_onBuyError != null && buyError != null && !string.IsNullOrEmpty(buyError.reason))
+            {
+                m_onBuyError(buyError);
+                return;
+            }
+
             Debug.LogError("[HaapiShopRequest] processResult : " + m_httpResponse.StatusCode + ": " + m_httpResponse.DataAsText);
             if (string.IsNullOrEmpty(m_httpResponse.DataAsText))
             {
                 HaapiShopNoProcessResult(m_onStatusError, m_httpResponse.StatusCode, m_httpResponse.Message);
-                return;
-            }
-
-            var buyError = DeserializeResponse<BuyError>(m_httpResponse.DataAsText);
-            if (m_onBuyError != null && buyError != null && !string.IsNullOrEmpty(buyError.reason))
-            {
-                m_onBuyError(buyError);
                 return;
             }
 

@@ -15,6 +15,7 @@ namespace Assets.Code.Game.UI.Shop
 		private int m_shopLoadTries = 0;
 
 		private bool m_articlesLoaded = false;
+		private bool m_tokensLoaded = false;
 
 		public HaapiShopLoader(Action onLoaded, Action onError, bool forceReload = false)
 		{
@@ -39,6 +40,16 @@ namespace Assets.Code.Game.UI.Shop
 		private void RequestArticlesAndTokens()
 		{
 			OmgMain.PlayerProfile.HaapiShopManager.RequestShopArticles(OnArticleListLoaded, OnShopArticlesError, null, m_forceReload);
+			OmgMain.PlayerProfile.HaapiShopManager.RequestOneClickTokens(OnTokensLoaded);
+		}
+
+		private void OnTokensLoaded()
+		{
+			// a retry of the articles asks for the cards again: the first answer counts
+			if (m_tokensLoaded)
+				return;
+			m_tokensLoaded = true;
+			CheckEverythingIsLoaded();
 		}
 
 		private void OnArticleListLoaded()
@@ -49,7 +60,7 @@ namespace Assets.Code.Game.UI.Shop
 
 		private void CheckEverythingIsLoaded()
 		{
-			if (!m_articlesLoaded)
+			if (!m_articlesLoaded || !m_tokensLoaded)
 				return;
 
 			m_onLoaded.SafeInvoke();
