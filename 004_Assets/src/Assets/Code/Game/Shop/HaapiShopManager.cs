@@ -14,10 +14,10 @@ namespace Assets.Code.Game.Shop
 {
     /// <summary>
     /// The player's side of the web shop: the articles on sale, purchases and their validation,
-    /// gift codes. Every call needs the shop API key the game server sends after login; without it
-    /// a call fails at once. The shop itself decides whether a purchase is paid: this class only
-    /// relays orders, store receipts and partner authorisations, and reports what the shop says.
-    /// The article list and the saved cards, asked before the key has come, are read once it comes.
+    /// gift codes. Every call needs the shop API key the game server sends after login: the article
+    /// list and the saved cards asked before it are read once it comes, any other call fails at
+    /// once. The shop itself decides whether a purchase is paid: this class only relays orders, store
+    /// receipts and partner authorisations, and reports what the shop says.
     /// </summary>
     public class HaapiShopManager
     {
