@@ -78,16 +78,16 @@ namespace Tests
             Assert.True(TypedInput.Click("MulliganUI/CardSummon"));
             Assert.True(TypedInput.Click("MulliganUI/confirmButton"));
             // the turn has started on the screen: the end of turn can be clicked
-            Assert.True(RunUntil(() => FightStateName() == "MyTurnFightState" && HandCount() == 5 && TypedInput.Find(EndOfTurn) != null
+            Assert.True(RunUntil(() => FightStateName() == "MyTurnFightState" && HandCount() == 6 && TypedInput.Find(EndOfTurn) != null
                 && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState() + " / " + FightStateName());
             // both sides' dofus, one a row
             Assert.Equal(10, OmgMain.BoardSynchronizedState.GetDofusLocations().Count());
         }
 
         /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>
-        internal static Servers FirstTurnVersusAI()
+        internal static Servers FirstTurnVersusAI(Action<Settings> change = null)
         {
-            var servers = StartServers();
+            var servers = StartServers(change);
             Launcher.Scene.Load();
             LogInToMainMenu();
             Play("leftTopButton");
@@ -130,7 +130,7 @@ namespace Tests
             {
 
                 DragFromHand(AlliedCell);
-                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 4, 10), TypedInput.Screens());
+                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 5, 10), TypedInput.Screens());
                 Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
 
                 // the forfeit, from the game menu
@@ -179,15 +179,46 @@ namespace Tests
                 // a pile is no place to play a card: MyTurnFrame.IsPlayable refuses it, nothing is sent
                 DragFromHand("PlaygroundView/board/allyDrawingPile");
                 Assert.Contains(Pelnerix.Framework.i18n.i18nTextKey.INVALID_CARD_MOVE.ToString(), TypedInput.Screens());
-                Assert.True(RunUntil(() => HandCount() == 5));
-                Assert.Equal(5, GameOfPlayer(servers).Sides[0].Hand.Count);
+                Assert.True(RunUntil(() => HandCount() == 6));
+                Assert.Equal(6, GameOfPlayer(servers).Sides[0].Hand.Count);
 
                 // a card the stand-in does not have in the player's hand: its CommandErrorEvent puts it back
                 GameOfPlayer(servers).Sides[0].Hand.Clear();
                 DragFromHand(AlliedCell);
                 Assert.True(RunUntil(() => TypedInput.Screens().Contains("This card is not in the player hand")), TypedInput.Screens());
-                Assert.True(RunUntil(() => HandCount() == 5 && !OmgMain.FrontGameUI.PlayerHandView.AnyCardInteraction));
+                Assert.True(RunUntil(() => HandCount() == 6 && !OmgMain.FrontGameUI.PlayerHandView.AnyCardInteraction));
                 Assert.Empty(OmgMain.BoardSynchronizedState.GetSummonLocations());
+            }
+        }
+
+        [Fact]
+        public void Summons_spend_the_action_points_walk_and_hit_until_the_opponents_true_dofus_falls_and_the_game_is_won()
+        {
+            // points enough for any card the client lets go; a Dofus that one hit takes down
+            using (var servers = FirstTurnVersusAI(s => { s.Fight.ActionPoints = 20; s.Fight.DofusLife = 1; }))
+            {
+                const string Points = "FrontGameUI/playerHud/paCount/", FirstRow = "PlaygroundView/board/cellCollection/cells5/isoObject";
+                var side = GameOfPlayer(servers).Sides[0];
+                Assert.True(RunUntil(() => Text(Points + "availableActionPointText") == "/20" && Text(Points + "currentActionPointText") == "20"));
+                DragFromHand(FirstRow);
+                Assert.True(RunUntil(() => HandCount() == 5 && side.ActionPoints < 20 && Text(Points + "currentActionPointText") == side.ActionPoints.ToString()));
+
+                // refused, back in the hand: a summon on the occupied cell, a card the points left don't pay for
+                DragFromHand(FirstRow);
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("An empty cell is required") && HandCount() == 5), TypedInput.Screens());
+                side.ActionPoints = 0;
+                DragFromHand(AlliedCell);
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("No enough PA") && HandCount() == 5), TypedInput.Screens());
+                Assert.Single(GameOfPlayer(servers).Summons);
+
+                // the summon walks a cell a turn to the opponent's true Dofus (row 0) and takes it down
+                Assert.True(RunUntil(() =>
+                {
+                    if (TypedInput.Find(EndOfTurn) != null && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable)
+                        TypedInput.Click(EndOfTurn);
+                    return Opened<VictoryDefeatUI>();
+                }, 120), TypedInput.Screens());
+                Assert.NotNull(TypedInput.Find("EndOfFight_VictoryUI/continueButton"));
             }
         }
 
@@ -241,7 +272,7 @@ namespace Tests
             using (var servers = FirstTurnVersusAI())
             {
                 DragFromHand(AlliedCell);
-                Assert.True(RunUntil(() => GameOfPlayer(servers).Summons.Count == 1 && HandCount() == 4));
+                Assert.True(RunUntil(() => GameOfPlayer(servers).Summons.Count == 1 && HandCount() == 5));
 
                 // the program quits during the game and starts again
                 EngineLoop.Shutdown();
@@ -252,7 +283,7 @@ namespace Tests
 
                 Assert.True(RunUntil(() => CurrentState() == "FightState" && FightStateName() == "MyTurnFightState"),
                     "state: " + CurrentState() + " / " + FightStateName());
-                Assert.True(RunUntil(() => HandCount() == 4), TypedInput.Screens());
+                Assert.True(RunUntil(() => HandCount() == 5), TypedInput.Screens());
                 Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
             }
         }

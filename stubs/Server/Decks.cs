@@ -40,6 +40,32 @@ namespace StandInServer
                 account.SetSelectedCardBack(session.Account.SelectedCardBack.Value);
         }
 
+        /// <summary>A won UNLOCK_&lt;GOD&gt; game of the fight unlocks that god's decks.</summary>
+        public override void Ready()
+        {
+            ((GameService)Service).Feature<Fight>().GameEnded += (session, won, type, after) =>
+            {
+                var gods = Enum.GetValues(typeof(com.pelnerix.omg.data.God)).Cast<com.pelnerix.omg.data.God>().Where(g => Unlocks(g, type));
+                if (!won || !gods.Any() || session.Account.GodDecksUnlocked.Contains((int)gods.First()))
+                    return;
+                session.Account.GodDecksUnlocked.Add((int)gods.First());
+                session.Peer.Send(PlayerPublicProtocol.PlayerGodDecksUnlockedEvent.CreateBuilder().AddRangeUnlocked(session.Account.GodDecksUnlocked).Build());
+            };
+        }
+
+        /// <summary>Whether the game type is the god's unlock game (the client's own mapping; a god without one has none).</summary>
+        private static bool Unlocks(com.pelnerix.omg.data.God god, Pelnerix.OMG.Games.Common.GameType type)
+        {
+            try
+            {
+                return Assets.Code.Game.Main.GameTypeExtensions.UnlockGameType(god) == type;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return false;
+            }
+        }
+
         public override void AccountLoaded(Session session)
         {
             var account = session.Account;

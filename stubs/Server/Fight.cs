@@ -2,7 +2,9 @@
 // meets another session searching the same type, or the stand-in side after a while) and the game itself, played
 // plainly from the commands and the state it keeps for it (both decks, the hands drawn from them, whose turn it is).
 // The stand-in side has no AI: it keeps its hand, places its dofus, ends its turns at once and answers emotes with
-// the same emote. No game rules beyond what the answers need: a card in its player's hand is played where it is sent.
+// the same emote. No game rules beyond what the answers need: a card in its player's hand that the turn's action points
+// pay for is played where it is sent (a summon on a free cell); at the end of a turn the side's summons walk forward
+// along their row and hit what stands in front of them, and a side whose last true Dofus falls loses.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,6 +40,10 @@ namespace StandInServer
         public int ActionPoints { get; set; } = 6;
         public int TurnSeconds { get; set; } = 60;
         public int DofusLife { get; set; } = 20;
+        /// <summary>The cards a side draws at the start of each of its turns (GameTypeSettings.TurnDraws aside).</summary>
+        public int TurnDraws { get; set; } = 1;
+        /// <summary>The true Dofus of the games whose type names none (GameTypeSettings.Dofus); none: every Dofus is true.</summary>
+        public List<uint> Dofus { get; set; } = new List<uint>();
         public int Columns { get; set; } = 10;
         public int Rows { get; set; } = 5;
         public string BoardName { get; set; } = "board";
@@ -52,12 +58,13 @@ namespace StandInServer
     {
         /// <summary>Id of the deck the stand-in side plays in these games, instead of FightSettings.OpponentDeck.</summary>
         public string OpponentDeck { get; set; }
-        /// <summary>The cards a side draws at the start of each of its turns.</summary>
-        public int TurnDraws { get; set; }
+        /// <summary>The cards a side draws at the start of each of its turns; none: FightSettings.TurnDraws.</summary>
+        public int? TurnDraws { get; set; }
         /// <summary>The turn (counting both sides' turns) at whose start the stand-in side gives up; 0: never.</summary>
         public int GiveUpTurn { get; set; }
-        /// <summary>Trading card ids of the true Dofus each side places, a row each from the first (the others are fake).</summary>
-        public List<uint> Dofus { get; set; } = new List<uint>();
+        /// <summary>Trading card ids of the true Dofus each side places, a row each from the first (the others are fake);
+        /// none: FightSettings.Dofus.</summary>
+        public List<uint> Dofus { get; set; }
     }
 
     public sealed class DeckSettings
@@ -89,12 +96,24 @@ namespace StandInServer
         public readonly List<GameCard> Hand = new List<GameCard>();
         public readonly List<GameCard> Graveyard = new List<GameCard>();
         public readonly List<int> DofusIds = new List<int>();
+        /// <summary>The life of the Dofus, by row (0: destroyed).</summary>
+        public readonly List<int> DofusLife = new List<int>();
         public bool MulliganSent;
         public bool Mulliganed;
         public bool DofusDone;
         public int ActionPoints;
 
         public bool IsStandIn { get { return Account == null; } }
+    }
+
+    /// <summary>A summon on the board: its NEW_SUMMON event (at the cell it stands on now) and what it fights with.</summary>
+    public sealed class BoardSummon
+    {
+        public GameSide Side;
+        public GameEventData Event;
+        public int X, Y, Life, Attack, Movement;
+
+        public int Id { get { return Event.Int1; } }
     }
 
     public sealed class Game
@@ -104,8 +123,8 @@ namespace StandInServer
         public ReconnectionEvent.Types.PhaseState Phase = ReconnectionEvent.Types.PhaseState.MULLIGAN;
         public int Turn;
         public int TurnIndex;
-        /// <summary>The NEW_SUMMON events of the summons on the board (sent again on a resume).</summary>
-        public readonly List<GameEventData> Summons = new List<GameEventData>();
+        /// <summary>The summons on the board (their NEW_SUMMON events sent again on a resume).</summary>
+        public readonly List<BoardSummon> Summons = new List<BoardSummon>();
         /// <summary>The game events sent, by their root id (sent again after a soft resume).</summary>
         public readonly List<GameEventData> Events = new List<GameEventData>();
         /// <summary>Ids of cards and fight objects, and root ids of game events.</summary>
@@ -124,6 +143,8 @@ namespace StandInServer
         private static readonly Guid CardNotInHand = new Guid("6bf14e7e-7e2e-484c-9169-4ec4f4f36e32");
         private static readonly Guid GameAlreadyCreated = new Guid("387df2f7-cd74-4354-89aa-46d7e12e5526");
         private static readonly Guid DeckNotValid = new Guid("95bb25a3-035c-4f84-9d9d-083f73b5906b");
+        private static readonly Guid NotEnoughActionPoints = new Guid("1f8a1a76-4e77-49d0-bbca-7fa7132af901");
+        private static readonly Guid EmptyCellRequired = new Guid("3afe4570-d672-4c3a-bd9c-4d5545ca28b8");
 
         /// <summary>The message types sent after GameFinishedEvent that the end screen waits for, as the event lists them.</summary>
         private static readonly Dictionary<Type, ResultHandlerType> ResultHandlers = new Dictionary<Type, ResultHandlerType>
@@ -318,7 +339,10 @@ namespace StandInServer
             side.Hand.AddRange(Draw(side, Settings.Fight.HandSize));
             // a dofus a row
             for (int row = 0; row < Settings.Fight.Rows; row++)
+            {
                 side.DofusIds.Add(game.NextId++);
+                side.DofusLife.Add(Settings.Fight.DofusLife);
+            }
             return side;
         }
 
@@ -411,8 +435,14 @@ namespace StandInServer
         private DofusPlacementEvent Dofus(Game game, GameSide side)
         {
             return DofusPlacementEvent.CreateBuilder().AddRangeMyDofusesIds(side.DofusIds)
-                .AddRangeMyDofuses(TypeSettings(game.Type).Dofus.Select((card, row) => DofusPosition.CreateBuilder().SetDofusTradingCard(card).SetRowIndex(row).Build()))
+                .AddRangeMyDofuses(TrueDofus(game).Select((card, row) => DofusPosition.CreateBuilder().SetDofusTradingCard(card).SetRowIndex(row).Build()))
                 .AddRangeOpponentDofusesIds(game.Other(side).DofusIds).Build();
+        }
+
+        /// <summary>The true Dofus' trading card ids of the game's type, a row each from the first.</summary>
+        private List<uint> TrueDofus(Game game)
+        {
+            return TypeSettings(game.Type).Dofus ?? Settings.Fight.Dofus;
         }
 
         private void StartTurn(Game game, GameSide side)
@@ -429,10 +459,11 @@ namespace StandInServer
             SendAll(game, StartOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).SetTurn(game.Turn)
                 .SetRealActionPoints(side.ActionPoints).SetMaxActionPointsForTurn(side.ActionPoints).Build());
             // the cards drawn move from the pile to the hand (their faces shown to their player only)
-            var drawn = Draw(side, type.TurnDraws);
+            var drawn = Draw(side, type.TurnDraws ?? Settings.Fight.TurnDraws);
             side.Hand.AddRange(drawn);
             var started = GameEventData.CreateBuilder().SetEventType(EventType.TURN_STARTED).SetInt1(game.NextEventId++)
-                .SetInt2(side.Index).SetInt3(Settings.Fight.TurnSeconds * 1000);
+                .SetInt2(side.Index).SetInt3(Settings.Fight.TurnSeconds * 1000)
+                .AddTriggeredEvents(ActionPoints(EventType.ACTION_POINTS_GAINED_FOR_TURN, side, 0, side.ActionPoints));
             var hidden = started.Clone().AddRangeTriggeredEvents(drawn.Select(c => Drawn(side, c, 0)));
             SendEvents(game, started.AddRangeTriggeredEvents(drawn.Select(c => Drawn(side, c, c.TradingCardId))).Build(), side, hidden.Build());
             if (side.IsStandIn)
@@ -456,26 +487,136 @@ namespace StandInServer
                 .SetInt5(0).SetUint1(tradingCardId).Build();
         }
 
+        /// <summary>A change of the side's action points (before, after).</summary>
+        private static GameEventData ActionPoints(EventType type, GameSide side, int before, int after)
+        {
+            return GameEventData.CreateBuilder().SetEventType(type).SetInt1(side.Index).SetValueModification1(Pelnerix.OMG.Games.Common.ValueModification
+                .CreateBuilder().SetValueBefore(before).SetValueAfter(after).SetModification(after - before)).Build();
+        }
+
+        /// <summary>The turn's end: the side's summons move and attack (its win may end the game there), then the other side's turn.</summary>
         private void EndTurn(Game game, GameSide side)
         {
-            SendEvents(game, GameEventData.CreateBuilder().SetEventType(EventType.TURN_ENDED).SetInt1(game.NextEventId++).SetInt2(side.Index).Build());
+            var ended = GameEventData.CreateBuilder().SetEventType(EventType.TURN_ENDED);
+            if (game.Summons.Any(s => s.Side == side))
+                SendEvents(game, MoveSummons(game, side));
+            var won = Attack(game, side, ended);
+            SendEvents(game, ended.SetInt1(game.NextEventId++).SetInt2(side.Index).Build());
+            if (won)
+            {
+                Finish(game, side);
+                return;
+            }
             SendAll(game, EndOfTurnEvent.CreateBuilder().SetPlayerIndex(side.Index).Build());
             StartTurn(game, game.Other(side));
+        }
+
+        /// <summary>The side's summons, the foremost first, walk forward along their row by their movement points while the
+        /// cells are free.</summary>
+        private GameEventData MoveSummons(Game game, GameSide side)
+        {
+            var phase = GameEventData.CreateBuilder().SetEventType(EventType.MOVEMENT_PHASE_STARTED).SetInt1(game.NextEventId++).SetInt2(side.Index);
+            int forward = side.Index == 0 ? 1 : -1;
+            foreach (var summon in game.Summons.Where(s => s.Side == side).OrderByDescending(s => s.X * forward).ToList())
+            {
+                int x = summon.X;
+                while (x - summon.X != summon.Movement * forward && !Occupied(game, x + forward, summon.Y))
+                    x += forward;
+                if (x == summon.X)
+                    continue;
+                phase.AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.FIGHT_OBJECT_MOVED).SetInt1(summon.Id)
+                    .SetCellCoord1(Cell(summon.X, summon.Y)).SetCellCoord2(Cell(x, summon.Y)).SetMovementType1(Pelnerix.OMG.Games.Common.MovementType.WALK));
+                summon.X = x;
+                summon.Event = summon.Event.ToBuilder().SetCellCoord1(Cell(x, summon.Y)).Build();
+            }
+            return phase.AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.MOVEMENT_PHASE_ENDED).SetInt1(side.Index)).Build();
+        }
+
+        /// <summary>
+        /// The side's summons hit what stands in front of them, an enemy summon or the row's Dofus, by their attack (the
+        /// events added to the turn's end); a summon or a Dofus at 0 life is removed. True when the other side's last true
+        /// Dofus has fallen.
+        /// </summary>
+        private bool Attack(Game game, GameSide side, GameEventData.Builder ended)
+        {
+            var other = game.Other(side);
+            int forward = side.Index == 0 ? 1 : -1;
+            foreach (var summon in game.Summons.Where(s => s.Side == side).ToList())
+            {
+                int x = summon.X + forward, row = summon.Y;
+                var target = game.Summons.FirstOrDefault(s => s.X == x && s.Y == row);
+                bool dofus = x == DofusColumn(other) && other.DofusLife[row] > 0;
+                if (target != null ? target.Side == side || target.Life <= 0 : !dofus)
+                    continue;
+                int before = target != null ? target.Life : other.DofusLife[row], after = Math.Max(0, before - summon.Attack);
+                int defender = target != null ? target.Id : other.DofusIds[row];
+                var attack = GameEventData.CreateBuilder().SetEventType(EventType.FIGHT_ATTACK).SetInt1(summon.Id).SetInt2(defender)
+                    .AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.DAMAGE).SetInt1(defender).SetInt2(summon.Id).SetBool1(false)
+                        .SetValueModification1(Pelnerix.OMG.Games.Common.ValueModification.CreateBuilder().SetValueBefore(before).SetValueAfter(after).SetModification(after - before))
+                        .SetValueModification2(Pelnerix.OMG.Games.Common.ValueModification.CreateBuilder().SetValueBefore(0).SetValueAfter(0).SetModification(0)));
+                if (target != null)
+                    target.Life = after;
+                else
+                {
+                    other.DofusLife[row] = after;
+                    if (after == 0)
+                        attack.AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.DOFUS_REVEALED).SetInt1(defender).SetInt2(DofusType(game, row)));
+                }
+                if (after == 0)
+                    attack.AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.FIGHT_OBJECT_REMOVED).SetInt1(defender).SetBool1(true));
+                ended.AddTriggeredEvents(attack);
+            }
+            game.Summons.RemoveAll(s => s.Life <= 0);
+            var trueRows = TrueDofus(game).Count > 0 ? TrueDofus(game).Count : Settings.Fight.Rows;
+            if (other.DofusLife.Take(trueRows).Any(life => life > 0))
+                return false;
+            ended.AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.LAST_DOFUS_DESTROYED));
+            return true;
+        }
+
+        /// <summary>The column of the side's Dofus: the first for the first side, the last for the other.</summary>
+        private int DofusColumn(GameSide side)
+        {
+            return side.Index == 0 ? 0 : Settings.Fight.Columns - 1;
+        }
+
+        /// <summary>A cell outside the board, of a Dofus or of a summon.</summary>
+        private bool Occupied(Game game, int x, int y)
+        {
+            return x <= 0 || x >= Settings.Fight.Columns - 1 || y < 0 || y >= Settings.Fight.Rows || game.Summons.Any(s => s.X == x && s.Y == y);
+        }
+
+        private static Pelnerix.OMG.Games.Common.CellCoord Cell(int x, int y)
+        {
+            return Pelnerix.OMG.Games.Common.CellCoord.CreateBuilder().SetX(x).SetY(y).Build();
+        }
+
+        /// <summary>The type of the row's Dofus (com's DofusType number): its true Dofus card's, else fake (0).</summary>
+        private int DofusType(Game game, int row)
+        {
+            var cards = TrueDofus(game);
+            return row < cards.Count ? (int)CardData(cards[row])["DofusType"] : 0;
         }
 
         private void PlayCard(Game game, GameSide side, PlayCardCmd command)
         {
             var card = side.Hand.FirstOrDefault(c => c.Id == command.CardId);
-            if (card == null || game.Phase != ReconnectionEvent.Types.PhaseState.PLAYING || game.TurnIndex != side.Index)
+            var location = command.Location;
+            var data = card == null ? null : CardData(card.TradingCardId);
+            bool summoned = data != null && location.LocType == Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL
+                && (int)data["CardType"] == (int)com.pelnerix.omg.data.CardType.Summon;
+            Guid? error = card == null || game.Phase != ReconnectionEvent.Types.PhaseState.PLAYING || game.TurnIndex != side.Index ? CardNotInHand
+                : (int)data["CostAP"] > side.ActionPoints ? NotEnoughActionPoints
+                : summoned && Occupied(game, location.Cell.X, location.Cell.Y) ? EmptyCellRequired : (Guid?)null;
+            if (error != null)
             {
-                Send(side, CommandErrorEvent.CreateBuilder().SetError(CardNotInHand.ToUuid()).Build());
+                Send(side, CommandErrorEvent.CreateBuilder().SetError(error.Value.ToUuid()).Build());
                 return;
             }
             side.Hand.Remove(card);
             Send(side, PlayCardSuccessEvent.DefaultInstance);
+            var spent = ActionPoints(EventType.ACTION_POINTS_USED, side, side.ActionPoints, side.ActionPoints -= (int)data["CostAP"]);
             // the card leaves the hand for the board (a summon on a cell) or the graveyard; its locations are its player's
-            var location = command.Location;
-            bool summoned = location.LocType == Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL && IsSummon(card.TradingCardId);
             var moved = GameEventData.CreateBuilder().SetEventType(EventType.CARD_MOVED).SetInt1(side.Index).SetInt2(card.Id)
                 .SetInt3((int)com.pelnerix.omg.data.CardLocation.OwnHand)
                 .SetInt4((int)(summoned ? com.pelnerix.omg.data.CardLocation.Playground : com.pelnerix.omg.data.CardLocation.OwnGraveyard))
@@ -485,14 +626,15 @@ namespace StandInServer
             {
                 var summon = GameEventData.CreateBuilder().SetEventType(EventType.NEW_SUMMON).SetInt1(game.NextId++).SetInt2(side.Index)
                     .SetInt3(card.Id).SetCellCoord1(location.Cell).SetUint1(card.TradingCardId).SetBool1(true).SetBool2(false).Build();
-                game.Summons.Add(summon);
+                game.Summons.Add(new BoardSummon { Side = side, Event = summon, X = location.Cell.X, Y = location.Cell.Y,
+                    Life = (int)data["Life"], Attack = (int)data["Attack"], Movement = (int)data["MovementPoint"] });
                 played.AddTriggeredEvents(summon);
             }
             else
                 side.Graveyard.Add(card);
             var toBePlayed = GameEventData.CreateBuilder().SetEventType(EventType.CARD_TO_BE_PLAYED).SetInt1(game.NextEventId++)
                 .SetInt2(side.Index).SetInt3(card.Id).SetUint1(card.TradingCardId).SetLocation1(location)
-                .AddTriggeredEvents(moved).AddTriggeredEvents(played).Build();
+                .AddTriggeredEvents(spent).AddTriggeredEvents(moved).AddTriggeredEvents(played).Build();
             SendEvents(game, toBePlayed);
         }
 
@@ -504,12 +646,11 @@ namespace StandInServer
                 Send(side, GameEventsEvent.CreateBuilder().AddEvents(hidden != null && side != owner ? hidden : events).Build());
         }
 
-        /// <summary>The card's type in the shipped card data (data/bin of the bundles).</summary>
-        private bool IsSummon(uint tradingCardId)
+        /// <summary>The card's data in the shipped card data (data/bin of the bundles): its type, cost, summon's stats...</summary>
+        private JObject CardData(uint tradingCardId)
         {
             var tradingCard = JObject.Parse(File.ReadAllText(Path.Combine(ShippedData, "tradingCards", tradingCardId + ".json")));
-            var card = JObject.Parse(File.ReadAllText(Path.Combine(ShippedData, "cards", (int)tradingCard["DataId"] + ".json")));
-            return (int)card["CardType"] == (int)com.pelnerix.omg.data.CardType.Summon;
+            return JObject.Parse(File.ReadAllText(Path.Combine(ShippedData, "cards", (int)tradingCard["DataId"] + ".json")));
         }
 
         /// <summary>Ends the game with that side's win: GameFinishedEvent, then what the GameEnded handlers add.</summary>
@@ -554,7 +695,7 @@ namespace StandInServer
                 .AddRangeOpponentHand(other.Hand.Select(c => c.Id))
                 .AddRangeOwnGraveyard(side.Graveyard.Select(c => Card.CreateBuilder().SetId(c.Id).SetTradingCardId(c.TradingCardId).Build()))
                 .AddRangeOpponentGraveyard(other.Graveyard.Select(c => Card.CreateBuilder().SetId(c.Id).SetTradingCardId(c.TradingCardId).Build()))
-                .AddRangeCurrentSummonAndAoe(game.Summons);
+                .AddRangeCurrentSummonAndAoe(game.Summons.Select(s => s.Event));
             foreach (var s in game.Sides)
             {
                 reco.AddPiles(s.Pile.Count);
