@@ -233,7 +233,8 @@ namespace Tests
                     return Opened<VictoryDefeatUI>();
                 }, 120), TypedInput.Screens());
                 Assert.NotNull(TypedInput.Find("EndOfFight_VictoryUI/continueButton"));
-                Assert.Equal(new Coords(8, 0), OmgMain.Playground.Board.GetFightObject(summon).Coords);
+                // on the cell before the Dofus (x 8), as its path shows it
+                Assert.Equal(TypedInput.Find("PlaygroundView/board/cellCollection/cells40/Summon"), OmgMain.Playground.Board.GetFightObject(summon).gameObject);
             }
         }
 
