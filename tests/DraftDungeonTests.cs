@@ -108,7 +108,12 @@ namespace Tests
         public void The_cards_picked_make_the_draft_deck_its_game_is_played_with_it_and_counted()
         {
             Settings settings = null;
-            using (var servers = StartServers(s => (settings = s).Accounts.Single(a => a.Login == "player").Draft = new DraftRun()))
+            // a deck of three picks
+            using (var servers = StartServers(s =>
+            {
+                (settings = s).Draft.DeckSize = 9;
+                s.Accounts.Single(a => a.Login == "player").Draft = new DraftRun();
+            }))
             {
                 Launcher.Scene.Load();
                 LogInToMainMenu();

@@ -34,8 +34,8 @@ namespace StandInServer
     public sealed class DraftSettings
     {
         public uint EntrancePrice { get; set; } = 150;
-        /// <summary>Cards in a full draft deck.</summary>
-        public int DeckSize { get; set; } = 30;
+        /// <summary>Cards in a full draft deck (the client shows it as the shipped DeckConfiguration's MaxCardPerDeck).</summary>
+        public int DeckSize { get; set; } = 40;
         /// <summary>Cards offered at each pick, and picked of them (the client picks 3 of 8).</summary>
         public int Offered { get; set; } = 8;
         public int Picked { get; set; } = 3;
@@ -158,7 +158,8 @@ namespace StandInServer
             // the picks must be that many of the cards offered
             if (run != null && run.Step == DraftStep.DECK_BUILDING && picked.Count == Settings.Draft.Picked && picked.All(pending.Remove))
             {
-                run.Deck.AddRange(picked);
+                // the last pick fills the deck up to its size
+                run.Deck.AddRange(picked.Take(Settings.Draft.DeckSize - run.Deck.Count));
                 if (run.Deck.Count >= Settings.Draft.DeckSize)
                 {
                     run.Step = DraftStep.READY_TO_FIGHT;
