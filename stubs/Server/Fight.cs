@@ -490,8 +490,12 @@ namespace StandInServer
         /// <summary>A change of the side's action points (before, after).</summary>
         private static GameEventData ActionPoints(EventType type, GameSide side, int before, int after)
         {
-            return GameEventData.CreateBuilder().SetEventType(type).SetInt1(side.Index).SetValueModification1(Pelnerix.OMG.Games.Common.ValueModification
-                .CreateBuilder().SetValueBefore(before).SetValueAfter(after).SetModification(after - before)).Build();
+            return GameEventData.CreateBuilder().SetEventType(type).SetInt1(side.Index).SetValueModification1(Modification(before, after)).Build();
+        }
+
+        private static Pelnerix.OMG.Games.Common.ValueModification Modification(int before, int after)
+        {
+            return Pelnerix.OMG.Games.Common.ValueModification.CreateBuilder().SetValueBefore(before).SetValueAfter(after).SetModification(after - before).Build();
         }
 
         /// <summary>The turn's end: the side's summons move and attack (its win may end the game there), then the other side's turn.</summary>
@@ -552,8 +556,7 @@ namespace StandInServer
                 int defender = target != null ? target.Id : other.DofusIds[row];
                 var attack = GameEventData.CreateBuilder().SetEventType(EventType.FIGHT_ATTACK).SetInt1(summon.Id).SetInt2(defender)
                     .AddTriggeredEvents(GameEventData.CreateBuilder().SetEventType(EventType.DAMAGE).SetInt1(defender).SetInt2(summon.Id).SetBool1(false)
-                        .SetValueModification1(Pelnerix.OMG.Games.Common.ValueModification.CreateBuilder().SetValueBefore(before).SetValueAfter(after).SetModification(after - before))
-                        .SetValueModification2(Pelnerix.OMG.Games.Common.ValueModification.CreateBuilder().SetValueBefore(0).SetValueAfter(0).SetModification(0)));
+                        .SetValueModification1(Modification(before, after)).SetValueModification2(Modification(0, 0)));
                 if (target != null)
                     target.Life = after;
                 else
@@ -699,7 +702,7 @@ namespace StandInServer
             foreach (var s in game.Sides)
             {
                 reco.AddPiles(s.Pile.Count);
-                reco.AddActionPoints(ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder().SetCurrent(s.ActionPoints).SetMaxAp(s.ActionPoints));
+                reco.AddActionPoints(ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder().SetCurrent(s.ActionPoints).SetMaxAp(Settings.Fight.ActionPoints));
             }
             Send(side, reco.Build());
         }
