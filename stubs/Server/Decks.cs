@@ -1,11 +1,16 @@
 // Stand-in server (not the game's server): the account's decks (sent in the login's account event, saved and removed
-// while the server runs), the gods whose decks it has unlocked, its card backs and customisations.
+// while the server runs), the gods whose decks it has unlocked, its card backs and customisations (those selected: the
+// settings' Customs until the client saves its own preferences; in a game, those its creation command sent), and the
+// customisations the shop sells for kamas.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Google.ProtocolBuffers;
 using Pelnerix.Framework.Helpers.Extensions;
 using Pelnerix.OMG.Player;
+using com.pelnerix.omg.data;
+using Pelnerix.OMG.Games;
+using static Pelnerix.OMG.Games.GamesCreationPublicProtocol;
 
 namespace StandInServer
 {
@@ -29,6 +34,29 @@ namespace StandInServer
         /// <summary>Customisations owned; those among them not seen yet.</summary>
         public List<uint> Customisations { get; set; } = new List<uint>();
         public List<uint> NewCustomisations { get; set; } = new List<uint>();
+        /// <summary>The customisation slots sent with the account's last game creation (shown to both sides in its game).</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<SelectedCustomisationSlot> GameCustoms { get; set; } = new List<SelectedCustomisationSlot>();
+    }
+
+    public sealed partial class Settings
+    {
+        /// <summary>The customisation selected in each slot (slot type -> id) for every god of an account whose client
+        /// has saved none.</summary>
+        public Dictionary<int, uint> Customs { get; set; } = new Dictionary<int, uint>();
+        /// <summary>The customisations the shop sells.</summary>
+        public List<CustomisationSale> CustomisationSales { get; set; } = new List<CustomisationSale>();
+    }
+
+    public sealed class CustomisationSale
+    {
+        /// <summary>The shop entry's id.</summary>
+        public uint Id { get; set; }
+        /// <summary>The shop category listing it (the client's customisations tab: 695).</summary>
+        public uint Category { get; set; }
+        public uint Customisation { get; set; }
+        /// <summary>Kamas.</summary>
+        public uint Price { get; set; }
     }
 
     public sealed class Decks : GameFeature
@@ -38,6 +66,16 @@ namespace StandInServer
             account.AddRangeDecks(session.Account.Decks.Select(Info)).AddRangeGodDecksUnlocked(session.Account.GodDecksUnlocked);
             if (session.Account.SelectedCardBack.HasValue)
                 account.SetSelectedCardBack(session.Account.SelectedCardBack.Value);
+            if (session.Account.ClientPrefs == null && Settings.Customs.Count > 0)
+            {
+                var prefs = PlayerPublicProtocol.ClientPreferences.CreateBuilder();
+                foreach (God god in Enum.GetValues(typeof(God)))
+                    if (god != God.None)
+                        prefs.AddCustomsByGod(PlayerPublicProtocol.ClientPreferences.Types.CustomsByGod.CreateBuilder().SetGod((int)god)
+                            .AddRangeCustoms(Settings.Customs.Select(c => PlayerPublicProtocol.ClientPreferences.Types.Custom.CreateBuilder()
+                                .SetCustomSlotType(c.Key).SetCustomId(c.Value).Build())));
+                account.SetClientPrefs(session.Account.ClientPrefs = prefs.Build());
+            }
         }
 
         /// <summary>A won UNLOCK_&lt;GOD&gt; game of the fight unlocks that god's decks.</summary>
@@ -95,6 +133,14 @@ namespace StandInServer
                 var removed = account.Decks.RemoveAll(d => d.Id == id.ToGuid()) > 0;
                 session.Peer.Send(PlayerPublicProtocol.RemoveDeckEvent.CreateBuilder().SetSuccess(removed).SetDeckId(id).Build());
             }
+            else if (message is CreateGameCmd)
+            {
+                // remembered for the game it creates (the feature of its type answers it)
+                account.GameCustoms = ((CreateGameCmd)message).CustomList;
+                return false;
+            }
+            else if (message is ShopPublicProtocol.BuyItemCmd && Settings.CustomisationSales.Any(c => c.Id == ((ShopPublicProtocol.BuyItemCmd)message).ItemId))
+                Buy(session, Settings.CustomisationSales.First(c => c.Id == ((ShopPublicProtocol.BuyItemCmd)message).ItemId));
             else if (message is PlayerPublicProtocol.SelectCardBackCmd)
             {
                 // a card back the account has; refused: the one selected before
@@ -109,6 +155,36 @@ namespace StandInServer
             else
                 return false;
             return true;
+        }
+
+        /// <summary>A customisation bought for its kamas (refused without enough): unlocked for the account.</summary>
+        private static void Buy(Session session, CustomisationSale sale)
+        {
+            var account = session.Account;
+            var result = ShopPublicProtocol.BuyItemResultEvent.CreateBuilder().SetSuccess(account.Kamas >= sale.Price);
+            if (!result.Success)
+                result.SetError(ShopPublicProtocol.BuyItemResultEvent.Types.BuyError.NOT_ENOUGH_KAMAS);
+            else
+            {
+                account.Kamas -= (int)sale.Price;
+                Shop.Bought(account, sale.Id, 1);
+                if (!account.Customisations.Contains(sale.Customisation))
+                    account.Customisations.Add(sale.Customisation);
+                session.Peer.Send(PlayerPublicProtocol.CustomisationUnlockedEvent.CreateBuilder().SetCustomisationId(sale.Customisation).Build());
+            }
+            session.Peer.Send(result.Build());
+            if (result.Success)
+                session.Peer.Send(Shop.Balance(account));
+        }
+
+        /// <summary>The shop's categories of the customisations sold (in the client's one shop list).</summary>
+        internal static IEnumerable<ShopPublicProtocol.ItemListEvent.Types.Category> ShopCategories(Settings settings)
+        {
+            return settings.CustomisationSales.GroupBy(c => c.Category).Select(category => ShopPublicProtocol.ItemListEvent.Types.Category
+                .CreateBuilder().SetId(category.Key).AddRangeItems(category.Select(c => ShopPublicProtocol.ItemListEvent.Types.ShopItem.CreateBuilder()
+                    .SetItem(ShopPublicProtocol.ItemListEvent.Types.Item.CreateBuilder().SetId(c.Id).SetPrice(c.Price)
+                        .SetCurrency(ShopPublicProtocol.ItemListEvent.Types.Currency.KAMA).SetQuantity(1).SetPurchaseLimit(0)
+                        .AddCustomisationIds(c.Customisation)).Build())).Build());
         }
 
         /// <summary>A deck is kept when its cards are shipped cards, their number is the deck size of the shipped deck

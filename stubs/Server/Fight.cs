@@ -169,6 +169,10 @@ namespace StandInServer
         /// </summary>
         public event Action<Session, bool, GameType, List<IMessageLite>> GameEnded;
 
+        /// <summary>A message of a game sent to one of its sides (the stand-in side's and an away side's too): what the side's
+        /// watchers may be shown.</summary>
+        public event Action<GameSide, IMessageLite> Sent;
+
         /// <summary>The game the account plays now, or null.</summary>
         public Game GameOf(Account account)
         {
@@ -353,13 +357,15 @@ namespace StandInServer
             return cards;
         }
 
-        private static void Send(GameSide side, IMessageLite message)
+        private void Send(GameSide side, IMessageLite message)
         {
+            if (Sent != null)
+                Sent(side, message);
             if (side.Session != null)
                 side.Session.Peer.Send(message);
         }
 
-        private static void SendAll(Game game, IMessageLite message)
+        private void SendAll(Game game, IMessageLite message)
         {
             foreach (var side in game.Sides)
                 Send(side, message);
@@ -371,8 +377,16 @@ namespace StandInServer
                 .SetBoardColumnsCount(Settings.Fight.Columns).SetBoardRowsCount(Settings.Fight.Rows).SetDofusBaseLife((uint)Settings.Fight.DofusLife)
                 .SetMyCardsCount(side.DeckSize).SetOpponentCardsCount((uint)game.Other(side).DeckSize).SetBackgroundName(Settings.Fight.BackgroundName);
             foreach (var s in game.Sides)
+            {
+                // an account's side: its customisations and selected card back
+                var profile = Pelnerix.OMG.OmgPublicPbo.PlayerProfile.CreateBuilder().SetNickName(s.NickName).SetLevel(1);
+                if (s.Account != null)
+                    profile.AddRangeCustom(s.Account.GameCustoms);
+                if (s.Account != null && s.Account.SelectedCardBack.HasValue)
+                    profile.SetCardBack(s.Account.SelectedCardBack.Value);
                 builder.AddPlayers(GameStartedEvent.Types.Player.CreateBuilder().SetIndex(s.Index).SetGodId(s.God).SetBoardName(Settings.Fight.BoardName)
-                    .SetProfile(Pelnerix.OMG.OmgPublicPbo.PlayerProfile.CreateBuilder().SetNickName(s.NickName).SetLevel(1)));
+                    .SetProfile(profile));
+            }
             return builder.Build();
         }
 
@@ -432,7 +446,7 @@ namespace StandInServer
                 Send(s, Dofus(game, s));
         }
 
-        private DofusPlacementEvent Dofus(Game game, GameSide side)
+        public DofusPlacementEvent Dofus(Game game, GameSide side)
         {
             return DofusPlacementEvent.CreateBuilder().AddRangeMyDofusesIds(side.DofusIds)
                 .AddRangeMyDofuses(TrueDofus(game).Select((card, row) => DofusPosition.CreateBuilder().SetDofusTradingCard(card).SetRowIndex(row).Build()))
@@ -642,7 +656,7 @@ namespace StandInServer
         }
 
         /// <summary>Game events to both sides (kept for a soft resume); the side other than the owner gets the hidden ones when given.</summary>
-        private static void SendEvents(Game game, GameEventData events, GameSide owner = null, GameEventData hidden = null)
+        private void SendEvents(Game game, GameEventData events, GameSide owner = null, GameEventData hidden = null)
         {
             game.Events.Add(events);
             foreach (var side in game.Sides)
@@ -690,6 +704,12 @@ namespace StandInServer
                 return;
             }
             side.MulliganSent = false;
+            Send(side, Reconnection(game, side));
+        }
+
+        /// <summary>The running game as that side sees it (a resume's, or a watcher's start).</summary>
+        public ReconnectionEvent Reconnection(Game game, GameSide side)
+        {
             var other = game.Other(side);
             var state = !side.Mulliganed ? ReconnectionEvent.Types.PhaseState.MULLIGAN : game.Phase;
             var reco = ReconnectionEvent.CreateBuilder().SetInitialInfo(Started(game, side)).SetState(state)
@@ -704,7 +724,7 @@ namespace StandInServer
                 reco.AddPiles(s.Pile.Count);
                 reco.AddActionPoints(ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder().SetCurrent(s.ActionPoints).SetMaxAp(Settings.Fight.ActionPoints));
             }
-            Send(side, reco.Build());
+            return reco.Build();
         }
     }
 }
