@@ -286,12 +286,14 @@ namespace Tests
 
                     // the friend's side of the board, its hand shown, at its turn
                     Assert.True(RunUntil(() => PlayTests.FightStateName() == "MyTurnFightState" && OmgMain.FightInfo.IsSpectator
-                        && OmgMain.FrontGameUI.PlayerHandView.CardCount == 5), "state: " + CurrentState() + " / " + PlayTests.FightStateName());
+                        && OmgMain.FrontGameUI.PlayerHandView.CardCount == 6), "state: " + CurrentState() + " / " + PlayTests.FightStateName());
                     Assert.Equal("Friend", Text("FrontGameUI/playerHud/nickname"));
                     Assert.Equal(5, OmgMain.FrontGameUI.OpponentHandView.CardCount);
-                    game.Send(GamesPlayingPublicProtocol.PlayCardCmd.CreateBuilder().SetCardId(hand[0].CardInstanceId).SetLocation(Pelnerix.OMG.Games.Common.Location.CreateBuilder()
+                    // a card the turn's action points pay for
+                    var card = hand.First(c => GameSingleton.Instance.GetTradingCard(new TradingCardId(c.TradingCardId)).CardData.CostAP <= 6);
+                    game.Send(GamesPlayingPublicProtocol.PlayCardCmd.CreateBuilder().SetCardId(card.CardInstanceId).SetLocation(Pelnerix.OMG.Games.Common.Location.CreateBuilder()
                         .SetLocType(Pelnerix.OMG.Games.Common.Location.Types.LocationType.CELL).SetCell(Pelnerix.OMG.Games.Common.CellCoord.CreateBuilder().SetX(1).SetY(2))).Build());
-                    Assert.True(RunUntil(() => OmgMain.FrontGameUI.PlayerHandView.CardCount == 4 && Shows("cardPlayedHistory/content/")), TypedInput.Screens());
+                    Assert.True(RunUntil(() => OmgMain.FrontGameUI.PlayerHandView.CardCount == 5 && Shows("cardPlayedHistory/content/")), TypedInput.Screens());
 
                     Assert.True(TypedInput.Click("TopUI/gameMenuButton"));
                     Assert.True(TypedInput.Click("TopUI/gameMenu/quitSpectatorButton"));
