@@ -85,6 +85,28 @@ namespace Tests
             Assert.Equal(10, OmgMain.BoardSynchronizedState.GetDofusLocations().Count());
         }
 
+        [Fact]
+        public void A_won_god_unlock_game_makes_the_gods_preset_deck_selectable()
+        {
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Assert.True(TypedInput.Click("MainMenuUI/playButton"));
+                Assert.True(RunUntil(() => Opened<MatchmakingUI>() && TypedInput.Find("MatchmakingUI/playButton").GetComponent<UnityEngine.UI.Button>().interactable));
+                Assert.True(TypedInput.Click("MatchmakingUI/godSelection/godButtons2/enableToggleAnimated"));
+                Assert.True(RunUntil(() => Text("MatchmakingUI/deckSelection/godNameText") == "-[GOD_FULLNAME_ENUTROF]-"));
+                Assert.False(OmgMain.PlayerProfile.IsPrecoDeckUnlocked(God.Enutrof));
+                Assert.True(TypedInput.Click("MatchmakingUI/deckSelection/buyButton"));
+                Assert.True(RunUntil(() => CurrentState() == "FightState" && GameOfPlayer(servers) != null), "state: " + CurrentState());
+                var game = GameOfPlayer(servers);
+                Assert.Equal(Pelnerix.OMG.Games.Common.GameType.UNLOCK_ENUTROF, game.Type);
+
+                SpinService.Locked(() => servers.Game.Feature<Fight>().Finish(game, game.Sides[0]));
+                Assert.True(RunUntil(() => OmgMain.PlayerProfile.IsPrecoDeckUnlocked(God.Enutrof)));
+            }
+        }
+
         /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>
         internal static Servers FirstTurnVersusAI(Action<Settings> change = null)
         {
