@@ -79,16 +79,38 @@ namespace Tests
             Assert.True(TypedInput.Click("MulliganUI/CardSummon"));
             Assert.True(TypedInput.Click("MulliganUI/confirmButton"));
             // the turn has started on the screen: the end of turn can be clicked
-            Assert.True(RunUntil(() => FightStateName() == "MyTurnFightState" && HandCount() == 5 && TypedInput.Find(EndOfTurn) != null
+            Assert.True(RunUntil(() => FightStateName() == "MyTurnFightState" && HandCount() == 6 && TypedInput.Find(EndOfTurn) != null
                 && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable), "state: " + CurrentState() + " / " + FightStateName());
             // both sides' dofus, one a row
             Assert.Equal(10, OmgMain.BoardSynchronizedState.GetDofusLocations().Count());
         }
 
-        /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>
-        internal static Servers FirstTurnVersusAI()
+        [Fact]
+        public void A_won_god_unlock_game_makes_the_gods_preset_deck_selectable()
         {
-            var servers = StartServers();
+            using (var servers = StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Assert.True(TypedInput.Click("MainMenuUI/playButton"));
+                Assert.True(RunUntil(() => Opened<MatchmakingUI>() && TypedInput.Find("MatchmakingUI/playButton").GetComponent<UnityEngine.UI.Button>().interactable));
+                Assert.True(TypedInput.Click("MatchmakingUI/godSelection/godButtons2/enableToggleAnimated"));
+                Assert.True(RunUntil(() => Text("MatchmakingUI/deckSelection/godNameText") == "-[GOD_FULLNAME_ENUTROF]-"));
+                Assert.False(OmgMain.PlayerProfile.IsPrecoDeckUnlocked(God.Enutrof));
+                Assert.True(TypedInput.Click("MatchmakingUI/deckSelection/buyButton"));
+                Assert.True(RunUntil(() => CurrentState() == "FightState" && GameOfPlayer(servers) != null), "state: " + CurrentState());
+                var game = GameOfPlayer(servers);
+                Assert.Equal(Pelnerix.OMG.Games.Common.GameType.UNLOCK_ENUTROF, game.Type);
+
+                SpinService.Locked(() => servers.Game.Feature<Fight>().Finish(game, game.Sides[0]));
+                Assert.True(RunUntil(() => OmgMain.PlayerProfile.IsPrecoDeckUnlocked(God.Enutrof)));
+            }
+        }
+
+        /// <summary>The servers started and logged in, a game versus the AI up to the player's first turn.</summary>
+        internal static Servers FirstTurnVersusAI(Action<Settings> change = null)
+        {
+            var servers = StartServers(change);
             Launcher.Scene.Load();
             LogInToMainMenu();
             Play("leftTopButton");
@@ -123,7 +145,7 @@ namespace Tests
         /// its card's attack and life.</summary>
         static void SummonOnBoard(Servers servers)
         {
-            var summoned = GameOfPlayer(servers).Summons.Single();
+            var summoned = GameOfPlayer(servers).Summons.Single().Event;
             var summon = Assert.IsType<SummonController>(OmgMain.Playground.Board.GetFightObject(summoned.Int1));
             var card = (SummonCardData)GameSingleton.Instance.GetTradingCard(new TradingCardId(summoned.Uint1)).CardData;
             Assert.Equal(new Coords(1, 2), summon.Coords);
@@ -142,7 +164,7 @@ namespace Tests
             {
 
                 DragFromHand(AlliedCell);
-                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 4
+                Assert.True(RunUntil(() => OmgMain.BoardSynchronizedState.GetSummonLocations().Any() && HandCount() == 5
                     && TypedInput.Find(AlliedCellObject + "/Summon") != null, 10), TypedInput.Screens());
                 Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
                 SummonOnBoard(servers);
@@ -193,15 +215,48 @@ namespace Tests
                 // a pile is no place to play a card: MyTurnFrame.IsPlayable refuses it, nothing is sent
                 DragFromHand("PlaygroundView/board/allyDrawingPile");
                 Assert.Contains(Pelnerix.Framework.i18n.i18nTextKey.INVALID_CARD_MOVE.ToString(), TypedInput.Screens());
-                Assert.True(RunUntil(() => HandCount() == 5));
-                Assert.Equal(5, GameOfPlayer(servers).Sides[0].Hand.Count);
+                Assert.True(RunUntil(() => HandCount() == 6));
+                Assert.Equal(6, GameOfPlayer(servers).Sides[0].Hand.Count);
 
                 // a card the stand-in does not have in the player's hand: its CommandErrorEvent puts it back
                 GameOfPlayer(servers).Sides[0].Hand.Clear();
                 DragFromHand(AlliedCell);
                 Assert.True(RunUntil(() => TypedInput.Screens().Contains("This card is not in the player hand")), TypedInput.Screens());
-                Assert.True(RunUntil(() => HandCount() == 5 && !OmgMain.FrontGameUI.PlayerHandView.AnyCardInteraction));
+                Assert.True(RunUntil(() => HandCount() == 6 && !OmgMain.FrontGameUI.PlayerHandView.AnyCardInteraction));
                 Assert.Empty(OmgMain.BoardSynchronizedState.GetSummonLocations());
+            }
+        }
+
+        [Fact]
+        public void Summons_spend_the_action_points_walk_and_hit_until_the_opponents_true_dofus_falls_and_the_game_is_won()
+        {
+            // points enough for any card the client lets go; a Dofus that one hit takes down
+            using (var servers = FirstTurnVersusAI(s => { s.Fight.ActionPoints = 20; s.Fight.DofusLife = 1; }))
+            {
+                const string Points = "FrontGameUI/playerHud/paCount/", FirstRow = "PlaygroundView/board/cellCollection/cells5/isoObject";
+                var side = GameOfPlayer(servers).Sides[0];
+                Assert.True(RunUntil(() => Text(Points + "availableActionPointText") == "/20" && Text(Points + "currentActionPointText") == "20"));
+                DragFromHand(FirstRow);
+                Assert.True(RunUntil(() => HandCount() == 5 && side.ActionPoints < 20 && Text(Points + "currentActionPointText") == side.ActionPoints.ToString()));
+
+                // refused, back in the hand: a summon on the occupied cell, a card the points left don't pay for
+                DragFromHand(FirstRow);
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("An empty cell is required") && HandCount() == 5), TypedInput.Screens());
+                side.ActionPoints = 0;
+                DragFromHand(AlliedCell);
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("No enough PA") && HandCount() == 5), TypedInput.Screens());
+                var summon = GameOfPlayer(servers).Summons.Single().Id;
+
+                // the summon walks a cell a turn to the opponent's true Dofus (row 0) and takes it down
+                Assert.True(RunUntil(() =>
+                {
+                    if (TypedInput.Find(EndOfTurn) != null && TypedInput.Find(EndOfTurn).GetComponent<UnityEngine.UI.Button>().interactable)
+                        TypedInput.Click(EndOfTurn);
+                    return Opened<VictoryDefeatUI>();
+                }, 120), TypedInput.Screens());
+                Assert.NotNull(TypedInput.Find("EndOfFight_VictoryUI/continueButton"));
+                // on the cell before the Dofus (x 8), as its path shows it
+                Assert.Equal(TypedInput.Find("PlaygroundView/board/cellCollection/cells40/Summon"), OmgMain.Playground.Board.GetFightObject(summon).gameObject);
             }
         }
 
@@ -255,7 +310,7 @@ namespace Tests
             using (var servers = FirstTurnVersusAI())
             {
                 DragFromHand(AlliedCell);
-                Assert.True(RunUntil(() => GameOfPlayer(servers).Summons.Count == 1 && HandCount() == 4));
+                Assert.True(RunUntil(() => GameOfPlayer(servers).Summons.Count == 1 && HandCount() == 5));
 
                 // the program quits during the game and starts again
                 EngineLoop.Shutdown();
@@ -266,7 +321,7 @@ namespace Tests
 
                 Assert.True(RunUntil(() => CurrentState() == "FightState" && FightStateName() == "MyTurnFightState"),
                     "state: " + CurrentState() + " / " + FightStateName());
-                Assert.True(RunUntil(() => HandCount() == 4 && TypedInput.Find(AlliedCellObject + "/Summon") != null), TypedInput.Screens());
+                Assert.True(RunUntil(() => HandCount() == 5 && TypedInput.Find(AlliedCellObject + "/Summon") != null), TypedInput.Screens());
                 Assert.Equal(new CardTargetCell(new Coords(1, 2)), OmgMain.BoardSynchronizedState.GetSummonLocations().Single());
                 SummonOnBoard(servers);
             }
