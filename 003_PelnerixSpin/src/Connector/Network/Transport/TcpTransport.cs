@@ -137,7 +137,10 @@ namespace Pelnerix.Spin.Connector.Network.Transport
 
         private void BeginRead()
         {
-            netStream.BeginRead(readBuffer, 0, readBuffer.Length, SafeAsyncCallback(ReadCallback), null);
+            // A disconnect on another thread (a Connected subscriber's) may have closed the stream meanwhile.
+            var stream = netStream;
+            if (stream == null) return;
+            try { stream.BeginRead(readBuffer, 0, readBuffer.Length, SafeAsyncCallback(ReadCallback), null); } catch (ObjectDisposedException) { }
         }
 
         private void ReadCallback(IAsyncResult result)
