@@ -257,6 +257,20 @@ namespace Tests
                 Assert.NotNull(TypedInput.Find("EndOfFight_VictoryUI/continueButton"));
                 // on the cell before the Dofus (x 8), as its path shows it
                 Assert.Equal(TypedInput.Find("PlaygroundView/board/cellCollection/cells40/Summon"), OmgMain.Playground.Board.GetFightObject(summon).gameObject);
+
+                // the game's rewards, then the won game quest's on the screen they closed: its coroutines start
+                var errors = new List<string>();
+                Application.LogCallback keep = (message, stack, type) => { if (type == LogType.Error) errors.Add(message); };
+                Application.logMessageReceived += keep;
+                Assert.True(TypedInput.Click("EndOfFight_VictoryUI/continueButton"));
+                Assert.True(RunUntil(() =>
+                {
+                    if (TypedInput.Find("RewardUI/continueButton") != null)
+                        TypedInput.Click("RewardUI/continueButton");
+                    return CurrentState() == "MatchMakingState";
+                }), "state: " + CurrentState());
+                Application.logMessageReceived -= keep;
+                Assert.DoesNotContain(errors, e => e.Contains("inactive"));
             }
         }
 

@@ -120,6 +120,8 @@ public class QuestRewardDisplay : UICreator.IScreenBlocker
             EndOfGamesHelper.AddOfferingGains(endOfGameGains, qi.Reward.OfferingsList.Select(id => new OfferingId(id)));
             // The quest panel is hidden in the tutorial and when the reward unlocks a god.
             bool displayQuest = !m_isTuto && qi.Reward.GodUnlockedCount == 0;
+            // Closed before (the fight's rewards, the previous quest's), the screen is inactive: its coroutines need it active.
+            m_rewardUi.gameObject.SetActive(true);
             yield return m_rewardUi.setInfo(endOfGameGains, null, displayQuest ? playerQuest : null, (int) EndFight.Win, false);
             UICreator.Instance.BlockScreen(false, this);
             m_rewardUi.Open();
