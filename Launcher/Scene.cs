@@ -16,9 +16,13 @@ namespace Launcher
             AnimatorStateGraph.Register("IntroUI").When("ShowProgressBar", true, "IntroUI_Open_ProgressBar");
             // the main menu's opening clip brings in its event buttons (boosters, wheel)
             AnimatorStateGraph.Register("MainMenuUI").When("Open", true, "Open", "AnimateEventButtons");
-            // the reward screen's opening clip shows its first rewards, its closing one ends it
-            AnimatorStateGraph.Register("RewardUI").AsController().When("Open", true, "Open", "showReward", "OnOpenAnimationComplete")
-                .When("Open", false, "Closed", "OnCloseAnimationComplete");
+            // the reward screens' opening clip shows their first rewards (the dungeon's, its dofus and chests), the closing one ends them
+            foreach (var menu in new[] { "RewardUI", "Dungeon_DungeonRewardUI" })
+                AnimatorStateGraph.Register(menu).AsController().When("Open", true, "Open", "showReward", "OnOpenAnimationComplete")
+                    .When("Open", false, "Closed", "OnCloseAnimationComplete");
+            // a dungeon chest's explosion reveals its reward
+            foreach (var chest in new[] { "chestPrefabGold", "chestPrefabSilver" })
+                AnimatorStateGraph.Register(chest + "/animator").WhenTriggered("Explode", "Explode", "OnShowReward");
             // the wheel's spin: its clip turns the wheel to the reward, then shows it
             AnimatorStateGraph.Register("KrosmicWheelUI").WhenTriggered("Spin", "Spin", "AdjustWheel", "DisplayRewards");
             // and the fight's: the versus screen before the fight

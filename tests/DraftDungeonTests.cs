@@ -268,10 +268,20 @@ namespace Tests
                 var game = PlayTests.GameOfPlayer(servers);
                 Assert.Equal(GameType.DUNGEON_ROOM, game.Type);
 
-                // the game lost: the room's entry used, a silver chest of kamas
-                SpinService.Locked(() => servers.Game.Feature<Fight>().Finish(game, game.Sides.First(s => s.IsStandIn)));
+                // the game won: the room's entry used, a gold chest a card lacking, each opened by a click to show its card
+                PlayTests.MulliganToFirstTurn();
+                SpinService.Locked(() => servers.Game.Feature<Fight>().Finish(game, game.Sides.First(s => !s.IsStandIn)));
                 Assert.Equal(0u, player.DungeonBoughtRoom);
-                Assert.Equal(350, player.Kamas);
+                Opened<VictoryDefeatUI>();
+                ClickWhenReady("EndOfFight_VictoryUI/continueButton");
+                Opened<DungeonRewardUI>();
+                foreach (var chest in new[] { "#1", "#2", "#3" })
+                {
+                    ClickWhenReady("Dungeon_DungeonRewardUI/chestPrefabGold(Clone)" + chest + "/button");
+                    Assert.True(RunUntil(() => Text("Dungeon_DungeonRewardUI/chestPrefabGold(Clone)" + chest + "/rewardDummy/CardRewardUI(Clone)/text") != null), TypedInput.Screens());
+                }
+                ClickWhenReady("Dungeon_DungeonRewardUI/continueButton");
+                Assert.True(RunUntil(() => TypedInput.Find("RewardUI/continueButton") != null), TypedInput.Screens());
             }
         }
 

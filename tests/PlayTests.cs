@@ -71,7 +71,7 @@ namespace Tests
         }
 
         /// <summary>The mulligan replacing one card, up to the player's first turn.</summary>
-        static void MulliganToFirstTurn()
+        internal static void MulliganToFirstTurn()
         {
             // the hand is dealt and the choice is taken once the mulligan's frame listens
             Assert.True(RunUntil(() => Machine() != null && Machine().CurrentState is MulliganState
