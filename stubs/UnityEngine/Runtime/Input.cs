@@ -60,6 +60,9 @@ namespace UnityEngine
             else { s_held.Remove(key); s_upFrame[key] = Time.frameCount; }
         }
 
+        /// <summary>A new start (EngineLoop.Reset) holds no key: a press recorded at a frame number is not seen again once frames count from 0.</summary>
+        internal static void Reset() { s_held.Clear(); s_downFrame.Clear(); s_upFrame.Clear(); }
+
         public static void SetMouseButton(int button, bool down) { SetKey(KeyCode.Mouse0 + button, down); }
 
         public static Vector3 mousePosition { get; set; }
