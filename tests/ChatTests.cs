@@ -125,6 +125,7 @@ namespace Tests
                     Assert.True(TypedInput.Type("chatUserSelector/inputField", "@Friend:hello"));
                     Press("Return");
                     Assert.Equal("hello", friend.Expect<UserMessage>().Message);
+                    Assert.Equal("@Friend:", TypedInput.Find("chatUserSelector/inputField").GetComponent<UnityEngine.UI.InputField>().text);
 
                     friend.Send(TellUser.CreateBuilder().SetTargetUser("Player").SetMessage("hi back").Build());
                     Assert.True(RunUntil(() => Shows("Friend[UI_CHAT_SEPARATOR]</b></color>hi back")), TypedInput.Screens());
