@@ -270,16 +270,21 @@ namespace Tests
 
                 // the game won: the room's entry used, a gold chest a card lacking, each opened by a click to show its card
                 PlayTests.MulliganToFirstTurn();
+                var held = new Dictionary<uint, int>(player.Cards);
                 SpinService.Locked(() => servers.Game.Feature<Fight>().Finish(game, game.Sides.First(s => !s.IsStandIn)));
                 Assert.Equal(0u, player.DungeonBoughtRoom);
                 Opened<VictoryDefeatUI>();
                 ClickWhenReady("EndOfFight_VictoryUI/continueButton");
                 Opened<DungeonRewardUI>();
+                var shown = new List<uint>();
                 foreach (var chest in new[] { "#1", "#2", "#3" })
                 {
                     ClickWhenReady("Dungeon_DungeonRewardUI/chestPrefabGold(Clone)" + chest + "/button");
                     Assert.True(RunUntil(() => Text("Dungeon_DungeonRewardUI/chestPrefabGold(Clone)" + chest + "/rewardDummy/CardRewardUI(Clone)/text") != null), TypedInput.Screens());
+                    // the chest's reward holds a card view of its card
+                    shown.Add(TypedInput.Find("Dungeon_DungeonRewardUI/chestPrefabGold(Clone)" + chest + "/rewardDummy/CardRewardUI(Clone)/cardsTransfrom/cardsDummy0/CardSummon").GetComponent<CardView>().TradingCard.Id.Value);
                 }
+                Assert.Equal(player.Cards.Keys.Where(c => !held.ContainsKey(c) || player.Cards[c] > held[c]).OrderBy(c => c), shown.OrderBy(c => c));
                 ClickWhenReady("Dungeon_DungeonRewardUI/continueButton");
                 Assert.True(RunUntil(() => TypedInput.Find("RewardUI/continueButton") != null), TypedInput.Screens());
             }
