@@ -192,6 +192,24 @@ namespace Tests
         }
 
         [Fact]
+        public void A_disconnect_with_a_reward_open_leaves_no_reward_over_the_login_and_another_account_logs_in()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu("rookie");
+                Opened<RewardUI>(); // its season reward
+                Assert.True(TypedInput.Click("TopUI/gameMenuButton") && TypedInput.Click("TopUI/gameMenu/disconnectButton"));
+                Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
+                LoginForm();
+                Assert.Null(TypedInput.Find("RewardUI/continueButton"));
+
+                LogInToMainMenu();
+                Assert.Equal("Player", OmgMain.PlayerProfile.NickName);
+            }
+        }
+
+        [Fact]
         public void A_language_switch_on_the_login_screen_changes_the_texts_shown()
         {
             using (StartServers())

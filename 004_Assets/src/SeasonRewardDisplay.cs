@@ -206,6 +206,14 @@ public class SeasonRewardDisplay : UICreator.IScreenBlocker
 
         // Added only once, because CreateUI runs only while m_rewardUi is null.
         m_rewardUi.OnContinueClick += () => m_showing = false;
+        // A disconnect ends the display as the continue does, so the reward is not left over the login and the
+        // messages queued behind this handler (the next login's) are handled.
+        uiCreator.TopUI.GameMenu.OnDisconnect += EndShowing;
+    }
+
+    private void EndShowing()
+    {
+        m_showing = false;
     }
 
     /// <summary>
@@ -214,6 +222,7 @@ public class SeasonRewardDisplay : UICreator.IScreenBlocker
     private void Dispose()
     {
         DisposeFrame();
+        UICreator.Instance.TopUI.GameMenu.OnDisconnect -= EndShowing;
 
         if (m_rewardUi != null)
         {
