@@ -197,12 +197,15 @@ namespace Tests
             using (StartServers())
             {
                 Launcher.Scene.Load();
-                LogInToMainMenu("rookie");
-                Opened<RewardUI>(); // its season reward
-                Assert.True(TypedInput.Click("TopUI/gameMenuButton") && TypedInput.Click("TopUI/gameMenu/disconnectButton"));
-                Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
-                LoginForm();
-                Assert.Null(TypedInput.Find("RewardUI/continueButton"));
+                foreach (var login in new[] { "rookie", "veteran" }) // its season reward, its quest reward
+                {
+                    LogInToMainMenu(login);
+                    Opened<RewardUI>();
+                    Assert.True(TypedInput.Click("TopUI/gameMenuButton") && TypedInput.Click("TopUI/gameMenu/disconnectButton"));
+                    Assert.True(TypedInput.Click("PopupInfoUI/buttonYes"));
+                    LoginForm();
+                    Assert.Null(TypedInput.Find("RewardUI/continueButton"));
+                }
 
                 LogInToMainMenu();
                 Assert.Equal("Player", OmgMain.PlayerProfile.NickName);

@@ -251,6 +251,7 @@ namespace Tests
                 // a saved deck: the preset's cards under a deck of the account
                 var preset = OmgMain.DeckConfiguration.GetDeckPreset(God.Iop);
                 OmgMain.PlayerProfileSynchroFrame.saveDeckCmd(Deck.Custom(God.Iop, "Old Iop", preset.CardGuids));
+                Assert.True(RunUntil(() => OmgMain.PlayerProfile.GetCustomDecks().Any())); // saved before the list is built
                 OpenDeckList();
                 WaitFor("deckCustomSlots0/toggleAnimated/name: Old Iop");
 

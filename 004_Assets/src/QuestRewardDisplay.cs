@@ -24,6 +24,7 @@ public class QuestRewardDisplay : UICreator.IScreenBlocker
     private RewardUI m_rewardUi;
     private DisplayState m_state;
     private bool m_showing;
+    private bool m_disconnected;
     private QuestRewardFrame m_frame;
 
     public QuestRewardDisplay(PlayerQuest[] playerQuests, bool isTuto = false)
@@ -133,9 +134,13 @@ public class QuestRewardDisplay : UICreator.IScreenBlocker
             }
 
             yield return m_rewardUi.CloseCoroutine();
+            if (m_disconnected)
+            {
+                break;
+            }
         }
 
-        if (dico.Count > 0)
+        if (dico.Count > 0 && !m_disconnected)
         {
             Debug.LogError("quest not rewarded: " + string.Join(",", dico.Keys.Select(id => id.ToString()).ToArray()));
         }
@@ -152,11 +157,21 @@ public class QuestRewardDisplay : UICreator.IScreenBlocker
         // The UI is placed first among its siblings so it draws beneath them.
         m_rewardUi.transform.SetAsFirstSibling();
         m_rewardUi.OnContinueClick += () => m_showing = false;
+        // A disconnect ends the whole sequence, so the reward is not left over the login and the messages queued
+        // behind this handler (the next login's) are handled.
+        uiCreator.TopUI.GameMenu.OnDisconnect += EndSequence;
+    }
+
+    private void EndSequence()
+    {
+        m_disconnected = true;
+        m_showing = false;
     }
 
     private void Dispose()
     {
         DisposeFrame();
+        UICreator.Instance.TopUI.GameMenu.OnDisconnect -= EndSequence;
         if (m_rewardUi != null)
         {
             UICreator.Instance.UnloadUI(m_rewardUi);

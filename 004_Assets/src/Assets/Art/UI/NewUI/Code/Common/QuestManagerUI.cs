@@ -138,10 +138,15 @@ namespace Assets.Art.UI.NewUI.Code.Common {
 			this.m_running = true;
 			this.OnDisplayStarted.SafeInvoke();
 			yield return QuestManagerUI.DisplayQuests(quests, false);
-			yield return QuestManagerUI.DisplayNewQuests(newQuests);
+			// The game menu's disconnect during the rewards (back to the intro's login) ends the sequence: nothing
+			// more opens over the login.
+			bool disconnected = this.m_mainStateMachine.CurrentState is IntroState;
+			if (!disconnected)
+				yield return QuestManagerUI.DisplayNewQuests(newQuests);
 			this.m_running = false;
 			this.OnDisplayFinished.SafeInvoke();
-			this.CheckQuests();
+			if (!disconnected)
+				this.CheckQuests();
 		}
 
 		IEnumerator DisplayEvolutiveCardRewards(EvolutiveCardsModifications modifications) {
