@@ -43,6 +43,13 @@ namespace Assets.Art.UI.NewUI.Code.Common {
 			}
 		}
 
+		/// <summary>
+		/// Back at the intro's login, where the game menu's disconnect goes.
+		/// </summary>
+		bool AtLogin {
+			get { return this.m_mainStateMachine != null && this.m_mainStateMachine.CurrentState is IntroState; }
+		}
+
 		// Events
 
 		public event Action OnDisplayStarted;
@@ -91,6 +98,9 @@ namespace Assets.Art.UI.NewUI.Code.Common {
 				return false;
 			if (this.m_freezed)
 				return false;
+			// A display ended by a disconnect chains on to no other over the login.
+			if (this.AtLogin)
+				return false;
 			// Rewards stay pending until the after-match tutorial step has been reached.
 			if (!OmgMain.PlayerProfile.TutoStep.IsAfterMatchTutorial())
 				return false;
@@ -138,15 +148,12 @@ namespace Assets.Art.UI.NewUI.Code.Common {
 			this.m_running = true;
 			this.OnDisplayStarted.SafeInvoke();
 			yield return QuestManagerUI.DisplayQuests(quests, false);
-			// The game menu's disconnect during the rewards (back to the intro's login) ends the sequence: nothing
-			// more opens over the login.
-			bool disconnected = this.m_mainStateMachine.CurrentState is IntroState;
-			if (!disconnected)
+			// The game menu's disconnect during the rewards ends the sequence: the new quests don't open over the login.
+			if (!this.AtLogin)
 				yield return QuestManagerUI.DisplayNewQuests(newQuests);
 			this.m_running = false;
 			this.OnDisplayFinished.SafeInvoke();
-			if (!disconnected)
-				this.CheckQuests();
+			this.CheckQuests();
 		}
 
 		IEnumerator DisplayEvolutiveCardRewards(EvolutiveCardsModifications modifications) {
