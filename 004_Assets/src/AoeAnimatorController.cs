@@ -109,12 +109,12 @@ public class AoeAnimatorController : AoeController
 		base.Highlight( value, parameters );
 		// Highlighted zones draw at sorting order 1, above the rest at 0.
 		int layer = value ? 1 : 0;
-		int count = m_spriteRenderers.Length;
+		int count = null == m_spriteRenderers ? 0 : m_spriteRenderers.Length;
 		for( int i = 0 ; i < count ; i++ )
 		{
 			m_spriteRenderers[i].sortingOrder = layer;
 		}
-		count = m_particleRenderers.Length;
+		count = null == m_particleRenderers ? 0 : m_particleRenderers.Length;
 		for( int i = 0 ; i < count ; i++ )
 		{
 			m_particleRenderers[i].sortingOrder = layer;
@@ -126,7 +126,7 @@ public class AoeAnimatorController : AoeController
 		// The result starts at the pivot, so it is never below it. A sprite centred at y 2 with
 		// extents 0.5 gives a top of 2.5.
 		Vector3 topPos = transform.position;
-		int count = m_spriteRenderers.Length;
+		int count = null == m_spriteRenderers ? 0 : m_spriteRenderers.Length;
 		for( int i = 0 ; i < count ; i++ )
 		{
 			Bounds bounds = m_spriteRenderers[i].bounds;
