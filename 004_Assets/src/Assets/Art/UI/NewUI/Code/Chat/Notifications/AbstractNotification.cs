@@ -25,6 +25,7 @@ namespace Assets.Art.UI.NewUI.Code.Chat.Notifications
 		Button m_closeButton;
 		CanvasGroup m_canvasGroup;
 		Vector2 m_startDrag;
+		bool m_dragging;
 		//The fading duration for the alpha of the notification.
 		public float FadingDuration { get; set; }
 		//The fading duration for the notification.
@@ -105,10 +106,16 @@ namespace Assets.Art.UI.NewUI.Code.Chat.Notifications
 		{
 			//We get the position we clicked
 			this.m_startDrag = eventData.position;
+			this.m_dragging = true;
 		}
 
 		public void OnDrag(PointerEventData eventData)
 		{
+			if (!this.m_dragging)
+			{
+				return;
+			}
+
 			//We calculate the direction of the drag
 			Vector2 currentDrag = eventData.position - this.m_startDrag;
 
@@ -135,6 +142,12 @@ namespace Assets.Art.UI.NewUI.Code.Chat.Notifications
 
 		public void OnEndDrag(PointerEventData eventData)
 		{
+			if (!this.m_dragging)
+			{
+				return;
+			}
+			this.m_dragging = false;
+
 			//We calculate the direction of the drag
 			float dragDir = (eventData.position - this.m_startDrag).x;
 
