@@ -150,10 +150,13 @@ namespace Assets.Code.Core.Graphics
 
         public void Clear()
         {
-            // This loop assumes every stored instance is still alive.
+            // This loop skips stored instances that are already destroyed.
             foreach (FightObjectFx instance in m_instances.Values)
             {
-                Object.Destroy(instance.gameObject);
+                if (null != instance)
+                {
+                    Object.Destroy(instance.gameObject);
+                }
             }
             m_instances.Clear();
         }
