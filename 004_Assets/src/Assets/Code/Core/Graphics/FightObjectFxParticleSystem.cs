@@ -111,6 +111,7 @@ namespace Assets.Code.Core.Graphics
                 // m_stopped was set by the deferred Stop; clearing it is needed for this second
                 // Stop to do anything.
                 m_spawned = true;
+                m_stopped = false;
                 Stop();
             }
             else
