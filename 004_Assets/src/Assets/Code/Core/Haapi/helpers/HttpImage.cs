@@ -46,6 +46,8 @@ namespace Assets.Code.Core.Haapi.helpers
          */
         public void Run()
         {
+            m_request = null;
+
             // A null or empty URL clears the image instead of starting a request.
             if (string.IsNullOrEmpty(m_url) == true)
             {
@@ -59,8 +61,8 @@ namespace Assets.Code.Core.Haapi.helpers
             {
                 // Préparation de la requête.
                 Uri uri = new Uri(m_url);
-                // A new request replaces the reference to the previous one without aborting it, so
-                // an older request can still finish and overwrite the texture.
+                // A new request replaces the reference to the previous one without aborting it; the
+                // reply to an older request is ignored when it finishes.
                 m_request = new HTTPRequest(uri, OnRequestFinished);
 
                 // Et envoi
@@ -81,6 +83,9 @@ namespace Assets.Code.Core.Haapi.helpers
             // The callback can arrive after the component is destroyed; Unity's overloaded ==
             // treats a destroyed object as null, so the callback stops here.
             if (this == null)
+                return;
+
+            if (originalrequest != m_request)
                 return;
 
             // Any failure, whether no response or a non-success status, shows the cleared state

@@ -17,6 +17,12 @@ namespace Assets.Code.Core.Haapi.helpers
         private readonly Dictionary<ResourcesLoader.UIMenu, Dictionary<string, Texture2D>> m_textures =
             new Dictionary<ResourcesLoader.UIMenu, Dictionary<string, Texture2D>>();
 
+        /// <summary>
+        /// The url each receiver asked for last: the reply to an older request is ignored.
+        /// </summary>
+        private readonly Dictionary<IHttpImageReceiver, string> m_requestedUrls =
+            new Dictionary<IHttpImageReceiver, string>();
+
         public static HttpImageManager Instance
         {
             get { return s_instance; }
@@ -28,6 +34,7 @@ namespace Assets.Code.Core.Haapi.helpers
         /// </summary>
         public void GetTexture(ResourcesLoader.UIMenu menu, IHttpImageReceiver receiver, string url)
         {
+            m_requestedUrls.Remove(receiver);
             if (string.IsNullOrEmpty(url))
             {
                 receiver.OnImageRequestResponse(null, false);
@@ -50,11 +57,16 @@ namespace Assets.Code.Core.Haapi.helpers
 
             try
             {
+                m_requestedUrls[receiver] = url;
                 new HTTPRequest(new Uri(url), (request, response) =>
                 {
                     var texture = response != null && response.IsSuccess ? response.DataAsTexture2D : null;
                     if (texture != null)
                         textures[url] = texture;
+                    string requestedUrl;
+                    if (!m_requestedUrls.TryGetValue(receiver, out requestedUrl) || requestedUrl != url)
+                        return;
+                    m_requestedUrls.Remove(receiver);
                     // A receiver destroyed meanwhile (Unity's == says null) is not called.
                     var behaviour = receiver as Object;
                     if (!ReferenceEquals(behaviour, null) && behaviour == null)
@@ -64,6 +76,7 @@ namespace Assets.Code.Core.Haapi.helpers
             }
             catch (UriFormatException)
             {
+                m_requestedUrls.Remove(receiver);
                 receiver.OnImageRequestResponse(null, false);
             }
         }
