@@ -106,7 +106,7 @@ namespace Assets.Code.Game.Events
             if (!isSpectator)
                 playedCard.gameObject.SetActive(false);
 
-            if (playedCard.TradingCard != null && playedCard.TradingCard.CardType == com.pelnerix.omg.data.CardType.Spell && isSpectator)
+            if (playedCard.CardInstance.HasTradingCard && playedCard.TradingCard != null && playedCard.TradingCard.CardType == com.pelnerix.omg.data.CardType.Spell && isSpectator)
             {
                 yield return StartPlayedSpellPreview(evt, (CardInstance)playedCard.CardInstance, OmgMain.FightInfo.Allied, true);
             }
@@ -168,11 +168,13 @@ namespace Assets.Code.Game.Events
         }
 
         /// <summary>
-        /// Assumes the view has a trading card; a still-hidden card would fail on TradingCard here.
+        /// A still-hidden card without a trading card has nothing to play and is skipped.
         /// </summary>
         private IEnumerator PlayCardCoroutine(ScriptContextCardToBePlayed context)
         {
-            TradingCardAsset tradingCard = context.cardView.TradingCard;
+            TradingCardAsset tradingCard = context.cardView.CardInstance.HasTradingCard ? context.cardView.TradingCard : null;
+            if (tradingCard == null)
+                yield break;
             CardDataAsset cardData = tradingCard.CardDataAsset;
 
             // load the card's assets
@@ -240,7 +242,7 @@ namespace Assets.Code.Game.Events
             if (com.pelnerix.omg.bundle.AssetBundleManager.simulationMode == true)
                 return;
 
-            if (playedCard.TradingCard.CardType == com.pelnerix.omg.data.CardType.Spell)
+            if (playedCard.CardInstance.HasTradingCard && playedCard.TradingCard != null && playedCard.TradingCard.CardType == com.pelnerix.omg.data.CardType.Spell)
                 playedCard.TradingCard.CardDataAsset.UnloadModelDefinition();
         }
 
