@@ -46,7 +46,7 @@ namespace Assets.Code.Game.Events
         {
             if (OnAfterAPReserveModified != null)
             {
-                yield return OnAfterAPReserveModified(evt);
+                yield return RunHandlers(OnAfterAPReserveModified, evt);
             }
             Fighter fighter = OmgMain.FightInfo.GetFighter(evt.FightObject);
             if (fighter != null)

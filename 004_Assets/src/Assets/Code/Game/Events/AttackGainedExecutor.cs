@@ -74,7 +74,7 @@ namespace Assets.Code.Game.Events
         {
             if (OnBeforeAttackGain != null)
             {
-                yield return OnBeforeAttackGain(evt);
+                yield return RunHandlers(OnBeforeAttackGain, evt);
             }
 
             ValueModif evtValue = evt.Value;
@@ -107,7 +107,7 @@ namespace Assets.Code.Game.Events
 
             if (OnAfterAttackGain != null)
             {
-                yield return OnAfterAttackGain(evt);
+                yield return RunHandlers(OnAfterAttackGain, evt);
             }
             yield return base.Execute(evt, parent);
         }

@@ -121,7 +121,7 @@ namespace Assets.Code.Game.Events
             FightSide toSide = GetSide(to);
 
             if (OnBeforeMove != null)
-                yield return OnBeforeMove(evt);
+                yield return RunHandlers(OnBeforeMove, evt);
 
             FightInfo fightInfo = OmgMain.FightInfo;
             FrontGameUI frontGameUI = OmgMain.FrontGameUI;
@@ -333,7 +333,7 @@ namespace Assets.Code.Game.Events
             }
 
             if (OnAfterMove != null)
-                yield return OnAfterMove(evt);
+                yield return RunHandlers(OnAfterMove, evt);
 
             yield return base.Execute(evt, eventParent);
         }

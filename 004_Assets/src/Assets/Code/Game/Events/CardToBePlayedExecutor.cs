@@ -37,7 +37,7 @@ namespace Assets.Code.Game.Events
         protected override IEnumerator Execute(CardToBePlayedEvent evt, GameEvent parent)
         {
             if (OnBeforePlayed != null)
-                yield return GameSingleton.Instance.StartCoroutine(OnBeforePlayed(evt));
+                yield return GameSingleton.Instance.StartCoroutine(RunHandlers(OnBeforePlayed, evt));
 
             FightSide playingSide = OmgMain.FightInfo.GetSide(evt.ConcernedFighter);
 
@@ -67,7 +67,7 @@ namespace Assets.Code.Game.Events
             }
 
             if (OnAfterPlayed != null)
-                yield return GameSingleton.Instance.StartCoroutine(OnAfterPlayed(evt));
+                yield return GameSingleton.Instance.StartCoroutine(RunHandlers(OnAfterPlayed, evt));
 
             yield return base.Execute(evt, parent);
         }

@@ -107,7 +107,7 @@ namespace Assets.Code.Game.Events
             // The hooks run before and after even when the target could not be found.
             if (OnBeforeDamage != null)
             {
-                yield return OnBeforeDamage(evt);
+                yield return RunHandlers(OnBeforeDamage, evt);
             }
 
             var scriptContext = ContextStack.Get<ScriptContextDamage>(evt);
@@ -171,7 +171,7 @@ namespace Assets.Code.Game.Events
 
             if (OnAfterDamage != null)
             {
-                yield return OnAfterDamage(evt);
+                yield return RunHandlers(OnAfterDamage, evt);
             }
 
             yield return base.Execute(evt, parent);

@@ -58,7 +58,7 @@ namespace Assets.Code.Game.Events
                 var fightObject = (FightObject)scriptContext.isoObject;
 
                 if (OnBeforeMove != null)
-                    yield return OnBeforeMove(evt);
+                    yield return RunHandlers(OnBeforeMove, evt);
 
                 // The object is snapped to the start cell so the animation begins from the event
                 // origin and not from a stale position.
@@ -88,7 +88,7 @@ namespace Assets.Code.Game.Events
                 }
 
                 if (OnAfterMove != null)
-                    yield return OnAfterMove(evt);
+                    yield return RunHandlers(OnAfterMove, evt);
             }
             yield return base.Execute(evt, parent);
         }

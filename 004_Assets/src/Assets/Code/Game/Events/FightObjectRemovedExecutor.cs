@@ -45,7 +45,7 @@ namespace Assets.Code.Game.Events
                 var fightObject = (FightObject)scriptContext.isoObject;
 
                 if (OnBeforeObjectRemoved != null)
-                    yield return OnBeforeObjectRemoved(evt);
+                    yield return RunHandlers(OnBeforeObjectRemoved, evt);
 
                 // Summon, AOE and dofus are checked in that order; any other kind gets only the
                 // before and after callbacks.
@@ -72,7 +72,7 @@ namespace Assets.Code.Game.Events
                 }
 
                 if (OnAfterObjectRemoved != null)
-                    yield return OnAfterObjectRemoved(evt);
+                    yield return RunHandlers(OnAfterObjectRemoved, evt);
             }
             yield return base.Execute(evt, parent);
         }

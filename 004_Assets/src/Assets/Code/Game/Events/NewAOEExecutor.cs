@@ -50,7 +50,7 @@ namespace Assets.Code.Game.Events
         {
             if (null != OnBeforeAOE)
             {
-                yield return OnBeforeAOE(evt);
+                yield return RunHandlers(OnBeforeAOE, evt);
             }
 
             // update trading card id to display for AOE if player chose a custom skin
@@ -66,7 +66,7 @@ namespace Assets.Code.Game.Events
 
             if (null != OnAfterAOE)
             {
-                yield return OnAfterAOE(evt);
+                yield return RunHandlers(OnAfterAOE, evt);
             }
 
             yield return base.Execute(evt, parent);

@@ -47,7 +47,7 @@ namespace Assets.Code.Game.Events
         {
             if (null != OnBeforeSummon)
             {
-                yield return OnBeforeSummon(evt);
+                yield return RunHandlers(OnBeforeSummon, evt);
             }
 
             // A summon created inside a transformation plays the transformation script in place of
@@ -80,7 +80,7 @@ namespace Assets.Code.Game.Events
 
             if (null != OnAfterSummon)
             {
-                yield return OnAfterSummon(evt);
+                yield return RunHandlers(OnAfterSummon, evt);
             }
 
             yield return base.Execute(evt, parent);

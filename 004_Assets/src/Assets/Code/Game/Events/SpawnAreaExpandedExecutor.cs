@@ -43,7 +43,7 @@ namespace Assets.Code.Game.Events
         {
             if (OnBeforeExpand != null)
             {
-                yield return OnBeforeExpand(evt);
+                yield return RunHandlers(OnBeforeExpand, evt);
             }
 
             // Unlike ExecuteImmediate, a missing fighter isn't checked here and is passed on as
@@ -53,7 +53,7 @@ namespace Assets.Code.Game.Events
 
             if (OnAfterExpand != null)
             {
-                yield return OnAfterExpand(evt);
+                yield return RunHandlers(OnAfterExpand, evt);
             }
 
             yield return base.Execute(evt, parent);

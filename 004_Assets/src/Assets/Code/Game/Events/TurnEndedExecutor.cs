@@ -19,7 +19,7 @@ namespace Assets.Code.Game.Events
         protected override IEnumerator Execute(TurnEndedEvent evt, GameEvent parent)
         {
             if (OnBeforeEnd != null)
-                yield return OnBeforeEnd(evt);
+                yield return RunHandlers(OnBeforeEnd, evt);
 
             var fighter = OmgMain.FightInfo.GetFighter(evt.ConcernedFighter);
 
@@ -28,7 +28,7 @@ namespace Assets.Code.Game.Events
             RemoveSummonSickness(fighter);
 
             if (OnAfterEnd != null)
-                yield return OnAfterEnd(evt);
+                yield return RunHandlers(OnAfterEnd, evt);
 
             yield return base.Execute(evt, parent);
         }

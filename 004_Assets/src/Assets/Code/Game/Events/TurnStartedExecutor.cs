@@ -19,7 +19,7 @@ namespace Assets.Code.Game.Events
         protected override IEnumerator Execute(TurnStartedEvent evt, GameEvent parent)
         {
             if (OnBeforeStart != null)
-                yield return OnBeforeStart(evt);
+                yield return RunHandlers(OnBeforeStart, evt);
 
             var fightInfo = OmgMain.FightInfo;
             var frontGameUI = OmgMain.FrontGameUI;
@@ -40,7 +40,7 @@ namespace Assets.Code.Game.Events
             RemoveSummonSickness(fighter);
 
             if (OnAfterStart != null)
-                yield return OnAfterStart(evt);
+                yield return RunHandlers(OnAfterStart, evt);
 
             yield return base.Execute(evt, parent);
         }

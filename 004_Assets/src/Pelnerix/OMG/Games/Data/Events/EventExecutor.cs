@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -53,6 +54,18 @@ namespace Pelnerix.OMG.Games.Data.Events
 		protected virtual IEnumerator Stop(T evt, GameEvent parent)
 		{
 			yield break;
+		}
+
+		/// <summary>
+		/// Runs each handler of a hook in turn: calling the hook itself hands back only the last
+		/// handler's enumerator, so the others would never run.
+		/// </summary>
+		protected static IEnumerator RunHandlers(Func<T, IEnumerator> hook, T evt)
+		{
+			foreach (Func<T, IEnumerator> handler in hook.GetInvocationList())
+			{
+				yield return handler(evt);
+			}
 		}
 	}
 }
