@@ -135,12 +135,12 @@ namespace Assets.Code.Game.Events
                 optProtecting.Value.FightObjectProtected = Option.None<int>();
             }
 
-            // On removal the protected object is looked up only as a SummonController, so a
-            // protected object of another type keeps its view link.
-            var optProtected = OmgMain.GetFightObject<SummonController>(evt.FightObjectProtected);
-            if (optProtected.HasValue)
+            // On removal the protected object is found as any board object implementing WithProtectable,
+            // not only as a summon.
+            var optProtected = OmgMain.Playground.Board.GetFightObject(evt.FightObjectProtected) as WithProtectable;
+            if (optProtected != null)
             {
-                optProtected.Value.FightObjectProtecting = Option.None<int>();
+                optProtected.FightObjectProtecting = Option.None<int>();
             }
 
             var script = OmgMain.FightObjectScriptDictionary.Get(FightObjectCapacityEffect.BodyGuardRemoved);
