@@ -94,8 +94,8 @@ namespace Assets.Code.Game.Events
                 }
             }
 
-            // This calls base.Execute, not base.Stop.
-            yield return base.Execute(evt, parent);
+            // This calls base.Stop.
+            yield return base.Stop(evt, parent);
         }
 
         #endregion
