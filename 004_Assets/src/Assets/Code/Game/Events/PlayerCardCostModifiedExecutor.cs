@@ -58,7 +58,7 @@ namespace Assets.Code.Game.Events
             if (null != fighter)
             {
                 // Remove cost modifier
-                if (0 == evt.Value)
+                if (0 != evt.Value || evt.SetInsteadOfUpdate)
                 {
                     fighter.RemoveCardCostModifier(evt.Id);
                 }
