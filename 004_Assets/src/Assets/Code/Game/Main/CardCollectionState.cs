@@ -279,8 +279,11 @@ namespace Assets.Code.Game.Main
                 menu.OfferingButton.Highlightable(false);
                 menu.OnOfferingMenuSelect -= CleanTuto;
             }
-			m_cardUI.OnAutoRecycle -= TutoCrafting1;
-            m_cardUI.OnRecycleWindowClose -= TutoCrafting2;                                                                                          
+			if (m_cardUI != null)
+			{
+				m_cardUI.OnAutoRecycle -= TutoCrafting1;
+				m_cardUI.OnRecycleWindowClose -= TutoCrafting2;
+			}
 			TutoTooltipUI.CloseCurrent();
         }
         
