@@ -107,7 +107,7 @@ namespace Assets.Code.Game.Main {
         public bool Equals(CardTargetLocation other)
         {
 	        if (other == null) return false;
-	        if (!other.IsRow) return false;
+	        if (!other.IsRow || other.IsCell) return false;
 	        return Equals(m_rowIndex, ((CardTargetRow)other).m_rowIndex);
         }
 
@@ -158,7 +158,7 @@ namespace Assets.Code.Game.Main {
         public bool Equals(CardTargetLocation other)
         {
             if (other == null) return false;
-            if (!other.IsColumn) return false;
+            if (!other.IsColumn || other.IsCell) return false;
             return Equals(m_columnIndex, ((CardTargetColumn)other).m_columnIndex);
         }
 
