@@ -348,7 +348,7 @@ namespace Assets.Code.Game.Main
         string day;
         // The day is compared in local time, so a start just after local midnight is shown under
         // its weekday rather than as today.
-        if (occurenceLocalDayOfWeek == now.ToLocalTime().DayOfWeek)
+        if (occurenceLocal.Date == now.ToLocalTime().Date)
         {
           day = GameSingleton.GetText(i18nTextKey.UI_DRAFT_TODAY);
         }
