@@ -197,9 +197,9 @@ public class MulliganState : FightStateBehaviour {
                 fighter.AddCardInstanceIdToHand(cardInstance.Id.Value);
             }
 
-            // Lowers the deck count by the bonus count, not the added count, and bonus cards lower
-            // it again further down.
-            fighter.deckCardCount -= bonusCardCount;
+            // Lowers the deck count by the added count; bonus cards lower it separately further
+            // down.
+            fighter.deckCardCount -= addedCardCount;
             //Drawing cards animation
             yield return m_ui.DrawCompletedMulliganCards(addedCardInstances);
             yield return new WaitForSeconds(1f);
