@@ -9,6 +9,6 @@ namespace Assets.Code.Game.Main
         Play = 3,
         Collection = 4,
         Shop = 5,
-        Draft = 5
+        Draft = 6
     }
 }
