@@ -50,8 +50,8 @@ namespace Assets.Code.Game.Main {
         #endregion
 
         public override IEnumerator Enter() {
-            // Subscribed before any yield so tutorial changes made while bundles load are not
-            // missed; Terminate removes both handlers.
+            // Subscribed before any yield; changes made while bundles load are picked up by
+            // LaunchNextOverlay once the UI exists. Terminate removes both handlers.
             OmgMain.PlayerProfile.OnTutorialStepUpdate += OnTutorialStepUpdate;
             OmgMain.PlayerProfile.OnTutorialBlockUnlock += OnTutorialBlockUnlock;
 
@@ -296,13 +296,13 @@ namespace Assets.Code.Game.Main {
         private void OnTutorialStepUpdate(TutorialStep tutorialStep) {
             // Tutorial hints wait while a quest reward or compensation overlay is shown;
             // LaunchNextOverlay brings them back when it closes.
-            if (!IsDisplayingOverlay) {
+            if (m_ui != null && m_questManagerUI != null && !IsDisplayingOverlay) {
                 InitUiFromTutorialStep();
             }
         }
 
         private void OnTutorialBlockUnlock(TutorialBlock block) {
-            if (!IsDisplayingOverlay) {
+            if (m_ui != null && m_questManagerUI != null && !IsDisplayingOverlay) {
                 InitUiFromTutorialStep();
             }
         }
