@@ -334,9 +334,10 @@ namespace Assets.Code.Game.Main
 
         public void AddCustomDeck(Deck deck)
         {
-            // OnCustomDeckAdded is raised only when a deck with this id already exists. A first
-            // save adds the deck silently, and only OnDeckListUpdate fires.
-            if (m_deckProvider.GetDeck(new DeckIdentifier(deck.Id, true)) != null)
+            // OnCustomDeckAdded is raised only when no custom deck with this id exists yet (GetDeck
+            // would fall back to the last deck received). Re-saving an existing deck updates it
+            // silently, and only OnDeckListUpdate fires.
+            if (!m_deckProvider.GetCustomDecks().Any(d => d.Id.Equals(deck.Id)))
             {
                 OnCustomDeckAdded.SafeInvoke(deck);
             }
