@@ -56,6 +56,9 @@ namespace Assets.Code.Game.Main
 
         private void RegisterEvents()
         {
+            m_ui.OnBuyShopEntry -= OnItemBuy;
+            m_ui.OnOpenBoosters -= OnOpenBoosters;
+            m_ui.onValidateGuestRequest -= OnValidateGuestRequest;
             m_ui.OnBuyShopEntry += OnItemBuy;
             m_ui.OnOpenBoosters += OnOpenBoosters;
             m_ui.onValidateGuestRequest += OnValidateGuestRequest;
