@@ -83,8 +83,7 @@ namespace Assets.Code.Game.Playground
             if( InputsManager.Instance.InputScreen0.IsDown && InputsManager.Instance.InputScreen1.IsDown)
             {
                 m_comeBack = false;
-                // A small positive timer means one release frame (minus deltaTime) must pass
-                // before the snap-back starts.
+                // A small positive timer delays the snap-back by 0.01 seconds after the release.
                 m_dontZoomBackTimer = 0.01f;
 
                 CheckZoomInput();
@@ -141,6 +140,8 @@ namespace Assets.Code.Game.Playground
             else
             {
                 //put back zoom                
+                // Lifting every finger ends the pan, so the next touch anchors where it lands.
+                m_lastInputPositions = null;
                 if(!m_comeBack)
                 {
                     if( OmgMain.MatchTooltipFactory != null)
@@ -153,14 +154,13 @@ namespace Assets.Code.Game.Playground
                     }
 
                     m_comeBack = true;
-                    // This runs only on the first frame after release, because m_comeBack then
-                    // stays true. The timer drops by one deltaTime and ends below zero from 0.01
-                    // on any frame longer than 10 ms.
-                    m_dontZoomBackTimer -= Time.deltaTime;
                     // Resetting it makes the next pinch take its first frame as the reference
                     // distance instead of zooming from an old one.
                     m_fingersDistance = null;
                 }
+                // The timer drops by deltaTime on every frame without a finger, so the snap-back
+                // starts once 0.01 seconds have passed, whatever the frame rate.
+                m_dontZoomBackTimer -= Time.deltaTime;
 
                 if (m_dontZoomBackTimer < 0)
                 {
