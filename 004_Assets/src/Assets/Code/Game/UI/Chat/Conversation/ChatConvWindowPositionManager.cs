@@ -139,14 +139,18 @@ namespace Assets.Code.Game.UI.Chat.Conversation
 
         /// <summary>
         /// Returns false while the window is held at the keyboard position. When the input loses
-        /// focus this returns early, so a moved window is not restored until focus comes back with
-        /// the keyboard hidden.
+        /// focus, a moved window is restored to its saved position before returning early.
         /// </summary>
         private bool CheckPositionWithTouchScreenKeyboard()
         {
             bool doCheckWindowPosition = true;
             if (m_messageInput.isFocused == false)
             {
+                if (m_useTouchScreenKeyboardPosition)
+                {
+                    this.transform.parent.localPosition = m_positionBeforeTouchScreenKeyboard;
+                    m_useTouchScreenKeyboardPosition = false;
+                }
                 return doCheckWindowPosition;
             }
             RectTransform internRectTransform = this.transform.parent.GetComponent<RectTransform>();
