@@ -125,8 +125,8 @@ namespace Assets.Code.Game.UI.Chat.Conversation
             m_bottomPlacebo.preferredHeight = 0.0f;
             
             m_currentDisplayedMessages.Clear();
-            // m_messagesInfos is not cleared here, so the history remains and the next window
-            // starts again at index 0.
+            // m_messagesInfos is cleared as well, so the next window starts again at index 0.
+            m_messagesInfos.Clear();
             m_startIndex = 0;
         }
 
@@ -179,6 +179,11 @@ namespace Assets.Code.Game.UI.Chat.Conversation
             
             // et on ajoute le message
             ChatMessageItemUI ui = CreateMessageUi(messageInfo);
+            if (ui == null)
+            {
+                m_messagesInfos.Remove(messageInfo);
+                return null;
+            }
             m_currentDisplayedMessages.Add(messageInfo);
             messageInfo.Height = ui.Height;
             m_totalHeight += ui.Height;
