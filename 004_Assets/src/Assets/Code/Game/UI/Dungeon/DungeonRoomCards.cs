@@ -99,11 +99,12 @@ namespace Assets.Code.Game.UI.Dungeon
             int maxCardCountSum = 0;
             int currentCardCountSum = 0;
             
-            // Walks every slot, including ones hidden by setInfo, so each slot needs a
-            // TradingCardAsset set at some point.
+            // Walks only the slots left active by setInfo; hidden slots are skipped.
             for(int i = 0; i < m_dungeonCards.Length; i++)
                 {
                 DungeonCards dungeonCard = m_dungeonCards[i];
+                if (!dungeonCard.gameObject.activeSelf)
+                    continue;
                 TradingCardAsset tradingCard = dungeonCard.TradingCardAsset; 
 
                 int maxCardCount = OmgMain.PlayerProfile.DungeonStateModel.GetMaxCardCountFor(tradingCard.CardData.Rarity);
