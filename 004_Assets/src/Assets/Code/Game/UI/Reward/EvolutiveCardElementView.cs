@@ -181,8 +181,10 @@ namespace Assets.Code.Game.UI.Reward
                     : string.Empty;
             }
 
-            CheckCardUnlock(m_secondCardChains, m_secondCardView, level, m_secondCardLevelUnlock);
-            CheckCardUnlock(m_thirdCardChains, m_thirdCardView, level, m_thirdCardLevelUnlock);
+            if (m_secondCardView != null)
+                CheckCardUnlock(m_secondCardChains, m_secondCardView, level, m_secondCardLevelUnlock);
+            if (m_thirdCardView != null)
+                CheckCardUnlock(m_thirdCardChains, m_thirdCardView, level, m_thirdCardLevelUnlock);
 
 
             SetProgressPercentage(progress);
@@ -264,7 +266,7 @@ namespace Assets.Code.Game.UI.Reward
                 firstCardRect.anchoredPosition = Vector3.zero;
 
                 // The first card needs at least one level entry; the second and third card views
-                // stay null when there are fewer, and CheckCardUnlock would then fail.
+                // stay null when there are fewer, and their unlock check is then skipped.
                 m_firstCard.transform.localScale = Vector3.one * (centerIndex == 0 ? m_playedCardScaleRatio : m_otherCardScaleRatio);
 
                 firstCardView.SetHighlightAlpha(centerIndex == 0 ? 1 : 0);
