@@ -46,8 +46,6 @@ public class ShopSpecialItem : AnimatedMenu
 
         m_purchaseButton.onClick.AddListener(Purchase);
         m_closeButton.onClick.AddListener(Close);
-        
-        m_timer.gameObject.SetActive(false);
     }
 
     public void SetInfo(Article article)
@@ -86,6 +84,7 @@ public class ShopSpecialItem : AnimatedMenu
             ? "*" + GameSingleton.GetText(i18nTextKey.SHOP_LIMITED_QUANTITY, 1)
             : string.Empty;
 
+        m_timer.gameObject.SetActive(hasTimer);
         if (hasTimer)
         {
             m_timer.SetInfo(article);
