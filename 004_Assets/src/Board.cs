@@ -439,6 +439,7 @@ public class Board : MonoBehaviour
             if (m_pendingPhysicalMouseTarget != null)
             {
                 m_nextPhysicalMouseTarget = m_pendingPhysicalMouseTarget;
+                m_nextPhysicalMouseTargetLocked = m_pendingPhysicalMouseTargetLocked;
                 m_pendingPhysicalMouseTarget = null;
             }
 
@@ -497,9 +498,10 @@ public class Board : MonoBehaviour
         }
         else
         {
-            // While inputs are off, the last entered target is remembered and applied when inputs
-            // are enabled again.
+            // While inputs are off, the last entered target is remembered and applied, locked,
+            // when inputs are enabled again.
             m_pendingPhysicalMouseTarget = target;
+            m_pendingPhysicalMouseTargetLocked = true;
         }
     }
 
@@ -1093,8 +1095,14 @@ public class Board : MonoBehaviour
         // God views are created only on desktop, so on mobile they are left untouched.
         if (!PlayerPreferences.UseMobileUI)
         {
-            m_allyGodView.ColorModifier = color;
-            m_opponentGodView.ColorModifier = color;
+            if (null != m_allyGodView)
+            {
+                m_allyGodView.ColorModifier = color;
+            }
+            if (null != m_opponentGodView)
+            {
+                m_opponentGodView.ColorModifier = color;
+            }
         }
     }
 
