@@ -35,9 +35,10 @@ public class BoardCellCircleEffect : BoardCellEffect
 		set
 		{
 			m_parameters = (Parameters)value;
+			m_propagationDuration = 0f;
 			if (m_parameters.propagationSpeed > 0f)
 			{
-				// A speed of zero or less leaves the duration unchanged (0 at first), so GetEffect
+				// A speed of zero or less leaves the duration at 0, so GetEffect
 				// uses only the plain time curve.
 				m_propagationDuration = m_parameters.propagationDistance / m_parameters.propagationSpeed;
 			}

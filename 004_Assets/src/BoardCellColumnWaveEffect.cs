@@ -41,8 +41,9 @@ public class BoardCellColumnWaveEffect : BoardCellEffect
 		set
 		{
 			m_parameters = (Parameters)value;
-			// With a zero or negative speed the duration is left as it was, so the effect then
-			// plays for duration alone and GetEffect takes the non-wave branch.
+			// With a zero or negative speed the duration is 0, so the effect then plays for
+			// duration alone and GetEffect takes the non-wave branch.
+			m_propagationDuration = 0f;
 			if (m_parameters.propagationSpeed > 0f)
 			{
 				// Time for the wave front to reach the far end, e.g. length 4 at speed 2 gives 2

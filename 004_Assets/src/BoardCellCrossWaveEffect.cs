@@ -42,6 +42,7 @@ public class BoardCellCrossWaveEffect : BoardCellEffect
 			m_parameters = (Parameters)value;
 			m_halfWidth = 0.5f * m_parameters.width;
 			m_halfLength = 0.5f * m_parameters.length;
+			m_propagationDuration = 0f;
 			if (m_parameters.propagationSpeed > 0f)
 			{
 				// The wave must reach the end of the longer arm, which sets the extra time before

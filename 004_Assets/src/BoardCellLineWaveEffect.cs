@@ -41,8 +41,9 @@ public class BoardCellLineWaveEffect : BoardCellEffect
 		set
 		{
 			m_parameters = (Parameters)value;
-			// A zero or negative speed keeps the previous duration, so every cell then plays the
-			// curve at once.
+			// A zero or negative speed leaves the duration at 0, so every cell then plays the curve
+			// at once.
+			m_propagationDuration = 0f;
 			if (m_parameters.propagationSpeed > 0f)
 			{
 				// Time for the wave front to reach the row's end, e.g. length 6 at speed 3 gives 2
