@@ -167,7 +167,7 @@ public class BoardCellCollection : MonoBehaviour
             // striped look.
             Color cellColor = (y % 2) != 0 ? evenColor : oddColor;
             BoardCell cell = m_cells[baseIndex + y];
-            SetupCell(cell, sprite, spawnIndicator, false, spawnable, borderRight, borderLeft, cellColor, backgroundColor);
+            SetupCell(cell, sprite, spawnIndicator, false, spawnable, borderLeft, borderRight, cellColor, backgroundColor);
         }
 
         for (int y = actualCount; y < 5; y++)
