@@ -22,8 +22,8 @@ public class BoardCellRectangleEffect : BoardCellEffect
             m_halfWidth = m_parameters.width * 0.5f;
             m_halfLength = m_parameters.length * 0.5f;
 
-            // With zero or negative speed the duration keeps its previous value, so a later
-            // non-positive speed does not clear an earlier spread time.
+            // With zero or negative speed the duration is zero, so the effect does not spread.
+            m_propagationDuration = 0f;
             if (m_parameters.propagationSpeed > 0f)
             {
                 m_propagationDuration = m_parameters.propagationDistance / m_parameters.propagationSpeed;
