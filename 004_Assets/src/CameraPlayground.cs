@@ -151,9 +151,8 @@ public class CameraPlayground
 		}
 		else
 		{
-			// This runs once per release. The timer drops by only one frame's deltaTime, so the
-			// return to the default view and ZoomMax happens only if that frame exceeds 0.01 (e.g.
-			// 0.016 at 60 fps).
+			// The block below runs once per release. The timer then drops by deltaTime every frame,
+			// so the return to the default view and ZoomMax starts once 0.01 seconds have passed.
 			if (!m_comeBack)
 			{
 				if (OmgMain.MatchTooltipFactory != null)
@@ -165,9 +164,10 @@ public class CameraPlayground
 					CursorManager.Instance.Enable();
 				}
 				m_comeBack = true;
-				m_dontZoomBackTimer -= Time.deltaTime;
 				m_fingersDistance = null;
 			}
+			m_lastInputPositions = null;
+			m_dontZoomBackTimer -= Time.deltaTime;
 			if (m_dontZoomBackTimer < 0f)
 			{
 				m_newDestination = m_defaultDestination;
@@ -315,7 +315,7 @@ public class CameraPlayground
 
 		if (Mathf.Abs(m_camera.transform.localPosition.y - m_defaultDestination.y) > maxClampValue)
 		{
-			m_camera.transform.SetYLocal(m_defaultDestination.y + Mathf.Sign(m_camera.transform.localPosition.y) * maxClampValue);
+			m_camera.transform.SetYLocal(m_defaultDestination.y + Mathf.Sign(m_camera.transform.localPosition.y - m_defaultDestination.y) * maxClampValue);
 		}
 
 		if (Mathf.Abs(m_camera.transform.localPosition.x - m_defaultDestination.x) > maxClampValue)
