@@ -193,6 +193,12 @@ public class CardList : MonoBehaviour
 
     private void UpdateGrid()
     {
+        foreach (CardListSlot slot in m_previousPage.Concat(m_currentPage))
+        {
+            LeanTween.cancel(slot.gameObject, false);
+        }
+        m_isInPageTransition = false;
+
         m_previousPage.Clear();
         m_currentPage.Clear();
 
@@ -242,7 +248,7 @@ public class CardList : MonoBehaviour
             columns = 3;
 
             float horizontalPadding = m_gridLayout.padding.top + m_gridLayout.padding.bottom;
-            float spaceXFromLayout = m_gridLayout.spacing.x;
+            float spaceXFromLayout = m_cardSpacing.x;
 
             cellWidth = Mathf.Max(0, (width - (horizontalPadding) - (spaceXFromLayout * (columns - 1))) / columns);
             cellHeight = cellWidth / m_cardSlotPrefab.OriginalCardRatio;
@@ -314,7 +320,8 @@ public class CardList : MonoBehaviour
 
     public RectTransform GetCardTransform(TradingCardAsset card)
     {
-        Transform t = GetCardOnCurrentPage(card).transform.parent;
+        CardView cv = GetCardOnCurrentPage(card);
+        Transform t = cv == null ? null : cv.transform.parent;
         return t == null ? null : t.GetComponent<RectTransform>();
     }
 
@@ -425,12 +432,12 @@ public class CardList : MonoBehaviour
             return false;
         }
 
-        return m_cardCount[cardId] > 0;
+        return m_cardCount.GetIfExists(cardId, 0) > 0;
     }
     
     public void addCard(TradingCardId cardId)
     {
-        m_cardCount[cardId]++;
+        m_cardCount[cardId] = m_cardCount.GetIfExists(cardId, 0) + 1;
         updateCardCount();
     }
 
