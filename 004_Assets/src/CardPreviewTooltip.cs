@@ -108,9 +108,9 @@ public class CardPreviewTooltip : ITooltip
             } while (LeanTween.isTweening(id));
         }
 
-        // m_background is set only once FadeIn has finished, so FadeOut on mobile needs a
-        // completed FadeIn.
-        if (PlayerPreferences.UseMobileUI)
+        // m_background is set only once FadeIn has finished, so the background fade is
+        // skipped when FadeIn did not complete.
+        if (PlayerPreferences.UseMobileUI && m_background != null)
         {
             currentAlpha = m_background.color.a;
             if (currentAlpha > 0)
