@@ -72,7 +72,7 @@ public class CardViewUI : MonoBehaviour, IPointerClickHandler , IPointerEnterHan
 			m_isInteractable = value;
 			// Only disabling changes the visuals, and it does so instantly. Setting it back to
 			// true leaves the look as it is until the next pointer event.
-			if(!m_isInteractable){
+			if(!m_isInteractable && m_cardView != null){
 				setGraphicState(GrapghicState.Disable , 0f);
 			}
 		}
