@@ -190,8 +190,8 @@ public class CardsEffects : MonoBehaviour
         {
             cardReveal = false;
             fade = false;
-            // Both false means no generic fade branch fires later, so only the delayed FadeIN from
-            // the reveal effect runs.
+            // Both false make the next Update start the generic FadeOUT, which stops the reveal's
+            // delayed FadeIN, so the revealed card stays shown until it burns.
             animateFade = false;
             RevealByRarityEffect();
         }
@@ -462,9 +462,12 @@ public class CardsEffects : MonoBehaviour
                 newMaterial.SetFloat("_Desaturation", tintValue);
             }
         }
-        // Runs even when the fade-out loop was cut short by a new TintIN, which then keeps using
-        // newMaterial after this destroys it.
-        DestroyNewMat();
+        // Skipped when the fade-out loop was cut short by a new TintIN, which keeps using
+        // newMaterial.
+        if (tintingOUT)
+        {
+            DestroyNewMat();
+        }
     }
 
     private IEnumerator InstantiateFX(GameObject FX, float delay)
