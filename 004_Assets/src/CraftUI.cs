@@ -60,10 +60,10 @@ public class CraftUI : MonoBehaviour
             }
         );
 
-        m_autoRecycleWindow.OnOpen += OnAutoRecycleOpen;
+        m_autoRecycleWindow.OnOpen += () => OnAutoRecycleOpen.SafeInvoke();
         // Refreshed on close so the button reflects counts updated while the window was open.
         m_autoRecycleWindow.OnCloseComplete += UpdateRecycleButton;
-        m_autoRecycleWindow.OnClose += OnAutoRecycleClose;
+        m_autoRecycleWindow.OnClose += () => OnAutoRecycleClose.SafeInvoke();
 
         // Hidden until the button opens it.
         m_autoRecycleWindow.gameObject.SetActive(false);
