@@ -125,6 +125,7 @@ public class DeckCard : MonoBehaviour,
             // Without this stop, the load would keep running on the singleton and write its sprite
             // into this disabled entry.
             GameSingleton.Instance.StopCoroutine(m_setInfoCoroutine);
+            m_setInfoCoroutine = null;
         }
     }
 
@@ -145,6 +146,7 @@ public class DeckCard : MonoBehaviour,
         if (m_setInfoCoroutine != null)
         {
             GameSingleton.Instance.StopCoroutine(m_setInfoCoroutine);
+            m_setInfoCoroutine = null;
         }
 
         m_tradingCardAsset = tradingCardAsset;
