@@ -567,10 +567,10 @@ public abstract class DeckWindow : MonoBehaviour, IAssetBundleLoaderUI
     {
         // The illustration and the border load one after the other, then the subclass resources,
         // before the loading flag clears.
-        yield return GameSingleton.Instance.StartCoroutine(GameSingleton.Instance.GodUIAssetDictionnary.Load(god, GodCommonUIAssetType.DeckSelection,
-            sprite => { m_godDeckIllu.sprite = sprite; }));
+        yield return GameSingleton.Instance.GodUIAssetDictionnary.Load(god, GodCommonUIAssetType.DeckSelection,
+            sprite => { m_godDeckIllu.sprite = sprite; });
         
-        yield return GameSingleton.Instance.StartCoroutine(GameSingleton.Instance.GodUIAssetDictionnary[god].LoadDeckSelectionBorder(sprite=> { m_godDeckBorder.sprite = sprite; }));
+        yield return GameSingleton.Instance.GodUIAssetDictionnary[god].LoadDeckSelectionBorder(sprite=> { m_godDeckBorder.sprite = sprite; });
         yield return loadResourcesCoroutines(god);
 
         m_setInfoCoroutine = null;
