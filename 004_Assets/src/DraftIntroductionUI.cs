@@ -122,7 +122,7 @@ public class DraftIntroductionUI : AnimatedMenu
 
     public void StartIntro()
     {
-        m_clickZone.interactable = true;
+        m_clickZone.interactable = false;
         m_step = Steps.OPEN;
         NextStep();
     }
