@@ -52,6 +52,8 @@ public class DraftNextFight : MonoBehaviour
     public System.Action OnAllInMouseOver;
     public System.Action OnAllInMouseOut;
 
+    private bool m_allIn;
+
     void Awake()
     {
         m_animator.enabled = false;
@@ -71,37 +73,8 @@ public class DraftNextFight : MonoBehaviour
         m_backgroundTokens.gameObject.SetActive(true);
         m_background.gameObject.SetActive(false);
 
-        // The closed branch below hides both containers again.
-        m_normalButtonContainer.SetActive(!allIn);
-        m_allInButtonsContainer.SetActive(allIn);
-        if (opened)
-        {
-            if (allIn)
-            {
-                if (null != m_allInPlayButton)
-                {
-                    // Listeners are added on each call, so repeated calls fire the handlers
-                    // several times per click.
-                    m_allInPlayButton.onClick.AddListener(OnPlayButtonClicked);
-                }
-                if (null != m_allInAllInButton)
-                {
-                    m_allInAllInButton.onClick.AddListener(OnAllInButtonClicked);
-                }
-            }
-            else if(null != m_playButton)
-            {
-                m_playButton.onClick.AddListener(OnPlayButtonClicked);
-            }
-            m_closedPanel.SetActive(false);            
-        }
-        else
-        {
-            m_nextOpeningDateTime.text = nextOpening;
-            m_normalButtonContainer.SetActive(false);
-            m_allInButtonsContainer.SetActive(false);
-            m_closedPanel.SetActive(true);
-        }
+        m_allIn = allIn;
+        OnDraftOpenedStateChanged(opened, nextOpening);
 
         m_stepText.text = step.ToString() + "/3";
         m_tokenText.text = "+" + tokenModification;
@@ -111,6 +84,27 @@ public class DraftNextFight : MonoBehaviour
     {
         if (opened)
         {            
+            m_normalButtonContainer.SetActive(!m_allIn);
+            m_allInButtonsContainer.SetActive(m_allIn);
+            if (m_allIn)
+            {
+                if (null != m_allInPlayButton)
+                {
+                    // Any earlier registration is removed first, so each click fires the handler once.
+                    m_allInPlayButton.onClick.RemoveListener(OnPlayButtonClicked);
+                    m_allInPlayButton.onClick.AddListener(OnPlayButtonClicked);
+                }
+                if (null != m_allInAllInButton)
+                {
+                    m_allInAllInButton.onClick.RemoveListener(OnAllInButtonClicked);
+                    m_allInAllInButton.onClick.AddListener(OnAllInButtonClicked);
+                }
+            }
+            else if(null != m_playButton)
+            {
+                m_playButton.onClick.RemoveListener(OnPlayButtonClicked);
+                m_playButton.onClick.AddListener(OnPlayButtonClicked);
+            }
             m_closedPanel.SetActive(false);            
         }
         else
