@@ -388,6 +388,8 @@ public class DraftProgressionUI : AnimatedMenu
 		// The deck toggle stays locked until ShowLastFight has played the result animation.
 		m_deckButton.interactable = lastResultSeen;
 		m_deckButton.gameObject.SetActive(true);
+		m_resignButton.interactable = true;
+		m_gainsButton.interactable = true;
 		if (draftOver)
 		{
 			m_resignButton.gameObject.SetActive(false);
