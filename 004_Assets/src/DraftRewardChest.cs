@@ -69,6 +69,7 @@ public class DraftRewardChest : MonoBehaviour
 
         WaitForEndOfFrame end = new WaitForEndOfFrame();
         int hash = Animator.StringToHash("Idle");
+        yield return end;
         // Waits by state name, not time, so the loop runs until the controller actually reaches
         // Idle.
         while (m_animator.GetCurrentAnimatorStateInfo(0).shortNameHash != hash)
