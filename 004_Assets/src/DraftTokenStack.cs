@@ -75,14 +75,18 @@ public class DraftTokenStack : MonoBehaviour
     {
         // Re-poses the animator on enable, because a disabled Animator loses the pose it was
         // given.
-        float animationPosition = m_curve.Evaluate((float)value / (float)m_threshold);
-        m_animator.speed = 0;
-        m_animator.Play(m_animationHash, 0, animationPosition);
+        m_animationHash = Animator.StringToHash("Animation");
+        if (m_animator.isInitialized)
+        {
+            float animationPosition = m_curve.Evaluate((float)value / (float)m_threshold);
+            m_animator.speed = 0;
+            m_animator.Play(m_animationHash, 0, animationPosition);
 
-        AnimatorClipInfo[] animatorClipInfo = m_animator.GetCurrentAnimatorClipInfo(0);
-        AnimationClip animationClip = animatorClipInfo[0].clip;
-        m_animationFrameRate = animationClip.frameRate;
-        m_animationFrameCount = Mathf.CeilToInt(animationClip.length * animationClip.frameRate) -1;
+            AnimatorClipInfo[] animatorClipInfo = m_animator.GetCurrentAnimatorClipInfo(0);
+            AnimationClip animationClip = animatorClipInfo[0].clip;
+            m_animationFrameRate = animationClip.frameRate;
+            m_animationFrameCount = Mathf.CeilToInt(animationClip.length * animationClip.frameRate) -1;
+        }
 
         if (null != m_positiveParticleSystem)
         {
