@@ -18,8 +18,8 @@ public abstract class DraggableObject : MonoBehaviour, IBeginDragHandler, IDragH
     private Vector2 m_startDraggingPos;
 
     /// <summary>
-    /// m_parentScrollRect is set only here, so an element that is never reparented has no scroll
-    /// rect and always drags the element directly.
+    /// m_parentScrollRect is refreshed here and looked up at the start of a drag when not yet set,
+    /// so an element with no scroll rect above it drags the element directly.
     /// </summary>
     protected virtual void OnTransformParentChanged()
     {
@@ -28,6 +28,8 @@ public abstract class DraggableObject : MonoBehaviour, IBeginDragHandler, IDragH
 
     public virtual void OnBeginDrag(PointerEventData eventData)
     {
+        if (m_parentScrollRect == null)
+            m_parentScrollRect = GetComponentInParent<ScrollRect>();
         if (m_parentScrollRect != null)
         {    
             m_parentScrollRect.OnBeginDrag(eventData);
