@@ -247,10 +247,15 @@ public class DungeonRewardUI : AnimatedMenu
 
             var rewardList = rewardUIbuilder.m_rewards;
 
-            // This only logs. An empty list still fails at rewardList[0] below.
+            // This only logs. A chest with an empty list is skipped, as it has no reward to show.
             if (rewardList.Count > 1 || rewardList.Count == 0)
             {
                 Debug.LogError("[DungeonRewardUI] wrong reward number : " + rewardList.Count + " should be one");
+            }
+
+            if (rewardList.Count == 0)
+            {
+                continue;
             }
 
             DungeonRewardChest chestPrefab = getChestPrefab(evt.ChestsList[i].ChestType);
