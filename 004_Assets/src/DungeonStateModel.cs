@@ -90,7 +90,7 @@ public class DungeonStateModel : IDungeonCardCounter
 
 	public Room GetSelectedRoom()
 	{
-		return m_rooms.GetIfExists(SelectedRoom.Value, null);
+		return m_rooms.GetIfExists(SelectedRoom, null);
 	}
 
 	public DungeonRoomData GetRoomData(DungeonRoomId roomId)
