@@ -80,6 +80,8 @@ public class EcaFXLightningToTarget : MonoBehaviour
 
         if (m_lightningPrefab != null)
         {
+            if (m_lightningInstance != null)
+                Destroy(m_lightningInstance);
             m_lightningInstance = Instantiate(m_lightningPrefab, m_initialPosition, Quaternion.identity) as GameObject;
             m_lightningInstance.transform.parent = transform;
 
@@ -126,7 +128,8 @@ public class EcaFXLightningToTarget : MonoBehaviour
 
         // Each segment gets an equal share of the travel time: with 9 points and a duration of
         // 0.8, each step lasts 0.1.
-        m_stepDuration = m_translationDuration / m_steppedDestination.Length;
+        if (m_steppedDestination != null)
+            m_stepDuration = m_translationDuration / m_steppedDestination.Length;
     }
 
     void Update()
@@ -214,7 +217,8 @@ public class EcaFXLightningToTarget : MonoBehaviour
             // 4, which caps the recursion depth.
             if (Mathf.Abs(temp) > 0.1f
                 && m_decr < 4
-                && m_generateSubLightning)
+                && m_generateSubLightning
+                && m_step < m_steppedDestination.Length - 1)
             {
                 StrikeSubLightning(m_steppedDestination[m_step + 1],
                     m_steppedDestination[m_step + 1] + new Vector3((temp / (2 * m_decr)), (temp / (2 * m_decr)), 0),
