@@ -17,6 +17,7 @@ public class EmoteSceneTest : MonoBehaviour
         while (null == audioManager || !audioManager.initialized)
         {
             yield return null;
+            audioManager = OmgMain.AudioManager;
         }
 
         AudioManager.AsyncBankLoadOperation loadGodBankOp = audioManager.LoadBanks(Pelnerix.OMG.Audio.AudioConfiguration.Category.God);
