@@ -18,13 +18,14 @@ public class EventSystemConfiguration : MonoBehaviour
 
     /// <summary>
     /// Sets the drag threshold from a physical distance: 0.08 inch at 160 dpi is a 13 pixel
-    /// threshold. Where dpi reads 0 the threshold becomes 0; the standalone pixel value is never
-    /// used here.
+    /// threshold. Where dpi reads 0 the standalone pixel threshold is used instead.
     /// </summary>
     protected void Awake()
     {
         // Mobile DPI
-        int dragThreshold = (int)Math.Round(m_mobileInchDragThreshold * Screen.dpi);
+        int dragThreshold = Screen.dpi > 0
+            ? (int)Math.Round(m_mobileInchDragThreshold * Screen.dpi)
+            : m_standalonePixelDragThreshold;
         m_eventSystem.pixelDragThreshold = dragThreshold;
     }
 }
