@@ -16,6 +16,7 @@ public class FXSettings : MonoBehaviour
 	protected bool m_flipFX;
 
 	protected Transform m_initialTransform;
+	private Vector3 m_initialScale;
 
 	public bool flipFX
 	{
@@ -31,8 +32,9 @@ public class FXSettings : MonoBehaviour
 		{
 			m_rootFX = gameObject;
 		}
-		// This stores a reference to the transform, not a copy, so flipX reads the current scale.
+		// This stores a reference to the transform, not a copy; flipX uses the scale copied here.
 		m_initialTransform = m_rootFX.transform;
+		m_initialScale = m_initialTransform.localScale;
 	}
 
 	protected void FlipIt(FlipType flipType, GameObject go)
@@ -41,9 +43,9 @@ public class FXSettings : MonoBehaviour
 		{
 			case FlipType.flipX:
 			{
-				// Negates the current x scale, so enabling a flipped effect twice restores the
-				// original orientation.
-				go.transform.localScale = new Vector3(-m_initialTransform.localScale.x, m_initialTransform.localScale.y, m_initialTransform.localScale.z);   
+				// Negates the initial x scale, so enabling a flipped effect again keeps it
+				// flipped.
+				go.transform.localScale = new Vector3(-m_initialScale.x, m_initialScale.y, m_initialScale.z);   
 				break;
 			}
 			case FlipType.rotateY:
