@@ -7,6 +7,7 @@ public class FastChatMessageUI : MonoBehaviour
     [SerializeField] Text m_text;
     [SerializeField] Animator m_animator;
     [SerializeField] float m_displayDurationByLetter = 0.05f;
+    Coroutine m_closeRoutine;
     
     // ========================================================================
     public bool IsShowing()
@@ -23,8 +24,10 @@ public class FastChatMessageUI : MonoBehaviour
         float displayDuration = Mathf.Clamp(text.Length*m_displayDurationByLetter, 1f, 3f);
 
         m_animator.SetBool("open", true);
-        // Earlier timers are not stopped, so an older one can close a newer message early.
-        StartCoroutine(_DisplayThenClose(displayDuration));
+        // Any earlier timer is stopped so only the newest message's timer closes it.
+        if (m_closeRoutine != null)
+            StopCoroutine(m_closeRoutine);
+        m_closeRoutine = StartCoroutine(_DisplayThenClose(displayDuration));
     }
 
     IEnumerator _DisplayThenClose(float displayDuration)
