@@ -65,8 +65,8 @@ public class FragmentRewardUI : AbstractRewardUI
     }
 
     /// <summary>
-    /// Applies the counter update exactly once even if the effect never played, then restores the
-    /// visibility recorded in DisplayFX.
+    /// Applies the counter update exactly once even if the effect never played; if DisplayFX ran,
+    /// restores the visibility it recorded.
     /// </summary>
     [UsedImplicitly]
     public void OnClose()
@@ -75,7 +75,10 @@ public class FragmentRewardUI : AbstractRewardUI
         CurrencyCountUI currencyCountUI = UICreator.Instance.TopUI.CurrencyCount;
 
         if (!m_updateExecuted)
+        {
             currencyCountUI.ExecuteFirstFragmentUpdate();
+            return;
+        }
         if (wasHidden)
             currencyCountUI.Hide = true;
         if (!fragmentsWereDisplayed)
