@@ -48,6 +48,7 @@ public class GodTargetHighlightFX : MonoBehaviour
 
     public void Activate()
     {
+        bool wasActivated = m_activated;
         if (!m_activated)
         {
             // Guarded by m_activated so repeated Activate calls never add the handler twice.
@@ -66,12 +67,23 @@ public class GodTargetHighlightFX : MonoBehaviour
             m_activated = true;
         }
 
-        // Activating during a pending deactivation cancels it. The loop restarts only if
-        // m_activated was already cleared, so the handler stays subscribed.
+        // Activating during a pending deactivation cancels it and restarts the loop. The handler
+        // stays subscribed.
         if (null != m_deactivation)
         {
             StopCoroutine(m_deactivation);
             m_deactivation = null;
+            if (wasActivated)
+            {
+                if (m_loop != null)
+                {
+                    m_loop.Play();
+                }
+                else if (null != m_loopMobile)
+                {
+                    m_loopMobile.CrossFadeAlpha(1f, 0.2f, false);
+                }
+            }
         }
     }
 
