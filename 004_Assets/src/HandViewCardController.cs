@@ -660,7 +660,7 @@ public class HandViewCardController : MonoBehaviour
         {
             // While snapped, the snap tween owns the position, so this blend must not pull the
             // card back toward the pointer.
-            if (!m_draggedCard.Snapped)
+            if (null != m_draggedCard && !m_draggedCard.Snapped)
             {
                 Vector3 followPosition = m_draggedCard.GetFollowPosition(e.position);
                 followPosition = Vector3.Lerp(originalPosition, followPosition, value);
@@ -928,11 +928,11 @@ public class HandViewCardController : MonoBehaviour
             {
                 if (null == m_pointerOverCard && !m_dragForbidden)
                 {
-                    // The dot product with up is the upward distance travelled from the press
-                    // point. A swipe of at least the threshold, with no card under the finger,
-                    // turns the preview into a drag.
+                    // The dot product of the movement direction with up measures how upward the
+                    // swipe from the press point is. A swipe at least that upward, with no card
+                    // under the finger, turns the preview into a drag.
                     Vector2 pointerMovement = e.position - e.pressPosition;
-                    if (Vector2.Dot(pointerMovement, Vector2.up) >= m_touchDragThreshold)
+                    if (Vector2.Dot(pointerMovement.normalized, Vector2.up) >= m_touchDragThreshold)
                     {
                         CardView cardToDrag = m_previewedCard;
 
@@ -942,7 +942,7 @@ public class HandViewCardController : MonoBehaviour
                         StartDrag(cardToDrag, e);
                     }
                 }
-                else if (m_pointerOverCard != m_previewedCard)
+                else if (null != m_pointerOverCard && m_pointerOverCard != m_previewedCard)
                 {
                     if (IsTouchEvent(e))
                     {
