@@ -255,13 +255,16 @@ public class HistoryVisualEvent : MonoBehaviour
         m_totalSize = new Vector2(OriginalSize.x + m_targetLayoutSize.x, OriginalSize.y);
 
         // The icon is created only when there are targets. For types with no icon, createEventIcon
-        // returns null and the next line throws.
+        // returns null and no icon is placed.
         if (targets.Count > 0)
         {
             m_eventIcon = createEventIcon(type);
-            m_eventIcon.transform.SetParent(m_authorDummy, false);
-            m_eventIcon.transform.localPosition = Vector3.zero;
-            m_eventIcon.transform.localScale = Vector3.one;
+            if (m_eventIcon != null)
+            {
+                m_eventIcon.transform.SetParent(m_authorDummy, false);
+                m_eventIcon.transform.localPosition = Vector3.zero;
+                m_eventIcon.transform.localScale = Vector3.one;
+            }
         }
     }
 
