@@ -61,14 +61,14 @@ public class InstructionRemoveFightObject : BaseInstruction
         SummonController summon = target as SummonController;
         if (null != summon)
         {
-            yield return ExecuteOnSummon(sequence, summon);
+            yield return ExecuteOnSummon(sequence.data, summon);
         }
         else
         {
             AoeController aoe = target as AoeController;
             if (null != aoe)
             {
-                yield return ExecuteOnAoe(sequence, aoe);
+                yield return ExecuteOnAoe(sequence.data, aoe);
             }
         }
     }
