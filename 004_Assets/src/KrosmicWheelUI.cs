@@ -130,6 +130,10 @@ public class KrosmicWheelUI : AnimatedMenu
 
     private bool CallShortCut(Shortcut shortcut)
     {
+        if (Freezed)
+        {
+            return true;
+        }
         Close();
         return true;
     }
