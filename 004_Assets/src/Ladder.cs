@@ -29,8 +29,9 @@ public class Ladder : MonoBehaviour
                 m_ladderPlayers.Add(ladderPlayer);
             }
 
-            // Rows are never reactivated here, so a row hidden by an earlier shorter list stays
-            // hidden unless LadderPlayer re-enables itself.
+            // Rows are reactivated here, so a row hidden by an earlier shorter list is shown
+            // again when it is reused.
+            m_ladderPlayers[i].gameObject.SetActive(true);
             m_ladderPlayers[i].setInfos(entries[i]);
             displayCount++;
         }
