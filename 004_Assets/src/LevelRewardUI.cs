@@ -377,7 +377,7 @@ public class LevelRewardUI : AbstractRewardUI
                 m_ratio = 0.0f;
 
                 m_delta += m_gains.Modifications.NewRankBonusXp;
-                if (xpModifications.NewRankBonusXp != 0)
+                if (xpModifications.NewRankBonusXp != 0 && entry <= 5)
                 {
                     // entry is not incremented here. Nothing is added after this line.
                     SetInfo(entry, m_bonusNewRankIcon, GameSingleton.GetText(i18nTextKey.REWARD_RANK_BONUS_NEW_RANK), xpModifications.NewRankBonusXp.ToStringSigned(), true);
