@@ -628,6 +628,7 @@ public class MainMenuUI : AnimatedMenu
 		// This extra listener runs alongside OnWheelButtonClicked, which is registered first in
 		// Start. It therefore runs after the wheel panel exists, so the hook onto m_krosmicWheel
 		// can be attached.
+		m_wheelButton.onClick.RemoveListener(TutoKrosmicWheel2);
 		m_wheelButton.onClick.AddListener(TutoKrosmicWheel2);
 	}
 
@@ -654,6 +655,7 @@ public class MainMenuUI : AnimatedMenu
 			yield return null;
 		}
 		m_questButton.Highlightable(true);
+		m_questButton.onClick.RemoveListener(TutoDailies2);
 		m_questButton.onClick.AddListener(TutoDailies2);
 		TutoTooltipUI.Display(GameSingleton.GetText(i18nTextKey.TUTO_STATE_DAILIES), m_questButton.GetComponent<RectTransform>(), new Vector2(1f, 0.5f), Vector2.zero);
 	}
