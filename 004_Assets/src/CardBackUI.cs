@@ -105,9 +105,9 @@ public class CardBackUI : MonoBehaviour, IPointerClickHandler, IPointerEnterHand
 	public void OnPointerUp(PointerEventData eventData)
 	{
 		LeanTween.cancel(m_buttonScaleDummy.gameObject, m_scaleTweenId);
-		// Releasing returns to the hover scale of 1.1, not to rest, because the pointer is
-		// presumed still over the tile.
-		m_scaleTweenId = LeanTween.scale(m_buttonScaleDummy.gameObject, m_originalScale * 1.1f, 0.1f).id;
+		// Releasing returns to the hover scale of 1.1 if the pointer is still over the tile,
+		// otherwise to rest.
+		m_scaleTweenId = LeanTween.scale(m_buttonScaleDummy.gameObject, m_originalScale * (m_mouseOver ? 1.1f : 1f), 0.1f).id;
 	}
 
 	public void OnPointerClick(PointerEventData eventData)

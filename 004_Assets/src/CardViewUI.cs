@@ -174,7 +174,7 @@ public class CardViewUI : MonoBehaviour, IPointerClickHandler , IPointerEnterHan
 	public void OnPointerUp (PointerEventData eventData)
 	{
 		if(!m_isInteractable){return;}
-		setGraphicState(GrapghicState.Hightlight , 0.1f);		
+		setGraphicState(m_mouseOver ? GrapghicState.Hightlight : GrapghicState.Normal , 0.1f);		
 	}
 	#endregion
 

@@ -158,7 +158,7 @@ public class DraftCardController : MonoBehaviour, IPointerClickHandler, IPointer
 
 	public void OnPointerUp(PointerEventData eventData)
 	{
-		m_currentMouseState = MouseState.Hightlight;
+		m_currentMouseState = m_mouseOver ? MouseState.Hightlight : MouseState.Normal;
 		UpdateState();
 	}
 

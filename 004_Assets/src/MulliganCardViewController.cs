@@ -103,9 +103,9 @@ public class MulliganCardViewController : MonoBehaviour, IPointerClickHandler, I
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        // Returns to the hover look, not the normal look, since the pointer is still over the card
-        // when released.
-        m_currentMouseState = MouseState.Hightlight;
+        // Returns to the hover look if the pointer is still over the card when released, otherwise
+        // to the normal look.
+        m_currentMouseState = m_mouseOver ? MouseState.Hightlight : MouseState.Normal;
         updateState();
     }
 
