@@ -81,7 +81,7 @@ public class NewsManager
 	/// </summary>
 	private void ParseDates(List<Item> items)
 	{
-		var oldestDateTime = m_lastSeenDateTime;
+		var oldestDateTime = getDate(m_currentOldestDate);
 		
 		for ( int i = 0; i < items.Count; i++ )
 		{
