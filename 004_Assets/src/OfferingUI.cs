@@ -211,8 +211,8 @@ public class OfferingUI : AnimatedMenu
     // The last page is stored before clamping, so the value saved can lie outside the page range.
     OmgMain.OfferingsManager.SetLastOfferingPage(CurrentType, page);
 
-    // Upper bound is m_pageCount, not m_pageCount - 1.
-    page = Mathf.Clamp(page, 0, m_pageCount);
+    // Upper bound is the last page index, m_pageCount - 1.
+    page = Mathf.Clamp(page, 0, m_pageCount - 1);
     if (page == m_currentPage) return;
 
     float xOffsetStart = 0;
