@@ -771,7 +771,7 @@ public class OptionCategoryDisplay : OptionCategory
                     continue;
                 }
 
-                if (GetRatioIndex(resolution.width, resolution.height) == ratioIndex)
+                if (GetRatioIndex(resolution.width, resolution.height) == bestRatioIndex)
                 {
                     ratioIndex = bestRatioIndex; // to stretch to fit!
 
