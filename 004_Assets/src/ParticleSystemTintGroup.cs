@@ -15,7 +15,7 @@ public class ParticleSystemTintGroup : MonoBehaviour
     protected int m_count = 0;
 
     [SerializeField]
-    protected Color m_tint = new Color(1f, 1f, 1f, 0f);
+    protected Color m_tint = new Color(1f, 1f, 1f, 1f);
 
     protected bool m_isDirty = true;
     #endregion
