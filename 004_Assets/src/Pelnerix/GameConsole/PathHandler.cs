@@ -47,13 +47,13 @@ namespace Pelnerix.GameConsole
         }
 
         /// <summary>
-        /// Returns the first segment of the resolved path, because the enumeration runs
-        /// last-to-first; "a/b/c" gives "a".
+        /// Returns the last segment of the resolved path, which the enumeration yields
+        /// first; "a/b/c" gives "c".
         /// </summary>
         public string FileName(string path)
         {
             IEnumerable<string> pathNormalized = NormalizePathReverse(path, m_pathSeparator);
-            return pathNormalized.LastOrDefault();
+            return pathNormalized.FirstOrDefault();
         }
 
         public IEnumerable<string> Directories(string path)
