@@ -367,8 +367,15 @@ namespace Pelnerix.OMG.Audio
             }
             if (!object.ReferenceEquals(null, this.m_musicEventInstance))
             {
+                this.m_musicEventInstance.stop(STOP_MODE.ALLOWFADEOUT);
                 this.m_musicEventInstance.release();
                 this.m_musicEventInstance = null;
+            }
+            if (!object.ReferenceEquals(null, this.m_ambienceEventInstance))
+            {
+                this.m_ambienceEventInstance.stop(STOP_MODE.ALLOWFADEOUT);
+                this.m_ambienceEventInstance.release();
+                this.m_ambienceEventInstance = null;
             }
 
             if (this.m_parameterStates != null)
