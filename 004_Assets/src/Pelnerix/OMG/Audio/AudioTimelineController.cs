@@ -150,6 +150,7 @@ namespace Pelnerix.OMG.Audio
             if (currentPosition < previousPosition)
             {
                 // ...play all the remaining audio events in the previous cycle...
+                Run(previousPosition, Mathf.Max(1f, previousPosition));
                 previousPosition--;
                 // ...and play all events from the begining in the current cycle.
                 m_trackDataIndex = 0;
