@@ -118,9 +118,17 @@ namespace Pelnerix.OMG.Audio
 
             var normalizedTime = stateInfo.normalizedTime;
 
-            // This also skips the frame where a new state restarts at a time below the old one.
+            // This also skips the frame where a new state restarts at a time below the old one; a
+            // state re-entered that way plays its track again from the start.
             if (normalizedTime <= m_previousNormalizedTime)
+            {
+                if (normalizedTime < m_previousNormalizedTime)
+                {
+                    m_previousNormalizedTime = 0.0f;
+                    m_trackDataIndex = 0;
+                }
                 return;
+            }
 
             // Looping time counts up past 1, so only the fraction is used: 2.3 to 2.6 plays 0.3 to
             // 0.6. A step across a loop point, such as 2.9 to 3.1, gives 0.9 to 0.1.
