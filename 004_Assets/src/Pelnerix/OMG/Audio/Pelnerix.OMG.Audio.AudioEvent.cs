@@ -44,10 +44,14 @@ namespace Pelnerix.OMG.Audio
 					if (m_registerParameters)
 						audioManager.RegisterEventInstance(instance);
 
-					// Only non one-shot instances are kept, so a later Play replaces the stored
-					// one without releasing it.
+					// Only non one-shot instances are kept; a later Play releases the stored
+					// one before replacing it.
 					if (!m_oneShot)
+					{
+						if (null != m_instance)
+							m_instance.release();
 						m_instance = instance;
+					}
 				}
 			}
 		}

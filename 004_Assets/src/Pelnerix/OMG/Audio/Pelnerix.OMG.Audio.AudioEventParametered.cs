@@ -46,7 +46,11 @@ namespace Pelnerix.OMG.Audio
 						audioManager.RegisterEventInstance(instance);
 
 					if (!m_oneShot)
+					{
+						if (null != m_instance)
+							m_instance.release();
 						m_instance = instance;
+					}
 
                     // The parameter is set after playback starts; failures are only logged.
                     if(!string.IsNullOrEmpty(m_parameterName))
