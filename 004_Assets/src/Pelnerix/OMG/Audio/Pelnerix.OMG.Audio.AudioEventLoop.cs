@@ -28,9 +28,12 @@ namespace Pelnerix.OMG.Audio
         {
             OnStop.Invoke();
 
-            // Release without stop; how the sound fades then is up to FMOD.
+            // Stop with the set mode, then release.
             if (null != m_instance)
+            {
+                m_instance.stop(m_stopMode);
                 m_instance.release();
+            }
         }
 
         /// <summary>
@@ -59,6 +62,7 @@ namespace Pelnerix.OMG.Audio
                     if (m_registerParameters)
                         audioManager.RegisterEventInstance(instance);
 
+                    Stop();
                     m_instance = instance;
                 }
             }
