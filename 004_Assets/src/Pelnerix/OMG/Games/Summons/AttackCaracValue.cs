@@ -19,7 +19,8 @@ namespace Pelnerix.OMG.Games.Summons
 		{
 			// Stopping any running switch first keeps two fades from writing alpha to the icon at
 			// once; the alpha carries on from m_alphaValue.
-			if(null!=m_switchAnimation)
+			bool interrupted=null!=m_switchAnimation;
+			if(interrupted)
 			{
 				StopCoroutine(m_switchAnimation);
 				m_switchAnimation=null;
@@ -32,12 +33,20 @@ namespace Pelnerix.OMG.Games.Summons
 			else
 			{
 				m_picto.sprite=m_closeCombatPicto;
+				if(interrupted)
+				{
+					m_alphaValue=1f;
+					Color c=m_picto.color;
+					c.a=1f;
+					m_picto.color=c;
+				}
 			}
 		}
 
 		public void SetRangeCombat(bool animate)
 		{
-			if(null!=m_switchAnimation)
+			bool interrupted=null!=m_switchAnimation;
+			if(interrupted)
 			{
 				StopCoroutine(m_switchAnimation);
 				m_switchAnimation=null;
@@ -50,6 +59,13 @@ namespace Pelnerix.OMG.Games.Summons
 			else
 			{
 				m_picto.sprite=m_rangeCombatPicto;
+				if(interrupted)
+				{
+					m_alphaValue=1f;
+					Color c=m_picto.color;
+					c.a=1f;
+					m_picto.color=c;
+				}
 			}
 		}
 
