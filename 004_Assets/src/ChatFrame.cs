@@ -35,6 +35,12 @@ public class ChatFrame : MessageFrameWithAuthentication
         WhenReceiveEnqueue<Pong>(OnPong);
     }
 
+    public override void Dispose()
+    {
+        m_connection.OnConnectionStateChange -= OnConnectionStateChange;
+        base.Dispose();
+    }
+
     void OnConnectionStateChange(ConnectionStatus status)
     {
         // Repeated notifications of the same status are ignored, so the version report goes out

@@ -197,6 +197,8 @@ namespace Pelnerix.OMG.Network
 
         public override void Dispose()
         {
+            m_connection.OnConnectionStateChange -= OnConnectionStateChange;
+            m_connection.OnInactivity -= DisconnectForInactivity;
             _disconnectionHandler.Dispose();
             base.Dispose();
         }
