@@ -348,9 +348,9 @@ namespace Pelnerix.OMG.UI.Chat
 
         public void Add(Assets.Code.Game.UI.Chat.ContactList.Contact contact)
         {
-            // At the limit the oldest contact is removed first. The check counts children of the
-            // content, which include the two spacers, not the number of contacts.
-            if (m_content.childCount > 0 && m_content.childCount >= m_limit)
+            // At the limit the oldest contact is removed first. The check counts the contacts in
+            // the group.
+            if (m_itemByArrivedOrder.Count > 0 && m_allContacts.Count >= m_limit)
             {
                 string nameUID = m_itemByArrivedOrder[0];
                 Remove(nameUID, true);
