@@ -159,7 +159,7 @@ namespace Pelnerix.Transition
 
         private bool ProcessSocket()
         {
-            if (m_socket.Connected)
+            if (m_socket != null && m_socket.Connected)
             {
                 // When the socket is readable but has 0 bytes available, the peer has closed the
                 // connection.
@@ -213,7 +213,7 @@ namespace Pelnerix.Transition
 
         public void Close()
         {
-            if (m_listenThread != null)
+            if (m_listenThread != null && m_listenThread != Thread.CurrentThread)
             {
                 try
                 {
@@ -269,11 +269,11 @@ namespace Pelnerix.Transition
             }
 
             byte[] data;
-            while (m_dataToSend.Count > 0)
+            while (m_dataToSend.Count > 0 && m_socket != null)
             {
                 data = m_dataToSend.Dequeue();
-                // This assumes the socket is open; calling it after Close, when m_socket is null,
-                // throws.
+                // This assumes the socket is open; the loop stops once Close has set m_socket to
+                // null.
                 int sent = m_socket.Send(data, 0, data.Length, SocketFlags.None);
                 Console.Out.WriteLine("sending " + sent + " bytes");
             }
