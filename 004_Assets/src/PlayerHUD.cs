@@ -59,7 +59,10 @@ public class PlayerHUD : MonoBehaviour
 			TrophyButton.interactable = true;
 
 		if (TrophyTextContainer)
+		{
 			TrophyTextContainer.SetActive(true);
+			m_displayTime = Time.realtimeSinceStartup;
+		}
 	}
 
 	public void ResetTrophy()
