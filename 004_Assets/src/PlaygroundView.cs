@@ -782,10 +782,12 @@ public class PlaygroundView : MonoBehaviour {
 
     // With no targets the background is untinted; otherwise the whole background is dimmed with
     // the disabled color, and the board lights up the targets.
-    if (count == 0) {
-      m_background.ColorModifier = Color.white;
-    } else {
-      m_background.ColorModifier = disabledColor;
+    if (m_background.IsNotNull()) {
+      if (count == 0) {
+        m_background.ColorModifier = Color.white;
+      } else {
+        m_background.ColorModifier = disabledColor;
+      }
     }
 
     m_board.DisplayTargetHighlights(highlights, highlightColor, disabledColor);
