@@ -130,7 +130,7 @@ public class RendererMaskable : MonoBehaviour, IRendererClippable
         }
         else
         {
-            setMaterialProperty(INFINITE_CLIP_RECT);
+            SetClipRect(INFINITE_CLIP_RECT);
         }
 
         m_parentMask = newParent;
@@ -182,5 +182,5 @@ public class RendererMaskable : MonoBehaviour, IRendererClippable
     private MaterialPropertyBlock m_propertyBlock;
 
     // Current clampedRect
-    private Vector4 m_clipWoldCorner = Vector4.zero;
+    private Vector4 m_clipWoldCorner = INFINITE_CLIP_RECT;
 }
