@@ -22,8 +22,8 @@ public class ShopQuantityCounter : MonoBehaviour
     private bool m_isInit;
 
     /// <summary>
-    /// Starts at -1 so the first Init never matches the early return in SetQuantity and the field
-    /// is always written.
+    /// Starts at -1 so the first Init always counts as a change in SetQuantity and
+    /// OnQuantityChanged is raised.
     /// </summary>
     private int m_quantity = -1;
 
@@ -67,9 +67,9 @@ public class ShopQuantityCounter : MonoBehaviour
             {
                 return;
             }
-            // Clamped here to 0, then to 1 in SetQuantity; the field is rewritten only when the
+            // Clamped here to the same range as SetQuantity; the field is rewritten only when the
             // typed value was out of range.
-            int actualNewQuantity = Mathf.Clamp(newQuantity, 0, m_maxQuantity);
+            int actualNewQuantity = Mathf.Clamp(newQuantity, 1, m_maxQuantity);
             SetQuantity(actualNewQuantity, actualNewQuantity != newQuantity);
         }
     }
@@ -111,10 +111,7 @@ public class ShopQuantityCounter : MonoBehaviour
         // m_maxQuantity alone.
         quantity = Mathf.Clamp(quantity, 1, m_maxQuantity);
 
-        if (m_quantity == quantity)
-        {
-            return;
-        }
+        bool quantityChanged = m_quantity != quantity;
 
         m_quantity = quantity;
         if (updateInputField)
@@ -126,6 +123,9 @@ public class ShopQuantityCounter : MonoBehaviour
         // With limit 5 and 3 bought, plus is disabled at quantity 2.
         m_increaseQuantityButton.interactable = m_quantity < GetRemainingPurchases(m_shopEntry);
 
-        OnQuantityChanged.SafeInvoke(m_quantity);
+        if (quantityChanged)
+        {
+            OnQuantityChanged.SafeInvoke(m_quantity);
+        }
     }
 }
