@@ -364,6 +364,14 @@ public partial class UICreator
 
 	public RatingPopupUI CreateRatingPopupUI()
 	{
+		RatingPopupUI previous = GetUI<RatingPopupUI>(ResourcesLoader.UIMenu.RatingUI);
+		if (previous != null)
+		{
+			// The earlier popup is detached from DestroyRating and destroys only itself once closed.
+			previous.OnCloseComplete -= DestroyRating;
+			previous.OnCloseComplete += () => { UnityEngine.Object.Destroy(previous.gameObject); };
+		}
+
 		string prefabName = GetPrefabName(ResourcesLoader.UIMenu.RatingUI);
 		RatingPopupUI component = ResourcesLoader.LoadUIMenu<RatingPopupUI>(prefabName, false);
 
