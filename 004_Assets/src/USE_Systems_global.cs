@@ -101,7 +101,7 @@ class SplinePath : MonoBehaviour
             points.Add(t);
 
             // End points go in twice so the curve reaches them rather than stopping short.
-            if (i == 0 || i == transform.childCount - 1)
+            if (points.Count == 1 || Enumerable.Range(i + 1, transform.childCount - i - 1).All(j => !transform.GetChild(j).gameObject.activeSelf))
             {
                 points.Add(t);
             }
