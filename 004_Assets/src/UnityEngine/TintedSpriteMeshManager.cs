@@ -255,6 +255,7 @@ namespace UnityEngine
                     // Zero-count meshes that were not reused are removed from the cache.
                     for (var i = obsoleteCount - 1; i >= 0; i--)
                     {
+                        DestroyMesh(m_data[m_obsoleteMeshReferences[i]].mesh);
                         m_data.Remove(m_obsoleteMeshReferences[i]);
                     }
 
@@ -302,6 +303,7 @@ namespace UnityEngine
                 {
                     for (var i = obsoleteCount - 1; i >= 0; i--)
                     {
+                        DestroyMesh(m_data[m_obsoleteMeshReferences[i]].mesh);
                         m_data.Remove(m_obsoleteMeshReferences[i]);
                     }
                     m_obsoleteMeshReferences.Clear();
@@ -309,6 +311,14 @@ namespace UnityEngine
 
                 m_dirty = false;
             }
+        }
+
+        private static void DestroyMesh(Mesh mesh)
+        {
+            if (Application.isPlaying)
+                Object.Destroy(mesh);
+            else
+                Object.DestroyImmediate(mesh);
         }
 
         /// <summary>
