@@ -377,7 +377,7 @@ namespace UnityEngine
             m_matPropBlock.SetTexture(_MainTex, m_sprite.texture);
 
             var alphaTex = m_sprite.associatedAlphaSplitTexture;
-            if (null != alphaTex) m_matPropBlock.SetTexture(_AlphaTex, alphaTex);            
+            m_matPropBlock.SetTexture(_AlphaTex, null != alphaTex ? alphaTex : Texture2D.whiteTexture);
             m_meshRenderer.SetPropertyBlock(m_matPropBlock);
         }
 
@@ -435,18 +435,32 @@ namespace UnityEngine
         /// </summary>
         void OnDidApplyAnimationProperties()
         {
-            if (null != m_sprite && null != this && isActiveAndEnabled)
+            if (null != this && isActiveAndEnabled)
             {
                 m_pendingKey.colorHash = GetColorMulHash(m_color, m_colorModifier);
                 m_pendingKey.tintHash = GetColorHash(m_tint);
 
-                if (m_currentKey.spriteHash == 0)
+                if (null != m_sprite)
                 {
-                    TintedSpriteMeshManager.AssignReference(this);
+                    m_pendingKey.spriteHash = m_sprite.GetHashCode();
+
+                    if (m_currentKey.spriteHash == 0)
+                    {
+                        TintedSpriteMeshManager.AssignReference(this);
+                    }
+                    else
+                    {
+                        TintedSpriteMeshManager.UpdateReference(this);
+                    }
+
+                    SetTexture();
                 }
-                else
+                else if (m_pendingKey.spriteHash != 0)
                 {
-                    TintedSpriteMeshManager.UpdateReference(this);
+                    // The pending key, so a request still queued for a mesh is dropped as well.
+                    m_pendingKey.spriteHash = 0;
+                    TintedSpriteMeshManager.ReleaseReference(this);
+                    ClearTexture();
                 }
             }
         }
