@@ -143,8 +143,13 @@ namespace com.pelnerix.omg.bundle
         /// </summary>
         protected override bool Update()
         {
-            // Update assumes a live request; the error constructor starts done, so MoveNext never
-            // reaches this with a null request.
+            // The error constructor starts done, so a null request here means the operation was
+            // cancelled and is finished.
+            if (null == m_webRequest)
+            {
+                return true;
+            }
+
             if (m_webRequest.isDone)
             {
                 if (m_webRequest.isError)
@@ -206,6 +211,7 @@ namespace com.pelnerix.omg.bundle
                 if (!Caching.IsVersionCached(url2, m_hash))
                 {
                     Debug.LogWarningFormat("[Bundle] Failed to cache bundle at '{0}' ({1}).", url2, m_hash);
+                    bundle.Unload(true);
                     Debug.LogWarningFormat("[Bundle] Caching state: enabled: {0}, ready: {1}, free: {2}, occupied: {3}, maximum: {4}", Caching.enabled, Caching.ready, Caching.spaceFree, Caching.spaceOccupied, Caching.maximumAvailableDiskSpace);
                     // Local cache error.
                     m_error = string.Format("Failed to cache AssetBundle with name '{0}'.", m_name);

@@ -316,10 +316,12 @@ namespace com.pelnerix.omg.bundle
                     m_webRequest = null;
 
                     // A cache write failure fails the load even though a bundle instance exists;
-                    // m_assetBundle keeps that instance.
+                    // that instance is unloaded so a later load of the bundle can succeed.
                     if (!Caching.IsVersionCached(url2, m_hash))
                     {
                         Debug.LogWarningFormat("[Bundle] Failed to cache bundle at '{0}' ({1}).", url2, m_hash);
+                        m_assetBundle.Unload(true);
+                        m_assetBundle = null;
                         Debug.LogWarningFormat("[Bundle] Caching state: enabled: {0}, ready: {1}, free: {2}, occupied: {3}, maximum: {4}", Caching.enabled, Caching.ready, Caching.spaceFree, Caching.spaceOccupied, Caching.maximumAvailableDiskSpace);
                         // Local cache error.
                         m_error = string.Format("Failed to cache AssetBundle with name '{0}'.", m_name);
