@@ -158,7 +158,7 @@ namespace com.pelnerix.omg.bundle
             m_loadsAllAssets = name.Equals(string.Empty);
 
             m_bundleLoadOperation = loadOperation;
-            m_assetType = assetType;
+            m_assetType = assetType ?? typeof(UnityEngine.Object);
 
             if (null != bundle)
             {
@@ -168,7 +168,7 @@ namespace com.pelnerix.omg.bundle
                 m_requestTimeoutTimer = AssetRequestTimeout;
                 // In the bundle-operation case the request is instead created in Update once the
                 // bundle is ready.
-                m_request = m_loadsAllAssets ? bundle.LoadAllAssetsAsync(assetType) : bundle.LoadAssetAsync(name, assetType);
+                m_request = m_loadsAllAssets ? bundle.LoadAllAssetsAsync(m_assetType) : bundle.LoadAssetAsync(name, m_assetType);
             }
             else
             {
