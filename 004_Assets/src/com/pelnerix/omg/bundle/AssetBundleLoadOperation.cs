@@ -455,11 +455,16 @@ namespace com.pelnerix.omg.bundle
                     return true;
                 }
 
+                if (null != m_dependencyLoadOperation.error)
+                {
+                    break;
+                }
+
                 m_dependencyLoadIndex++;
             }
 
-            // When every dependency is done, the last one's error and error code become this
-            // operation's, so only the final dependency's failure is reported here.
+            // When every dependency is done or one has failed, that last processed dependency's
+            // error and error code become this operation's.
             m_error = m_dependencyLoadOperation.error;
             m_errorCode.Copy(m_dependencyLoadOperation.errorCode);
             m_dependencyLoadOperation = null;
