@@ -127,6 +127,7 @@ public class fakeParalaxOnChildren : MonoBehaviour {
 		for(int i = 0; i < m_layers.Length; i++)
 		{
 			m_layerInitialPosition[i] = m_layers[i].transform.position;
+			m_previousLayerPosition[i] = m_layers[i].transform.position;
 		}
 	}
 }
