@@ -86,6 +86,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Typing_zero_in_the_quantity_field_shows_one_at_one_boosters_price()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                OpenShop();
+                var price = Price();
+
+                Assert.True(TypedInput.Type(Tab + "details/quantityCounter/quantityText", "0"));
+
+                Assert.Equal("1", TypedInput.Find(Tab + "details/quantityCounter/quantityText").GetComponent<InputField>().text);
+                Assert.Equal(price.ToString(), Text(Tab + "details/price"));
+            }
+        }
+
+        [Fact]
         public void Opening_a_booster_from_the_main_menu_shows_its_cards_and_adds_them_to_the_collection()
         {
             using (StartServers())
@@ -149,6 +166,31 @@ namespace Tests
         }
 
         [Fact]
+        public void Escape_during_the_wheels_spin_keeps_the_wheel_open_until_its_reward_is_continued()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                Assert.True(RunUntil(() => TypedInput.Find("MainMenuUI/wheelButtonAnimated/wheelButton") != null));
+                Assert.True(TypedInput.Click("MainMenuUI/wheelButtonAnimated/wheelButton"));
+                Assert.True(RunUntil(() => TypedInput.Find("KrosmicWheelUI/playButton") != null));
+                Assert.True(TypedInput.Click("KrosmicWheelUI/playButton"));
+                Assert.True(RunUntil(() => OmgMain.PlayerProfile.WheelTokens == 0)); // the token spent: the wheel spins
+
+                var escape = TypedInput.Execute("key Escape");
+                var frame = Time.frameCount;
+                RunUntil(() => Time.frameCount > frame + 1);
+                Input.SetKey(escape, false);
+
+                Assert.True(TypedInput.Find("KrosmicWheelUI/playButton") != null, "the wheel closed mid-spin");
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("RewardUI(Clone)/rewardLayout/")), "no reward shown");
+                Assert.True(TypedInput.Click("RewardUI/continueButton"));
+                Assert.True(RunUntil(() => TypedInput.Screens().Contains("KrosmicWheelUI(Clone)/playButton [Button]")));
+            }
+        }
+
+        [Fact]
         public void A_new_offering_is_revealed_in_the_offerings_screen()
         {
             using (var servers = StartServers())
@@ -165,6 +207,24 @@ namespace Tests
                 var account = servers.Game.Sessions.Single().Account;
                 Assert.True(RunUntil(() => account.RevealedOfferings.Contains(1u)));
                 Assert.Empty(account.NewOfferings);
+            }
+        }
+
+        [Fact]
+        public void An_offerings_tab_without_sheets_opens_without_error_and_the_story_tab_still_shows_its_offering()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                var menu = LogInToMainMenu();
+                menu.OnOfferingsButtonClicked(); // the top bar's offerings button
+                Assert.True(RunUntil(() => CurrentState() == "OfferingsState" && TypedInput.Find("OfferingUI/grid10_horiz/slot1/StoryOffering") != null));
+
+                Assert.True(TypedInput.Click("OfferingUI/menu/btnBooks")); // no book offering: the tab has no sheet
+                RunUntil(() => false, 1);
+                Assert.Equal(0, EngineLoop.ExceptionCount);
+                Assert.True(TypedInput.Click("OfferingUI/menu/btnStory"));
+                Assert.True(RunUntil(() => TypedInput.Find("OfferingUI/grid10_horiz/slot1/StoryOffering") != null));
             }
         }
     }
