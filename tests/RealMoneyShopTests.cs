@@ -177,6 +177,9 @@ namespace Tests
                 Assert.True(RunUntil(() => CurrentState() == "IntroState" && TypedInput.Find("LoginUI/m_connectButton") != null));
                 LogInToMainMenu("friend");
                 Assert.True(RunUntil(() => Text(Offer) == "Starter pack"), "no special offer after a new login");
+                // the offer's own window shows its time left
+                Assert.True(TypedInput.Click("MainMenuUI/specialPackButtonAnimated/specialPackButton"));
+                Assert.True(RunUntil(() => Text("SpecialPackUI/item/timer/remainingTime") == "2 days left"), "no time left shown");
             }
         }
 
