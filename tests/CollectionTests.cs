@@ -221,6 +221,28 @@ namespace Tests
         }
 
         [Fact]
+        public void A_new_deck_saved_on_leaving_the_deck_building_becomes_the_last_selected_deck()
+        {
+            using (StartServers())
+            {
+                Launcher.Scene.Load();
+                LogInToMainMenu();
+                OpenDeckList();
+                BuildDeck("My Iop", IopDeck);
+                ShownCount("Dragon Pig");
+                Click(FirstCard);
+
+                // saved through the question on leaving, not the deck window's save button
+                Click("CollectionMenuUI/returnButton");
+                WaitFor("[DECK_WARNING_SAVING_BEFORE_QUIT]");
+                Click(Yes);
+                Assert.True(RunUntil(() => CurrentState() == "DeckSelectionState"), "state: " + CurrentState());
+                WaitFor("deckCustomSlots0/toggleAnimated/name: My Iop");
+                Assert.Equal(OmgMain.PlayerProfile.GetCustomDecks().Single().Id, PlayerPreferences.LastSelectedDeckId.DeckId);
+            }
+        }
+
+        [Fact]
         public void A_deck_below_the_size_rule_is_not_saved_and_the_validators_message_shows()
         {
             using (StartServers())
