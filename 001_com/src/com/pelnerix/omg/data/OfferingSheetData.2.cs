@@ -1,3 +1,0 @@
-namespace com.pelnerix.omg.data
-{
-}
