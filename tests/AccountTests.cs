@@ -7,7 +7,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>Account and settings from the start (issue 24): guest play and its upgrade, the nickname, the remembered
+    /// <summary>Account and settings from the start: guest play and its upgrade, the nickname, the remembered
     /// login and reconnection, the options, the language switch, clear cache.</summary>
     [Collection("UnityEngineLoop")]
     public class AccountTests

@@ -20,7 +20,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>Chat and friends between two players (issue 22): the client logged in as "player" and, as the second
+    /// <summary>Chat and friends between two players: the client logged in as "player" and, as the second
     /// player "friend", a plain Spin client on the stand-in's chat or game service.</summary>
     [Collection("UnityEngineLoop")]
     public class ChatTests : IDisposable

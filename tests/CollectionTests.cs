@@ -9,7 +9,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>The collection and the decks from the main menu (issue 16): the account's cards, crafting and recycling,
+    /// <summary>The collection and the decks from the main menu: the account's cards, crafting and recycling,
     /// building, saving and deleting a deck, by typed input against the stand-in servers.</summary>
     [Collection("UnityEngineLoop")]
     public class CollectionTests

@@ -6,7 +6,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>The admin console (issue 25) with a logged-in connection, answered by the stand-in's admin service.</summary>
+    /// <summary>The admin console with a logged-in connection, answered by the stand-in's admin service.</summary>
     [Collection("UnityEngineLoop")]
     public class ConsoleTests : System.IDisposable
     {

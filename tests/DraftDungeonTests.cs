@@ -14,7 +14,7 @@ using GameType = Pelnerix.OMG.Games.Common.GameType;
 
 namespace Tests
 {
-    /// <summary>The draft and the dungeon from the main menu (issue 21): the draft's entry, god and card picks, its
+    /// <summary>The draft and the dungeon from the main menu: the draft's entry, god and card picks, its
     /// games' results, resignation and rewards; the dungeon's rooms, their entry and cards bought, a room's game and
     /// its rewards.</summary>
     [Collection("UnityEngineLoop")]

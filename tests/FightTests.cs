@@ -18,7 +18,7 @@ using EventType = Pelnerix.OMG.Games.Events.GameEventData.Types.EventType;
 namespace Tests
 {
     /// <summary>
-    /// Issue 10: a match as the fight frames and the game event executors play the server's messages.
+    /// A match as the fight frames and the game event executors play the server's messages.
     /// </summary>
     [Collection("UnityEngineLoop")]
     public class FightTests : IDisposable

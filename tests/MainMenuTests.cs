@@ -6,7 +6,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>The main menu from the start (issue 15): its Enter, its buttons, server notices, version compensation,
+    /// <summary>The main menu from the start: its Enter, its buttons, server notices, version compensation,
     /// disconnect and quit, the out-of-date alert.</summary>
     [Collection("UnityEngineLoop")]
     public class MainMenuTests

@@ -12,7 +12,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>Play (issue 19): matchmaking and a whole fight against the stand-in server, resume, forfeit, emotes.</summary>
+    /// <summary>Play: matchmaking and a whole fight against the stand-in server, resume, forfeit, emotes.</summary>
     [Collection("UnityEngineLoop")]
     public class PlayTests : IDisposable
     {

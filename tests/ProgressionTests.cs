@@ -14,7 +14,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>Quests, season rewards, rank and statistics, the leaderboard and the news (issue 23), against the
+    /// <summary>Quests, season rewards, rank and statistics, the leaderboard and the news, against the
     /// stand-in accounts of server.json: player (quests 1 at 0/1 and 3 at 1/2), veteran (quest 2 completed, 1200 kamas),
     /// rookie (season 1's reward of 100 kamas to claim, 50 kamas).</summary>
     [Collection("UnityEngineLoop")]

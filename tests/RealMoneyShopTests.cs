@@ -6,7 +6,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>The shop's real-money tab (issue 18): the stand-in web shop's articles, their purchase through the store,
+    /// <summary>The shop's real-money tab: the stand-in web shop's articles, their purchase through the store,
     /// Steam or the web shop page, and gift codes - nothing is ever paid or granted.</summary>
     [Collection("UnityEngineLoop")]
     public class RealMoneyShopTests : System.IDisposable

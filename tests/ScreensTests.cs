@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 11: widgets as the screens drive them.
+    /// Widgets as the screens drive them.
     /// </summary>
     [Collection("UnityEngineLoop")]
     public class ScreensWidgetTests : IDisposable
@@ -80,7 +80,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// Issue 11: the data the screens read (JSON through GameDataSerialization's converters, the
+    /// The data the screens read (JSON through GameDataSerialization's converters, the
     /// deck rules read from the deck configuration) and the reward panels built for a reward.
     /// </summary>
     [Collection("UnityEngineLoop")]

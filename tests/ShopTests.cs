@@ -8,7 +8,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>The in-game currency shop from the start (issue 17): buying a booster, opening it, the wheel, offerings.</summary>
+    /// <summary>The in-game currency shop from the start: buying a booster, opening it, the wheel, offerings.</summary>
     [Collection("UnityEngineLoop")]
     public class ShopTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The start (issue 12): the launcher's scene and the shipped data against the stand-in servers on 127.0.0.1.</summary>
+    /// <summary>The start: the launcher's scene and the shipped data against the stand-in servers on 127.0.0.1.</summary>
     [Collection("UnityEngineLoop")]
     public class StartTests
     {

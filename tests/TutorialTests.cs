@@ -10,7 +10,7 @@ using static Tests.StartTests;
 
 namespace Tests
 {
-    /// <summary>Tutorial (issue 20): a new account from the login through the tutorial menu and its match steps.</summary>
+    /// <summary>Tutorial: a new account from the login through the tutorial menu and its match steps.</summary>
     [Collection("UnityEngineLoop")]
     public class TutorialTests : IDisposable
     {
