@@ -74,22 +74,22 @@ public class CardListScrollable : MonoBehaviour
 		}
 		RectTransform rectTransform = m_contentGridLayout.transform as RectTransform;
 		float height = rectTransform.rect.height;
-		float num = (float)(m_contentGridLayout.padding.bottom + m_contentGridLayout.padding.top);
-		float y = m_contentGridLayout.spacing.y;
-		int num2 = m_contentGridLayout.constraintCount;
+		float verticalPadding = m_contentGridLayout.padding.bottom + m_contentGridLayout.padding.top;
+		float rowSpacing = m_contentGridLayout.spacing.y;
+		int rowCount = m_contentGridLayout.constraintCount;
 		// A zero or negative row count is treated as one row, so the division below never divides
 		// by zero or flips sign.
-		if (num2 <= 0)
+		if (rowCount <= 0)
 		{
-			num2 = 1;
+			rowCount = 1;
 		}
 		// Splits the height left after vertical padding and the gaps between rows evenly across
 		// rows; e.g. height 500, padding 20, spacing 10, 3 rows gives (500-20-20)/3 ≈ 153.3 per
 		// cell.
-		float num3 = (height - num - y * (float)(num2 - 1)) / (float)num2;
+		float cellHeight = (height - verticalPadding - rowSpacing * (rowCount - 1)) / rowCount;
 		// Width follows the card's original aspect ratio, so cells never stretch the card.
-		float x = num3 * m_cardSlotPrefab.OriginalCardRatio;
-		m_contentGridLayout.cellSize = new Vector2(x, num3);
+		float cellWidth = cellHeight * m_cardSlotPrefab.OriginalCardRatio;
+		m_contentGridLayout.cellSize = new Vector2(cellWidth, cellHeight);
 		// This can run from a layout callback before Awake creates the pool, so cells are resized
 		// without rescaling cards.
 		if (m_cardViewPool == null)
@@ -98,9 +98,9 @@ public class CardListScrollable : MonoBehaviour
 		}
 		foreach (KeyValuePair<CardType, List<CardView>> item in m_cardViewPool.BusyPool)
 		{
-			foreach (CardView item2 in item.Value)
+			foreach (CardView cardView in item.Value)
 			{
-				item2.transform.localScale = Vector3.one * CardScale;
+				cardView.transform.localScale = Vector3.one * CardScale;
 			}
 		}
 	}
