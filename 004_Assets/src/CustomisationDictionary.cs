@@ -369,36 +369,36 @@ public class CustomisationDictionary : ScriptableObject
 		{
 			return SlotsValidity.PedestalSlotEmpty;
 		}
-		List<uint> list = new List<uint>();
+		List<uint> dialogIds = new List<uint>();
 		for (int j = 0; j < DIALOG_SLOTS.Length; j++)
 		{
-			uint num = customisationSlots[DIALOG_SLOTS[j]];
-			Customisation customisation2 = GetCustomisation(num);
-			if (customisation2 == null)
+			uint dialogId = customisationSlots[DIALOG_SLOTS[j]];
+			Customisation dialog = GetCustomisation(dialogId);
+			if (dialog == null)
 			{
 				return SlotsValidity.DialogSlotEmpty;
 			}
-			list.Add(num);
+			dialogIds.Add(dialogId);
 		}
 		// Counts ids that appear more than once; for example, ids 5,5,7,8,9,10 give a count of 1.
-		int num2 = list.GroupBy((uint x) => x).Count((IGrouping<uint, uint> x) => x.Count() > 1);
-		if (num2 > 0)
+		int duplicateCount = dialogIds.GroupBy((uint x) => x).Count((IGrouping<uint, uint> x) => x.Count() > 1);
+		if (duplicateCount > 0)
 		{
 			return SlotsValidity.DialogCustoSetTwice;
 		}
-		List<uint> list2 = new List<uint>();
+		List<uint> emoteIds = new List<uint>();
 		for (int l = 0; l < EMOTE_SLOTS.Length; l++)
 		{
-			uint num3 = customisationSlots[EMOTE_SLOTS[l]];
-			Customisation customisation3 = GetCustomisation(num3);
-			if (customisation3 == null)
+			uint emoteId = customisationSlots[EMOTE_SLOTS[l]];
+			Customisation emote = GetCustomisation(emoteId);
+			if (emote == null)
 			{
 				return SlotsValidity.EmoteSlotEmpty;
 			}
-			list2.Add(num3);
+			emoteIds.Add(emoteId);
 		}
-		num2 = list2.GroupBy((uint x) => x).Count((IGrouping<uint, uint> x) => x.Count() > 1);
-		if (num2 > 0)
+		duplicateCount = emoteIds.GroupBy((uint x) => x).Count((IGrouping<uint, uint> x) => x.Count() > 1);
+		if (duplicateCount > 0)
 		{
 			return SlotsValidity.EmoteCustoSetTwice;
 		}
