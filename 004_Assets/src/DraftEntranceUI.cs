@@ -391,10 +391,10 @@ public class DraftEntranceUI : AnimatedMenu
 			yield return null;
 		}
 		while (!selectionAnimationFinished);
-		Button[] array2 = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
-		foreach (Button obj2 in array2)
+		Button[] exitButtons = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
+		foreach (Button exitButton in exitButtons)
 		{
-			obj2.interactable = true;
+			exitButton.interactable = true;
 		}
 	}
 
@@ -405,9 +405,9 @@ public class DraftEntranceUI : AnimatedMenu
 		if (!immediate)
 		{
 			Button[] exitButtons = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
-			foreach (Button obj2 in exitButtons)
+			foreach (Button exitButton in exitButtons)
 			{
-				obj2.interactable = false;
+				exitButton.interactable = false;
 			}
             bool jackpotAnimationFinished = false;
 			// All slots write to the same flag, so the wait ends as soon as any one slot finishes
