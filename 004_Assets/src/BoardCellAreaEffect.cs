@@ -58,20 +58,20 @@ public class BoardCellAreaEffect : BoardCellEffect
 
 	protected override bool Affects(Vector3 localIsoPosition)
 	{
-		Vector2 a = (Vector2)localIsoPosition - m_origin;
-		a.x = Mathf.Abs(a.x);
-		a.y = Mathf.Abs(a.y);
+		Vector2 offset = (Vector2)localIsoPosition - m_origin;
+		offset.x = Mathf.Abs(offset.x);
+		offset.y = Mathf.Abs(offset.y);
 		// Ceil makes cells under one unit inside the edge ring 0. Deeper cells are negative and
 		// unaffected, and rings beyond expand are excluded.
-		float a2 = Mathf.Ceil(a.y - m_halfWidth);
-		float a3 = Mathf.Ceil(a.x - m_halfLength);
-		float num = Mathf.Max(a2, a3);
-		if (num < 0f)
+		float widthRing = Mathf.Ceil(offset.y - m_halfWidth);
+		float lengthRing = Mathf.Ceil(offset.x - m_halfLength);
+		float ring = Mathf.Max(widthRing, lengthRing);
+		if (ring < 0f)
 		{
 			return false;
 		}
 		float expand = m_parameters.expand;
-		if (num > expand)
+		if (ring > expand)
 		{
 			return false;
 		}
@@ -83,17 +83,16 @@ public class BoardCellAreaEffect : BoardCellEffect
 		float expand = m_parameters.expand;
 		if (expand > 0f)
 		{
-			Vector2 vector = (Vector2)localIsoPosition - m_origin;
-			vector.x = Mathf.Abs(vector.x);
-			vector.y = Mathf.Abs(vector.y);
-			float a = Mathf.Ceil(vector.y - m_halfWidth);
-			float a2 = Mathf.Ceil(vector.x - m_halfLength);
-			float num = Mathf.Max(a, a2);
+			Vector2 offset = (Vector2)localIsoPosition - m_origin;
+			offset.x = Mathf.Abs(offset.x);
+			offset.y = Mathf.Abs(offset.y);
+			float widthRing = Mathf.Ceil(offset.y - m_halfWidth);
+			float lengthRing = Mathf.Ceil(offset.x - m_halfLength);
+			float ring = Mathf.Max(widthRing, lengthRing);
 			// Ring 0 takes the start of the attenuation curve and ring expand takes its end. With
 			// expand 0, every affected cell gets the raw sample.
-			float t = num / expand;
-			float num2 = m_parameters.attenuation.Evaluate(t);
-			return num2 * m_curveSample;
+			float t = ring / expand;
+			return m_parameters.attenuation.Evaluate(t) * m_curveSample;
 		}
 		return m_curveSample;
 	}
