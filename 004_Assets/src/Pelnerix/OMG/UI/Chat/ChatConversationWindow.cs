@@ -413,10 +413,8 @@ namespace Pelnerix.OMG.UI.Chat
         /// </summary>
         private string RebuildTextWithMessage(string message)
         {
-            int length = m_messageInput.text.IndexOf(':');
-            string text = m_messageInput.text.Substring(0, length + 1) + message;
-
-            return text;
+            int colonIndex = m_messageInput.text.IndexOf(':');
+            return m_messageInput.text.Substring(0, colonIndex + 1) + message;
         }
 
         /// <summary>
@@ -425,15 +423,14 @@ namespace Pelnerix.OMG.UI.Chat
         /// </summary>
         private string GetMessageInText(string text)
         {
-            int length = text.IndexOf(':');
+            int colonIndex = text.IndexOf(':');
 
-            if (length + 1 >= text.Length)
+            if (colonIndex + 1 >= text.Length)
             {
                 return string.Empty;
             }
 
-            string text2 = text.Substring(length + 1);
-            return text2;
+            return text.Substring(colonIndex + 1);
         }
 
         private void SendTextMessage(string targetName, string message)
