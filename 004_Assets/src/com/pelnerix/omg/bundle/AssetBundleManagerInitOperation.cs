@@ -188,14 +188,14 @@ namespace com.pelnerix.omg.bundle
                 }
                 else
                 {
-                    ulong num = m_webRequest.downloadedBytes;
+                    ulong downloadedBytes = m_webRequest.downloadedBytes;
 
-                    if (num <= m_previousDownloadedByteCount)
+                    if (downloadedBytes <= m_previousDownloadedByteCount)
                     {
                         float realtimeSinceStartup = Time.realtimeSinceStartup;
                         // Literal base of 5 s: windows of 5, 10, 15 and 20 s across the retries.
-                        float num2 = 5.0f * (1 + m_downloadRetryCount);
-                        if (realtimeSinceStartup - m_downloadTimeoutTimer > num2)
+                        float timeout = 5.0f * (1 + m_downloadRetryCount);
+                        if (realtimeSinceStartup - m_downloadTimeoutTimer > timeout)
                         {
                             if (!RetryDownload())
                             {
@@ -207,7 +207,7 @@ namespace com.pelnerix.omg.bundle
                     else
                     {
                         m_downloadTimeoutTimer = Time.realtimeSinceStartup;
-                        m_previousDownloadedByteCount = num;
+                        m_previousDownloadedByteCount = downloadedBytes;
                     }
 
                     return false;
