@@ -463,14 +463,13 @@ public class FastChatUI : MonoBehaviourUI
 		string entryName = Enum.GetName(typeof(FastChatEntry), entry);
 		// Emote enum values are turned into a zero-based animation index by subtracting 7. For
 		// example, entry value 9 gives index 2.
-		int num = (int)(entry - 7);
+		int emoteIndex = entry - FastChatEntry.EMOTE_1;
 		if (entryName == null)
 		{
 			yield break;
 		}
 		m_enqueuedBubbleTexts.Add(entryName);
-		IEnumerator routine = DisplayEmote(num, isMine);
-		yield return routine;
+		yield return DisplayEmote(emoteIndex, isMine);
 		m_enqueuedBubbleTexts.Remove(entryName);
 	}
 
