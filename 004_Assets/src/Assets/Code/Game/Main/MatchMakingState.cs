@@ -170,9 +170,9 @@ namespace Assets.Code.Game.Main
     {
       string key = AppErrors.GetI18nKey(error);
       string alertFieldValue = string.IsNullOrEmpty(key) ? GameSingleton.GetText(i18nTextKey.MATCHMAKING_ERROR_CREATION_TITLE) : GameSingleton.GetText(key);
-      string str1 = GameSingleton.GetText(i18nTextKey.MATCHMAKING_ERROR_CREATION);
+      string alertText = GameSingleton.GetText(i18nTextKey.MATCHMAKING_ERROR_CREATION);
       string alertOkText = GameSingleton.GetText(i18nTextKey.OK);
-      PopupInfoUI popupInfoUi = PopupInfoUI.DisplayAlert(alertFieldValue, str1, alertOkText);
+      PopupInfoUI popupInfoUi = PopupInfoUI.DisplayAlert(alertFieldValue, alertText, alertOkText);
       popupInfoUi.setOnOkAction((UnityEngine.Events.UnityAction)(() => popupInfoUi.Close()));
       // An error goes back to the deck screen the same way a cancellation does, with the alert
       // shown on top.
