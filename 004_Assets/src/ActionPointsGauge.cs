@@ -48,15 +48,15 @@ public class ActionPointsGauge : MonoBehaviour
 	public void BlinkActionPoint(int count)
 	{
 		m_blinkingActionPoints = count;
-		int count2 = m_actionPointList.Count;
+		int pointCount = m_actionPointList.Count;
 		// Loops over the wrapped indices too, so the blink applies to the topmost enabled points.
 		// For example, 5 enabled with 2 blinking makes indices 3 and 4 blink.
-		int num = Mathf.Max(count2, m_enableActionPoints);
-		for (int i = 0; i < num; i++)
+		int loopCount = Mathf.Max(pointCount, m_enableActionPoints);
+		for (int i = 0; i < loopCount; i++)
 		{
-			ActionPoint obj = m_actionPointList[i % count2];
+			ActionPoint actionPoint = m_actionPointList[i % pointCount];
 			bool blink = i >= m_enableActionPoints - m_blinkingActionPoints && i < m_enableActionPoints;
-			obj.setBlink(blink);
+			actionPoint.setBlink(blink);
 		}
 	}
 
