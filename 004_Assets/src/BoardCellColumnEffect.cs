@@ -55,27 +55,27 @@ public class BoardCellColumnEffect : BoardCellEffect
 
 	protected override bool Affects(Vector3 localIsoPosition)
 	{
-		Vector2 vector = (Vector2)localIsoPosition - m_origin;
+		Vector2 offset = (Vector2)localIsoPosition - m_origin;
 		// Floor counts x offsets in [0, 1) as the column. A y offset of 0 passes in either
 		// direction.
-		vector.x = Mathf.Floor(vector.x);
-		if (vector.x != 0f)
+		offset.x = Mathf.Floor(offset.x);
+		if (offset.x != 0f)
 		{
 			return false;
 		}
 		if (m_parameters.direction == Direction.Positive)
 		{
-			if (vector.y < 0f)
+			if (offset.y < 0f)
 			{
 				return false;
 			}
 		}
-		else if (vector.y > 0f)
+		else if (offset.y > 0f)
 		{
 			return false;
 		}
-		vector.y = Mathf.Abs(vector.y);
-		if (vector.y > m_parameters.length)
+		offset.y = Mathf.Abs(offset.y);
+		if (offset.y > m_parameters.length)
 		{
 			return false;
 		}
@@ -84,11 +84,10 @@ public class BoardCellColumnEffect : BoardCellEffect
 
 	protected override float GetEffect(Vector3 localIsoPosition)
 	{
-		float a = Mathf.Abs(localIsoPosition.y - m_origin.y);
+		float distance = Mathf.Abs(localIsoPosition.y - m_origin.y);
 		// The offset along y over length picks the attenuation point, so a cell at distance length
 		// gets the curve's end value.
-		float t = a / m_parameters.length;
-		float num = m_parameters.attenuation.Evaluate(t);
-		return num * m_curveSample;
+		float t = distance / m_parameters.length;
+		return m_parameters.attenuation.Evaluate(t) * m_curveSample;
 	}
 }
