@@ -39,11 +39,11 @@ public class BoardCellCrossEffect : BoardCellEffect
 		set
 		{
 			m_parameters = (Parameters)value;
-			float num = m_parameters.expand;
+			float expand = m_parameters.expand;
 			// Expand widens both arms, e.g. width 1, length 5, expand 1 give half sizes 1.5 and
 			// 3.5.
-			m_halfWidth = 0.5f * m_parameters.width + num;
-			m_halfLength = 0.5f * m_parameters.length + num;
+			m_halfWidth = 0.5f * m_parameters.width + expand;
+			m_halfLength = 0.5f * m_parameters.length + expand;
 		}
 	}
 
