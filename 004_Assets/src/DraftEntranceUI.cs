@@ -459,9 +459,9 @@ public class DraftEntranceUI : AnimatedMenu
 
 	private void UpdateButtonsState(List<God> discardedGods, God currentGod)
 	{
-		bool flag = currentGod != God.None;
-		m_godValidationButton.interactable = flag;
-		if (!flag)
+		bool godDrawn = currentGod != God.None;
+		m_godValidationButton.interactable = godDrawn;
+		if (!godDrawn)
 		{
 			m_retryText.text = GameSingleton.GetText(i18nTextKey.DRAFT_GOD_CHOICE_TRY1);
 		}
@@ -471,7 +471,7 @@ public class DraftEntranceUI : AnimatedMenu
 		}
 		// Retry is allowed when nothing is drawn or fewer than two gods were discarded. For
 		// example, two discards plus a current god means no retry is offered.
-		setGodChoiceButtonInteractable(!flag || discardedGods.Count < 2);
+		setGodChoiceButtonInteractable(!godDrawn || discardedGods.Count < 2);
         // Clears the callback set in SetChosenGods so a later animation does not run it again.
         m_godSlots[discardedGods.Count].OnSelectedAnimFinished = null;
     }
