@@ -223,9 +223,9 @@ namespace Pelnerix.OMG.UI.Chat
 			ChatContactGroupUI.TitleFunc titleFunc = users =>
 			{
 				ChatUser[] array = users.ToArray<ChatUser>();
-				int num = OmgMain.Chat == null ? 0 : OmgMain.Chat.ConnectedCount(array.Select(u => u.NameUID));
+				int connectedCount = OmgMain.Chat == null ? 0 : OmgMain.Chat.ConnectedCount(array.Select(u => u.NameUID));
 
-				return $"{title} ({num}/{array.Length})";
+				return $"{title} ({connectedCount}/{array.Length})";
 			};
 
 			// With m_optim the group gets the item prefab and builds the rows itself; otherwise
