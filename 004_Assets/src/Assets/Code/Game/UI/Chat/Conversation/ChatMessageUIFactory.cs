@@ -23,13 +23,12 @@ namespace Assets.Code.Game.UI.Chat.Conversation
 
 		public ChatMessageItemUI GetItem(ChatMessage.Direction messageType)
 		{
-			bool flag;
             ComponentPool<ChatMessageItemUI> messagePool = GetMessagePool(messageType);
             if (messagePool == null)
             {
                 return null;
             }
-			return messagePool.getFreeItem(out flag);
+			return messagePool.getFreeItem(out bool reused);
 		}
 
         /// <summary>
