@@ -173,7 +173,7 @@ namespace Assets.Code.Game.Main
       string alertText = GameSingleton.GetText(i18nTextKey.MATCHMAKING_ERROR_CREATION);
       string alertOkText = GameSingleton.GetText(i18nTextKey.OK);
       PopupInfoUI popupInfoUi = PopupInfoUI.DisplayAlert(alertFieldValue, alertText, alertOkText);
-      popupInfoUi.setOnOkAction((UnityEngine.Events.UnityAction)(() => popupInfoUi.Close()));
+      popupInfoUi.setOnOkAction(() => popupInfoUi.Close());
       // An error goes back to the deck screen the same way a cancellation does, with the alert
       // shown on top.
       onMatchMakingCancelled();
