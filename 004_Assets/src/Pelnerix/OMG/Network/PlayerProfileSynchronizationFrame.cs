@@ -270,12 +270,12 @@ namespace Pelnerix.OMG.Network
       // occupies two slots and each id in the qty-3 list three. With 10, 4 and 2 ids the list
       // starts at 10 + 8 + 6 = 24 entries, so the adds below never grow it.
       List<TradingCardId> cards = new List<TradingCardId>(d.CardsWithQty1Count + d.CardsWithQty2Count * 2 + d.CardsWithQty3Count * 3);
-      foreach (uint num in (IEnumerable<uint>) d.CardsWithQty1List)
-        cards.Add(new TradingCardId(num));
-      foreach (uint num in (IEnumerable<uint>) d.CardsWithQty2List)
-        cards.AddRepeated<TradingCardId>(new TradingCardId(num), 2);
-      foreach (uint num in (IEnumerable<uint>) d.CardsWithQty3List)
-        cards.AddRepeated<TradingCardId>(new TradingCardId(num), 3);
+      foreach (uint cardId in d.CardsWithQty1List)
+        cards.Add(new TradingCardId(cardId));
+      foreach (uint cardId in d.CardsWithQty2List)
+        cards.AddRepeated<TradingCardId>(new TradingCardId(cardId), 2);
+      foreach (uint cardId in d.CardsWithQty3List)
+        cards.AddRepeated<TradingCardId>(new TradingCardId(cardId), 3);
       // The deck starts empty and is filled one card at a time, so every card the server sent
       // passes the same checks as a card added by hand. A card that would break a deck rule is
       // silently left out, and the returned deck can hold fewer cards than the message did.
