@@ -437,11 +437,11 @@ namespace Pelnerix.OMG.Network
         // Seen and new customisations are handled as one list. The unlocked structure is rebuilt
         // from the defaults before they are added, so this message replaces the whole collection
         // instead of adding to it.
-        List<uint> list = ((IEnumerable<uint>) m.SeenList).ToList<uint>();
-        uint[] array = ((IEnumerable<uint>) m.NewList).ToArray<uint>();
-        list.AddRange((IEnumerable<uint>) array);
+        List<uint> customisationIds = m.SeenList.ToList<uint>();
+        uint[] newIds = m.NewList.ToArray<uint>();
+        customisationIds.AddRange(newIds);
         this.m_playerProfile.UnlockedCustomisations = PlayerProfileSynchronizationFrame.CreateCustomisationStructure();
-        foreach (uint id in list)
+        foreach (uint id in customisationIds)
         {
           Customisation custo = OmgMain.CustomisationDictionary.GetCustomisation(id);
           if ((UnityEngine.Object) custo != (UnityEngine.Object) null)
@@ -491,14 +491,14 @@ namespace Pelnerix.OMG.Network
     /// </summary>
     private static Dictionary<God, Dictionary<CustomisationType, List<CustomisationId>>> CreateCustomisationStructure()
     {
-      Dictionary<God, Dictionary<CustomisationType, List<CustomisationId>>> dictionary1 = new Dictionary<God, Dictionary<CustomisationType, List<CustomisationId>>>();
+      Dictionary<God, Dictionary<CustomisationType, List<CustomisationId>>> structure = new Dictionary<God, Dictionary<CustomisationType, List<CustomisationId>>>();
       Array values = Enum.GetValues(typeof (CustomisationType));
       foreach (God key in Enums.GetValues<God>())
       {
-        Dictionary<CustomisationType, List<CustomisationId>> dictionary2 = new Dictionary<CustomisationType, List<CustomisationId>>();
+        Dictionary<CustomisationType, List<CustomisationId>> listsByType = new Dictionary<CustomisationType, List<CustomisationId>>();
         foreach (object obj in values)
-          dictionary2.Add((CustomisationType) (int) obj, new List<CustomisationId>());
-        dictionary1.Add(key, dictionary2);
+          listsByType.Add((CustomisationType) (int) obj, new List<CustomisationId>());
+        structure.Add(key, listsByType);
       }
       List<Customisation> defaultUnlocked = OmgMain.CustomisationDictionary.DefaultCustomisations.DefaultUnlocked;
       for (int index = 0; index < defaultUnlocked.Count; ++index)
@@ -506,11 +506,11 @@ namespace Pelnerix.OMG.Network
         Customisation customisation = defaultUnlocked[index];
         God god = customisation.Data.God;
         CustomisationType type = customisation.Data.Type;
-        List<CustomisationId> customisationIdList = dictionary1[god][type];
+        List<CustomisationId> customisationIdList = structure[god][type];
         if (!customisationIdList.Contains(customisation.Id))
           customisationIdList.Add(customisation.Id);
       }
-      return dictionary1;
+      return structure;
     }
 
     private IEnumerator OnBoosterContentEvent(BoosterContentEvent m)
