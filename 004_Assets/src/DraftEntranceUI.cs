@@ -356,10 +356,10 @@ public class DraftEntranceUI : AnimatedMenu
 			// Exit buttons stay disabled until the selected slot's animation calls back, so the
 			// player cannot leave during it.
 			selectionAnimationFinished = false;
-			Button[] array = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
-			foreach (Button obj in array)
+			Button[] lockedExitButtons = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
+			foreach (Button exitButton in lockedExitButtons)
 			{
-				obj.interactable = false;
+				exitButton.interactable = false;
 			}
 			m_godSlots[currentGodSlotIndex].OnSelectedAnimFinished = delegate
 			{
@@ -404,8 +404,8 @@ public class DraftEntranceUI : AnimatedMenu
 		m_jackpot = true;
 		if (!immediate)
 		{
-			Button[] exitButtons = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
-			foreach (Button exitButton in exitButtons)
+			Button[] lockedExitButtons = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
+			foreach (Button exitButton in lockedExitButtons)
 			{
 				exitButton.interactable = false;
 			}
@@ -428,10 +428,10 @@ public class DraftEntranceUI : AnimatedMenu
 		}
         m_retryText.text = GameSingleton.GetText(i18nTextKey.DRAFT_GOD_CHOICE_RESTART);
 		setGodChoiceButtonInteractable(value: true);
-		Button[] array = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
-		foreach (Button obj in array)
+		Button[] exitButtons = PlayerPreferences.UseMobileUI ? m_exitMobileButton : m_exitButton;
+		foreach (Button exitButton in exitButtons)
 		{
-			obj.interactable = true;
+			exitButton.interactable = true;
 		}
     }
 
