@@ -222,10 +222,10 @@ namespace Pelnerix.OMG.UI.Chat
 			// instance the connected count is 0.
 			ChatContactGroupUI.TitleFunc titleFunc = users =>
 			{
-				ChatUser[] array = users.ToArray<ChatUser>();
-				int connectedCount = OmgMain.Chat == null ? 0 : OmgMain.Chat.ConnectedCount(array.Select(u => u.NameUID));
+				ChatUser[] groupUsers = users.ToArray<ChatUser>();
+				int connectedCount = OmgMain.Chat == null ? 0 : OmgMain.Chat.ConnectedCount(groupUsers.Select(u => u.NameUID));
 
-				return $"{title} ({connectedCount}/{array.Length})";
+				return $"{title} ({connectedCount}/{groupUsers.Length})";
 			};
 
 			// With m_optim the group gets the item prefab and builds the rows itself; otherwise
