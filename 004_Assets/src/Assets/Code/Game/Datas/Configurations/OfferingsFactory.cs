@@ -37,14 +37,14 @@ namespace Assets.Code.Game.Datas.Configurations
 		/// </summary>
 		public OfferingItemUI CreateItem(Offering offering, bool inCollection)
 		{
-			OfferingItemUI offeringItemUI = SelectPrefab(offering.Type);
-			if (offeringItemUI == null)
+			OfferingItemUI prefab = SelectPrefab(offering.Type);
+			if (prefab == null)
 			{
 				return null;
 			}
-			OfferingItemUI offeringItemUI2 = UnityEngine.Object.Instantiate(offeringItemUI);
-			offeringItemUI2.Set(offering, inCollection);
-			return offeringItemUI2;
+			OfferingItemUI item = UnityEngine.Object.Instantiate(prefab);
+			item.Set(offering, inCollection);
+			return item;
 		}
 
 		/// <summary>
