@@ -193,11 +193,11 @@ namespace Assets.Code.Game.Main.FightStates
         private void ResetPA()
 		{
 			// Defaults of 0/0 are used for any side that has no entry in the message.
-			var actionPointsData1 = ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder()
+			var alliedActionPoints = ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder()
                 .SetCurrent(0)
                 .SetMaxAp(0)
 				.Build();
-			var actionPointsData2 = ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder()
+			var opponentActionPoints = ReconnectionEvent.Types.PlayerActionPoints.CreateBuilder()
 				.SetCurrent(0)
 				.SetMaxAp(0)
 				.Build();
@@ -209,15 +209,15 @@ namespace Assets.Code.Game.Main.FightStates
 				switch (OmgMain.FightInfo.GetSide(i))
 				{
 					case FightSide.Allied:
-						actionPointsData1 = actionPointsData;
+						alliedActionPoints = actionPointsData;
 						break;
 					case FightSide.Opponent:
-						actionPointsData2 = actionPointsData;
+						opponentActionPoints = actionPointsData;
 						break;
 				}
 			}
-			PreparePlaygroundFightState.ResetActionPoint(FightSide.Allied, actionPointsData1.Current, actionPointsData1.MaxAp, 0);
-			PreparePlaygroundFightState.ResetActionPoint(FightSide.Opponent, actionPointsData2.Current, actionPointsData2.MaxAp, 0);
+			PreparePlaygroundFightState.ResetActionPoint(FightSide.Allied, alliedActionPoints.Current, alliedActionPoints.MaxAp, 0);
+			PreparePlaygroundFightState.ResetActionPoint(FightSide.Opponent, opponentActionPoints.Current, opponentActionPoints.MaxAp, 0);
 		}
 		
 		private void ResetOwnHand()
