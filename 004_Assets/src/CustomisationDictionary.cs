@@ -64,8 +64,8 @@ public class CustomisationDictionary : ScriptableObject
 			CreateDefaultSlotStruct();
 			for (int i = 0; i < m_defaultUnlocked.Count; i++)
 			{
-				CustomisationData data2 = m_defaultUnlocked[i].Data;
-				SetDefaultSlot(data2.God, GetSlotType(m_defaultUnlocked[i]), m_defaultUnlocked[i]);
+				CustomisationData data = m_defaultUnlocked[i].Data;
+				SetDefaultSlot(data.God, GetSlotType(m_defaultUnlocked[i]), m_defaultUnlocked[i]);
 			}
 		}
 
@@ -84,15 +84,15 @@ public class CustomisationDictionary : ScriptableObject
 			case CustomisationType.ChatDialog:
 				if (custo.Data.Unlock is ChatUnlockedByDefault)
 				{
-					ChatUnlockedByDefault chatUnlockedByDefault = custo.Data.Unlock as ChatUnlockedByDefault;
-					return CustomisationDictionary.GetFastChatSlotType(chatUnlockedByDefault.DefaultPosition);
+					ChatUnlockedByDefault dialogUnlockedByDefault = custo.Data.Unlock as ChatUnlockedByDefault;
+					return CustomisationDictionary.GetFastChatSlotType(dialogUnlockedByDefault.DefaultPosition);
 				}
 				return CustomisationSlotType.Chat0;
 			case CustomisationType.ChatEmote:
 				if (custo.Data.Unlock is ChatUnlockedByDefault)
 				{
-					ChatUnlockedByDefault chatUnlockedByDefault2 = custo.Data.Unlock as ChatUnlockedByDefault;
-					return CustomisationDictionary.GetFastChatSlotType(chatUnlockedByDefault2.DefaultPosition);
+					ChatUnlockedByDefault emoteUnlockedByDefault = custo.Data.Unlock as ChatUnlockedByDefault;
+					return CustomisationDictionary.GetFastChatSlotType(emoteUnlockedByDefault.DefaultPosition);
 				}
 				return CustomisationSlotType.Emote0;
 			default:
