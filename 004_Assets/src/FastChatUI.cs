@@ -396,24 +396,24 @@ public class FastChatUI : MonoBehaviourUI
 
 	private string GetText(FastChatEntry entry, Fighter fighter)
 	{
-		Entry entry2 = m_entries.FirstOrDefault((Entry e) => e.ChatEntry == entry);
-		if (entry2 == null)
+		Entry matchingEntry = m_entries.FirstOrDefault((Entry e) => e.ChatEntry == entry);
+		if (matchingEntry == null)
 		{
 			Debug.LogErrorFormat("[FastChatUI] No text entry for {0}.", entry);
 			return null;
 		}
-		return GetText(entry2.GetCustomisation(fighter), fighter);
+		return GetText(matchingEntry.GetCustomisation(fighter), fighter);
 	}
 
 	private string GetSound(FastChatEntry entry, Fighter fighter, bool isMine)
 	{
-		Entry entry2 = m_entries.FirstOrDefault((Entry e) => e.ChatEntry == entry);
-		if (entry2 == null)
+		Entry matchingEntry = m_entries.FirstOrDefault((Entry e) => e.ChatEntry == entry);
+		if (matchingEntry == null)
 		{
 			Debug.LogErrorFormat("[FastChatUI] No text entry for {0}.", entry);
 			return null;
 		}
-		return GetSound(entry2.GetCustomisation(fighter), isMine);
+		return GetSound(matchingEntry.GetCustomisation(fighter), isMine);
 	}
 
 	public static string GetDialogSound(uint dialogId, God god)
