@@ -200,11 +200,11 @@ public class OptionUI : AnimatedMenu
     {
         if (null != m_fadingOutCategory)
         {
-            float alpha = m_fadingOutCategory.alpha;
+            float fadeOutAlpha = m_fadingOutCategory.alpha;
             while (true)
             {
-                alpha -= Time.deltaTime / m_categoryFadeSpeed;
-                if (alpha <= 0.0f)
+                fadeOutAlpha -= Time.deltaTime / m_categoryFadeSpeed;
+                if (fadeOutAlpha <= 0.0f)
                 {
                     m_fadingOutCategory.alpha = 0.0f;
                     m_fadingOutCategory.gameObject.SetActive(false);
@@ -215,7 +215,7 @@ public class OptionUI : AnimatedMenu
                 }
                 else
                 {
-                    m_fadingOutCategory.alpha = alpha;
+                    m_fadingOutCategory.alpha = fadeOutAlpha;
                 }
 
                 yield return null;
@@ -223,11 +223,11 @@ public class OptionUI : AnimatedMenu
         }
 
         m_fadingInCategory.gameObject.SetActive(true);
-        float alpha2 = m_fadingInCategory.alpha;
+        float fadeInAlpha = m_fadingInCategory.alpha;
         while (true)
         {
-            alpha2 += Time.deltaTime / m_categoryFadeSpeed;
-            if (alpha2 >= 1.0f)
+            fadeInAlpha += Time.deltaTime / m_categoryFadeSpeed;
+            if (fadeInAlpha >= 1.0f)
             {
                 m_fadingInCategory.alpha = 1.0f;
                 m_fadingInCategory = null;
@@ -236,7 +236,7 @@ public class OptionUI : AnimatedMenu
             }
             else
             {
-                m_fadingInCategory.alpha = alpha2;
+                m_fadingInCategory.alpha = fadeInAlpha;
             }
 
             yield return null;
