@@ -386,14 +386,14 @@ public class RewardUI : AnimatedMenu
         if (gainRewards.HasRank)
         {
             var lFirst = m_rewards.Count == 0;
-            var reward3 = AddRewardUI(LevelRewardUI, true);
-            reward3.setInfo(m_rain, m_background, gainRewards, endFight.GetValueOrDefault(), lFirst);
+            var reward = AddRewardUI(LevelRewardUI, true);
+            reward.setInfo(m_rain, m_background, gainRewards, endFight.GetValueOrDefault(), lFirst);
         }
 
         foreach (var god in gainRewards.GodsUnlocked)
         {
-            var reward2 = AddRewardUI(GodUnlockRewardUI, true);
-            yield return reward2.setInfo(god);
+            var reward = AddRewardUI(GodUnlockRewardUI, true);
+            yield return reward.setInfo(god);
 
             // The deck tied to the unlocked god follows it on the same page when present.
             var tDeckGain = gainRewards.DecksUnlocked.Find(d => d.God == god);
