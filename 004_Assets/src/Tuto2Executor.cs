@@ -149,17 +149,17 @@ public class Tuto2Executor : TutoExecutor
 		DofusView opponentFake = opponentDofus[dofusList.IndexOf(DofusType.Fake)];
 
 		var dofusHighlight = TutoManager.Instance.Ui.DofusHighlight;
-		ParticleSystem ps1 = GameObject.Instantiate(dofusHighlight);
-		ParticleSystem ps2 = GameObject.Instantiate(dofusHighlight);
-		ps1.transform.SetParent(TutoManager.Instance.Ui.transform, Vector3.zero, Vector3.one * 100);
-		ps2.transform.SetParent(TutoManager.Instance.Ui.transform, Vector3.zero, Vector3.one * 100);
-		ps1.transform.position = myFake.transform.position;
-		ps2.transform.position = opponentFake.transform.position;
+		ParticleSystem myFakeHighlight = GameObject.Instantiate(dofusHighlight);
+		ParticleSystem opponentFakeHighlight = GameObject.Instantiate(dofusHighlight);
+		myFakeHighlight.transform.SetParent(TutoManager.Instance.Ui.transform, Vector3.zero, Vector3.one * 100);
+		opponentFakeHighlight.transform.SetParent(TutoManager.Instance.Ui.transform, Vector3.zero, Vector3.one * 100);
+		myFakeHighlight.transform.position = myFake.transform.position;
+		opponentFakeHighlight.transform.position = opponentFake.transform.position;
 
 		yield return dofusShowCoroutine;
 
-		GameObject.Destroy(ps1.gameObject);
-		GameObject.Destroy(ps2.gameObject);
+		GameObject.Destroy(myFakeHighlight.gameObject);
+		GameObject.Destroy(opponentFakeHighlight.gameObject);
 
 		yield return HideDofus(opponentDofus);
 		focusGodBackground.Animator.SetBool("Dofuses", false);
