@@ -107,7 +107,7 @@ public class CardView_BonusPa : CardView
 		if ( prefab != null )
 		{
 			// Each effect is a new instance parented under m_fxParent and is never destroyed here.
-			ParticleSystem instance = instance = Instantiate( prefab );
+			ParticleSystem instance = Instantiate( prefab );
 			instance.transform.SetParent( this.m_fxParent, false );
 		}
 	}
