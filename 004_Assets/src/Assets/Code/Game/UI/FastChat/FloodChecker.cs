@@ -40,14 +40,14 @@ namespace Assets.Code.Game.UI.FastChat
 			{
 				return false;
 			}
-			DateTime item = DateTime.Now.AddMilliseconds(m_periodInSeconds * 1000);
+			DateTime expirationDate = DateTime.Now.AddMilliseconds(m_periodInSeconds * 1000);
 			// The queue is kept at maxQuantity by dropping the oldest expired slot before adding
 			// the new one.
 			if (m_expirationDates.Count >= m_maxQuantity)
 			{
 				m_expirationDates.Dequeue();
 			}
-			m_expirationDates.Enqueue(item);
+			m_expirationDates.Enqueue(expirationDate);
 			return true;
 		}
 	}
