@@ -40,13 +40,13 @@ public class ObjectPool<T> where T : Object
 
         reused = false;
 
-        T val = CreateItem();
+        T newElement = CreateItem();
         // A null result is not tracked, so the busy list never holds null from the factory.
-        if (val != null)
+        if (newElement != null)
         {
-            m_busyList.Add(val);
+            m_busyList.Add(newElement);
         }
-        return val;
+        return newElement;
     }
 
     public void ReleaseAllItem()
