@@ -78,11 +78,11 @@ namespace Pelnerix.OMG.Network
       List<God> unlockedGod = ((IEnumerable<int>) msg.GodDecksUnlockedList).Select<int, God>((Func<int, God>) (x => (God) x)).ToList<God>();
       this.m_playerProfile.SetGodsState(unlockedGod);
       this.m_playerProfile.SetTutorialBlocks(msg.TutorialBlocksList);
-      List<SeasonId> list = ((IEnumerable<int>) msg.SeasonsToRewardList).Select<int, SeasonId>((Func<int, SeasonId>) (i => new SeasonId((uint) i))).ToList<SeasonId>();
+      List<SeasonId> seasonsToReward = msg.SeasonsToRewardList.Select<int, SeasonId>(i => new SeasonId((uint) i)).ToList<SeasonId>();
       // Seasons waiting for a reward are kept in ascending order of their numeric value, whatever
       // order the server sends them in.
-      list.Sort((Comparison<SeasonId>) ((id, seasonId) => id.Value.CompareTo(seasonId.Value)));
-      this.m_playerProfile.SeasonsToReward = list;
+      seasonsToReward.Sort((id, seasonId) => id.Value.CompareTo(seasonId.Value));
+      this.m_playerProfile.SeasonsToReward = seasonsToReward;
       // The profile is published globally here, before the delayed deck load. The rank and god
       // statistics handlers read OmgMain.PlayerProfile directly and log an error when this account
       // event has not come first.
