@@ -113,12 +113,12 @@ namespace Assets.Code.Game.UI.Custo
 		public override void Open()
 		{
 			base.Open();
-			Animator component = m_godCustoPreview.GetComponent<Animator>();
+			Animator animator = m_godCustoPreview.GetComponent<Animator>();
 			// The animator is kept off while the open animation plays and is turned back on in
 			// OnOpenAnimationComplete.
-			if ((bool)component)
+			if (animator)
 			{
-				component.enabled = false;
+				animator.enabled = false;
 			}
 			OnTransitionSound.SafeInvoke();
 		}
@@ -169,10 +169,10 @@ namespace Assets.Code.Game.UI.Custo
 		public override void OnOpenAnimationComplete()
 		{
 			base.OnOpenAnimationComplete();
-			Animator component = m_godCustoPreview.GetComponent<Animator>();
-			if ((bool)component)
+			Animator animator = m_godCustoPreview.GetComponent<Animator>();
+			if (animator)
 			{
-				component.enabled = true;
+				animator.enabled = true;
 			}
 		}
 
