@@ -49,9 +49,9 @@ public class EcaFXBounceToTarget : MonoBehaviour
 
             if (m_getDestinationFromDiceValueHolder)
             {
-                EcaFxDiceValueHolder component = GetComponentInParent<EcaFxDiceValueHolder>();
-                if (component != null)
-                    m_modTargetPosition = component.TargetPosition;
+                EcaFxDiceValueHolder diceValueHolder = GetComponentInParent<EcaFxDiceValueHolder>();
+                if (diceValueHolder != null)
+                    m_modTargetPosition = diceValueHolder.TargetPosition;
             }
         }
     }
