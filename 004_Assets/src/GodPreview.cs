@@ -145,10 +145,10 @@ public class GodPreview : MonoBehaviour, IAssetBundleLoaderUI
     {
         if (godPrefab != null && m_alliedDummy != null)
         {
-            var obj = Instantiate<GameObject>(godPrefab);
-            obj.transform.SetParent(m_alliedDummy, false);
+            var godInstance = Instantiate<GameObject>(godPrefab);
+            godInstance.transform.SetParent(m_alliedDummy, false);
 
-            m_godSpriteRenderer = obj.GetComponentInChildren<SpriteRenderer>();
+            m_godSpriteRenderer = godInstance.GetComponentInChildren<SpriteRenderer>();
             // Each preview gets its own material copy, so setting _factor (0 for colour, 1 for
             // greyscale) leaves the shared greyscale material unchanged.
             m_godSpriteRenderer.material = new Material(m_grayScaleMaterial);
