@@ -135,13 +135,13 @@ public class EcaFxDiceBehaviour : MonoBehaviour
 
     protected void InstanciateGameObject(GameObject go, Vector3 offset)
     {
-        GameObject temp = Instantiate(go, transform.position + offset, transform.rotation) as GameObject;
+        GameObject instance = Instantiate(go, transform.position + offset, transform.rotation);
 
         // The instance attaches either to this object or to its parent, so it can outlive this
         // object.
         if (m_parentInstance)
-        	temp.transform.parent = transform;
+        	instance.transform.parent = transform;
         else
-        	temp.transform.parent = transform.parent;
+        	instance.transform.parent = transform.parent;
     }
 }
