@@ -323,7 +323,7 @@ public class SecondaryTargetSelectorRenderer : MonoBehaviour {
 				return pooled;
 			}
 		}
-		GameObject instance = GameObject.Instantiate(m_cubeModel, transform, false) as GameObject;
+		GameObject instance = GameObject.Instantiate(m_cubeModel, transform, false);
 		instance.SetActive(true);
 		instance.hideFlags = InstancedHideFlags;
 		MeshRenderer renderer = instance.GetComponent<MeshRenderer>();
