@@ -434,15 +434,15 @@ public class DeckConfiguration : SerializableData<DeckConfigData>, IDataConfigur
             // instance.
             if (m_deckPresetCach == null)
             {
-                var tmp = m_deckPresets.Select(d =>
-                                               {
-                                                   d.LoadData();
-                                                   return d.Data;
-                                               });
+                var presetData = m_deckPresets.Select(d =>
+                                                      {
+                                                          d.LoadData();
+                                                          return d.Data;
+                                                      });
 
                 // Only presets flagged Selectable are offered; unlockable ones are held in a
                 // separate list.
-                m_deckPresetCach = tmp.Where(d => d.Selectable)
+                m_deckPresetCach = presetData.Where(d => d.Selectable)
                                      .Select(data => Deck.Preset(data.Id, data.God, data.Name, data.TradingCardIds))
                                      .ToList();
                 Debug.Log("[DeckConfiguration] Load presetDecks : " + m_deckPresetCach.Count);
@@ -458,16 +458,16 @@ public class DeckConfiguration : SerializableData<DeckConfigData>, IDataConfigur
         {
             if (m_deckPresetUnlockedCach == null)
             {
-                var tmp = m_deckPresets.Select(
-                                               d =>
-                                               {
-                                                   d.LoadData();
-                                                   return d.Data;
-                                               });
+                var presetData = m_deckPresets.Select(
+                                                      d =>
+                                                      {
+                                                          d.LoadData();
+                                                          return d.Data;
+                                                      });
 
                 // Filters on UnlockedDeck instead of Selectable, so a preset can appear in both
                 // lists or in neither.
-                m_deckPresetUnlockedCach = tmp.Where(d => d.UnlockedDeck)
+                m_deckPresetUnlockedCach = presetData.Where(d => d.UnlockedDeck)
                                              .Select(data => Deck.Preset(data.Id, data.God, data.Name, data.TradingCardIds))
                                              .ToList();
                 Debug.Log("[DeckConfiguration] Load unlocked presetDecks : " + m_deckPresetUnlockedCach.Count);
