@@ -378,15 +378,15 @@ public class AbstractShopItem : MonoBehaviour {
 			m_boosterDetails.gameObject.SetActive(false);
 			return;
 		}
-		Dictionary<BoosterId, int> dictionary = new Dictionary<BoosterId, int>();
+		Dictionary<BoosterId, int> boosterQuantities = new Dictionary<BoosterId, int>();
 		foreach(ShopBooster booster in m_entry.BoostersList()) {
 			// Assignment rather than adding means a booster id that appears twice keeps only the
 			// last quantity, multiplied by the tile quantity.
-			dictionary[booster.BoosterId] = booster.Quantity * m_quantity;
+			boosterQuantities[booster.BoosterId] = booster.Quantity * m_quantity;
 		}
 		// The panel is shown only when at least one booster exists.
-		m_boosterDetails.gameObject.SetActive(dictionary.Count > 0);
-		m_boosterDetails.SetInfo(dictionary);
+		m_boosterDetails.gameObject.SetActive(boosterQuantities.Count > 0);
+		m_boosterDetails.SetInfo(boosterQuantities);
 	}
 
 }
