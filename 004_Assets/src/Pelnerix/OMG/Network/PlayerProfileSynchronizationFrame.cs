@@ -458,17 +458,17 @@ namespace Pelnerix.OMG.Network
           {
             // The stored selection is copied first, so the copy can be filtered and saved back
             // without changing the dictionary returned by PlayerPreferences.
-            Dictionary<CustomisationSlotType, uint> dictionary = new Dictionary<CustomisationSlotType, uint>((IDictionary<CustomisationSlotType, uint>) PlayerPreferences.GetSelectedCustos(god));
-            switch (OmgMain.CustomisationDictionary.CheckSlotsValidity(dictionary))
+            Dictionary<CustomisationSlotType, uint> selectedCustos = new Dictionary<CustomisationSlotType, uint>(PlayerPreferences.GetSelectedCustos(god));
+            switch (OmgMain.CustomisationDictionary.CheckSlotsValidity(selectedCustos))
             {
               case CustomisationDictionary.SlotsValidity.Valid:
-                Dictionary<CustomisationSlotType, uint> datas = new Dictionary<CustomisationSlotType, uint>();
-                foreach (KeyValuePair<CustomisationSlotType, uint> keyValuePair in dictionary)
+                Dictionary<CustomisationSlotType, uint> existingCustos = new Dictionary<CustomisationSlotType, uint>();
+                foreach (KeyValuePair<CustomisationSlotType, uint> keyValuePair in selectedCustos)
                 {
                   if ((UnityEngine.Object) OmgMain.CustomisationDictionary.GetCustomisation(keyValuePair.Value) != (UnityEngine.Object) null)
-                    datas.Add(keyValuePair.Key, keyValuePair.Value);
+                    existingCustos.Add(keyValuePair.Key, keyValuePair.Value);
                 }
-                PlayerPreferences.SetSelectedCusto(god, datas);
+                PlayerPreferences.SetSelectedCusto(god, existingCustos);
                 continue;
               case CustomisationDictionary.SlotsValidity.SlotNotSet:
                 UnityEngine.Debug.LogWarningFormat("[PlayerProfileSynchronizationFrame] Slots are not valid, set all default values: {0}", (object) CustomisationDictionary.SlotsValidity.SlotNotSet);
