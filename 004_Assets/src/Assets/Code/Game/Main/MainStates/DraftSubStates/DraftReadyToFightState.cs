@@ -17,7 +17,7 @@ namespace Assets.Code.Game.Main.MainStates.DraftSubStates
         private uint m_tokens;
         private uint m_tokenCountPerKama;
         private List<TradingCardId> m_deckTradingCards = new List<TradingCardId>(45);
-        private List<DraftState.FightResult> m_doneFights = new List<DraftState.FightResult>(12);
+        private List<DraftState.FightResult> m_doneFights = new List<DraftState.FightResult>(DraftState.MaxFightCount);
         private God m_currentGod;
         private bool m_lastResultSeen;
         private bool m_draftOver;
@@ -47,7 +47,7 @@ namespace Assets.Code.Game.Main.MainStates.DraftSubStates
             m_lastResultSeen = msg.LastResultSeen;
             // The draft ends after 3 defeats or 12 fights, whichever comes first. For example, 2
             // losses in 12 fights also ends it.
-            m_draftOver = defeatCount >= 3 || 12 <= msg.FightsDoneCount;
+            m_draftOver = defeatCount >= DraftState.MaxDefeatCount || DraftState.MaxFightCount <= msg.FightsDoneCount;
             yield break;
         }
 
@@ -78,7 +78,7 @@ namespace Assets.Code.Game.Main.MainStates.DraftSubStates
                     if (!fightResult.win) ++defeatCount;
                     m_doneFights.Add(fightResult);
                 }
-                m_draftOver = defeatCount >= 3 || 12 <= msg.FightsDoneCount;
+                m_draftOver = defeatCount >= DraftState.MaxDefeatCount || DraftState.MaxFightCount <= msg.FightsDoneCount;
             }
             if (msg.HasLastResultSeen) m_lastResultSeen = msg.LastResultSeen;
 
