@@ -112,7 +112,7 @@ public class IsoWorld : MonoBehaviour
         {
             // Shrinks the collider from 5 lines by the line offset; even counts move the centre
             // down half a line, e.g. 4 lines gives centre 2.
-            int boardLineCount = 5 - m_lineCountOffset;
+            int boardLineCount = Board.LineCount - m_lineCountOffset;
             int offset = 1 - (boardLineCount % 2);
             Vector3 size = value.size;
             size.y = boardLineCount;

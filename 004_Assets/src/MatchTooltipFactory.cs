@@ -579,11 +579,11 @@ public class MatchTooltipFactory : MonoBehaviour
         // passes 10 - 3 = 7 and 3.
         if ((side == FightSide.Allied) == !IsoWorld.reversed)
         {
-            movementTargets = BoardHelper.GetCardTargets((c) => c.y == coords.y, coords.x + 1, 10 - coords.x - 1, side);
+            movementTargets = BoardHelper.GetCardTargets((c) => c.y == coords.y, coords.x + 1, Board.ColumnCount - coords.x - 1, side);
         }
         else
         {
-            movementTargets = BoardHelper.GetCardTargets((c) => c.y == coords.y, 10 - coords.x, coords.x, side);
+            movementTargets = BoardHelper.GetCardTargets((c) => c.y == coords.y, Board.ColumnCount - coords.x, coords.x, side);
         }
 
         CreateTargetHighlights(movementTargets, CardTargetHighlightType.Movement);

@@ -178,7 +178,7 @@ public class Tuto3Executor : TutoExecutor
             {
                 // Highlights columns 1 and 8, rows 0 up to 5 minus lineCountOffset, mirrored when
                 // the board is reversed.
-                for (var j = 0; j < 5-IsoWorld.lineCountOffset; ++j)
+                for (var j = 0; j < Board.LineCount - IsoWorld.lineCountOffset; ++j)
                 {
                     var coord = new Coords(i == 0 ? 1 : 8, j);
                     if (IsoWorld.reversed) coord = IsoWorld.GetReversedCoords(coord);

@@ -49,7 +49,7 @@ public class TutoExpandSpawnAreaHelper
             var startXIndex = allied ? 1 : 7;
             var endXIndex = startXIndex + 1;
             int startYIndex = 0;
-            int endYIndex = startYIndex + 5 - IsoWorld.lineCountOffset;
+            int endYIndex = startYIndex + Board.LineCount - IsoWorld.lineCountOffset;
 
             var cells = new List<CardTargetLocationPlayable>();
             for (var i = startXIndex; i <= endXIndex; ++i)
