@@ -117,7 +117,8 @@ public class DraftResultUI : AnimatedMenu
 		else
 		{
 			// In a full run of 12 or more matches: cup 6 for 12 wins with 3 all-ins, cup 5 for 12
-			// wins otherwise, cup 4 for at most 3 losses, and cup 3 beyond that.
+			// wins otherwise, cup 4 for fewer than 3 losses (the reward phase of 10 wins or more),
+			// and cup 3 beyond that.
 			cupIndex = ((victoryCount != 12) ? ((victoryCount <= matchCount - 3) ? 3 : 4) : ((allInCount == 3) ? 6 : 5));
 		}
 		DraftRewardCup rewardCup = UnityEngine.Object.Instantiate(m_cupPrefabs[cupIndex]);
