@@ -57,14 +57,14 @@ public class BoardCellCircleEffect : BoardCellEffect
 
 	protected override bool Affects(Vector3 localIsoPosition)
 	{
-		float a = Vector2.Distance(localIsoPosition, m_origin);
-		float num = a - m_parameters.radius;
-		if (num < 0f)
+		float distance = Vector2.Distance(localIsoPosition, m_origin);
+		float distancePastRadius = distance - m_parameters.radius;
+		if (distancePastRadius < 0f)
 		{
 			return false;
 		}
 		float propagationDistance = m_parameters.propagationDistance;
-		if (num > propagationDistance)
+		if (distancePastRadius > propagationDistance)
 		{
 			return false;
 		}
@@ -75,24 +75,24 @@ public class BoardCellCircleEffect : BoardCellEffect
 	{
 		if (m_propagationDuration > 0f)
 		{
-			float a = Vector2.Distance(localIsoPosition, m_origin);
-			float num = a - m_parameters.radius;
+			float distance = Vector2.Distance(localIsoPosition, m_origin);
+			float distancePastRadius = distance - m_parameters.radius;
 			float propagationDistance = m_parameters.propagationDistance;
 			// A cell's delay is its distance past radius divided by speed, and it stays at 0 until
 			// then. Its progress is capped at 1 so the curve holds its final value.
-			float num2 = num / m_parameters.propagationSpeed;
-			if (m_time < num2)
+			float propagationTime = distancePastRadius / m_parameters.propagationSpeed;
+			if (m_time < propagationTime)
 			{
 				return 0f;
 			}
-			float num3 = (m_time - num2) / m_parameters.duration;
-			num3 = Mathf.Min(num3, 1f);
-			float t = m_parameters.curve.Evaluate(num3);
-			float t2 = num / propagationDistance;
-			float num4 = m_parameters.attenuation.Evaluate(t2);
-			return num4 * t;
+			float curveTime = (m_time - propagationTime) / m_parameters.duration;
+			curveTime = Mathf.Min(curveTime, 1f);
+			float curveSample = m_parameters.curve.Evaluate(curveTime);
+			float attenuationOffset = distancePastRadius / propagationDistance;
+			float attenuation = m_parameters.attenuation.Evaluate(attenuationOffset);
+			return attenuation * curveSample;
 		}
-		float t3 = m_time / m_parameters.duration;
-		return m_parameters.curve.Evaluate(t3);
+		float curveTime2 = m_time / m_parameters.duration;
+		return m_parameters.curve.Evaluate(curveTime2);
 	}
 }
