@@ -101,17 +101,17 @@ public class DraftIntroductionUI : AnimatedMenu
         prefabView.SetCardBack(OmgMain.DeckConfiguration.CardBacks.FirstOrDefault());
         prefabView.SetCardInstance(cardInstance);
         prefabView.transform.SetParent(m_card.transform, false);
-        RectTransform component = prefabView.GetComponent<RectTransform>();
-        component.anchoredPosition = Vector3.zero;
-        component.localScale = Vector3.one;
-        component.localRotation = Quaternion.Euler(0f, 180f, 0f);
+        RectTransform cardRectTransform = prefabView.GetComponent<RectTransform>();
+        cardRectTransform.anchoredPosition = Vector3.zero;
+        cardRectTransform.localScale = Vector3.one;
+        cardRectTransform.localRotation = Quaternion.Euler(0f, 180f, 0f);
         prefabView.gameObject.SetActive(true);
         m_cardsEffects.Init(prefabView);
 
-        RectTransform component2 = m_card.GetComponent<RectTransform>();
+        RectTransform containerRectTransform = m_card.GetComponent<RectTransform>();
         // The container starts turned 270 degrees; SpawnCard rotates it by -90 degrees to 180 to
         // reveal the card.
-        component2.localRotation = Quaternion.Euler(0f, 270f, 0f);
+        containerRectTransform.localRotation = Quaternion.Euler(0f, 270f, 0f);
         OnCloseComplete += _OnCloseComplete;
     }
 
