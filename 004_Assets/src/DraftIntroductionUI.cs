@@ -261,8 +261,8 @@ public class DraftIntroductionUI : AnimatedMenu
     {
         m_godDialogs.CloseTextDialogs();
         m_clickZone.interactable = false;
-        GameObject atkFx = Instantiate(m_chipsRainFx);
-        atkFx.transform.SetParent(m_fxContainer.transform, Vector3.zero, Vector3.one);
+        GameObject chipsRainFx = Instantiate(m_chipsRainFx);
+        chipsRainFx.transform.SetParent(m_fxContainer.transform, Vector3.zero, Vector3.one);
         m_secondaryAnimator.SetTrigger("ChipsRain");
         OnTokenRain.SafeInvoke();
         yield return new WaitForSeconds(3f);
