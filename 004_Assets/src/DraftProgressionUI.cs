@@ -545,11 +545,11 @@ public class DraftProgressionUI : AnimatedMenu
 	{
 		if (GameSingleton.HasInstance && !(null != m_resignPopup))
 		{
-			string text = GameSingleton.GetText(i18nTextKey.DRAFT_PROGRESSION_RESIGN_CONFIRMATION_TITLE);
+			string title = GameSingleton.GetText(i18nTextKey.DRAFT_PROGRESSION_RESIGN_CONFIRMATION_TITLE);
 			string message = GameSingleton.GetText(i18nTextKey.DRAFT_PROGRESSION_RESIGN_CONFIRMATION_MESSAGE);
-			string text2 = GameSingleton.GetText(i18nTextKey.DRAFT_PROGRESSION_RESIGN);
-			string text3 = GameSingleton.GetText(i18nTextKey.CANCEL);
-			PopupInfoUI popupInfoUI = PopupInfoUI.DisplayWarning(text, message, string.Empty, text2, text3);
+			string yesButtonText = GameSingleton.GetText(i18nTextKey.DRAFT_PROGRESSION_RESIGN);
+			string noButtonText = GameSingleton.GetText(i18nTextKey.CANCEL);
+			PopupInfoUI popupInfoUI = PopupInfoUI.DisplayWarning(title, message, string.Empty, yesButtonText, noButtonText);
 			popupInfoUI.setOnYesAction(OnResignConfirmation);
 			popupInfoUI.setOnNoAction(OnResignCancel);
 			m_resignPopup = popupInfoUI;
