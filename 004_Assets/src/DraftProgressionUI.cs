@@ -190,9 +190,9 @@ public class DraftProgressionUI : AnimatedMenu
 	/// </summary>
 	public void SetInfos(uint tokens, List<Assets.Code.Game.Main.DraftState.FightResult> doneFights, bool lastResultSeen, bool draftOver, uint bet, uint tokenCountPerKama, bool opened, string nextOpening)
 	{
-		foreach (DraftPendingFight item in m_pendingFights)
+		foreach (DraftPendingFight pendingFight in m_pendingFights)
 		{
-			UnityEngine.Object.Destroy(item.gameObject);
+			UnityEngine.Object.Destroy(pendingFight.gameObject);
 		}
 		m_pendingFights.Clear();
 		foreach (DraftFightResult fightResult in m_fightResults)
@@ -584,17 +584,17 @@ public class DraftProgressionUI : AnimatedMenu
 	{
 		// The rewards view and the deck view are swapped: the picto shows the view that a click
 		// would open next.
-		bool activeSelf = m_rewardsContainer.activeSelf;
-		m_deckButtonPicto.sprite = (activeSelf ? m_deckButtonSpriteChest : m_deckButtonSpriteDeck);
-		m_rewardsContainer.SetActive(!activeSelf);
-		m_manaCurveButton.gameObject.SetActive(activeSelf);
+		bool rewardsShown = m_rewardsContainer.activeSelf;
+		m_deckButtonPicto.sprite = (rewardsShown ? m_deckButtonSpriteChest : m_deckButtonSpriteDeck);
+		m_rewardsContainer.SetActive(!rewardsShown);
+		m_manaCurveButton.gameObject.SetActive(rewardsShown);
 		if (PlayerPreferences.UseMobileUI)
 		{
-			m_deckWindowMobile.gameObject.SetActive(activeSelf);
+			m_deckWindowMobile.gameObject.SetActive(rewardsShown);
 		}
 		else
 		{
-			m_deckWindowStandalone.gameObject.SetActive(activeSelf);
+			m_deckWindowStandalone.gameObject.SetActive(rewardsShown);
 		}
 	}
 
