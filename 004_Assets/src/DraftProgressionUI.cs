@@ -124,7 +124,7 @@ public class DraftProgressionUI : AnimatedMenu
 	/// </summary>
 	private List<DraftPendingFight> m_pendingFights = new List<DraftPendingFight>(3);
 
-	private List<DraftFightResult> m_fightResults = new List<DraftFightResult>(12);
+	private List<DraftFightResult> m_fightResults = new List<DraftFightResult>(Assets.Code.Game.Main.DraftState.MaxFightCount);
 
 	private uint m_tokens;
 
