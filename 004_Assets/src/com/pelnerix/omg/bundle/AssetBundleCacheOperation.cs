@@ -225,13 +225,13 @@ namespace com.pelnerix.omg.bundle
             }
 
             // Polled once per MoveNext; progress is judged by byte count, not by downloadProgress.
-            ulong num = m_webRequest.downloadedBytes;
+            ulong downloadedBytes = m_webRequest.downloadedBytes;
 
-            if (num <= m_previousDownloadedByteCount)
+            if (downloadedBytes <= m_previousDownloadedByteCount)
             {
                 float realtimeSinceStartup = Time.realtimeSinceStartup;
-                float num2 = BaseDownloadTimeout * (1 + m_downloadRetryCount);
-                if (realtimeSinceStartup - m_downloadTimeoutTimer > num2)
+                float timeout = BaseDownloadTimeout * (1 + m_downloadRetryCount);
+                if (realtimeSinceStartup - m_downloadTimeoutTimer > timeout)
                 {
                     if (!RetryDownload())
                     {
@@ -245,7 +245,7 @@ namespace com.pelnerix.omg.bundle
                 // Any progress resets the stall window, so a slow but moving download never times
                 // out.
                 m_downloadTimeoutTimer = Time.realtimeSinceStartup;
-                m_previousDownloadedByteCount = num;
+                m_previousDownloadedByteCount = downloadedBytes;
             }
 
             return false;

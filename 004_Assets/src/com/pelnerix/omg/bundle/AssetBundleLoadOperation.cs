@@ -348,14 +348,14 @@ namespace com.pelnerix.omg.bundle
                 }
             }
 
-            ulong num = m_webRequest.downloadedBytes;
+            ulong downloadedBytes = m_webRequest.downloadedBytes;
 
-            if (num <= m_previousDownloadedByteCount)
+            if (downloadedBytes <= m_previousDownloadedByteCount)
             {
                 float realtimeSinceStartup = Time.realtimeSinceStartup;
                 // Each retry widens the stall window by another base timeout of 20 s.
-                float num2 = BaseDownloadTimeout * (1 + m_downloadRetryCount);
-                if (realtimeSinceStartup - m_downloadTimeoutTimer > num2)
+                float timeout = BaseDownloadTimeout * (1 + m_downloadRetryCount);
+                if (realtimeSinceStartup - m_downloadTimeoutTimer > timeout)
                 {
                     if (!RetryDownload())
                     {
@@ -367,7 +367,7 @@ namespace com.pelnerix.omg.bundle
             else
             {
                 m_downloadTimeoutTimer = Time.realtimeSinceStartup;
-                m_previousDownloadedByteCount = num;
+                m_previousDownloadedByteCount = downloadedBytes;
             }
 
             return false;
