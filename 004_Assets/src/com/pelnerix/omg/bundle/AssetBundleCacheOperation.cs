@@ -202,15 +202,15 @@ namespace com.pelnerix.omg.bundle
                 }
 
                 // Url is copied before Dispose since the cache check below still needs it.
-                string url2 = m_webRequest.url;
+                string requestUrl = m_webRequest.url;
                 m_webRequest.Dispose();
                 m_webRequest = null;
 
                 // A bundle can load from the network yet fail to be written to disk; that still
                 // counts as failure here because caching is the whole purpose.
-                if (!Caching.IsVersionCached(url2, m_hash))
+                if (!Caching.IsVersionCached(requestUrl, m_hash))
                 {
-                    Debug.LogWarningFormat("[Bundle] Failed to cache bundle at '{0}' ({1}).", url2, m_hash);
+                    Debug.LogWarningFormat("[Bundle] Failed to cache bundle at '{0}' ({1}).", requestUrl, m_hash);
                     bundle.Unload(true);
                     Debug.LogWarningFormat("[Bundle] Caching state: enabled: {0}, ready: {1}, free: {2}, occupied: {3}, maximum: {4}", Caching.enabled, Caching.ready, Caching.spaceFree, Caching.spaceOccupied, Caching.maximumAvailableDiskSpace);
                     // Local cache error.

@@ -311,15 +311,15 @@ namespace com.pelnerix.omg.bundle
                 else
                 {
                     // Url is saved first because the request is disposed before the cache check.
-                    string url2 = m_webRequest.url;
+                    string requestUrl = m_webRequest.url;
                     m_webRequest.Dispose();
                     m_webRequest = null;
 
                     // A cache write failure fails the load even though a bundle instance exists;
                     // that instance is unloaded so a later load of the bundle can succeed.
-                    if (!Caching.IsVersionCached(url2, m_hash))
+                    if (!Caching.IsVersionCached(requestUrl, m_hash))
                     {
-                        Debug.LogWarningFormat("[Bundle] Failed to cache bundle at '{0}' ({1}).", url2, m_hash);
+                        Debug.LogWarningFormat("[Bundle] Failed to cache bundle at '{0}' ({1}).", requestUrl, m_hash);
                         m_assetBundle.Unload(true);
                         m_assetBundle = null;
                         Debug.LogWarningFormat("[Bundle] Caching state: enabled: {0}, ready: {1}, free: {2}, occupied: {3}, maximum: {4}", Caching.enabled, Caching.ready, Caching.spaceFree, Caching.spaceOccupied, Caching.maximumAvailableDiskSpace);
