@@ -115,7 +115,7 @@ public class CameraPlayground
 			m_comeBack = false;
 			m_dontZoomBackTimer = 0.01f;
 			CheckZoomInput();
-			Vector2 vector7 = (InputsManager.Instance.InputScreen1.Position + InputsManager.Instance.InputScreen0.Position) / 2;
+			Vector2 fingersCenter = (InputsManager.Instance.InputScreen1.Position + InputsManager.Instance.InputScreen0.Position) / 2;
             if (InputsManager.Instance.InputScreen0.OnDown || InputsManager.Instance.InputScreen1.OnDown)
 			{
 				if (OmgMain.MatchTooltipFactory != null)
@@ -129,8 +129,8 @@ public class CameraPlayground
 				}
 				// The pan target is half the world point under the finger midpoint, and it is
 				// captured only on the frame a finger goes down.
-				m_newDestination = m_camera.ScreenToWorldPoint(new Vector3(vector7.x, vector7.y, 0)) / 2;
-				m_lastCenter = vector7;
+				m_newDestination = m_camera.ScreenToWorldPoint(new Vector3(fingersCenter.x, fingersCenter.y, 0)) / 2;
+				m_lastCenter = fingersCenter;
 			}
             // Clearing this makes a following one-finger drag anchor at the finger's current
             // position instead of jumping.
@@ -142,12 +142,11 @@ public class CameraPlayground
 			{
                 m_lastInputPositions = InputsManager.Instance.InputScreen0.Position;
 			}
-			Vector2 vector2 = m_lastInputPositions.Value;
-			Vector2 vector3 = m_lastCenter;
+			Vector2 dragStartPosition = m_lastInputPositions.Value;
 			// The finger's offset since touching is added to the last pinch center, so panning
 			// continues from where the pinch left off.
-			Vector2 vector4 = vector3 + (InputsManager.Instance.InputScreen0.Position - vector2);
-			m_newDestination = m_camera.ScreenToWorldPoint(new Vector3(vector4.x, vector4.y, 0)) / 2;
+			Vector2 panPosition = m_lastCenter + (InputsManager.Instance.InputScreen0.Position - dragStartPosition);
+			m_newDestination = m_camera.ScreenToWorldPoint(new Vector3(panPosition.x, panPosition.y, 0)) / 2;
 		}
 		else
 		{
