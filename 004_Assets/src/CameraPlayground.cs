@@ -184,15 +184,15 @@ public class CameraPlayground
 		// Finger gaps are measured on the plane z = 10. A finger whose ray misses it keeps the
 		// point at the origin.
 		Ray ray0 = m_camera.ScreenPointToRay(new Vector3(InputsManager.Instance.InputScreen0.Position.x, InputsManager.Instance.InputScreen0.Position.y,0));
-		float distance1;
-		if (m_plane.Raycast(ray0, out distance1))
+		float hitDistance;
+		if (m_plane.Raycast(ray0, out hitDistance))
 		{
-			worldPoint0 = ray0.GetPoint(distance1);
+			worldPoint0 = ray0.GetPoint(hitDistance);
 		}
 		Ray ray1 = m_camera.ScreenPointToRay(new Vector3(InputsManager.Instance.InputScreen1.Position.x, InputsManager.Instance.InputScreen1.Position.y,0));
-		if (m_plane.Raycast(ray1, out distance1))
+		if (m_plane.Raycast(ray1, out hitDistance))
 		{
-			worldPoint1 = ray1.GetPoint(distance1);
+			worldPoint1 = ray1.GetPoint(hitDistance);
 		}
 		var dist = Vector3.Distance(worldPoint0, worldPoint1);
         if (m_fingersDistance.HasValue)
@@ -202,9 +202,9 @@ public class CameraPlayground
 			// at deltaTime 0.02 gives size + 0.06, clamped to [5, ZoomMax].
 			if (Mathf.Abs(m_fingersDistance.Value - dist) > 0.025f && dist > 0)
 			{
-				var zoomIn = m_fingersDistance.Value - dist;
-				var sens = zoomIn * 15f;
-				m_zoomDestination = m_camera.orthographicSize + sens * Time.deltaTime;
+				var gapDecrease = m_fingersDistance.Value - dist;
+				var zoomRate = gapDecrease * 15f;
+				m_zoomDestination = m_camera.orthographicSize + zoomRate * Time.deltaTime;
 				if (m_zoomDestination < ZoomMin)
 				{
 					m_zoomDestination = ZoomMin;
