@@ -253,22 +253,22 @@ public class CameraPlayground
 			// Speed is 12 per unit left, clamped to [2, 20], and 1.2× when returning. For example,
 			// 0.5 left gives 6 per second. If a step would overshoot, the size snaps and the
 			// target clears.
-			var calculCurrentZoom = m_zoomDestination.Value - m_camera.orthographicSize;
-			var speed = Mathf.Abs(calculCurrentZoom) * 12f;
+			var remainingZoom = m_zoomDestination.Value - m_camera.orthographicSize;
+			var speed = Mathf.Abs(remainingZoom) * 12f;
 			speed = Mathf.Clamp(speed, 2f, ZoomSpeedMax);
 			if (m_comeBack)
 			{
 				speed *= 1.2f;
 			}
 			var zoomSpeed = speed * Time.deltaTime;
-			if (Mathf.Abs(zoomSpeed) > Mathf.Abs(calculCurrentZoom))
+			if (Mathf.Abs(zoomSpeed) > Mathf.Abs(remainingZoom))
 			{
 				m_camera.orthographicSize = m_zoomDestination.Value;
 				m_zoomDestination = null;
 			}
 			else
 			{
-				m_camera.orthographicSize += Mathf.Sign(calculCurrentZoom) * zoomSpeed;
+				m_camera.orthographicSize += Mathf.Sign(remainingZoom) * zoomSpeed;
 			}
 
 			m_cameraUI.orthographicSize = m_camera.orthographicSize;
