@@ -41,9 +41,9 @@ namespace Assets.Code.Game.Events
 
         protected override ScriptContext CreateScriptContext(FightObjectMovedEvent evt)
         {
-            var obj = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);
-            if (obj.HasValue)
-                return new ScriptContextIsoObjectMovement(evt, obj.Value, evt.To.ToVector());
+            var fightObject = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);
+            if (fightObject.HasValue)
+                return new ScriptContextIsoObjectMovement(evt, fightObject.Value, evt.To.ToVector());
             
             Debug.LogWarning("FightObjectMovedExecutor: Could not find FightObject " + evt.ConcernedFightObject + ".");
 

@@ -28,9 +28,9 @@ namespace Assets.Code.Game.Events
 
         protected override ScriptContext CreateScriptContext(FightObjectRemovedEvent evt)
         {
-            var obj = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);            
-            if (obj.HasValue)
-                return new ScriptContextIsoObject(evt, obj.Value);
+            var fightObject = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);            
+            if (fightObject.HasValue)
+                return new ScriptContextIsoObject(evt, fightObject.Value);
             
             Debug.LogError("FightObjectRemovedExecutor: could not find FightObject " + evt.ConcernedFightObject + ".");
 

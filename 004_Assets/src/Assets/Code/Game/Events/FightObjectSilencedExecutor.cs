@@ -32,9 +32,9 @@ namespace Assets.Code.Game.Events
 
         protected override ScriptContext CreateScriptContext(FightObjectSilencedEvent evt)
         {
-            var obj = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);
-            if (obj.HasValue)
-                return new ScriptContextIsoObject(evt, obj.Value);
+            var fightObject = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);
+            if (fightObject.HasValue)
+                return new ScriptContextIsoObject(evt, fightObject.Value);
 
             Debug.LogWarning("FightObjectSilencedExecutor: Could not find FightObject " + evt.ConcernedFightObject + ".");
 

@@ -14,9 +14,9 @@ namespace Assets.Code.Game.Events
 
         protected override ScriptContext CreateScriptContext(FightObjectTransformedEvent evt)
         {
-            var obj = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);
-            if (obj.HasValue)
-                return new ScriptContextIsoObject(evt, obj.Value);
+            var fightObject = OmgMain.GetFightObject<FightObject>(evt.ConcernedFightObject);
+            if (fightObject.HasValue)
+                return new ScriptContextIsoObject(evt, fightObject.Value);
 
             Debug.LogWarning("FightObjectTransformedExecutor: Could not find SummonController " + evt.ConcernedFightObject + ".");
 
