@@ -673,7 +673,7 @@ namespace Assets.Code.Game.Events
             ExecutionCallback callback)
         {
             Dictionary<EventType, List<ExecutionCallback>> dico;
-            List<ExecutionCallback> list;
+            List<ExecutionCallback> typeCallbacks;
             if (null == target)
             {
                 target = new Dictionary<GameEvent, Dictionary<EventType, List<ExecutionCallback>>>();
@@ -682,9 +682,9 @@ namespace Assets.Code.Game.Events
             }
             else if (target.TryGetValue(parent, out dico))
             {
-                if (dico.TryGetValue(type, out list))
+                if (dico.TryGetValue(type, out typeCallbacks))
                 {
-                    list.Add(callback);
+                    typeCallbacks.Add(callback);
                     return;
                 }
             }
@@ -693,9 +693,9 @@ namespace Assets.Code.Game.Events
                  dico = new Dictionary<EventType, List<ExecutionCallback>>();
                 target.Add(parent, dico);
             }
-            list = new List<ExecutionCallback>();
-            list.Add(callback);
-            dico.Add(type, list);
+            typeCallbacks = new List<ExecutionCallback>();
+            typeCallbacks.Add(callback);
+            dico.Add(type, typeCallbacks);
         }
 
         /// <summary>
@@ -840,13 +840,13 @@ namespace Assets.Code.Game.Events
         protected IEnumerator ExecuteCallbacks(Dictionary<GameEvent, Dictionary<EventType, List<ExecutionCallback>>> callbacks, GameEvent current, GameEvent parent)
         {
             Dictionary<EventType, List<ExecutionCallback>> dico;
-            List<ExecutionCallback> list;
+            List<ExecutionCallback> typeCallbacks;
             if (callbacks.TryGetValue(parent, out dico)
-                && dico.TryGetValue(current.EventType, out list))
+                && dico.TryGetValue(current.EventType, out typeCallbacks))
             {
                 // The array copy protects the loop from callbacks registering further callbacks
                 // during iteration.
-                var callbackArray = list.ToArray();
+                var callbackArray = typeCallbacks.ToArray();
                 int callbackCount = callbackArray.Length;
                 for (int i = 0; i < callbackCount; ++i)
                 {
