@@ -55,14 +55,7 @@ public class GodTargetHighlightFX : MonoBehaviour
             GameSingleton.Instance.OnCardPlayed += OnCardPlayed;
 
             m_onPlay.gameObject.SetActive(false);
-            if (m_loop != null)
-            {
-                m_loop.Play();
-            }
-            else if (null != m_loopMobile)
-            {
-                m_loopMobile.CrossFadeAlpha(1f, 0.2f, false);
-            }
+            PlayLoop();
 
             m_activated = true;
         }
@@ -75,15 +68,20 @@ public class GodTargetHighlightFX : MonoBehaviour
             m_deactivation = null;
             if (wasActivated)
             {
-                if (m_loop != null)
-                {
-                    m_loop.Play();
-                }
-                else if (null != m_loopMobile)
-                {
-                    m_loopMobile.CrossFadeAlpha(1f, 0.2f, false);
-                }
+                PlayLoop();
             }
+        }
+    }
+
+    private void PlayLoop()
+    {
+        if (m_loop != null)
+        {
+            m_loop.Play();
+        }
+        else if (null != m_loopMobile)
+        {
+            m_loopMobile.CrossFadeAlpha(1f, 0.2f, false);
         }
     }
 
