@@ -35,10 +35,7 @@ namespace Pelnerix.OMG.Games.Summons
 				m_picto.sprite=m_closeCombatPicto;
 				if(interrupted)
 				{
-					m_alphaValue=1f;
-					Color c=m_picto.color;
-					c.a=1f;
-					m_picto.color=c;
+					ShowOpaque();
 				}
 			}
 		}
@@ -61,10 +58,7 @@ namespace Pelnerix.OMG.Games.Summons
 				m_picto.sprite=m_rangeCombatPicto;
 				if(interrupted)
 				{
-					m_alphaValue=1f;
-					Color c=m_picto.color;
-					c.a=1f;
-					m_picto.color=c;
+					ShowOpaque();
 				}
 			}
 		}
@@ -114,6 +108,17 @@ namespace Pelnerix.OMG.Games.Summons
 		protected void SetAlphaValue(float value)
 		{
 			m_alphaValue=value;
+		}
+
+		/// <summary>
+		/// Restores the full alpha that an interrupted switch left partly faded.
+		/// </summary>
+		private void ShowOpaque()
+		{
+			m_alphaValue=1f;
+			Color c=m_picto.color;
+			c.a=1f;
+			m_picto.color=c;
 		}
 	}
 }
