@@ -44,15 +44,22 @@ namespace Pelnerix.OMG.Audio
 					if (m_registerParameters)
 						audioManager.RegisterEventInstance(instance);
 
-					// Only non one-shot instances are kept; a later Play releases the stored
-					// one before replacing it.
-					if (!m_oneShot)
-					{
-						if (null != m_instance)
-							m_instance.release();
-						m_instance = instance;
-					}
+					KeepInstance(instance);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Only non one-shot instances are kept; a later Play releases the stored one before
+		/// replacing it.
+		/// </summary>
+		protected void KeepInstance(FMOD.Studio.EventInstance instance)
+		{
+			if (!m_oneShot)
+			{
+				if (null != m_instance)
+					m_instance.release();
+				m_instance = instance;
 			}
 		}
 	}

@@ -45,12 +45,7 @@ namespace Pelnerix.OMG.Audio
 					if (m_registerParameters)
 						audioManager.RegisterEventInstance(instance);
 
-					if (!m_oneShot)
-					{
-						if (null != m_instance)
-							m_instance.release();
-						m_instance = instance;
-					}
+					KeepInstance(instance);
 
                     // The parameter is set after playback starts; failures are only logged.
                     if(!string.IsNullOrEmpty(m_parameterName))
