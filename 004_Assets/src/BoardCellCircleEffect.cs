@@ -92,7 +92,6 @@ public class BoardCellCircleEffect : BoardCellEffect
 			float attenuation = m_parameters.attenuation.Evaluate(attenuationOffset);
 			return attenuation * curveSample;
 		}
-		float curveTime2 = m_time / m_parameters.duration;
-		return m_parameters.curve.Evaluate(curveTime2);
+		return m_parameters.curve.Evaluate(m_time / m_parameters.duration);
 	}
 }
