@@ -43,6 +43,17 @@ public class DraftTokenStack : MonoBehaviour
     #region Methods
     public void Initialize(int initialValue)
     {
+        PoseAnimator(initialValue);
+
+        m_value = initialValue;
+        m_valueText.text = initialValue.ToString();
+    }
+
+    /// <summary>
+    /// Poses the stopped animator at the value's point on the curve and reads the clip's frame data.
+    /// </summary>
+    private void PoseAnimator(int poseValue)
+    {
         m_animationHash = Animator.StringToHash("Animation");
 
         // Clip info is only readable once the animator is initialized; otherwise OnEnable fills in
@@ -50,7 +61,7 @@ public class DraftTokenStack : MonoBehaviour
         if (m_animator.isInitialized)
         {
             // For example, value 5 with threshold 10 evaluates the curve at 0.5.
-            float animationPosition = m_curve.Evaluate((float)initialValue / (float)m_threshold);
+            float animationPosition = m_curve.Evaluate((float)poseValue / (float)m_threshold);
             m_animator.speed = 0;
             m_animator.Play(m_animationHash, 0, animationPosition);
 
@@ -60,9 +71,6 @@ public class DraftTokenStack : MonoBehaviour
             // This is the last frame index; a 1-second, 30 fps clip gives 29.
             m_animationFrameCount = Mathf.CeilToInt(animationClip.length * animationClip.frameRate) - 1;
         }
-
-        m_value = initialValue;
-        m_valueText.text = initialValue.ToString();
     }
     #endregion Methods
 
@@ -75,18 +83,7 @@ public class DraftTokenStack : MonoBehaviour
     {
         // Re-poses the animator on enable, because a disabled Animator loses the pose it was
         // given.
-        m_animationHash = Animator.StringToHash("Animation");
-        if (m_animator.isInitialized)
-        {
-            float animationPosition = m_curve.Evaluate((float)value / (float)m_threshold);
-            m_animator.speed = 0;
-            m_animator.Play(m_animationHash, 0, animationPosition);
-
-            AnimatorClipInfo[] animatorClipInfo = m_animator.GetCurrentAnimatorClipInfo(0);
-            AnimationClip animationClip = animatorClipInfo[0].clip;
-            m_animationFrameRate = animationClip.frameRate;
-            m_animationFrameCount = Mathf.CeilToInt(animationClip.length * animationClip.frameRate) -1;
-        }
+        PoseAnimator(value);
 
         if (null != m_positiveParticleSystem)
         {
