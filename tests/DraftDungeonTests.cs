@@ -263,6 +263,15 @@ namespace Tests
                 Opened<MatchmakingUI>();
                 Assert.True(RunUntil(() => Text(Kamas) == "300"), TypedInput.Screens());
                 Assert.Equal(1u, player.DungeonBoughtRoom);
+                // a game the server refuses (the entry no longer there) before the versus screen has loaded: the
+                // alert, the deck choice again and no versus screen
+                player.DungeonBoughtRoom = 0;
+                Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
+                ClickWhenReady("PopupInfoUI/buttonOk");
+                Opened<MatchmakingUI>();
+                Assert.Null(TypedInput.Find("WaitOpponentVersusUI"));
+                Assert.Equal(0, EngineLoop.ExceptionCount);
+                player.DungeonBoughtRoom = 1;
                 Assert.True(TypedInput.Click("MatchmakingUI/playButton"));
                 Assert.True(RunUntil(() => CurrentState() == "FightState" && PlayTests.GameOfPlayer(servers) != null), "state: " + CurrentState());
                 var game = PlayTests.GameOfPlayer(servers);

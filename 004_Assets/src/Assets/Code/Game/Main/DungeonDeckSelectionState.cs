@@ -136,8 +136,15 @@ namespace Assets.Code.Game.Main
 
         private IEnumerator OpenVersusUI(Deck deck)
         {
-            yield return m_versusUIHelper.Create();
-            yield return m_versusUIHelper.Open(GameType.DUNGEON_ROOM, deck.God, onCancelCreationMatch);
+            // A cancel or creation error while the screen loads drops this helper: its screen then
+            // stays closed.
+            var versusUIHelper = m_versusUIHelper;
+            yield return versusUIHelper.Create();
+            if (versusUIHelper != m_versusUIHelper)
+                yield break;
+            yield return versusUIHelper.Open(GameType.DUNGEON_ROOM, deck.God, onCancelCreationMatch);
+            if (versusUIHelper != m_versusUIHelper)
+                versusUIHelper.Close();
         }
 
         private void OnGameCreationSuccess()
