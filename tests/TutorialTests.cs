@@ -22,7 +22,7 @@ namespace Tests
         const string Hand = "FrontGameUI/playerHud/handDummy/cardsHandView/CardSummon";
         const string EndOfTurn = "FrontGameUI/playerHud/EndOfTurnButton/button";
 
-        /// <summary>The tutorial menu has opened and its state listens for the game's creation (its Enter has ended).</summary>
+        /// <summary>The tutorial menu has opened and its state listens for the game's creation.</summary>
         static bool MenuReady()
         {
             var machine = UnityEngine.Object.FindObjectOfType<Assets.Code.Game.Main.MainStateMachine>();
@@ -97,6 +97,10 @@ namespace Tests
                 LogIn("secret", "newcomer");
                 Assert.True(RunUntil(() => CurrentState() == "TutoMenuState" && Opened<TutoMenuUI>()), "state: " + CurrentState());
                 Assert.Equal(TutorialStep.Tuto2, OmgMain.PlayerProfile.TutoStep);
+                // its play button clicked as soon as the menu has opened starts the step's game
+                Assert.True(TypedInput.Click("TutoMenuUI/playButton"));
+                Assert.True(RunUntil(() => CurrentState() == "TutoFightState"), "state: " + CurrentState());
+                Assert.Equal(Pelnerix.OMG.Games.Common.GameType.TUTORIAL_STEP_2, servers.Game.Feature<Fight>().GameOf(Newcomer(servers)).Type);
             }
         }
     }

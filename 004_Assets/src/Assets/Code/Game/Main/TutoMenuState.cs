@@ -46,6 +46,12 @@ namespace Assets.Code.Game.Main
 				ucreator.SetChatActive(false);
 			}
 
+			// Once the fight tutorials are done no match is started from here, so no matchmaking
+			// frame is created. It exists before the menu opens, as the menu takes clicks while the
+			// banks below load.
+			if (!EndFightTuto)
+				SetFrame();
+
 			// A first-time player sees the intro, and its close event opens the menu; everyone
 			// else goes straight to the menu.
 			if (BeginTuto)
@@ -62,11 +68,6 @@ namespace Assets.Code.Game.Main
 				while (!bankLoadOp.isDone)
 					yield return null;
 			}
-
-			// Once the fight tutorials are done no match is started from here, so no matchmaking
-			// frame is created.
-			if (!EndFightTuto)
-				SetFrame();
 		}
 
 		protected override IEnumerator Terminate(bool transition, global::Pelnerix.Core.Option<MainStateBehaviour> nextState)
