@@ -73,6 +73,48 @@ namespace Tests
             Assert.Same(sprites[2], image.sprite);
         }
 
+        [Fact]
+        public void A_hovered_cards_glow_plays_its_raritys_sound_and_a_hover_again_during_its_fade_out_keeps_the_glow()
+        {
+            var glow = new GameObject("Glow").AddComponent<CardsEffectsMouseOver>();
+            EngineLoop.SetField(glow, "rarityFadeSpeed", 1f);
+            var played = new List<string>();
+            glow.CardOverUncommonSound = new UnityEngine.Events.UnityEvent();
+            glow.CardOverUncommonSound.AddListener(() => played.Add("Uncommon"));
+            glow.CardOverRareSound = new UnityEngine.Events.UnityEvent();
+            glow.CardOverRareSound.AddListener(() => played.Add("Rare"));
+            glow.CardOverKrosmicSound = new UnityEngine.Events.UnityEvent();
+            glow.CardOverKrosmicSound.AddListener(() => played.Add("Krosmic"));
+            glow.CardOverInfiniteSound = new UnityEngine.Events.UnityEvent();
+            glow.CardOverInfiniteSound.AddListener(() => played.Add("Infinite"));
+            float frameTime = EngineLoop.FrameTime;
+            EngineLoop.FrameTime = 0.05f;
+            try
+            {
+                // each hover of a card of that rarity, the pointer leaving it in between (the glow fading out, 1 s)
+                foreach (var rarity in new[] { CardRarity.Common, CardRarity.Silver, CardRarity.Gold, CardRarity.Krosmic, CardRarity.Infinite })
+                {
+                    glow.rarity = rarity;
+                    glow.cardMouseOver = true;
+                    EngineLoop.Run(3);
+                    glow.cardMouseOver = false;
+                    EngineLoop.Run(3);
+                }
+                Assert.Equal(new[] { "Uncommon", "Rare", "Krosmic", "Infinite" }, played);
+                // hovered again before its fade-out ended, it stays; left, it is gone once faded out
+                glow.cardMouseOver = true;
+                EngineLoop.Run(30);
+                Assert.True(glow != null);
+                glow.cardMouseOver = false;
+                EngineLoop.Run(30);
+                Assert.True(glow == null);
+            }
+            finally
+            {
+                EngineLoop.FrameTime = frameTime;
+            }
+        }
+
         private static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);

@@ -109,21 +109,20 @@ public class CardsEffectsMouseOver : MonoBehaviour
 
     private IEnumerator FadeIN()
     {
-        // Each rarity invokes the sound event named for the next rarity up, and Krosmic and
-        // Infinite are swapped; other rarities play no sound.
+        // Silver is the uncommon rarity and Gold the rare one; commons play no sound.
         switch (rarity)
         {
-		case CardRarity.Common:
+		case CardRarity.Silver:
 			CardOverUncommonSound.SafeInvoke();
 			break;
-		case CardRarity.Silver:
+		case CardRarity.Gold:
 			CardOverRareSound.SafeInvoke();
 			break;
 		case CardRarity.Krosmic:
-			CardOverInfiniteSound.SafeInvoke();
+			CardOverKrosmicSound.SafeInvoke();
 			break;
 		case CardRarity.Infinite:
-			CardOverKrosmicSound.SafeInvoke();
+			CardOverInfiniteSound.SafeInvoke();
 			break;
         }
 
@@ -152,8 +151,9 @@ public class CardsEffectsMouseOver : MonoBehaviour
                 yield return frame;
             }
 
-        // The destroy runs even when a new hover cut the fade-out short.
-        Destroy(gameObject);
+        // A new hover that cut the fade-out short keeps the glow.
+        if (fadeOUT)
+            Destroy(gameObject);
     }
 
     private void RarityEffect(float fade)
