@@ -418,10 +418,10 @@ namespace Pelnerix.OMG.Network
 		{
 			yield return new WaitForSeconds(RECONNECTION_RETRY_TIME);
 			m_reconnecting = false;
-			Reconnect();
-			// Reconnect may have finished synchronously by the time it returns, so the handle is
-			// cleared only afterwards.
+			// Cleared before Reconnect, whose failure may start the next retry synchronously and
+			// keep its handle here.
 			m_currentRecoCoroutine = null;
+			Reconnect();
 		}
 
 		private void StopReconnectionCoroutine()
