@@ -164,6 +164,15 @@ namespace Tests
 
             Assert.Equal(41, m_machine.FightFrame.LastGameEventId);
             Assert.Equal(15, OmgMain.BoardSynchronizedState.Get<DofusSynchronizedState>(30).life);
+
+            // a batch without an event of a root id (a damage alone) is played as well, the last root id kept
+            var hit = GameEventData.CreateBuilder().SetEventType(EventType.DAMAGE).SetInt1(30).SetInt2(ME).SetBool1(false)
+                .SetValueModification1(Modif(15, 10, -5)).SetValueModification2(Modif(0, 0, 0));
+            m_wire.Receive(Pelnerix.OMG.Games.GamesPlayingPublicProtocol.GameEventsEvent.CreateBuilder().AddEvents(hit).Build());
+            EngineLoop.RunUntil(() => OmgMain.BoardSynchronizedState.Get<DofusSynchronizedState>(30).life != 15, 50);
+
+            Assert.Equal(10, OmgMain.BoardSynchronizedState.Get<DofusSynchronizedState>(30).life);
+            Assert.Equal(41, m_machine.FightFrame.LastGameEventId);
         }
 
         static Pelnerix.OMG.Games.Common.ValueModification Modif(int before, int after, int modification)

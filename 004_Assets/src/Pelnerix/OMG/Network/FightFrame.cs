@@ -262,12 +262,14 @@ namespace Pelnerix.OMG.Network
             // animated pass.
             List<GameEvent> gevs = msg.EventsList.Select(e => GameEventFactory.ToGameEvent(e)).ToList();
 
-            // Last() throws if the batch holds no event with a root id. The value recorded is the
-            // root id of the last such event in the batch.
-            _lastGameEventId = gevs
+            // The value recorded is the root id of the last event in the batch that has one; a
+            // batch without one keeps the previous value.
+            WithRootId lastWithRootId = gevs
                 .Where(ge => ge is WithRootId)
                 .Cast<WithRootId>()
-                .Last().RootId;
+                .LastOrDefault();
+            if (lastWithRootId != null)
+                _lastGameEventId = lastWithRootId.RootId;
             
             // The logic state is applied at once, and the visual pass then runs over time in its
             // own coroutine, so this handler does not wait for it.
