@@ -79,13 +79,9 @@ namespace Tests
             var glow = new GameObject("Glow").AddComponent<CardsEffectsMouseOver>();
             EngineLoop.SetField(glow, "rarityFadeSpeed", 1f);
             var played = new List<string>();
-            glow.CardOverUncommonSound = new UnityEngine.Events.UnityEvent();
             glow.CardOverUncommonSound.AddListener(() => played.Add("Uncommon"));
-            glow.CardOverRareSound = new UnityEngine.Events.UnityEvent();
             glow.CardOverRareSound.AddListener(() => played.Add("Rare"));
-            glow.CardOverKrosmicSound = new UnityEngine.Events.UnityEvent();
             glow.CardOverKrosmicSound.AddListener(() => played.Add("Krosmic"));
-            glow.CardOverInfiniteSound = new UnityEngine.Events.UnityEvent();
             glow.CardOverInfiniteSound.AddListener(() => played.Add("Infinite"));
             float frameTime = EngineLoop.FrameTime;
             EngineLoop.FrameTime = 0.05f;
